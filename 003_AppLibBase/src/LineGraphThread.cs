@@ -1,0 +1,64 @@
+using System.Threading;
+namespace AppLibBase
+{
+    /// <summary>
+    /// 2D描画コントロールです
+    /// スレッドを使用し表示させる
+    /// </summary>
+    public class LineGraphThread : LineGraph
+    {
+        bool m_NoThreadflg = true;
+        public bool NoThreadFlg {
+            get
+            {
+                return m_NoThreadflg;
+            }
+            set
+            {
+                m_NoThreadflg = value;
+            }
+        }
+        Thread m_DrawingThread = null;
+        AutoResetEvent m_Event = new AutoResetEvent(false);
+        public LineGraphThread()
+            : base()
+        {
+            // A single background thread does every redraw; being a background thread, it does not
+            // keep the process alive.
+            m_DrawingThread = new Thread(new ThreadStart(this.DrawThread));
+
+            m_DrawingThread.Priority = ThreadPriority.Normal;
+            m_DrawingThread.IsBackground = true;
+            m_DrawingThread.Start();
+        }
+        
+        //データセットを行う。
+        public void DrawDataSet(int No, int start, int stop, double[] Ydata, double[] Xdata)
+        {
+            SetDatas(No, start, stop, Ydata, Xdata);
+        }
+        /// <summary>
+        /// 再描画通知
+        /// </summary>
+        public override void RedrawDatas()
+        {
+            DrawFlg = true;
+            m_Event.Set();
+        }
+
+        /// <summary>
+        /// グラフ描画スレッド
+        /// </summary>
+        private void DrawThread()
+        {
+            // Runs for the life of the process; the loop has no exit condition.
+            while (true)
+            {
+                m_Event.WaitOne();
+                DisplayGraph();
+
+            }
+
+        }
+    }
+}

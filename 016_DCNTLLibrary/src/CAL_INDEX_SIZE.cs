@@ -1,0 +1,103 @@
+namespace DCNTL.Library
+{
+	#region CAL_INDEX_SIZE
+	// for Input Signal
+	[System.Serializable]
+	public enum CAL_INDEX_SIZE
+	{
+		/// <summary>
+		/// Element counts of calibration tables; they must match the native array sizes exactly.
+		/// </summary>
+		MAX_NUMBER_OF_COMP_AMP_BALANCE_1_INDEXES = 51,
+		MAX_NUMBER_OF_COMP_AMP_BALANCE_2_INDEXES = 101,
+		MAX_NUMBER_OF_COMP_AMP_BALANCE_3_INDEXES = 13,
+		MAX_NUMBER_OF_COMP_AMP_BALANCE_4_INDEXES = 9,
+		MAX_NUMBER_OF_COMP_AMP_BALANCE_5_INDEXES = 2,
+		MAX_NUMBER_OF_COMP_AMP_BALANCE_6_INDEXES = 9,
+		MAX_NUMBER_OF_COMP_AMP_BALANCE_7_INDEXES = 17,
+		MAX_NUMBER_OF_COMP_ORTHOGONAL_1_INDEXES = 51,
+		MAX_NUMBER_OF_COMP_ORTHOGONAL_2_INDEXES = 101,
+		MAX_NUMBER_OF_COMP_ORTHOGONAL_3_INDEXES = 13,
+		MAX_NUMBER_OF_COMP_ORTHOGONAL_4_INDEXES = 9,
+		MAX_NUMBER_OF_COMP_ORTHOGONAL_5_INDEXES = 2,
+		MAX_NUMBER_OF_COMP_ORTHOGONAL_6_INDEXES = 9,
+		MAX_NUMBER_OF_COMP_ORTHOGONAL_7_INDEXES = 17,
+		ER_OF_COMP_CARRIER_LEAK_1_INDEXES = 1551,
+		ER_OF_COMP_CARRIER_LEAK_2_INDEXES = 801,
+		ER_OF_COMP_STEP_ATT_FREQ_1_INDEXES = 97,
+		ER_OF_COMP_STEP_ATT_FREQ_2_INDEXES = 101,
+		ER_OF_COMP_STEP_ATT_LEVEL_INDEXES = 30, 
+		ER_OF_COMP_ALC_ATT_FREQ_1_INDEXES = 289,
+		ER_OF_COMP_ALC_ATT_ARRAYALL_1_INDEXES = 8959,
+		ER_OF_COMP_ALC_ATT_FREQ_2_INDEXES = 301,
+		ER_OF_COMP_ALC_ATT_ARRAYALL_2_INDEXES = 9331,
+		ER_OF_COMP_ALC_ATT_LEVEL_INDEXES = 41,
+		NOISE_CALIBRATION_INFO_INDEXES = 4,
+		MAX_NUMBER_OF_COMP_STEP_ATT_FREQ_1_INDEXES = 97,
+		/// <summary>
+		/// Derived table sizes are products of a level count and a frequency count, e.g. 30 levels
+		/// times 97 points gives 2910.
+		/// </summary>
+		MAX_NUMBER_OF_COMP_STEP_ATT_FREQ_1_ARRAY_INDEXES = 30 * 97, // 2910
+		MAX_NUMBER_OF_COMP_STEP_ATT_FREQ_2_INDEXES = 101,
+		MAX_NUMBER_OF_COMP_STEP_ATT_FREQ_2_ARRAY_INDEXES = 30 * 101, // 3030
+		MAX_NUMBER_OF_COMP_STEP_ATT_LEVEL_INDEXES = 30,
+		MAX_NUMBER_OF_COMP_ALC_ATT_FREQ_1_INDEXES = 289,
+		MAX_NUMBER_OF_COMP_ALC_ATT_FREQ_2_INDEXES = 301,
+		MAX_NUMBER_OF_COMP_ALC_ATT_LEVEL_INDEXES = 41,
+
+		//***** M: SA mode *****
+		DEF_CALSA_BAND0L_ArrSize_lValue = 33,
+		DEF_CALSA_BAND0_ArrSize_lValue = 1205,
+		DEF_CALSA_BAND1L_ArrSize_lValue = 601,
+		DEF_CALSA_BAND1_ArrSize_lValue = 421,
+		DEF_CALSA_BAND1P_ArrSize_lValue = 1141,
+		DEF_CALSA_BAND2_ArrSize_lValue = 1321,
+		DEF_CALSA_BAND2P_ArrSize_lValue = 1341,
+		DEF_CALSA_SATT_ArrSize_lValue_M = 31,
+		DEF_CALSA_SATT_ArrSize_lValue_K = 5421,
+		/// <summary>
+		/// Flattened 2-D size for marshalling: 31 * 5421 = 168051 elements.
+		/// </summary>
+		DEF_CALSA_SATT_ArrSize_lValue_MARSHAL = DEF_CALSA_SATT_ArrSize_lValue_M * DEF_CALSA_SATT_ArrSize_lValue_K,
+		DEF_CALSA_IF_STEP_AMP_ERR_INFO_ArrSize_lValue = 3,
+		DEF_CALSA_CAL_PRE_FILTER_SW_DEVIATION_ArrSize_lValue = 4,
+		DEF_CALSA_CAL_FREQ_RES_INFO_ArrSize_lValue = 1231,
+
+		DEF_CALSA_IF_FREQ_RES_INFO_ArrSize_lValue_M = 3,
+		DEF_CALSA_IF_FREQ_RES_INFO_ArrSize_lValue_N = 402,
+		MAX_IF_FREQ_RES_INFO_COUNT = 11,
+
+		DEF_CALSA_WIDE_IF_FREQ_RES_INFO_ArrSize_lValue_N = 512,
+		/// <summary>
+		/// 11 entries * 512 points = 5632 elements in one flat array.
+		/// </summary>
+		DEF_CALSA_WIDE_IF_FREQ_RES_INFO_ArrSize_lValue_MARSHAL = MAX_IF_FREQ_RES_INFO_COUNT * DEF_CALSA_WIDE_IF_FREQ_RES_INFO_ArrSize_lValue_N,
+
+		DEF_CALSA_VATT_VALUE_ArrSize_lValue = 20,
+		DEF_CALSA_NOISE_CAL_ArrSize_lValue_M = 3,
+		DEF_CALSA_NOISE_CAL_ArrSize_lValue_K = 3,
+		/// <summary>
+		/// This is a sum, not a product: 3 + 3 + 3 = 9.
+		/// </summary>
+		DEF_CALSA_NOISE_CAL_ArrSize_lValue_MARSHAL = DEF_CALSA_NOISE_CAL_ArrSize_lValue_M
+													+DEF_CALSA_NOISE_CAL_ArrSize_lValue_K
+													+3,
+		/// <summary>
+		/// 8 * 4 = 32 entries.
+		/// </summary>
+		DEF_CALSA_VATTERROR_ArrSize_lValue = 8 * 4,
+		DEF_CALSA_VATTERROR_PRE_FILTER_ArrSize_lValue = 4,
+		DEF_CALSA_VATTERROR_lValue_MARSHAL = 128,
+		DEF_CALSA_OPTVATTERROR_ArrSize_lValue = 8 * 4,
+
+		//***** K: SA Calculation Parameter *****
+		DEF_CALSA_IF_FREQ_RES_INFO_lCoeffNum = 402,
+		DEF_CALSA_IF_FREQ_RES_INFO_ArrSize_Gain = 3,
+		DEF_CALSA_IF_FREQ_RES_INFO_ArrSize_Value = 13266,
+
+		//***** K: SA sweep *****
+		MAX_BAND_COUNT_INDEXES = 20
+	}
+	#endregion CAL_INDEX_SIZE
+}

@@ -1,0 +1,64 @@
+using System.Windows.Forms;
+
+using OsaClassLibrary;
+using AppMainPlatform;
+
+namespace OsaView
+{
+	/// <summary>
+	/// Sweep average indication label.
+	/// </summary>
+	public class AverageLabel : System.Windows.Forms.Label
+	{
+        public AverageLabel()
+        {
+        }
+
+        /// <summary>
+        /// Must run after the parameter library exists; calling it twice registers each handler
+        /// twice.
+        /// </summary>
+        public void Initialize()
+        {
+            ViewParamLib param = ViewParamLib.GetInstance();
+            // Any of the SMOOTH_SET1 to SMOOTH_SET10 or SMOOTH_SETD changes recomputes the whole
+            // text.
+            param.GetParameter( ParamDef.SMOOTH_SET1 ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
+            param.GetParameter( ParamDef.SMOOTH_SET2 ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
+            param.GetParameter( ParamDef.SMOOTH_SET3 ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
+            param.GetParameter( ParamDef.SMOOTH_SET4 ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
+            param.GetParameter( ParamDef.SMOOTH_SET5 ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
+            param.GetParameter( ParamDef.SMOOTH_SET6 ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
+            param.GetParameter( ParamDef.SMOOTH_SET7 ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
+            param.GetParameter( ParamDef.SMOOTH_SET8 ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
+            param.GetParameter( ParamDef.SMOOTH_SET9 ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
+            param.GetParameter( ParamDef.SMOOTH_SET10 ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
+            param.GetParameter( ParamDef.SMOOTH_SETD ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
+            // Fills the label once at start, since the notifications above fire only on later
+            // changes.
+            UpdateDisplayString( 0, null );
+        }
+
+        private void UpdateDisplayString( long id, object newvalue )
+        {
+            // Shown when every trace from TRACE_A to TRACE_J is in write mode A or full scale, so
+            // no sweep average is in effect.
+            string displayStr = "****";
+            ViewParamLib param = ViewParamLib.GetInstance();
+            for ( TraceIndex i = TraceIndex.TRACE_A; i <= TraceIndex.TRACE_J; i++ )
+            {
+                // The first trace in any other storage mode decides the text, and the remaining
+                // traces are not checked.
+                if ( param.GetValueTraceStrageMode( i ) != (long)TraceStrageMode.A             	// WRITE_A 
+                    && param.GetValueTraceStrageMode( i ) != (long)TraceStrageMode.FULLSCALE )	// FULLSCALE
+                {
+                    // The text comes from SMOOTH_SETD whichever trace matched, so every trace
+                    // shows the same value.
+                    displayStr = param.GetParamString( ParamDef.SMOOTH_SETD );
+                    break;
+                }
+            }
+            this.Text = displayStr;
+        }
+    }
+}

@@ -1,0 +1,117 @@
+using AppMainPlatform;
+using OsaClassLibrary;
+using System;
+
+namespace OsaView
+{
+    /// <summary>
+    /// カットレベル（dB）メニュー(1/1)クラス
+    /// </summary>
+    public class MenuCutLevel : MenuMenuBack
+    {
+        private enum LevelEnum
+        {
+            Level_3 = 3,
+            Level_6 = 6,
+            Level_10 = 10,
+            Level_20 = 20
+        }
+        private DocMsg m_docMsg = null;
+        private ParamBaseView m_param = null;
+
+        /// <summary>
+        /// MenuCutLevelの新しいインスタンスを初期化
+        /// </summary>
+        /// <param name="platform">OSAプラットフォーム</param>
+        /// <param name="paramArray">パラメータ配列</param>
+        /// <param name="targetParam">ターゲットパラメータ</param>
+        public MenuCutLevel(AppMainPlatform.Platform platform, AppMainPlatform.ParamBaseView[] paramArray, ParamDef targetParam)
+            : base(platform, paramArray)
+        {
+            // targetParam must index a ViewParamEntry, since SetParam casts m_param to that type
+            // to read Resolution.
+            m_param = paramArray[(int)targetParam];
+            this.menuTitle = m_param.strTitle;
+            this.PageNo = 1;
+            this.PageMax = 1;
+            m_docMsg = new DocMsg();
+            m_docMsg.ID = (int)targetParam;
+            m_docMsg.SaDocMsgKind = DocMsgKind.VIEW_TO_DOC;
+            m_docMsg.Type = DocMsgType.PARAM_BASE;
+        }
+
+        /// <summary>
+        /// メニューを生成する。
+        /// </summary>
+        /// <param name="menuArray">メニュー配列</param>
+        public override void Initialize(AppMainPlatform.MenuInfo[] menuArray)
+        {
+            base.Initialize(menuArray);
+            AppMainPlatform.ParamBaseView[] paramArray = GetParamArray();
+            if (menuArray != null && paramArray != null)
+            {
+                this.Button1 = new AppMainPlatform.ButtonInfo("3dB", AppMainPlatform.ButtonType.FUNCTION);
+                this.Button2 = new AppMainPlatform.ButtonInfo("6dB", AppMainPlatform.ButtonType.FUNCTION);
+                this.Button3 = new AppMainPlatform.ButtonInfo("10dB", AppMainPlatform.ButtonType.FUNCTION);
+                this.Button4 = new AppMainPlatform.ButtonInfo("20dB", AppMainPlatform.ButtonType.FUNCTION);
+                this.BackMenu = menuArray[(int)OSA_Menu.MENU_UNIT_DB];
+            }
+        }
+
+        /// <summary>
+        /// メニューがロードされる前に行う処理
+        /// </summary>
+        public override void BeforeLoadMenu()
+        {
+            base.BeforeLoadMenu();
+            if (LastMenu is MenuUnitdB)
+            {
+                SaPlatform.SaEntryInfo.SetCurrentParameter(null);
+                SaPlatform.CurrentMenu = this.BackMenu;
+            }
+        }
+        /// <summary>
+        /// FunctionButton1押下時の処理(OnFunctionButton1_Downをオーバーライドする)
+        /// </summary>
+        public override void OnFunctionButton1_Down()
+        {
+            SetParam((int)LevelEnum.Level_3);
+        }
+        /// <summary>
+        /// FunctionButton2押下時の処理(OnFunctionButton2_Downをオーバーライドする)
+        /// </summary>
+        public override void OnFunctionButton2_Down()
+        {
+            SetParam((int)LevelEnum.Level_6);
+        }
+
+        /// <summary>
+        /// FunctionButton3押下時の処理(OnFunctionButton3_Downをオーバーライドする)
+        /// </summary>
+        public override void OnFunctionButton3_Down()
+        {
+            SetParam((int)LevelEnum.Level_10);
+        }
+        /// <summary>
+        /// FunctionButton4押下時の処理(OnFunctionButton4_Downをオーバーライドする)
+        /// </summary>
+        public override void OnFunctionButton4_Down()
+        {
+            SetParam((int)LevelEnum.Level_20);
+        }
+        /// <summary>
+        /// dB値のパラメータを設定する。
+        /// </summary>
+        /// <param name="nValue">値[dB]</param>
+        private void SetParam(long nValue)
+        {
+            // The dB value is sent scaled by the parameter's resolution. Example: 10 dB with a
+            // resolution of 100 is sent as 1000.
+            m_docMsg.Obj = nValue * ((ViewParamEntry)m_param).Resolution;
+            SaPlatform.SendToDocument(m_docMsg);
+            // Returning to the back menu right after sending makes each level choice a single
+            // press.
+            SaPlatform.LoadMenu(this.BackMenu);
+        }
+    }
+}

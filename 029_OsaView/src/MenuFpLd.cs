@@ -1,0 +1,37 @@
+using AppMainPlatform;
+using OsaClassLibrary;
+
+namespace OsaView
+{
+    /// <summary>
+    /// FP-LD test page, a single page with one on/off toggle for the FP-LD test.
+    /// </summary>
+    public class MenuFpLd : MenuTestBase
+    {
+        public MenuFpLd(Platform platform, ParamBaseView[] paramArray) : base(platform, paramArray)
+        {
+            menuTitle = "FP-LD";
+            PageNo = 1;
+            PageMax = 1;
+        }
+
+        public override void Initialize(MenuInfo[] menuArray)
+        {
+            base.Initialize(menuArray);
+            var kParamArray = GetParamArray();
+            if (menuArray != null && kParamArray != null)
+            {
+                Button1 = new ButtonInfo(kParamArray[(uint)ParamDef.FPLDONOFF], ButtonType.ToggleSwitch);
+                // Registers the on/off parameter so that changing it is counted by
+                // IsEntryParamNeedClose on this page.
+                CloseNeedParamDic.Add((ulong)ParamDef.FPLDONOFF, (ulong)ParamDef.FPLDONOFF);
+            }
+        }
+
+        public override void BeforeLoadMenu()
+        {
+            base.BeforeLoadMenu();
+            SetErrorString();
+        }
+    }
+}

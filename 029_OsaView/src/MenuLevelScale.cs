@@ -1,0 +1,353 @@
+using System;
+using AppMainPlatform;
+using OsaClassLibrary;
+
+namespace OsaView
+{
+    /// <summary>
+    /// Level scale page. Buttons 1, 2 and 4 switch among cached absolute, relative and normalized
+    /// variants, following trace 1's level scale kind.
+    /// </summary>
+    public class MenuLevelScale : OsaView.MenuMenuClose
+    {
+        #region Instances
+
+        private ButtonInfo m_Button1Abs;
+        private ButtonInfo m_Button1Rel;
+        private ButtonInfo m_Button1Norm;
+
+        private ButtonInfo m_Button2Abs;
+        private ButtonInfo m_Button2Norm;
+        private ButtonInfo m_Button2Rel;
+
+        private ButtonInfo m_Button4Abs;
+        private ButtonInfo m_Button4Rel;
+        private ButtonInfo m_Button4Norm;
+
+        private MenuInfo m_LogDivMenu;
+        private MenuInfo m_LinMenu;
+        private DocMsg docMsg;
+        #endregion
+
+        #region Constructors
+
+        public MenuLevelScale(Platform platform, ParamBaseView[] paramArray)
+            : base(platform, paramArray)
+        {
+            this.menuTitle = "Level Scale";
+            this.PageNo = 1;
+            this.PageMax = 1;
+            docMsg = new DocMsg();
+            docMsg.SaDocMsgKind = DocMsgKind.PARAM;
+            docMsg.Type = DocMsgType.POINT;
+            // The shared message always targets TRA1_LEVEL_SCALE_KIND; Obj 0 selects log and Obj 1
+            // selects linear.
+            docMsg.ID = (long)OsaClassLibrary.ParamDef.TRA1_LEVEL_SCALE_KIND;
+        }
+
+        #endregion
+
+        #region Public methods
+        public override void Initialize(MenuInfo[] menuArray)
+        {
+            base.Initialize(menuArray);
+
+            ParamBaseView[] paramArray = this.GetParamArray();             //ÉpÉâÉÅÅ[É^îzóÒÇéÊìæ
+
+            if (null != menuArray && null != paramArray)
+            {
+                //ÉÅÉjÉÖÅ[èâä˙âªèàóù
+                m_Button1Abs = new ButtonInfo("Log\n(/div)", paramArray[(long)OsaClassLibrary.ParamDef.TRA1_LOG_SCALE_ABS], ButtonType.CONTROL_BTN);
+                m_Button1Rel = new ButtonInfo("Log\n(/div)", paramArray[(long)OsaClassLibrary.ParamDef.TRA1_LOG_SCALE_REL], ButtonType.CONTROL_BTN);
+                m_Button1Norm = new ButtonInfo("Log\n(/div)", paramArray[(long)OsaClassLibrary.ParamDef.TRA1_LOG_SCALE_NORM], ButtonType.CONTROL_BTN);
+                m_LogDivMenu = menuArray[(long)OsaView.OSA_Menu.LogDiv];
+
+                
+                m_Button2Abs = new ButtonInfo("Ref\nLevel", paramArray[(long)OsaClassLibrary.ParamDef.TRA1_ABS_REF_LVL], ButtonType.CONTROL_BTN);
+                m_Button2Norm = new ButtonInfo("Ref\nLevel", paramArray[(long)OsaClassLibrary.ParamDef.TRA1_NORM_REF_LVL], ButtonType.CONTROL_BTN);
+                m_Button2Rel = new ButtonInfo("Ref\nLevel", paramArray[(long)OsaClassLibrary.ParamDef.TRA1_REL_REF_LVL], ButtonType.CONTROL_BTN);
+                this.Button3 = new ButtonInfo("Peak->\nRef Level", ButtonType.EXEC);
+                // ÉèÅ[ÉNèàóùÇÃÇΩÇﬂÇ…ÉCÉìÉXÉ^ÉìÉXÇçÏÇÈÇ™èëÇ´çûÇﬁÇ÷Ç´èÍèäÇ™Ç†ÇÈÇÃÇ©Ç±ÇÍÅH
+
+                m_Button4Abs = new ButtonInfo(paramArray[(long)OsaClassLibrary.ParamDef.TRA1_ABS_LIN_LVL], ButtonType.CONTROL_BTN, menuArray[(long)OsaView.OSA_Menu.LevelAbs]);
+                ((OSAEntryParamW)paramArray[((long)OsaClassLibrary.ParamDef.TRA1_ABS_LIN_LVL)]).KnobDelegate = new EntryDelegate(this.LevelEncDelegate);
+                m_Button4Rel = new ButtonInfo(paramArray[(long)OsaClassLibrary.ParamDef.TRA1_REL_LIN_LVL], ButtonType.CONTROL_BTN, menuArray[(long)OsaView.OSA_Menu.LevelRel]);
+                ((OSAEntryParam)paramArray[(long)OsaClassLibrary.ParamDef.TRA1_REL_LIN_LVL]).KnobDelegate = new EntryDelegate(this.LevelRelEncDelegate);
+                // Normalized Linear Level opens the LevelRel menu and uses the relative knob
+                // stepping.
+                m_Button4Norm = new ButtonInfo(paramArray[(long)OsaClassLibrary.ParamDef.TRA1_NORM_LIN_LVL], ButtonType.CONTROL_BTN, menuArray[(long)OsaView.OSA_Menu.LevelRel]);
+                ((OSAEntryParam)paramArray[(long)OsaClassLibrary.ParamDef.TRA1_NORM_LIN_LVL]).KnobDelegate = new EntryDelegate(this.LevelRelEncDelegate);
+                m_LinMenu = menuArray[(long)OsaView.OSA_Menu.LinearLvlApply];
+
+                if (OSACommonDef.GetOptionStatus(SaPlatform, OSAOption.Opt051))
+                {
+                    this.Button6 = new ButtonInfo(paramArray[(long)OsaClassLibrary.ParamDef.TRA1_REL_SCALE_DIV], ButtonType.LABEL);
+                }
+
+                // Initialize must run only once, because these Add calls throw on duplicate keys.
+                CloseNeedParamDic.Add((long)OsaClassLibrary.ParamDef.TRA1_ABS_REF_LVL, (long)OsaClassLibrary.ParamDef.TRA1_ABS_REF_LVL);
+                CloseNeedParamDic.Add((long)OsaClassLibrary.ParamDef.TRA1_NORM_REF_LVL, (long)OsaClassLibrary.ParamDef.TRA1_NORM_REF_LVL);
+                CloseNeedParamDic.Add((long)OsaClassLibrary.ParamDef.TRA1_REL_REF_LVL, (long)OsaClassLibrary.ParamDef.TRA1_REL_REF_LVL);
+            }
+        }
+
+        public override void BeforeLoadMenu()
+        {
+            base.BeforeLoadMenu();
+
+            // Buttons must be swapped in before SetErrorString, because it writes error text onto
+            // the chosen Button2 and Button3.
+            this.SetButtons();
+            this.SetErrorString();
+        }
+
+        //LOG/div
+        public override void OnFunctionButton1()
+        {
+            if (this.Button1.Enabled == true)
+            {
+                base.OnFunctionButton1();
+                // Switches trace 1 to log scale before opening the dB/div menu.
+                docMsg.Obj = (long)0;
+                this.SaPlatform.SendToDocument(docMsg);
+                this.SaPlatform.LoadMenu(this.m_LogDivMenu);
+            }
+        }
+
+        //Peak->Ref
+        public override void OnFunctionButton3_Down()
+        {
+            if (this.Button3.Enabled == true)
+            {
+                DocMsg doc = new DocMsg();
+                doc.Type = DocMsgType.TRACE;
+                doc.SaDocMsgKind = DocMsgKind.COMMON;
+                doc.ID = (long)DocCtrlMsgId.TRA_PEAK_REF_LVL_EXECUTE;
+                this.SaPlatform.SendToDocument(doc);
+                // The entry parameter is cleared so knob input no longer goes to the previous
+                // field after Peak->Ref.
+                if (this.SaPlatform.SaEntryInfo.entryParam != null)
+                {
+                    this.SaPlatform.SaEntryInfo.SetCurrentParameter(null);
+                }
+            }
+
+        }
+
+        //Linear
+        public override void OnFunctionButton4()
+        {
+            base.OnFunctionButton4();
+
+            if (this.Button4.Enabled == true)
+            {
+                // Switches trace 1 to linear scale before opening the linear value menu.
+                docMsg.Obj = (long)1;
+                this.SaPlatform.SendToDocument(docMsg);
+                this.SaPlatform.LoadMenu(this.m_LinMenu);
+
+                Button2.ErrorMessage = ErrorControl.GetErrorMessage(OsaClassLibrary.OSA_ErrorCode.ERR056_ALLZERO_ERROR);
+            }
+        }
+
+        #endregion
+
+        #region Public method
+
+        public override void OnFunctionButton6_Down()
+        {
+            //ã§í ìÆçÏÇÃé¿çsÅAâÊñ Ç©ÇÁÇÃÉfÅ[É^íeÇ´çûÇ›
+            base.OnFunctionButton6();
+
+            if (this.Button6.Enabled == true)
+            {
+                if (this.SaPlatform.SaEntryInfo.entryParam != null)
+                {
+                    this.SaPlatform.SaEntryInfo.SetCurrentParameter(null);
+                }
+            }
+        }
+
+        #endregion
+
+        #region Private methods
+
+        private void SetButtons()
+        {
+            ViewParamLib viewLib = ViewParamLib.GetInstance();
+            if (viewLib == null)
+            {
+                return;
+            }
+
+            // An unlisted kind leaves the previous buttons in place. If it occurs on first load,
+            // the buttons stay unset and the ButtonText line below would fail on a null Button4.
+            switch (viewLib.GetLevelScaleKind(OsaClassLibrary.TraceIndex.TRA_INDEX1))
+            {
+                case LevelScaleKind.ABSOLUTE:
+                    this.Button1 = m_Button1Abs;
+                    this.Button2 = m_Button2Abs;
+                    break;
+                case LevelScaleKind.RELATIVE:
+                    this.Button1 = m_Button1Rel;
+                    this.Button2 = m_Button2Rel;
+                    break;
+                case LevelScaleKind.NORM:
+                    this.Button1 = m_Button1Norm;
+                    this.Button2 = m_Button2Norm;
+                    break;
+            }
+
+            switch (viewLib.GetLevelScaleKind(OsaClassLibrary.TraceIndex.TRA_INDEX1))
+            {
+                case LevelScaleKind.ABSOLUTE:
+                    this.Button4 = m_Button4Abs;
+                    break;
+                case LevelScaleKind.RELATIVE:
+                    this.Button4 = m_Button4Rel;
+                    break;
+                case LevelScaleKind.NORM:
+                    this.Button4 = m_Button4Norm;
+                    break;
+            }
+            // For Release Note
+            this.Button4.ButtonText = "Linear\nLevel";
+        }
+
+        // Bug-Fix No.25-0046
+        private void SetErrorString()
+        {
+            ViewParamLib viewLib = ViewParamLib.GetInstance();
+            if (viewLib == null)
+            {
+                return;
+            }
+            // When SetAllButtonEnabled returns true, the method exits at once and no per-button
+            // state or error text is written.
+            if (SetAllButtonEnabled(CheckType.PwrMonAutoMeasCal))
+            {
+                return;
+            }
+            if (viewLib.IsPowerMonAutoMeasCal() || viewLib.IsActTraceOff())
+            {
+                this.Button3.Enabled = false;
+            }
+            else
+            {
+                this.Button3.Enabled = true;
+            }
+            // Button8
+            this.Button8.Enabled = IsEntryParamNeedClose();
+            this.Button8.ErrorMessage = "";
+
+            // A scale kind value of 1 is the same value sent for linear, and in that case Ref
+            // Level shows the all-zero error.
+            if(viewLib.GetParamValue(OsaClassLibrary.ParamDef.TRA1_LEVEL_SCALE_KIND) == 1)
+            {
+                this.Button2.ErrorMessage = ErrorControl.GetErrorMessage(OsaClassLibrary.OSA_ErrorCode.ERR056_ALLZERO_ERROR);
+            }
+            if (viewLib.GetValueTraceDisplay(OsaClassLibrary.TraceIndex.TRA_INDEX1) == 1)
+            {
+                this.Button3.ErrorMessage = ErrorControl.GetErrorMessage(OsaClassLibrary.OSA_ErrorCode.ERR060_TRACE_DISPLAY_OFF);
+            }
+        }
+
+        /// <summary>
+        /// The knob steps by one unit of the second-highest decimal digit. For example, val 350
+        /// steps by ±10 and 5000 by ±100. Only the sign of delta matters, not its size.
+        /// </summary>
+        private void LevelEncDelegate(long delta)
+        {
+            ViewParamLib viewLib = ViewParamLib.GetInstance();
+            ViewParamEntry entryParam = SaPlatform.SaEntryInfo.entryParam;
+            long id = entryParam.ID;
+            long val = ((ViewParamNum)entryParam).Value;
+            long deltemp = 0;
+            long lresult;
+            int size;
+            int sizetemp;
+
+            if (delta > 0)
+            {
+                deltemp = 1;
+            }
+            else if (delta < 0)
+            {
+                deltemp = -1;
+            }
+            // Length counts a '-' sign, so negative values get one more order of magnitude in the
+            // step.
+            size = val.ToString().Length;
+            // For values of one or two digits the loop does not run, so the step is ±1.
+            for (int index = 1; index < (size - 1); index++)
+            {
+                deltemp = deltemp * 10;
+            }
+            lresult = val + deltemp;
+            // When a decrease drops a digit, the step is recomputed from the new length. For
+            // example, 1000 - 100 = 900 has 3 digits, so the step becomes -10 and the result is
+            // 990.
+            if (delta < 0)
+            {
+                sizetemp = lresult.ToString().Length;
+                if (sizetemp < size)
+                {
+                    deltemp = -1;
+                    for (int index = 1; index < (sizetemp - 1); index++)
+                    {
+                        deltemp = deltemp * 10;
+                    }
+                    lresult = val + deltemp;
+                }
+            }
+            DocMsg doc = new DocMsg();
+            doc.SaDocMsgKind = DocMsgKind.PARAM;
+            doc.Type = DocMsgType.ID_VALUE;
+            doc.ID = id;
+            doc.Obj = lresult;
+            SaPlatform.SendToDocument(doc);
+        }
+
+
+        //Enterèàóù
+        private void LevelRelEncDelegate(long delta)
+        {
+            ViewParamLib viewLib = ViewParamLib.GetInstance();
+            ViewParamEntry entryParam = SaPlatform.SaEntryInfo.entryParam;
+            long id = entryParam.ID;
+            long val = ((ViewParamNum)entryParam).Value;
+            long deltemp = 0;
+            long lresult;
+            int size;
+
+            if (delta > 0)
+            {
+                deltemp = 1;
+            }
+            else if (delta < 0)
+            {
+                deltemp = -1;
+            }
+            size = val.ToString().Length;
+
+            // Stepping down from 1000 uses a step of 10 instead of 100, giving 990 rather than
+            // 900.
+            if (1000 == val && delta < 0)
+            {
+                size = 3;
+            }
+            for (int index = 1; index < (size - 1); index++)
+            {
+                deltemp = deltemp * 10;
+            }
+            lresult = val + deltemp;
+            DocMsg doc = new DocMsg();
+            doc.SaDocMsgKind = DocMsgKind.PARAM;
+            doc.Type = DocMsgType.ID_VALUE;
+            doc.ID = id;
+            doc.Obj = lresult;
+            SaPlatform.SendToDocument(doc);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,73 @@
+using OSAParam;				// スパアナのパラメータ
+
+// Platform部品のために使うもの
+using AppMainPlatform;		// アプリ全体の管理
+
+namespace OsaView
+{
+    /// <summary>
+    /// Time entry based on seconds; key 3 uses the base multiplier.
+    /// </summary>
+    public class MenuUnitSec : MenuNumSet
+    {
+        // コンストラクタ
+        public MenuUnitSec(Platform platform, ParamBaseView[] paramArray)
+            : base(platform, paramArray)
+        {
+            // メニューの名称
+            menuTitle = "";
+            // このメニューのページ数
+            // 大カテゴリ→小カテゴリ→小カテゴリ.....→小カテゴリ
+            //     →小カテゴリ→大カテゴリ という順番で
+            // ページ数を振ります。
+            // 例えば、「大カテゴリ」→「小カテゴリ」→「More」→「小カテゴリ」
+            //           →「小カテゴリ」→「Return」 という流れのメニューであれば
+            //   大カテゴリはPageNo＝１,
+            //   小カテゴリはPageNo＝２、４、５。
+            PageNo = 1;
+            // メニューの総ページ数
+            // 今、実際に表示しているページ数ではなく、
+            // このメニューを含めたそのメインキーが表示するメニューのページ数です。
+            // 上の説明で言ったら、１から５なので
+            //   PageMax＝５です。
+            PageMax = 1;
+        }
+
+        #region 初期化
+        // 初期化
+        // メニューが作られた時に呼ばれる
+        public override void Initialize(MenuInfo[] menuArray)
+        {
+            base.Initialize(menuArray);
+
+            // メニューFNCでのメニュー生成の時は、引数のコマンドは
+            // nullが来るので、0のparamIDにコマンドを格納して渡します。
+            ParamBaseView[] paramArray = GetParamArray();
+            if (menuArray != null && paramArray != null)
+            {
+                // μsecボタン
+                Button1 = new ButtonInfo("μsec", ButtonType.ParameterButton);
+                // msecボタン
+                Button2 = new ButtonInfo("msec", ButtonType.ParameterButton);
+                // secボタン
+                Button3 = new ButtonInfo("sec", ButtonType.ParameterButton);
+            }
+        }
+
+        // ファンクションキーイベント処理
+        public override void OnFunctionButton1_Down()
+        {
+            // μsecの倍率を押されたことに修正
+            UnitInput = 1.0E-6;
+        }
+
+        // ファンクションキーイベント処理
+        public override void OnFunctionButton2_Down()
+        {
+            // msecの倍率を押されたことに修正
+            UnitInput = 1.0E-3;
+        }
+
+        #endregion 初期化
+    }
+}

@@ -1,0 +1,80 @@
+using System;
+using AppMainPlatform;		// アプリ全体の管理
+using OSAParam;				// スパアナのパラメータ
+
+namespace OsaView
+{
+
+	/// <summary>
+	/// 「Vbw」メニュー処理クラス.
+    ///	created : 2008/3/26
+	/// </summary>
+	public class MenuVbw : MenuMoreBack
+	{
+		/// <summary>
+		/// コンストラクタ
+		/// </summary>
+		/// <param name="platform">照会先</param>
+		/// <param name="paramArray">パラメータ</param>
+        public MenuVbw(Platform platform, ParamBaseView[] paramArray)
+			: base(platform, paramArray)
+		{
+			// メニューの名称
+			menuTitle = "VBW 1/2";
+			// このメニューのページ数
+			PageNo = 1;
+			// メニューの総ページ数をセット
+			PageMax = 2;
+		}
+
+		//--------------------------------------------------------
+		// ファンクション
+		//--------------------------------------------------------
+		// 初期化
+		// メニューが作られた時に呼ばれる
+		public override void Initialize(MenuInfo[] menuArray)
+		{
+			base.Initialize(menuArray);
+
+			ParamBaseView[] paramArray = GetParamArray();
+			if (menuArray != null && paramArray != null)
+			{
+				// Page 1 of 2; keys do not follow size order, 3 MHz sits between 100 Hz and 300
+				// Hz.
+				Button1 = new ButtonInfo(paramArray[(int)OSAParam.ParamID.PID_VIDEO_FILT_VBW], ButtonType.SelectButton, (Int64)OSAParam.VbwList.VBW10Hz);
+				Button2 = new ButtonInfo(paramArray[(int)OSAParam.ParamID.PID_VIDEO_FILT_VBW], ButtonType.SelectButton, (Int64)OSAParam.VbwList.VBW30Hz);
+				Button3 = new ButtonInfo(paramArray[(int)OSAParam.ParamID.PID_VIDEO_FILT_VBW], ButtonType.SelectButton, (Int64)OSAParam.VbwList.VBW100Hz);
+				Button4 = new ButtonInfo(paramArray[(int)OSAParam.ParamID.PID_VIDEO_FILT_VBW], ButtonType.SelectButton, (Int64)OSAParam.VbwList.VBW3MHz);
+				Button5 = new ButtonInfo(paramArray[(int)OSAParam.ParamID.PID_VIDEO_FILT_VBW], ButtonType.SelectButton, (Int64)OSAParam.VbwList.VBW300Hz);
+				Button6 = new ButtonInfo(paramArray[(int)OSAParam.ParamID.PID_VIDEO_FILT_VBW], ButtonType.SelectButton, (Int64)OSAParam.VbwList.VBW1MHz);
+
+				// Label shows the page; the More key itself comes from MenuMoreBack.
+				Button7.ButtonText = "More 1/2";
+				BackMenu = menuArray[(int)MENU_ID.Res_VBW_Avg];
+				// More goes forward to page 2, which points back here, so the two pages cycle.
+				NextMenu = menuArray[(int)MENU_ID.Res_VBW_Avg_More3];
+			}
+		}
+
+		// ファンクションキーイベント処理
+		public override void OnFunctionButtonDownEvent(Object sender, EventArgs eventarg, int FKey)
+		{
+			// The VBW is written before the menu returns to Res/VBW/Avg.
+			base.OnFunctionButtonDownEvent(sender, eventarg, FKey);
+			switch (FKey)
+			{
+				case 1:
+				case 2:
+				case 3:
+				case 4:
+				case 5:
+				case 6:
+					// このメニューは抜けるので、前のメニューを表示
+					SaPlatform.LoadMenu(BackMenu);
+					break;
+				default:
+					break;
+			}
+		}
+	}
+}

@@ -1,0 +1,1223 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+
+using OsaClassLibrary;
+using AppMainPlatform;
+
+namespace OsaView
+{
+	/// <summary>
+	/// WDM部ノイズパラメータ入力ダイアログ クラス
+	/// </summary>
+	public class WDMDipDialog : SaBaseDialog
+	{
+		/// <summary>
+		/// DIP Type
+		/// </summary>
+		private OSACustomRadioCtrl m_numDipType;
+		/// <summary>
+		/// Noise
+		/// </summary>
+		private OSACustomRadioCtrl m_numNoise;
+
+		/// <summary>
+		/// CANCELボタン
+		/// </summary>
+		private FocusOut m_btnCancel;
+		/// <summary>
+		/// SETボタン
+		/// </summary>
+		private FocusOut m_BtnSet;
+
+		/// <summary>
+		/// Noise BW View
+		/// </summary>
+		private System.Windows.Forms.Label lblNoiseBW;
+		/// <summary>
+		/// Noise BW Edit
+		/// </summary>
+		private OSACustomNumUpDown m_numNoiseBW;
+
+        private OSACustomRadioCtrl m_rdoNoiseType;
+		private System.Windows.Forms.GroupBox grpNoiseArea;
+		private System.Windows.Forms.Label lblNm1;
+		private OSACustomRadioCtrl m_rdoFittingType;
+		private OSACustomRadioCtrl m_rdoFittingDisplay;
+		private OSACustomRadioCtrl m_rdoAreaType;
+		private System.Windows.Forms.GroupBox grpChNoise;
+		private OSACustomNumUpDown m_numNoiseFittingSpan;
+		private System.Windows.Forms.Label lblFittingSpan;
+		private OSACustomNumUpDown m_numNoiseMaskSpan;
+		private System.Windows.Forms.Label lblMaskSpan;
+		private System.Windows.Forms.Label lblNm2;
+		private System.Windows.Forms.Label lblNm3;
+		private System.Windows.Forms.Label lblNm4;
+		private OSACustomNumUpDown m_numLeftNoisePosition;
+		private System.Windows.Forms.Label lblLeftArea;
+		private System.Windows.Forms.Label lblNm5;
+		private OSACustomNumUpDown m_numLeftBandWidth;
+		private OSACustomNumUpDown m_numRightBandWidth;
+		private OSACustomNumUpDown m_numRightNoisePosition;
+		private System.Windows.Forms.Label lblNoisePosition1;
+		private System.Windows.Forms.Label lblBandWidth1;
+		private System.Windows.Forms.Label lblBandWidth2;
+		private System.Windows.Forms.Label lblNm7;
+		private System.Windows.Forms.Label lblNoisePosition2;
+		private System.Windows.Forms.Label lblNm6;
+		private System.Windows.Forms.Label lblRightArea;
+		private System.Windows.Forms.GroupBox grpUser;
+
+		/// <summary>
+		/// Designer変数
+		/// </summary>
+		private System.ComponentModel.Container components = null;
+
+		/// <summary>
+		/// コンストラクタ
+		/// </summary>
+		public WDMDipDialog(EventCollection events, Platform platform, MenuInfo menu) : 
+			base(events, platform, menu)
+		{
+			TitleString = "Noise Parameter";
+
+			InitializeComponent();
+			// SetParameter binds controls created by InitializeComponent, so it must run after it.
+			SetParameter();
+		}
+
+
+		/// <summary>
+		/// リソースのクリーンアップ処理
+		/// </summary>
+		protected override void Dispose( bool disposing )
+		{
+			// Handlers added in SetParameter are detached here before the base dispose, so the
+			// radio controls no longer call into this dialog.
+			m_rdoNoiseType.SelectButtonChanged -= new SelectButtonChangedEventHandler(this.m_rdoNoiseType_SelectButtonChanged);
+			m_rdoAreaType.SelectButtonChanged -= new SelectButtonChangedEventHandler(this.m_rdoAreaType_SelectButtonChanged);
+			if( disposing )
+			{
+				if (components != null) 
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose( disposing );
+
+		}
+
+		#region コンポーネント デザイナ生成コード
+		/// <summary>
+		/// デザイナ サポートに必要なメソッドです。このメソッドの内容を
+		/// コード エディタで変更しないでください。
+		/// </summary>
+		private void InitializeComponent()
+		{
+            this.m_numDipType = new OsaView.OSACustomRadioCtrl();
+            this.m_numNoise = new OsaView.OSACustomRadioCtrl();
+            this.m_btnCancel = new OsaView.FocusOut();
+            this.m_BtnSet = new OsaView.FocusOut();
+            this.lblNoiseBW = new System.Windows.Forms.Label();
+            this.m_numNoiseBW = new OsaClassLibrary.OSACustomNumUpDown();
+            this.lblNm1 = new System.Windows.Forms.Label();
+            this.m_rdoNoiseType = new OsaView.OSACustomRadioCtrl();
+            this.grpNoiseArea = new System.Windows.Forms.GroupBox();
+            this.grpUser = new System.Windows.Forms.GroupBox();
+            this.lblRightArea = new System.Windows.Forms.Label();
+            this.lblBandWidth2 = new System.Windows.Forms.Label();
+            this.lblNm7 = new System.Windows.Forms.Label();
+            this.m_numRightBandWidth = new OsaClassLibrary.OSACustomNumUpDown();
+            this.lblNoisePosition2 = new System.Windows.Forms.Label();
+            this.lblNm6 = new System.Windows.Forms.Label();
+            this.m_numRightNoisePosition = new OsaClassLibrary.OSACustomNumUpDown();
+            this.lblBandWidth1 = new System.Windows.Forms.Label();
+            this.lblNm5 = new System.Windows.Forms.Label();
+            this.m_numLeftBandWidth = new OsaClassLibrary.OSACustomNumUpDown();
+            this.lblNoisePosition1 = new System.Windows.Forms.Label();
+            this.lblNm4 = new System.Windows.Forms.Label();
+            this.m_numLeftNoisePosition = new OsaClassLibrary.OSACustomNumUpDown();
+            this.lblLeftArea = new System.Windows.Forms.Label();
+            this.grpChNoise = new System.Windows.Forms.GroupBox();
+            this.lblNm3 = new System.Windows.Forms.Label();
+            this.m_numNoiseMaskSpan = new OsaClassLibrary.OSACustomNumUpDown();
+            this.lblMaskSpan = new System.Windows.Forms.Label();
+            this.lblNm2 = new System.Windows.Forms.Label();
+            this.m_numNoiseFittingSpan = new OsaClassLibrary.OSACustomNumUpDown();
+            this.lblFittingSpan = new System.Windows.Forms.Label();
+            this.m_rdoAreaType = new OsaView.OSACustomRadioCtrl();
+            this.m_rdoFittingDisplay = new OsaView.OSACustomRadioCtrl();
+            this.m_rdoFittingType = new OsaView.OSACustomRadioCtrl();
+            this.grpNoiseArea.SuspendLayout();
+            this.grpUser.SuspendLayout();
+            this.grpChNoise.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // m_lblIcon
+            // 
+            this.m_lblIcon.Name = "m_lblIcon";
+            // 
+            // m_numDipType
+            // 
+            this.m_numDipType.BackColor = System.Drawing.Color.Black;
+            this.m_numDipType.ButtonWidth = 80;
+            this.m_numDipType.EventsCol = null;
+            this.m_numDipType.ForeColor = System.Drawing.Color.White;
+            this.m_numDipType.Location = new System.Drawing.Point(240, 80);
+            this.m_numDipType.Name = "m_numDipType";
+            this.m_numDipType.SetValue = ((long)(0));
+            this.m_numDipType.Size = new System.Drawing.Size(336, 56);
+            this.m_numDipType.TabIndex = 3;
+            // 
+            // m_numNoise
+            // 
+            this.m_numNoise.BackColor = System.Drawing.Color.Black;
+            this.m_numNoise.ButtonWidth = 80;
+            this.m_numNoise.EventsCol = null;
+            this.m_numNoise.ForeColor = System.Drawing.Color.White;
+            this.m_numNoise.Location = new System.Drawing.Point(8, 32);
+            this.m_numNoise.Name = "m_numNoise";
+            this.m_numNoise.SetValue = ((long)(0));
+            this.m_numNoise.Size = new System.Drawing.Size(224, 56);
+            this.m_numNoise.TabIndex = 0;
+            // 
+            // m_btnCancel
+            // 
+            this.m_btnCancel.BackColor = System.Drawing.Color.Silver;
+            this.m_btnCancel.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.m_btnCancel.Location = new System.Drawing.Point(488, 408);
+            this.m_btnCancel.Name = "m_btnCancel";
+            this.m_btnCancel.Size = new System.Drawing.Size(88, 28);
+            this.m_btnCancel.TabIndex = 6;
+            this.m_btnCancel.Text = "Cancel";
+            this.m_btnCancel.Click += new System.EventHandler(this.m_btnCancel_Click_1);
+            // 
+            // m_BtnSet
+            // 
+            this.m_BtnSet.BackColor = System.Drawing.Color.Silver;
+            this.m_BtnSet.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.m_BtnSet.Location = new System.Drawing.Point(384, 408);
+            this.m_BtnSet.Name = "m_BtnSet";
+            this.m_BtnSet.Size = new System.Drawing.Size(88, 28);
+            this.m_BtnSet.TabIndex = 5;
+            this.m_BtnSet.Text = "Set";
+            this.m_BtnSet.Click += new System.EventHandler(this.m_BtnSet_Click_1);
+            // 
+            // lblNoiseBW
+            // 
+            this.lblNoiseBW.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblNoiseBW.ForeColor = System.Drawing.Color.White;
+            this.lblNoiseBW.Location = new System.Drawing.Point(192, 51);
+            this.lblNoiseBW.Name = "lblNoiseBW";
+            this.lblNoiseBW.Size = new System.Drawing.Size(72, 16);
+            this.lblNoiseBW.TabIndex = 26;
+            this.lblNoiseBW.Text = "Noise BW";
+            // 
+            // m_numNoiseBW
+            // 
+            this.m_numNoiseBW.BackColor = System.Drawing.Color.Black;
+            this.m_numNoiseBW.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.m_numNoiseBW.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.OutsideOfControl;
+            this.m_numNoiseBW.CurrentText = "0";
+            this.m_numNoiseBW.CurrentValue = (new decimal(new int[] {
+            0,
+            0,
+            0,
+            0}));
+            this.m_numNoiseBW.DecimalPlaces = 0;
+            this.m_numNoiseBW.DisplaySpinButton = true;
+            this.m_numNoiseBW.EncoderStepValue = (new decimal(new int[] {
+            1,
+            0,
+            0,
+            0}));
+            this.m_numNoiseBW.EventsCol = null;
+            this.m_numNoiseBW.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.m_numNoiseBW.Hexadecimal = false;
+            this.m_numNoiseBW.ImeMode = System.Windows.Forms.ImeMode.Disable;
+            this.m_numNoiseBW.Increment = (new decimal(new int[] {
+            1,
+            0,
+            0,
+            0}));
+            this.m_numNoiseBW.Location = new System.Drawing.Point(264, 48);
+            this.m_numNoiseBW.MaximumStringsLength = -1;
+            this.m_numNoiseBW.MaximumValue = (new decimal(new int[] {
+            100,
+            0,
+            0,
+            0}));
+            this.m_numNoiseBW.MinimumValue = (new decimal(new int[] {
+            0,
+            0,
+            0,
+            0}));
+            this.m_numNoiseBW.Name = "m_numNoiseBW";
+            this.m_numNoiseBW.Parameter = null;
+            this.m_numNoiseBW.RangeRevision = true;
+            this.m_numNoiseBW.SaPlatform = null;
+            this.m_numNoiseBW.Size = new System.Drawing.Size(72, 23);
+            this.m_numNoiseBW.StepKeyStepValue = (new decimal(new int[] {
+            10,
+            0,
+            0,
+            0}));
+            this.m_numNoiseBW.TabIndex = 1;
+            this.m_numNoiseBW.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;
+            this.m_numNoiseBW.TextBackColor = System.Drawing.SystemColors.Window;
+            this.m_numNoiseBW.TextForeColor = System.Drawing.SystemColors.WindowText;
+            this.m_numNoiseBW.ThousandsSeparator = false;
+            // 
+            // lblNm1
+            // 
+            this.lblNm1.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblNm1.ForeColor = System.Drawing.Color.White;
+            this.lblNm1.Location = new System.Drawing.Point(344, 51);
+            this.lblNm1.Name = "lblNm1";
+            this.lblNm1.Size = new System.Drawing.Size(32, 16);
+            this.lblNm1.TabIndex = 28;
+            this.lblNm1.Text = "nm";
+            // 
+            // m_rdoNoiseType
+            // 
+            this.m_rdoNoiseType.BackColor = System.Drawing.Color.Black;
+            this.m_rdoNoiseType.ButtonWidth = 104;
+            this.m_rdoNoiseType.EventsCol = null;
+            this.m_rdoNoiseType.ForeColor = System.Drawing.Color.White;
+            this.m_rdoNoiseType.Location = new System.Drawing.Point(8, 80);
+            this.m_rdoNoiseType.Name = "m_rdoNoiseType";
+            this.m_rdoNoiseType.SetValue = ((long)(0));
+            this.m_rdoNoiseType.Size = new System.Drawing.Size(224, 56);
+            this.m_rdoNoiseType.TabIndex = 2;
+            // 
+            // grpNoiseArea
+            // 
+            this.grpNoiseArea.Controls.Add(this.grpUser);
+            this.grpNoiseArea.Controls.Add(this.grpChNoise);
+            this.grpNoiseArea.Controls.Add(this.m_rdoAreaType);
+            this.grpNoiseArea.Controls.Add(this.m_rdoFittingDisplay);
+            this.grpNoiseArea.Controls.Add(this.m_rdoFittingType);
+            this.grpNoiseArea.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.grpNoiseArea.ForeColor = System.Drawing.Color.White;
+            this.grpNoiseArea.Location = new System.Drawing.Point(8, 136);
+            this.grpNoiseArea.Name = "grpNoiseArea";
+            this.grpNoiseArea.Size = new System.Drawing.Size(568, 264);
+            this.grpNoiseArea.TabIndex = 4;
+            this.grpNoiseArea.TabStop = false;
+            this.grpNoiseArea.Text = "Area";
+            // 
+            // grpUser
+            // 
+            this.grpUser.Controls.Add(this.lblRightArea);
+            this.grpUser.Controls.Add(this.lblBandWidth2);
+            this.grpUser.Controls.Add(this.lblNm7);
+            this.grpUser.Controls.Add(this.m_numRightBandWidth);
+            this.grpUser.Controls.Add(this.lblNoisePosition2);
+            this.grpUser.Controls.Add(this.lblNm6);
+            this.grpUser.Controls.Add(this.m_numRightNoisePosition);
+            this.grpUser.Controls.Add(this.lblBandWidth1);
+            this.grpUser.Controls.Add(this.lblNm5);
+            this.grpUser.Controls.Add(this.m_numLeftBandWidth);
+            this.grpUser.Controls.Add(this.lblNoisePosition1);
+            this.grpUser.Controls.Add(this.lblNm4);
+            this.grpUser.Controls.Add(this.m_numLeftNoisePosition);
+            this.grpUser.Controls.Add(this.lblLeftArea);
+            this.grpUser.Location = new System.Drawing.Point(8, 160);
+            this.grpUser.Name = "grpUser";
+            this.grpUser.Size = new System.Drawing.Size(552, 96);
+            this.grpUser.TabIndex = 4;
+            this.grpUser.TabStop = false;
+            this.grpUser.Text = "User Specify";
+            // 
+            // lblRightArea
+            // 
+            this.lblRightArea.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblRightArea.ForeColor = System.Drawing.Color.White;
+            this.lblRightArea.Location = new System.Drawing.Point(280, 16);
+            this.lblRightArea.Name = "lblRightArea";
+            this.lblRightArea.Size = new System.Drawing.Size(88, 16);
+            this.lblRightArea.TabIndex = 45;
+            this.lblRightArea.Text = "Right Area";
+            // 
+            // lblBandWidth2
+            // 
+            this.lblBandWidth2.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblBandWidth2.ForeColor = System.Drawing.Color.White;
+            this.lblBandWidth2.Location = new System.Drawing.Point(336, 64);
+            this.lblBandWidth2.Name = "lblBandWidth2";
+            this.lblBandWidth2.Size = new System.Drawing.Size(40, 16);
+            this.lblBandWidth2.TabIndex = 44;
+            this.lblBandWidth2.Text = "Span";
+            // 
+            // lblNm7
+            // 
+            this.lblNm7.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblNm7.ForeColor = System.Drawing.Color.White;
+            this.lblNm7.Location = new System.Drawing.Point(496, 67);
+            this.lblNm7.Name = "lblNm7";
+            this.lblNm7.Size = new System.Drawing.Size(32, 16);
+            this.lblNm7.TabIndex = 43;
+            this.lblNm7.Text = "nm";
+            // 
+            // m_numRightBandWidth
+            // 
+            this.m_numRightBandWidth.BackColor = System.Drawing.Color.Black;
+            this.m_numRightBandWidth.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.m_numRightBandWidth.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.OutsideOfControl;
+            this.m_numRightBandWidth.CurrentText = "0";
+            this.m_numRightBandWidth.CurrentValue = (new decimal(new int[] {
+            0,
+            0,
+            0,
+            0}));
+            this.m_numRightBandWidth.DecimalPlaces = 0;
+            this.m_numRightBandWidth.DisplaySpinButton = true;
+            this.m_numRightBandWidth.EncoderStepValue = (new decimal(new int[] {
+            1,
+            0,
+            0,
+            0}));
+            this.m_numRightBandWidth.EventsCol = null;
+            this.m_numRightBandWidth.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.m_numRightBandWidth.Hexadecimal = false;
+            this.m_numRightBandWidth.ImeMode = System.Windows.Forms.ImeMode.Disable;
+            this.m_numRightBandWidth.Increment = (new decimal(new int[] {
+            1,
+            0,
+            0,
+            0}));
+            this.m_numRightBandWidth.Location = new System.Drawing.Point(392, 64);
+            this.m_numRightBandWidth.MaximumStringsLength = -1;
+            this.m_numRightBandWidth.MaximumValue = (new decimal(new int[] {
+            100,
+            0,
+            0,
+            0}));
+            this.m_numRightBandWidth.MinimumValue = (new decimal(new int[] {
+            0,
+            0,
+            0,
+            0}));
+            this.m_numRightBandWidth.Name = "m_numRightBandWidth";
+            this.m_numRightBandWidth.Parameter = null;
+            this.m_numRightBandWidth.RangeRevision = true;
+            this.m_numRightBandWidth.SaPlatform = null;
+            this.m_numRightBandWidth.Size = new System.Drawing.Size(96, 23);
+            this.m_numRightBandWidth.StepKeyStepValue = (new decimal(new int[] {
+            10,
+            0,
+            0,
+            0}));
+            this.m_numRightBandWidth.TabIndex = 3;
+            this.m_numRightBandWidth.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;
+            this.m_numRightBandWidth.TextBackColor = System.Drawing.SystemColors.Window;
+            this.m_numRightBandWidth.TextForeColor = System.Drawing.SystemColors.WindowText;
+            this.m_numRightBandWidth.ThousandsSeparator = false;
+            // 
+            // lblNoisePosition2
+            // 
+            this.lblNoisePosition2.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblNoisePosition2.ForeColor = System.Drawing.Color.White;
+            this.lblNoisePosition2.Location = new System.Drawing.Point(280, 35);
+            this.lblNoisePosition2.Name = "lblNoisePosition2";
+            this.lblNoisePosition2.Size = new System.Drawing.Size(104, 16);
+            this.lblNoisePosition2.TabIndex = 41;
+            this.lblNoisePosition2.Text = "Noise Position";
+            // 
+            // lblNm6
+            // 
+            this.lblNm6.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblNm6.ForeColor = System.Drawing.Color.White;
+            this.lblNm6.Location = new System.Drawing.Point(496, 35);
+            this.lblNm6.Name = "lblNm6";
+            this.lblNm6.Size = new System.Drawing.Size(32, 16);
+            this.lblNm6.TabIndex = 40;
+            this.lblNm6.Text = "nm";
+            // 
+            // m_numRightNoisePosition
+            // 
+            this.m_numRightNoisePosition.BackColor = System.Drawing.Color.Black;
+            this.m_numRightNoisePosition.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.m_numRightNoisePosition.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.OutsideOfControl;
+            this.m_numRightNoisePosition.CurrentText = "0";
+            this.m_numRightNoisePosition.CurrentValue = (new decimal(new int[] {
+            0,
+            0,
+            0,
+            0}));
+            this.m_numRightNoisePosition.DecimalPlaces = 0;
+            this.m_numRightNoisePosition.DisplaySpinButton = true;
+            this.m_numRightNoisePosition.EncoderStepValue = (new decimal(new int[] {
+            1,
+            0,
+            0,
+            0}));
+            this.m_numRightNoisePosition.EventsCol = null;
+            this.m_numRightNoisePosition.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.m_numRightNoisePosition.Hexadecimal = false;
+            this.m_numRightNoisePosition.ImeMode = System.Windows.Forms.ImeMode.Disable;
+            this.m_numRightNoisePosition.Increment = (new decimal(new int[] {
+            1,
+            0,
+            0,
+            0}));
+            this.m_numRightNoisePosition.Location = new System.Drawing.Point(392, 32);
+            this.m_numRightNoisePosition.MaximumStringsLength = -1;
+            this.m_numRightNoisePosition.MaximumValue = (new decimal(new int[] {
+            100,
+            0,
+            0,
+            0}));
+            this.m_numRightNoisePosition.MinimumValue = (new decimal(new int[] {
+            0,
+            0,
+            0,
+            0}));
+            this.m_numRightNoisePosition.Name = "m_numRightNoisePosition";
+            this.m_numRightNoisePosition.Parameter = null;
+            this.m_numRightNoisePosition.RangeRevision = true;
+            this.m_numRightNoisePosition.SaPlatform = null;
+            this.m_numRightNoisePosition.Size = new System.Drawing.Size(96, 23);
+            this.m_numRightNoisePosition.StepKeyStepValue = (new decimal(new int[] {
+            10,
+            0,
+            0,
+            0}));
+            this.m_numRightNoisePosition.TabIndex = 2;
+            this.m_numRightNoisePosition.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;
+            this.m_numRightNoisePosition.TextBackColor = System.Drawing.SystemColors.Window;
+            this.m_numRightNoisePosition.TextForeColor = System.Drawing.SystemColors.WindowText;
+            this.m_numRightNoisePosition.ThousandsSeparator = false;
+            // 
+            // lblBandWidth1
+            // 
+            this.lblBandWidth1.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblBandWidth1.ForeColor = System.Drawing.Color.White;
+            this.lblBandWidth1.Location = new System.Drawing.Point(64, 67);
+            this.lblBandWidth1.Name = "lblBandWidth1";
+            this.lblBandWidth1.Size = new System.Drawing.Size(40, 16);
+            this.lblBandWidth1.TabIndex = 38;
+            this.lblBandWidth1.Text = "Span";
+            // 
+            // lblNm5
+            // 
+            this.lblNm5.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblNm5.ForeColor = System.Drawing.Color.White;
+            this.lblNm5.Location = new System.Drawing.Point(224, 67);
+            this.lblNm5.Name = "lblNm5";
+            this.lblNm5.Size = new System.Drawing.Size(32, 16);
+            this.lblNm5.TabIndex = 37;
+            this.lblNm5.Text = "nm";
+            // 
+            // m_numLeftBandWidth
+            // 
+            this.m_numLeftBandWidth.BackColor = System.Drawing.Color.Black;
+            this.m_numLeftBandWidth.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.m_numLeftBandWidth.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.OutsideOfControl;
+            this.m_numLeftBandWidth.CurrentText = "0";
+            this.m_numLeftBandWidth.CurrentValue = (new decimal(new int[] {
+            0,
+            0,
+            0,
+            0}));
+            this.m_numLeftBandWidth.DecimalPlaces = 0;
+            this.m_numLeftBandWidth.DisplaySpinButton = true;
+            this.m_numLeftBandWidth.EncoderStepValue = (new decimal(new int[] {
+            1,
+            0,
+            0,
+            0}));
+            this.m_numLeftBandWidth.EventsCol = null;
+            this.m_numLeftBandWidth.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.m_numLeftBandWidth.Hexadecimal = false;
+            this.m_numLeftBandWidth.ImeMode = System.Windows.Forms.ImeMode.Disable;
+            this.m_numLeftBandWidth.Increment = (new decimal(new int[] {
+            1,
+            0,
+            0,
+            0}));
+            this.m_numLeftBandWidth.Location = new System.Drawing.Point(120, 64);
+            this.m_numLeftBandWidth.MaximumStringsLength = -1;
+            this.m_numLeftBandWidth.MaximumValue = (new decimal(new int[] {
+            100,
+            0,
+            0,
+            0}));
+            this.m_numLeftBandWidth.MinimumValue = (new decimal(new int[] {
+            0,
+            0,
+            0,
+            0}));
+            this.m_numLeftBandWidth.Name = "m_numLeftBandWidth";
+            this.m_numLeftBandWidth.Parameter = null;
+            this.m_numLeftBandWidth.RangeRevision = true;
+            this.m_numLeftBandWidth.SaPlatform = null;
+            this.m_numLeftBandWidth.Size = new System.Drawing.Size(96, 23);
+            this.m_numLeftBandWidth.StepKeyStepValue = (new decimal(new int[] {
+            10,
+            0,
+            0,
+            0}));
+            this.m_numLeftBandWidth.TabIndex = 1;
+            this.m_numLeftBandWidth.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;
+            this.m_numLeftBandWidth.TextBackColor = System.Drawing.SystemColors.Window;
+            this.m_numLeftBandWidth.TextForeColor = System.Drawing.SystemColors.WindowText;
+            this.m_numLeftBandWidth.ThousandsSeparator = false;
+            // 
+            // lblNoisePosition1
+            // 
+            this.lblNoisePosition1.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblNoisePosition1.ForeColor = System.Drawing.Color.White;
+            this.lblNoisePosition1.Location = new System.Drawing.Point(8, 35);
+            this.lblNoisePosition1.Name = "lblNoisePosition1";
+            this.lblNoisePosition1.Size = new System.Drawing.Size(104, 16);
+            this.lblNoisePosition1.TabIndex = 35;
+            this.lblNoisePosition1.Text = "Noise Position";
+            // 
+            // lblNm4
+            // 
+            this.lblNm4.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblNm4.ForeColor = System.Drawing.Color.White;
+            this.lblNm4.Location = new System.Drawing.Point(224, 35);
+            this.lblNm4.Name = "lblNm4";
+            this.lblNm4.Size = new System.Drawing.Size(32, 16);
+            this.lblNm4.TabIndex = 34;
+            this.lblNm4.Text = "nm";
+            // 
+            // m_numLeftNoisePosition
+            // 
+            this.m_numLeftNoisePosition.BackColor = System.Drawing.Color.Black;
+            this.m_numLeftNoisePosition.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.m_numLeftNoisePosition.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.OutsideOfControl;
+            this.m_numLeftNoisePosition.CurrentText = "0";
+            this.m_numLeftNoisePosition.CurrentValue = (new decimal(new int[] {
+            0,
+            0,
+            0,
+            0}));
+            this.m_numLeftNoisePosition.DecimalPlaces = 0;
+            this.m_numLeftNoisePosition.DisplaySpinButton = true;
+            this.m_numLeftNoisePosition.EncoderStepValue = (new decimal(new int[] {
+            1,
+            0,
+            0,
+            0}));
+            this.m_numLeftNoisePosition.EventsCol = null;
+            this.m_numLeftNoisePosition.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.m_numLeftNoisePosition.Hexadecimal = false;
+            this.m_numLeftNoisePosition.ImeMode = System.Windows.Forms.ImeMode.Disable;
+            this.m_numLeftNoisePosition.Increment = (new decimal(new int[] {
+            1,
+            0,
+            0,
+            0}));
+            this.m_numLeftNoisePosition.Location = new System.Drawing.Point(120, 32);
+            this.m_numLeftNoisePosition.MaximumStringsLength = -1;
+            this.m_numLeftNoisePosition.MaximumValue = (new decimal(new int[] {
+            100,
+            0,
+            0,
+            0}));
+            this.m_numLeftNoisePosition.MinimumValue = (new decimal(new int[] {
+            0,
+            0,
+            0,
+            0}));
+            this.m_numLeftNoisePosition.Name = "m_numLeftNoisePosition";
+            this.m_numLeftNoisePosition.Parameter = null;
+            this.m_numLeftNoisePosition.RangeRevision = true;
+            this.m_numLeftNoisePosition.SaPlatform = null;
+            this.m_numLeftNoisePosition.Size = new System.Drawing.Size(96, 23);
+            this.m_numLeftNoisePosition.StepKeyStepValue = (new decimal(new int[] {
+            10,
+            0,
+            0,
+            0}));
+            this.m_numLeftNoisePosition.TabIndex = 0;
+            this.m_numLeftNoisePosition.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;
+            this.m_numLeftNoisePosition.TextBackColor = System.Drawing.SystemColors.Window;
+            this.m_numLeftNoisePosition.TextForeColor = System.Drawing.SystemColors.WindowText;
+            this.m_numLeftNoisePosition.ThousandsSeparator = false;
+            // 
+            // lblLeftArea
+            // 
+            this.lblLeftArea.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblLeftArea.ForeColor = System.Drawing.Color.White;
+            this.lblLeftArea.Location = new System.Drawing.Point(8, 16);
+            this.lblLeftArea.Name = "lblLeftArea";
+            this.lblLeftArea.Size = new System.Drawing.Size(88, 16);
+            this.lblLeftArea.TabIndex = 32;
+            this.lblLeftArea.Text = "Left Area";
+            // 
+            // grpChNoise
+            // 
+            this.grpChNoise.Controls.Add(this.lblNm3);
+            this.grpChNoise.Controls.Add(this.m_numNoiseMaskSpan);
+            this.grpChNoise.Controls.Add(this.lblMaskSpan);
+            this.grpChNoise.Controls.Add(this.lblNm2);
+            this.grpChNoise.Controls.Add(this.m_numNoiseFittingSpan);
+            this.grpChNoise.Controls.Add(this.lblFittingSpan);
+            this.grpChNoise.Location = new System.Drawing.Point(240, 64);
+            this.grpChNoise.Name = "grpChNoise";
+            this.grpChNoise.Size = new System.Drawing.Size(320, 96);
+            this.grpChNoise.TabIndex = 3;
+            this.grpChNoise.TabStop = false;
+            this.grpChNoise.Text = "Channel";
+            // 
+            // lblNm3
+            // 
+            this.lblNm3.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblNm3.ForeColor = System.Drawing.Color.White;
+            this.lblNm3.Location = new System.Drawing.Point(264, 59);
+            this.lblNm3.Name = "lblNm3";
+            this.lblNm3.Size = new System.Drawing.Size(29, 16);
+            this.lblNm3.TabIndex = 34;
+            this.lblNm3.Text = "nm";
+            // 
+            // m_numNoiseMaskSpan
+            // 
+            this.m_numNoiseMaskSpan.BackColor = System.Drawing.Color.Black;
+            this.m_numNoiseMaskSpan.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.m_numNoiseMaskSpan.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.OutsideOfControl;
+            this.m_numNoiseMaskSpan.CurrentText = "0";
+            this.m_numNoiseMaskSpan.CurrentValue = (new decimal(new int[] {
+            0,
+            0,
+            0,
+            0}));
+            this.m_numNoiseMaskSpan.DecimalPlaces = 0;
+            this.m_numNoiseMaskSpan.DisplaySpinButton = true;
+            this.m_numNoiseMaskSpan.EncoderStepValue = (new decimal(new int[] {
+            1,
+            0,
+            0,
+            0}));
+            this.m_numNoiseMaskSpan.EventsCol = null;
+            this.m_numNoiseMaskSpan.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.m_numNoiseMaskSpan.Hexadecimal = false;
+            this.m_numNoiseMaskSpan.ImeMode = System.Windows.Forms.ImeMode.Disable;
+            this.m_numNoiseMaskSpan.Increment = (new decimal(new int[] {
+            1,
+            0,
+            0,
+            0}));
+            this.m_numNoiseMaskSpan.Location = new System.Drawing.Point(160, 56);
+            this.m_numNoiseMaskSpan.MaximumStringsLength = -1;
+            this.m_numNoiseMaskSpan.MaximumValue = (new decimal(new int[] {
+            100,
+            0,
+            0,
+            0}));
+            this.m_numNoiseMaskSpan.MinimumValue = (new decimal(new int[] {
+            0,
+            0,
+            0,
+            0}));
+            this.m_numNoiseMaskSpan.Name = "m_numNoiseMaskSpan";
+            this.m_numNoiseMaskSpan.Parameter = null;
+            this.m_numNoiseMaskSpan.RangeRevision = true;
+            this.m_numNoiseMaskSpan.SaPlatform = null;
+            this.m_numNoiseMaskSpan.Size = new System.Drawing.Size(96, 23);
+            this.m_numNoiseMaskSpan.StepKeyStepValue = (new decimal(new int[] {
+            10,
+            0,
+            0,
+            0}));
+            this.m_numNoiseMaskSpan.TabIndex = 1;
+            this.m_numNoiseMaskSpan.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;
+            this.m_numNoiseMaskSpan.TextBackColor = System.Drawing.SystemColors.Window;
+            this.m_numNoiseMaskSpan.TextForeColor = System.Drawing.SystemColors.WindowText;
+            this.m_numNoiseMaskSpan.ThousandsSeparator = false;
+            // 
+            // lblMaskSpan
+            // 
+            this.lblMaskSpan.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblMaskSpan.ForeColor = System.Drawing.Color.White;
+            this.lblMaskSpan.Location = new System.Drawing.Point(48, 59);
+            this.lblMaskSpan.Name = "lblMaskSpan";
+            this.lblMaskSpan.Size = new System.Drawing.Size(96, 16);
+            this.lblMaskSpan.TabIndex = 32;
+            this.lblMaskSpan.Text = "Masked Span";
+            // 
+            // lblNm2
+            // 
+            this.lblNm2.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblNm2.ForeColor = System.Drawing.Color.White;
+            this.lblNm2.Location = new System.Drawing.Point(264, 27);
+            this.lblNm2.Name = "lblNm2";
+            this.lblNm2.Size = new System.Drawing.Size(29, 16);
+            this.lblNm2.TabIndex = 31;
+            this.lblNm2.Text = "nm";
+            // 
+            // m_numNoiseFittingSpan
+            // 
+            this.m_numNoiseFittingSpan.BackColor = System.Drawing.Color.Black;
+            this.m_numNoiseFittingSpan.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.m_numNoiseFittingSpan.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.OutsideOfControl;
+            this.m_numNoiseFittingSpan.CurrentText = "0";
+            this.m_numNoiseFittingSpan.CurrentValue = (new decimal(new int[] {
+            0,
+            0,
+            0,
+            0}));
+            this.m_numNoiseFittingSpan.DecimalPlaces = 0;
+            this.m_numNoiseFittingSpan.DisplaySpinButton = true;
+            this.m_numNoiseFittingSpan.EncoderStepValue = (new decimal(new int[] {
+            1,
+            0,
+            0,
+            0}));
+            this.m_numNoiseFittingSpan.EventsCol = null;
+            this.m_numNoiseFittingSpan.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.m_numNoiseFittingSpan.Hexadecimal = false;
+            this.m_numNoiseFittingSpan.ImeMode = System.Windows.Forms.ImeMode.Disable;
+            this.m_numNoiseFittingSpan.Increment = (new decimal(new int[] {
+            1,
+            0,
+            0,
+            0}));
+            this.m_numNoiseFittingSpan.Location = new System.Drawing.Point(160, 24);
+            this.m_numNoiseFittingSpan.MaximumStringsLength = -1;
+            this.m_numNoiseFittingSpan.MaximumValue = (new decimal(new int[] {
+            100,
+            0,
+            0,
+            0}));
+            this.m_numNoiseFittingSpan.MinimumValue = (new decimal(new int[] {
+            0,
+            0,
+            0,
+            0}));
+            this.m_numNoiseFittingSpan.Name = "m_numNoiseFittingSpan";
+            this.m_numNoiseFittingSpan.Parameter = null;
+            this.m_numNoiseFittingSpan.RangeRevision = true;
+            this.m_numNoiseFittingSpan.SaPlatform = null;
+            this.m_numNoiseFittingSpan.Size = new System.Drawing.Size(96, 23);
+            this.m_numNoiseFittingSpan.StepKeyStepValue = (new decimal(new int[] {
+            10,
+            0,
+            0,
+            0}));
+            this.m_numNoiseFittingSpan.TabIndex = 0;
+            this.m_numNoiseFittingSpan.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;
+            this.m_numNoiseFittingSpan.TextBackColor = System.Drawing.SystemColors.Window;
+            this.m_numNoiseFittingSpan.TextForeColor = System.Drawing.SystemColors.WindowText;
+            this.m_numNoiseFittingSpan.ThousandsSeparator = false;
+            // 
+            // lblFittingSpan
+            // 
+            this.lblFittingSpan.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblFittingSpan.ForeColor = System.Drawing.Color.White;
+            this.lblFittingSpan.Location = new System.Drawing.Point(48, 27);
+            this.lblFittingSpan.Name = "lblFittingSpan";
+            this.lblFittingSpan.Size = new System.Drawing.Size(88, 16);
+            this.lblFittingSpan.TabIndex = 29;
+            this.lblFittingSpan.Text = "Fitting Span";
+            // 
+            // m_rdoAreaType
+            // 
+            this.m_rdoAreaType.BackColor = System.Drawing.Color.Black;
+            this.m_rdoAreaType.ButtonWidth = 104;
+            this.m_rdoAreaType.EventsCol = null;
+            this.m_rdoAreaType.ForeColor = System.Drawing.Color.White;
+            this.m_rdoAreaType.Location = new System.Drawing.Point(8, 112);
+            this.m_rdoAreaType.Name = "m_rdoAreaType";
+            this.m_rdoAreaType.SetValue = ((long)(0));
+            this.m_rdoAreaType.Size = new System.Drawing.Size(232, 56);
+            this.m_rdoAreaType.TabIndex = 2;
+            // 
+            // m_rdoFittingDisplay
+            // 
+            this.m_rdoFittingDisplay.BackColor = System.Drawing.Color.Black;
+            this.m_rdoFittingDisplay.ButtonWidth = 104;
+            this.m_rdoFittingDisplay.EventsCol = null;
+            this.m_rdoFittingDisplay.ForeColor = System.Drawing.Color.White;
+            this.m_rdoFittingDisplay.Location = new System.Drawing.Point(8, 64);
+            this.m_rdoFittingDisplay.Name = "m_rdoFittingDisplay";
+            this.m_rdoFittingDisplay.SetValue = ((long)(0));
+            this.m_rdoFittingDisplay.Size = new System.Drawing.Size(232, 56);
+            this.m_rdoFittingDisplay.TabIndex = 1;
+            // 
+            // m_rdoFittingType
+            // 
+            this.m_rdoFittingType.BackColor = System.Drawing.Color.Black;
+            this.m_rdoFittingType.ButtonWidth = 104;
+            this.m_rdoFittingType.EventsCol = null;
+            this.m_rdoFittingType.ForeColor = System.Drawing.Color.White;
+            this.m_rdoFittingType.Location = new System.Drawing.Point(8, 16);
+            this.m_rdoFittingType.Name = "m_rdoFittingType";
+            this.m_rdoFittingType.SetValue = ((long)(0));
+            this.m_rdoFittingType.Size = new System.Drawing.Size(536, 56);
+            this.m_rdoFittingType.TabIndex = 0;
+            // 
+            // WDMDipDialog
+            // 
+            this.AutoScaleBaseSize = new System.Drawing.Size(5, 12);
+            this.ClientSize = new System.Drawing.Size(584, 448);
+            this.Controls.Add(this.grpNoiseArea);
+            this.Controls.Add(this.m_rdoNoiseType);
+            this.Controls.Add(this.lblNm1);
+            this.Controls.Add(this.m_numNoiseBW);
+            this.Controls.Add(this.lblNoiseBW);
+            this.Controls.Add(this.m_btnCancel);
+            this.Controls.Add(this.m_BtnSet);
+            this.Controls.Add(this.m_numNoise);
+            this.Controls.Add(this.m_numDipType);
+            this.Name = "WDMDipDialog";
+            this.Controls.SetChildIndex(this.m_lblIcon, 0);
+            this.Controls.SetChildIndex(this.m_numDipType, 0);
+            this.Controls.SetChildIndex(this.m_numNoise, 0);
+            this.Controls.SetChildIndex(this.m_BtnSet, 0);
+            this.Controls.SetChildIndex(this.m_btnCancel, 0);
+            this.Controls.SetChildIndex(this.lblNoiseBW, 0);
+            this.Controls.SetChildIndex(this.m_numNoiseBW, 0);
+            this.Controls.SetChildIndex(this.lblNm1, 0);
+            this.Controls.SetChildIndex(this.m_rdoNoiseType, 0);
+            this.Controls.SetChildIndex(this.grpNoiseArea, 0);
+            this.grpNoiseArea.ResumeLayout(false);
+            this.grpUser.ResumeLayout(false);
+            this.grpChNoise.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+		}
+		#endregion
+
+
+		/// <summary>
+		/// Sets initial value
+		/// </summary>
+		private void SetParameter()
+		{
+            ViewParamLib	viewlib;
+
+			viewlib = ViewParamLib.GetInstance();
+			m_numDipType.SetParameter(SaPlatform, (ViewParamList)viewlib.GetParameter(ParamDef.OAP_WDM_DIP_TYPE));
+			m_numNoise.SetParameter(SaPlatform, (ViewParamList)viewlib.GetParameter(ParamDef.OAP_WDM_DIP_NOISE));	
+			m_rdoNoiseType.SetParameter(SaPlatform, (ViewParamList)viewlib.GetParameter(ParamDef.WDM_NOISE_TYPE));
+            // Subscribing after SetParameter keeps the initial load from raising the handler; the
+            // explicit calls at the end of this method do that instead.
+            m_rdoNoiseType.SelectButtonChanged += new SelectButtonChangedEventHandler(this.m_rdoNoiseType_SelectButtonChanged);
+			m_rdoFittingType.SetParameter(SaPlatform, (ViewParamList)viewlib.GetParameter(ParamDef.WDM_NOISE_FITTING_TYPE));
+			m_rdoFittingDisplay.SetParameter(SaPlatform, (ViewParamList)viewlib.GetParameter(ParamDef.WDM_NOISE_FITTING_DISPLAY));
+			m_rdoAreaType.SetParameter(SaPlatform, (ViewParamList)viewlib.GetParameter(ParamDef.WDM_NOISE_AREA_TYPE));
+            m_rdoAreaType.SelectButtonChanged += new SelectButtonChangedEventHandler(this.m_rdoAreaType_SelectButtonChanged);
+			m_numNoiseBW.SaPlatform = SaPlatform;
+			m_numNoiseBW.EventsCol = SaEvents;
+			m_numNoiseBW.Parameter = (ViewParamNum)viewlib.GetParameter(ParamDef.WDM_NOISE_BW);
+			m_numNoiseFittingSpan.SaPlatform = SaPlatform;
+			m_numNoiseFittingSpan.EventsCol = SaEvents;
+			m_numNoiseFittingSpan.Parameter = (ViewParamNum)viewlib.GetParameter(ParamDef.WDM_NOISE_FITTING_SPAN);
+			m_numNoiseMaskSpan.SaPlatform = SaPlatform;
+			m_numNoiseMaskSpan.EventsCol = SaEvents;
+			m_numNoiseMaskSpan.Parameter = (ViewParamNum)viewlib.GetParameter(ParamDef.WDM_NOISE_MASK_SPAN);
+			m_numLeftNoisePosition.SaPlatform = SaPlatform;
+			m_numLeftNoisePosition.EventsCol = SaEvents;
+			m_numLeftNoisePosition.Parameter = (ViewParamNum)viewlib.GetParameter(ParamDef.WDM_NOISE_LEFT_POSITION);
+			m_numLeftBandWidth.SaPlatform = SaPlatform;
+			m_numLeftBandWidth.EventsCol = SaEvents;
+			m_numLeftBandWidth.Parameter = (ViewParamNum)viewlib.GetParameter(ParamDef.WDM_NOISE_LEFT_WIDTH);
+			m_numRightNoisePosition.SaPlatform = SaPlatform;
+			m_numRightNoisePosition.EventsCol = SaEvents;
+			m_numRightNoisePosition.Parameter = (ViewParamNum)viewlib.GetParameter(ParamDef.WDM_NOISE_RIGHT_POSITION);
+			m_numRightBandWidth.SaPlatform = SaPlatform;
+			m_numRightBandWidth.EventsCol = SaEvents;
+			m_numRightBandWidth.Parameter = (ViewParamNum)viewlib.GetParameter(ParamDef.WDM_NOISE_RIGHT_WIDTH);
+
+            // Updates Enable status of Parameters
+            m_rdoNoiseType_SelectButtonChanged(null, null);
+			// Area type runs after noise type; it only switches the two sub-groups, which stay
+			// disabled while their parent group is disabled.
+			m_rdoAreaType_SelectButtonChanged(null, null);
+		}
+
+		/// <summary>
+		/// Dialog data set event handler
+		/// </summary>
+		public override void OnDialogFunctionButton5_Down() 
+		{
+			base.OnDialogFunctionButton5_Down();
+			// Sending Enter commits whatever control has focus, the same as pressing the key.
+			System.Windows.Forms.SendKeys.SendWait("{ENTER}");
+		}
+		/// <summary>
+		/// Dialog close event handler
+		/// </summary>
+		public override void OnDialogFunctionButton7_Down() 
+		{
+			base.OnDialogFunctionButton7_Down();
+			// Function button 7 follows the same validate, send and close path as the Set button.
+			m_BtnSet_Click_1(null, null);
+		}
+		/// <summary>
+		/// Function button 8 event handler
+		/// </summary>
+		public override void OnDialogFunctionButton8_Down() 
+		{
+			base.OnDialogFunctionButton8_Down();
+		}
+
+		/// <summary>
+		/// Dialog key handling
+		/// </summary>
+		protected override bool ProcessDialogKey(System.Windows.Forms.Keys keyData)
+		{
+            bool	bRtn;
+
+			// On the Set button, Up and Left move focus backwards through the tab order instead of
+			// using the default key handling.
+			if( this.m_BtnSet.Focused )
+			{
+				if( (keyData == System.Windows.Forms.Keys.Up) || (keyData == System.Windows.Forms.Keys.Left) )
+				{
+					bRtn = this.SelectNextControl(this.ActiveControl, false, true, true, true);
+				}
+				else
+				{
+					bRtn = base.ProcessDialogKey(keyData);
+				}
+			}
+			else
+			{
+				bRtn = base.ProcessDialogKey(keyData);
+			}
+			return bRtn;
+		}
+
+		/// <summary>
+		/// Sets button push event handler
+		/// </summary>
+		private void m_BtnSet_Click_1(object sender, System.EventArgs e)
+		{
+			// Parameters are sent only after every entry validates; on failure the dialog stays
+			// open with focus on the bad field.
+			if( ValidateInputData() == false )
+			{
+				return;
+			}
+
+			SendDatas();
+
+			Close();
+		}
+
+		/// <summary>
+		/// Cancels button push event handler
+		/// </summary>
+		private void m_btnCancel_Click_1(object sender, System.EventArgs e)
+		{
+			Close();
+		}
+
+		/// <summary>
+		/// Send Datas To AppPlatform
+		/// </summary>
+		private void SendDatas()
+		{
+			// DIPタイプ, Noiseタイプ
+			m_numDipType.ParamValDecide();
+			m_numNoise.ParamValDecide();
+
+			// Noise Area, Noiseフィッティング方式,Noise Area	設定
+			m_rdoNoiseType.ParamValDecide();
+			m_rdoFittingType.ParamValDecide();
+			m_rdoFittingDisplay.ParamValDecide();
+			m_rdoAreaType.ParamValDecide();
+
+			// Noise BW 設定
+			if(m_numNoiseBW.CurrentStatus == OSACustomNumUpDown.ControlCurrentStatus.Inputting)
+			{
+				m_numNoiseBW.OnInputAccept();
+			}
+			m_numNoiseBW.ParamValDecide();
+
+			// Noiseフィッティング スパン 設定
+			if(m_numNoiseFittingSpan.CurrentStatus == OSACustomNumUpDown.ControlCurrentStatus.Inputting)
+			{
+				m_numNoiseFittingSpan.OnInputAccept();
+			}
+			m_numNoiseFittingSpan.ParamValDecide();
+
+			// Noiseフィッティング マスク幅 設定
+			if(m_numNoiseMaskSpan.CurrentStatus == OSACustomNumUpDown.ControlCurrentStatus.Inputting)
+			{
+				m_numNoiseMaskSpan.OnInputAccept();
+			}
+			m_numNoiseMaskSpan.ParamValDecide();
+
+
+			// Noise BW エリア  Noise位置 設定
+			if(m_numLeftNoisePosition.CurrentStatus == OSACustomNumUpDown.ControlCurrentStatus.Inputting)
+			{
+				m_numLeftNoisePosition.OnInputAccept();
+			}
+			m_numLeftNoisePosition.ParamValDecide();
+
+			// Noise BW エリア  スパン  設定
+			if(m_numLeftBandWidth.CurrentStatus == OSACustomNumUpDown.ControlCurrentStatus.Inputting)
+			{
+				m_numLeftBandWidth.OnInputAccept();
+			}
+			m_numLeftBandWidth.ParamValDecide();
+
+			// Noise BW エリア  右側 Noise位置 設定
+			if(m_numRightNoisePosition.CurrentStatus == OSACustomNumUpDown.ControlCurrentStatus.Inputting)
+			{
+				m_numRightNoisePosition.OnInputAccept();
+			}
+			m_numRightNoisePosition.ParamValDecide();
+
+			// Noise BW エリア  右側 スパン 設定
+			if(m_numRightBandWidth.CurrentStatus == OSACustomNumUpDown.ControlCurrentStatus.Inputting)
+			{
+				m_numRightBandWidth.OnInputAccept();
+			}
+			m_numRightBandWidth.ParamValDecide();
+		}
+
+		/// <summary>
+		/// ｲﾝﾌﾟｯﾄﾃﾞｰﾀﾁｪｯｸ
+		/// </summary>
+		private bool ValidateInputData()
+		{
+            decimal	fittingSpan;
+            decimal	maksSpan;
+
+			// Both span texts are normalised before parsing, because a lone "-", a lone decimal
+			// separator or "-" followed by the separator would make Decimal.Parse throw;
+			// SpecialConvert turns these into "0".
+			m_numNoiseFittingSpan.CurrentText = SpecialConvert(m_numNoiseFittingSpan.CurrentText);
+			m_numNoiseMaskSpan.CurrentText = SpecialConvert(m_numNoiseMaskSpan.CurrentText);
+
+			// Only the fitting span is accepted before the parse; the mask text is parsed as it
+			// stands after SpecialConvert.
+			if(!m_numNoiseFittingSpan.IsTryInputAccept())
+			{
+				m_numNoiseFittingSpan.Focus();
+				return false;
+			}
+
+			fittingSpan = Decimal.Parse(m_numNoiseFittingSpan.CurrentText);
+			maksSpan = Decimal.Parse(m_numNoiseMaskSpan.CurrentText);
+
+			// A masked span wider than the fitting span is rejected: the mask control is clamped
+			// to the fitting span, e.g. fitting 20 and mask 30 leaves 20, and focus moves there so
+			// the operator can confirm before Set is pressed again.
+			if(fittingSpan < maksSpan)
+			{
+				m_numNoiseMaskSpan.CurrentValue = fittingSpan;
+				m_numNoiseMaskSpan.setCurrentStatus( OSACustomNumUpDown.ControlCurrentStatus.Normal );
+				m_numNoiseMaskSpan.Focus();
+				return false;
+			}
+
+			// Each numeric entry is checked in tab order and the first one that fails takes focus,
+			// so the operator is sent straight to the offending field and nothing is applied.
+			if(!m_numNoiseBW.IsTryInputAccept())
+			{
+				m_numNoiseBW.Focus();
+				return false;
+			}
+
+			// The fitting span was already accepted above; this check repeats it in the ordered
+			// sequence.
+			if(!m_numNoiseFittingSpan.IsTryInputAccept())
+			{
+				m_numNoiseFittingSpan.Focus();
+				return false;
+			}
+
+			if(!m_numNoiseMaskSpan.IsTryInputAccept())
+			{
+				m_numNoiseMaskSpan.Focus();
+				return false;
+			}
+
+			if(!m_numLeftNoisePosition.IsTryInputAccept())
+			{
+				m_numLeftNoisePosition.Focus();
+				return false;
+			}
+
+			if(!m_numLeftBandWidth.IsTryInputAccept())
+			{
+				m_numLeftBandWidth.Focus();
+				return false;
+			}
+
+			if(!m_numRightNoisePosition.IsTryInputAccept())
+			{
+				m_numRightNoisePosition.Focus();
+				return false;
+			}
+
+			if(!m_numRightBandWidth.IsTryInputAccept())
+			{
+				m_numRightBandWidth.Focus();
+				return false;
+			}
+
+			return true;
+		}
+
+		/// <summary>
+		/// 小数点のみのデータを'0'に変換する
+		/// </summary>
+		/// <param name="szInput">変換対象文字列</param>
+		/// <returns>変換後の文字列</returns>
+		private string SpecialConvert(string szInput)
+		{
+			// Any other text, including an empty string, is returned unchanged; the separator
+			// comes from the current culture, so "," and "." are handled per locale.
+			string szResult = szInput;
+			if(szInput.CompareTo("-") == 0 ||
+				szInput.CompareTo(SaCurrentCulture.NumberDecimalSeparator()) == 0 ||
+				szInput.CompareTo("-" + SaCurrentCulture.NumberDecimalSeparator()) == 0)
+			{
+				szResult = "0";
+			}
+			return szResult;
+		}
+
+
+		private void m_rdoNoiseType_SelectButtonChanged(object sender, System.EventArgs e)
+		{
+			// Value 0 enables the dip type and disables the whole area group; any other value does
+			// the reverse, so exactly one of the two can be edited.
+			if ( m_rdoNoiseType.SetValue == 0 )
+			{	//DIP操作の有効化
+				m_numDipType.Enabled = true;
+				m_rdoFittingType.Enabled = false;
+				m_rdoFittingDisplay.Enabled = false;
+				m_rdoAreaType.Enabled = false;
+				this.grpNoiseArea.Enabled = false;
+			}
+			else
+			{
+				m_rdoFittingType.Enabled = true;
+				m_rdoFittingDisplay.Enabled = true;
+				m_rdoAreaType.Enabled = true;
+				this.grpNoiseArea.Enabled = true;
+				//DIP操作の無効化
+				m_numDipType.Enabled = false;
+			}
+		}
+		private void m_rdoAreaType_SelectButtonChanged(object sender, System.EventArgs e)
+		{
+			// Value 0 enables the channel spans and disables the user-specified left/right areas;
+			// any other value does the reverse.
+			if ( m_rdoAreaType.SetValue == 0 )
+			{//チャンネル光源除去の有効化
+				this.grpChNoise.Enabled = true;
+				//ユーザ指定の無効化
+				this.grpUser.Enabled = false;
+			}
+			else
+			{
+				//ユーザ指定の有効化
+				this.grpUser.Enabled = true;
+				//チャンネル光源除去の無効化
+				this.grpChNoise.Enabled = false;
+			}
+		}
+	}
+}
