@@ -10,7 +10,7 @@ namespace DCNTL.Library
     /// DCNTL_*_CalSaCal_* for the working set. Each Set/Get pair moves one calibration block
     /// together with the calibration version number stored with it.
     /// </summary>
-    public class Cal_SaBase : CalCommon
+    public partial class Cal_SaBase : CalCommon
     {
         /// <summary>
         /// The entry point resolves by the method name because no EntryPoint is given, so renaming

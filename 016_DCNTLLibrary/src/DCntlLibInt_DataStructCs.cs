@@ -1,5 +1,4 @@
 using System;
-using RethrowExceptionClass;
 
 namespace DCNTL.Library
 {
@@ -166,6 +165,8 @@ namespace DCNTL.Library
     [Flags]
     public enum INFO_CLASSIF : int
     {
+        // The names the callers use for these values.
+        FILE_INFO_NEW = enINFO_CLASSIF_NOTHING,
         /// <summary>
         /// The unnumbered second member takes the value 1. The same holds for the flag enums below.
         /// </summary>
@@ -175,18 +176,24 @@ namespace DCNTL.Library
     [Flags]
     public enum INFO_COLOR : int
     {
+        // The names the callers use for these values.
+        COLOR_NORMAL = enCOLOR_INFO_NORMAL, COLOR_REVERSE = enCOLOR_INFO_REVERS, Normal = enCOLOR_INFO_NORMAL, Invert = enCOLOR_INFO_REVERS,
         enCOLOR_INFO_NORMAL = 0x00,
         enCOLOR_INFO_REVERS
     }
     [Flags]
     public enum INFO_SOUND : int
     {
+        // The names the callers use for these values.
+        INFO_SOUND_OFF = enSOUND_INFO_OFF, INFO_SOUND_ON = enSOUND_INFO_ON, Off = enSOUND_INFO_OFF, On = enSOUND_INFO_ON,
         enSOUND_INFO_OFF = 0x00,
         enSOUND_INFO_ON
     }
     [Flags]
     public enum STORING_PLACE : int
     {
+        // The names the callers use for these values.
+        STORING_PLACE_USB = enSTORING_PLACE_USB, STORING_PLACE_STORAGE = enSTORING_PLACE_HD,
         enSTORING_PLACE_USB = 0x00,
         enSTORING_PLACE_HD
     }
@@ -197,6 +204,8 @@ namespace DCNTL.Library
     [Flags]
     public enum MAINTENANCE_MODE : int
     {
+        // The names the callers use for these values.
+        MT_MODE_ON = enMAINTENANCE_MODE_ON, MT_MODE_OFF = enMAINTENANCE_MODE_OFF,
         enMAINTENANCE_MODE_ON = 0x00,
         enMAINTENANCE_MODE_OFF
     }
@@ -204,6 +213,8 @@ namespace DCNTL.Library
     [Flags]
     public enum PICTURE_CLASSIF : int
     {
+        // The names the callers use for these values.
+        BITMAPS = enPICTURE_CLASSIF_BMP, PNG = enPICTURE_CLASSIF_PNG,
         enPICTURE_CLASSIF_BMP = 0x00,
         enPICTURE_CLASSIF_PNG
     }
@@ -211,6 +222,9 @@ namespace DCNTL.Library
     [Flags]
     public enum FILE_NAMING_RULE : int
     {
+        // The names the callers use for these values.
+        FILE_NAMING_RULE_NUMBER = enFILE_NAMING_RULE_DATA_NUM, SRM_RULE = enFILE_NAMING_RULE_DATA_NUM, AUTO_ASSIGN = enFILE_NAMING_RULE_DATA_NUM,
+        FILE_NAMING_RULE_ARBITRARY_NAME = enFILE_NAMING_RULE_ARBITRARINESS,
         enFILE_NAMING_RULE_DATA_NUM = 0x00,
         enFILE_NAMING_RULE_ARBITRARINESS
     }
@@ -220,6 +234,8 @@ namespace DCNTL.Library
     [Serializable]
     public enum OPTIONSWITCH_INDEX
     {
+        // The names the callers use for these values.
+        OPTION_OFF = OFF, OPTION_ON = ON, OPTION_DUMMY_OFF = NoDispOFF, OPTION_DUMMY_ON = NoDispON,
         /// <summary>
         /// LENGTH is 4, the number of states before it, so it can size arrays.
         /// </summary>
