@@ -4,14 +4,10 @@ using System.Collections;
 using System.Runtime.InteropServices;
 using AppConfig;
 using AppMgrInterface;
-using CommonInfo;
 using AppMgrUserRemote;
 using ConfigLib;
-using ApplicationError;
 using AppMainPlatform.Scpi;
 using AppMainPlatform;
-using AppMgrClient;
-using DisplayFunction;
 
 namespace AppMgr
 {
@@ -139,8 +135,8 @@ namespace AppMgr
                     lock (this)
                     {
                         AppInfo info = m_Main.Doc.Apps[0];
-                        if ((m_Main.Doc.ConfigWindow != eShowConfigWindow.DETACH)
-                            && (info.wnd == eShowAppWindow.ATTACH)
+                        if ((m_Main.Doc.ConfigWindow != eWNDSTAT.NONE)
+                            && (info.wnd == eWNDSTAT.ACT)
                             && (false == m_Main.Doc.HasToken(info.name))
                             )
                         {
@@ -1023,7 +1019,7 @@ namespace AppMgr
                     // If neither command list gives a value, the query waits 60 * 1000 = 60000 ms.
                     // A list entry of 5 seconds becomes 5000 ms.
                     int timeout = 60 * 1000; // Default is one minute
-                    if (m_Main.Doc.RmtLangMode != RemoteLanguage.Mode.NONE) // In a remote mode, It uses SCPI command to determine timeout.
+                    if (m_Main.Doc.RmtLangMode != RemoteLanguage.Mode.Native) // In a remote mode, It uses SCPI command to determine timeout.
                     {
                         if (info.cmdlistScpi != null)
                         {

@@ -2,13 +2,11 @@ using System;
 using DCNTL.Library;
 using System.Collections;
 using AppMgrInterface;
-using AppMgrUserRemoteInterface;
 
 using AppMainPlatform;
 using AppMainPlatform.ConfigXml;
 using AppMainPlatform.Scpi;
 using ConfigLib;
-using LogWrap;
 
 namespace AppMgr
 {
@@ -47,7 +45,7 @@ namespace AppMgr
             {
                 m_Register.SetExeError();
                 string cmdStr = m_Main.Doc.CmdString.MakeCmdString();
-                SetErrorEventQueue(ErrorEventCode.ScpiCommandError, cmdStr);
+                SetErrorEventQueue(ErrorEventCode.CommandError, cmdStr);
                 m_Main.ShowErrorFromRemote(cmdStr, "command error. " + ex.Message);
                 // The failure code is forced to nonzero so the caller sees the error even though
                 // CheckCmdStart returned 0.
@@ -866,7 +864,7 @@ namespace AppMgr
             bool bret = appSwitchXml.GetApplications(ref AppInfos);
             if (!bret)
             {
-                ErrorControlConfig.SendError_ForRemote(ErrorCodeId_Config.ConfigSwitch_Read_Error);
+                ErrorControlConfig.SendError_ForRemote(ErrorCodeId_Config.AppSwtXmlAccessError);
                 ret = 1;
                 return ret;
             }
@@ -899,10 +897,10 @@ namespace AppMgr
             {
                 // An unknown user name reports a config error and returns 1 before anything is
                 // sent.
-                if (!appSwitchXml.GetApplicationStruct_FromUserName(enAppSwitchInfo.ENABLE_ALL_INFO,
+                if (!appSwitchXml.GetApplicationStruct_FromUserName(enAppSwitchInfo.UserName,
                     instruments, AppInfos, out appInfo))
                 {
-                    ErrorControlConfig.SendError_ForRemote(ErrorCodeId_Config.ConfigSwitch_ApplicationName_Error);
+                    ErrorControlConfig.SendError_ForRemote(ErrorCodeId_Config.AppNotFoundErr);
                     ret = 1;
                     return ret;
                 }
@@ -939,7 +937,7 @@ namespace AppMgr
             }
             if (!bret)
             {
-                ErrorControlConfig.SendError_ForRemote(ErrorCodeId_Config.DataLib_GeneralError, "Read Product Information Error");
+                ErrorControlConfig.SendError_ForRemote(ErrorCodeId_Config.ComDataMemReadError, "Read Product Information Error");
                 ret = 1;
                 return ret;
             }
@@ -956,7 +954,7 @@ namespace AppMgr
             }
             if (!bret)
             {
-                ErrorControlConfig.SendError_ForRemote(ErrorCodeId_Config.DataLib_GeneralError, "Read Running Time Error");
+                ErrorControlConfig.SendError_ForRemote(ErrorCodeId_Config.ComDataMemReadError, "Read Running Time Error");
                 ret = 1;
                 return ret;
             }
@@ -985,7 +983,7 @@ namespace AppMgr
             }
             if (!bret)
             {
-                ErrorControlConfig.SendError_ForRemote(ErrorCodeId_Config.DataLib_GeneralError, "Read Cal Final Inforamation Error");
+                ErrorControlConfig.SendError_ForRemote(ErrorCodeId_Config.ComDataMemReadError, "Read Cal Final Inforamation Error");
                 ret = 1;
                 return ret;
             }
@@ -1284,7 +1282,7 @@ namespace AppMgr
             {
                 // Reports the condition register value as a decimal integer string. A failed read
                 // is reported as a command error and returns nonzero.
-                int intVal = m_ScpiRegister.GetRegValue(regname, ScpiRegType.Cond);
+                int intVal = m_ScpiRegister.GetRegValue(regname, ScpiRegType.CONDition);
                 // An empty sender string is passed here, while the other queries pass null.
                 m_UserRemoteInterface.SendQryResult("", intVal.ToString());        // Send Response Message
                 CloseAppErrWnd();
@@ -1293,7 +1291,7 @@ namespace AppMgr
             {
                 m_Register.SetExeError();
                 string cmdStr = m_Main.Doc.CmdString.MakeCmdString();
-                SetErrorEventQueue(ErrorEventCode.ScpiCommandError, cmdStr);
+                SetErrorEventQueue(ErrorEventCode.CommandError, cmdStr);
                 m_Main.ShowErrorFromRemote(cmdStr, "command error. " + ex.Message);
                 if (ret == 0) { ret = 1; }
             }

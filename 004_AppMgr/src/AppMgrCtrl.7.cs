@@ -29,7 +29,7 @@ namespace AppMgr
 			// done, and CheckCmdEnd in finally closes the command with the same mode even when an
 			// exception is thrown. An early rejection returns the CheckCmdStart code without
 			// calling CheckCmdEnd.
-			e = m_Main.Doc.CheckCmdStart( sender, receiver, AppMainPlatform.eCmdMode.QRY );
+			e = m_Main.Doc.CheckCmdStart( sender, receiver, eCmdMode.QRY );
 			if( e != 0 )
 			{
 				return e;
@@ -37,7 +37,7 @@ namespace AppMgr
 
 			try
 			{
-				int regval = m_ScpiRegister.GetRegValue( regname, ScpiRegType.EVEN );
+				int regval = m_ScpiRegister.GetRegValue( regname, ScpiRegType.EVENt );
 
 				// 結果の送信
 				m_UserRemoteInterface.SendQryResult( "", regval.ToString() );
@@ -64,7 +64,7 @@ namespace AppMgr
 			}
 			finally
 			{
-				m_Main.Doc.CheckCmdEnd( sender, receiver, AppMainPlatform.eCmdMode.QRY );
+				m_Main.Doc.CheckCmdEnd( sender, receiver, eCmdMode.QRY );
 			}
 
 			return e;
@@ -82,7 +82,7 @@ namespace AppMgr
 		{
 			int e = 0;
 
-			e = m_Main.Doc.CheckCmdStart( sender, receiver, AppMainPlatform.eCmdMode.SETREG );
+			e = m_Main.Doc.CheckCmdStart( sender, receiver, eCmdMode.SETREG );
 			if( e != 0 )
 			{
 				return e;
@@ -109,7 +109,7 @@ namespace AppMgr
 			}
 			finally
 			{
-				m_Main.Doc.CheckCmdEnd( sender, receiver, AppMainPlatform.eCmdMode.SETREG );
+				m_Main.Doc.CheckCmdEnd( sender, receiver, eCmdMode.SETREG );
 			}
 
 			return e;
@@ -127,7 +127,7 @@ namespace AppMgr
 		{
 			int e = 0;
 
-			e = m_Main.Doc.CheckCmdStart( sender, receiver, AppMainPlatform.eCmdMode.QRY );
+			e = m_Main.Doc.CheckCmdStart( sender, receiver, eCmdMode.QRY );
 			if( e != 0 )
 			{
 				return e;
@@ -135,7 +135,7 @@ namespace AppMgr
 
 			try
 			{
-				int regval = m_ScpiRegister.GetRegValue( regname, ScpiRegType.ENAB );
+				int regval = m_ScpiRegister.GetRegValue( regname, ScpiRegType.ENABle );
 
 				// 結果の送信
 				m_UserRemoteInterface.SendQryResult( "", regval.ToString() );
@@ -155,7 +155,7 @@ namespace AppMgr
 			}
 			finally
 			{
-				m_Main.Doc.CheckCmdEnd( sender, receiver, AppMainPlatform.eCmdMode.QRY );
+				m_Main.Doc.CheckCmdEnd( sender, receiver, eCmdMode.QRY );
 			}
 
 			return e;
@@ -173,7 +173,7 @@ namespace AppMgr
 		{
 			int e = 0;
 
-			e = m_Main.Doc.CheckCmdStart( sender, receiver, AppMainPlatform.eCmdMode.SETREG );
+			e = m_Main.Doc.CheckCmdStart( sender, receiver, eCmdMode.SETREG );
 			if( e != 0 )
 			{
 				return e;
@@ -198,7 +198,7 @@ namespace AppMgr
 			}
 			finally
 			{
-				m_Main.Doc.CheckCmdEnd( sender, receiver, AppMainPlatform.eCmdMode.SETREG );
+				m_Main.Doc.CheckCmdEnd( sender, receiver, eCmdMode.SETREG );
 			}
 
 			return e;
@@ -216,7 +216,7 @@ namespace AppMgr
 		{
 			int e = 0;
 
-			e = m_Main.Doc.CheckCmdStart( sender, receiver, AppMainPlatform.eCmdMode.QRY );
+			e = m_Main.Doc.CheckCmdStart( sender, receiver, eCmdMode.QRY );
 			if( e != 0 )
 			{
 				return e;
@@ -224,7 +224,7 @@ namespace AppMgr
 
 			try
 			{
-				int regval = m_ScpiRegister.GetRegValue( regname, ScpiRegType.NTR );
+				int regval = m_ScpiRegister.GetRegValue( regname, ScpiRegType.NTRansition );
 
 				// 結果の送信
 				m_UserRemoteInterface.SendQryResult( "", regval.ToString() );
@@ -244,7 +244,7 @@ namespace AppMgr
 			}
 			finally
 			{
-				m_Main.Doc.CheckCmdEnd( sender, receiver, AppMainPlatform.eCmdMode.QRY );
+				m_Main.Doc.CheckCmdEnd( sender, receiver, eCmdMode.QRY );
 			}
 
 			return e;
@@ -262,7 +262,7 @@ namespace AppMgr
 		{
 			int e = 0;
 
-			e = m_Main.Doc.CheckCmdStart( sender, receiver, AppMainPlatform.eCmdMode.SETREG );
+			e = m_Main.Doc.CheckCmdStart( sender, receiver, eCmdMode.SETREG );
 			if( e != 0 )
 			{
 				return e;
@@ -287,7 +287,7 @@ namespace AppMgr
 			}
 			finally
 			{
-				m_Main.Doc.CheckCmdEnd( sender, receiver, AppMainPlatform.eCmdMode.SETREG );
+				m_Main.Doc.CheckCmdEnd( sender, receiver, eCmdMode.SETREG );
 			}
 
 			return e;
@@ -305,7 +305,7 @@ namespace AppMgr
 		{
 			int e = 0;
 
-			e = m_Main.Doc.CheckCmdStart( sender, receiver, AppMainPlatform.eCmdMode.QRY );
+			e = m_Main.Doc.CheckCmdStart( sender, receiver, eCmdMode.QRY );
 			if( e != 0 )
 			{
 				return e;
@@ -313,7 +313,7 @@ namespace AppMgr
 
 			try
 			{
-				int regval = m_ScpiRegister.GetRegValue( regname, ScpiRegType.PTR );
+				int regval = m_ScpiRegister.GetRegValue( regname, ScpiRegType.PTRansition );
 
 				// 結果の送信
 				m_UserRemoteInterface.SendQryResult( "", regval.ToString() );
@@ -333,7 +333,7 @@ namespace AppMgr
 			}
 			finally
 			{
-				m_Main.Doc.CheckCmdEnd( sender, receiver, AppMainPlatform.eCmdMode.QRY );
+				m_Main.Doc.CheckCmdEnd( sender, receiver, eCmdMode.QRY );
 			}
 
 			return e;
@@ -353,7 +353,7 @@ namespace AppMgr
 		{
 			int e = 0;
 
-			e = m_Main.Doc.CheckCmdStart( sender, receiver, AppMainPlatform.eCmdMode.SETCOND );
+			e = m_Main.Doc.CheckCmdStart( sender, receiver, eCmdMode.SETCOND );
 			if( e != 0 )
 			{
 				return e;
@@ -373,7 +373,7 @@ namespace AppMgr
 			}
 			finally
 			{
-				m_Main.Doc.CheckCmdEnd( sender, receiver, AppMainPlatform.eCmdMode.SETCOND );
+				m_Main.Doc.CheckCmdEnd( sender, receiver, eCmdMode.SETCOND );
 			}
 
 			return e;
@@ -390,7 +390,7 @@ namespace AppMgr
 		{
 			int e = 0;
 
-			e = m_Main.Doc.CheckCmdStart( sender, receiver, AppMainPlatform.eCmdMode.QRY );
+			e = m_Main.Doc.CheckCmdStart( sender, receiver, eCmdMode.QRY );
 			if( e != 0 )
 			{
 				return e;
@@ -418,7 +418,7 @@ namespace AppMgr
 			}
 			finally
 			{
-				m_Main.Doc.CheckCmdEnd( sender, receiver, AppMainPlatform.eCmdMode.QRY );
+				m_Main.Doc.CheckCmdEnd( sender, receiver, eCmdMode.QRY );
 			}
 
 			return e;
@@ -435,7 +435,7 @@ namespace AppMgr
 		{
 			int e = 0;
 
-			e = m_Main.Doc.CheckCmdStart( sender, receiver, AppMainPlatform.eCmdMode.QRY );
+			e = m_Main.Doc.CheckCmdStart( sender, receiver, eCmdMode.QRY );
 			if( e != 0 )
 			{
 				return e;
@@ -459,7 +459,7 @@ namespace AppMgr
 			}
 			finally
 			{
-				m_Main.Doc.CheckCmdEnd( sender, receiver, AppMainPlatform.eCmdMode.QRY );
+				m_Main.Doc.CheckCmdEnd( sender, receiver, eCmdMode.QRY );
 			}
 
 			return e;
@@ -476,7 +476,7 @@ namespace AppMgr
 		{
 			int e = 0;
 
-			e = m_Main.Doc.CheckCmdStart( sender, receiver, AppMainPlatform.eCmdMode.QRY );
+			e = m_Main.Doc.CheckCmdStart( sender, receiver, eCmdMode.QRY );
 			if( e != 0 )
 			{
 				return e;
@@ -500,7 +500,7 @@ namespace AppMgr
 			}
 			finally
 			{
-				m_Main.Doc.CheckCmdEnd( sender, receiver, AppMainPlatform.eCmdMode.QRY );
+				m_Main.Doc.CheckCmdEnd( sender, receiver, eCmdMode.QRY );
 			}
 
 			return e;
@@ -517,7 +517,7 @@ namespace AppMgr
 		{
 			int e = 0;
 
-			e = m_Main.Doc.CheckCmdStart( sender, receiver, AppMainPlatform.eCmdMode.QRY );
+			e = m_Main.Doc.CheckCmdStart( sender, receiver, eCmdMode.QRY );
 			if( e != 0 )
 			{
 				return e;
@@ -542,7 +542,7 @@ namespace AppMgr
 			}
 			finally
 			{
-				m_Main.Doc.CheckCmdEnd( sender, receiver, AppMainPlatform.eCmdMode.QRY );
+				m_Main.Doc.CheckCmdEnd( sender, receiver, eCmdMode.QRY );
 			}
 
 			return e;
@@ -559,7 +559,7 @@ namespace AppMgr
 		{
 			int e = 0;
 
-			e = m_Main.Doc.CheckCmdStart( sender, receiver, AppMainPlatform.eCmdMode.QRY );
+			e = m_Main.Doc.CheckCmdStart( sender, receiver, eCmdMode.QRY );
 			if( e != 0 )
 			{
 				return e;
@@ -583,7 +583,7 @@ namespace AppMgr
 			}
 			finally
 			{
-				m_Main.Doc.CheckCmdEnd( sender, receiver, AppMainPlatform.eCmdMode.QRY );
+				m_Main.Doc.CheckCmdEnd( sender, receiver, eCmdMode.QRY );
 			}
 
 			return e;
@@ -600,7 +600,7 @@ namespace AppMgr
 		{
 			int e = 0;
 
-			e = m_Main.Doc.CheckCmdStart( sender, receiver, AppMainPlatform.eCmdMode.SETREG );
+			e = m_Main.Doc.CheckCmdStart( sender, receiver, eCmdMode.SETREG );
 			if( e != 0 )
 			{
 				return e;
@@ -624,7 +624,7 @@ namespace AppMgr
 			}
 			finally
 			{
-				m_Main.Doc.CheckCmdEnd( sender, receiver, AppMainPlatform.eCmdMode.SETREG );
+				m_Main.Doc.CheckCmdEnd( sender, receiver, eCmdMode.SETREG );
 			}
 
 			return e;
@@ -641,7 +641,7 @@ namespace AppMgr
 		{
 			int e = 0;
 
-			e = m_Main.Doc.CheckCmdStart( sender, receiver, AppMainPlatform.eCmdMode.SETREG );
+			e = m_Main.Doc.CheckCmdStart( sender, receiver, eCmdMode.SETREG );
 			if( e != 0 )
 			{
 				return e;
@@ -663,7 +663,7 @@ namespace AppMgr
 			}
 			finally
 			{
-				m_Main.Doc.CheckCmdEnd( sender, receiver, AppMainPlatform.eCmdMode.SETREG );
+				m_Main.Doc.CheckCmdEnd( sender, receiver, eCmdMode.SETREG );
 			}
 			return e;
 		}
@@ -679,7 +679,7 @@ namespace AppMgr
 		{
 			int e = 0;
 
-			e = m_Main.Doc.CheckCmdStart( sender, receiver, AppMainPlatform.eCmdMode.SETREG );
+			e = m_Main.Doc.CheckCmdStart( sender, receiver, eCmdMode.SETREG );
 			if( e != 0 )
 			{
 				return e;
@@ -701,7 +701,7 @@ namespace AppMgr
 			}
 			finally
 			{
-				m_Main.Doc.CheckCmdEnd( sender, receiver, AppMainPlatform.eCmdMode.SETREG );
+				m_Main.Doc.CheckCmdEnd( sender, receiver, eCmdMode.SETREG );
 			}
 
 			return e;
@@ -722,7 +722,7 @@ namespace AppMgr
 
 			// STB mode is used here, not SETREG, so CheckCmdStart and CheckCmdEnd handle this as
 			// its own command category.
-			e = m_Main.Doc.CheckCmdStart( sender, receiver, AppMainPlatform.eCmdMode.STB );
+			e = m_Main.Doc.CheckCmdStart( sender, receiver, eCmdMode.STB );
 			if( e != 0 )
 			{
 				return e;
@@ -741,7 +741,7 @@ namespace AppMgr
 			}
 			finally
 			{
-				m_Main.Doc.CheckCmdEnd( sender, receiver, AppMainPlatform.eCmdMode.STB );
+				m_Main.Doc.CheckCmdEnd( sender, receiver, eCmdMode.STB );
 			}
 
 			return e;
@@ -758,7 +758,7 @@ namespace AppMgr
 		{
 			int e = 0;
 
-			e = m_Main.Doc.CheckCmdStart( sender, receiver, AppMainPlatform.eCmdMode.QRY );
+			e = m_Main.Doc.CheckCmdStart( sender, receiver, eCmdMode.QRY );
 			if( e != 0 )
 			{
 				return e;
@@ -784,7 +784,7 @@ namespace AppMgr
 			}
 			finally
 			{
-				m_Main.Doc.CheckCmdEnd( sender, receiver, AppMainPlatform.eCmdMode.QRY );
+				m_Main.Doc.CheckCmdEnd( sender, receiver, eCmdMode.QRY );
 			}
 
 			return e;
@@ -831,7 +831,7 @@ namespace AppMgr
 		{
 			int e = 0;
 
-			e = m_Main.Doc.CheckCmdStart( sender, receiver, AppMainPlatform.eCmdMode.MODESET );
+			e = m_Main.Doc.CheckCmdStart( sender, receiver, eCmdMode.MODESET );
 			if( e != 0 )
 			{
 				return e;
@@ -849,7 +849,7 @@ namespace AppMgr
 			}
 			finally
 			{
-				m_Main.Doc.CheckCmdEnd( sender, receiver, AppMainPlatform.eCmdMode.MODESET );
+				m_Main.Doc.CheckCmdEnd( sender, receiver, eCmdMode.MODESET );
 			}
 
 			return e;
@@ -868,7 +868,7 @@ namespace AppMgr
 		{
 			int e = 0;
 
-			e = m_Main.Doc.CheckCmdStart( sender, receiver, AppMainPlatform.eCmdMode.QRY );
+			e = m_Main.Doc.CheckCmdStart( sender, receiver, eCmdMode.QRY );
 			if( e != 0 )
 			{
 				return e;
@@ -885,7 +885,7 @@ namespace AppMgr
 			}
 			finally
 			{
-				m_Main.Doc.CheckCmdEnd( sender, receiver, AppMainPlatform.eCmdMode.QRY );
+				m_Main.Doc.CheckCmdEnd( sender, receiver, eCmdMode.QRY );
 			}
 
 			return e;
@@ -942,7 +942,7 @@ namespace AppMgr
 			}
 			string wnd;
 
-			if( eWNDSTAT.NULL == m_Main.Doc.ConfigWindow )
+			if( eWNDSTAT.NONE == m_Main.Doc.ConfigWindow )
 			{
 				wnd = m_ConfigName;
 			}
@@ -966,7 +966,7 @@ namespace AppMgr
 		{
 			int e = 0;
 
-			e = m_Main.Doc.CheckCmdStart( sender, receiver, AppMainPlatform.eCmdMode.QRY );
+			e = m_Main.Doc.CheckCmdStart( sender, receiver, eCmdMode.QRY );
 			if( e != 0 )
 			{
 				return e;
@@ -1037,7 +1037,7 @@ namespace AppMgr
 			}
 			finally
 			{
-				m_Main.Doc.CheckCmdEnd( sender, receiver, AppMainPlatform.eCmdMode.QRY );
+				m_Main.Doc.CheckCmdEnd( sender, receiver, eCmdMode.QRY );
 			}
 
 			return e;
@@ -1053,7 +1053,7 @@ namespace AppMgr
 		{
 			int e = 0;
 
-			e = m_Main.Doc.CheckCmdStart( sender, receiver, AppMainPlatform.eCmdMode.QRY );
+			e = m_Main.Doc.CheckCmdStart( sender, receiver, eCmdMode.QRY );
 			if( e != 0 )
 			{
 				return e;
@@ -1085,7 +1085,7 @@ namespace AppMgr
 			}
 			finally
 			{
-				m_Main.Doc.CheckCmdEnd( sender, receiver, AppMainPlatform.eCmdMode.QRY );
+				m_Main.Doc.CheckCmdEnd( sender, receiver, eCmdMode.QRY );
 			}
 
 			return e;
@@ -1156,7 +1156,7 @@ namespace AppMgr
 			// スイッチ配列初期化
 			for (i = 0; i < 32; i++)
 			{
-				nOptionSwitch[i] = (int)AppMainPlatform.eOptionInfo.NOTHAVE;
+				nOptionSwitch[i] = (int)eOptionInfo.NOTHAVE;
 			}
 
 			// データベースから取得
@@ -1164,7 +1164,7 @@ namespace AppMgr
 			{
 				if ((cDataLib.PropertyOptionInfo.GetHardOption((uint)i,ref cHardOption)       != false)				&&
                     (cHardOption.strOptionModelName                                           != null)				&&
-                    (cHardOption.uiOptionSwitch == (uint)AppMainPlatform.eOptionInfo.HAVE)                                  )
+                    (cHardOption.uiOptionSwitch == (uint)eOptionInfo.HAVE)                                  )
 				{
 					nOptionSwitch[i - 1] = (int)cHardOption.uiOptionSwitch;
 				}
@@ -1184,7 +1184,7 @@ namespace AppMgr
 			// スイッチ配列初期化
 			for (i = 0; i < 32; i++)
 			{
-				nOptionSwitch[i] = (int)AppMainPlatform.eOptionInfo.NOTHAVE;
+				nOptionSwitch[i] = (int)eOptionInfo.NOTHAVE;
 			}
 
 			// データベースから取得
@@ -1192,7 +1192,7 @@ namespace AppMgr
 			{
 				if ((cDataLib.PropertyOptionInfo.GetSoftOption((uint)i, ref cSoftOption)      != false)				&&
                     (cSoftOption.strOptionModelName                                           != null)				&&
-                    (cSoftOption.uiOptionSwitch == (uint)AppMainPlatform.eOptionInfo.HAVE)                                  )
+                    (cSoftOption.uiOptionSwitch == (uint)eOptionInfo.HAVE)                                  )
 				{
 					nOptionSwitch[i - 1] = (int)cSoftOption.uiOptionSwitch;
 				}
@@ -1213,7 +1213,7 @@ namespace AppMgr
 			if( m_Config.BootError )
 			{
 				m_Register.SetDdeError();
-				SetErrorEventQueue(ErrorEventCode.SYSTEMERRORUNKNOWNERROR, "FPGA Config Error");
+				SetErrorEventQueue(ErrorEventCode.SystemError, "FPGA Config Error");
 			}
 
 			return ret;
@@ -1230,7 +1230,7 @@ namespace AppMgr
 			{
 				// OSAのアプリケーションでない
 				m_Register.SetCmdError();
-				SetErrorEventQueue( ErrorEventCode.UNDEFINEDHEADER, cmd );
+				SetErrorEventQueue( ErrorEventCode.UndefinedHeader, cmd );
 				m_Main.ShowErrorFromRemote( m_Main.Doc.CmdString.MakeParseCmdString(),
 					"Undefined command header." );
 				return false;
@@ -1254,7 +1254,7 @@ namespace AppMgr
 			{
 				// Measure中
 				m_Register.SetDdeError();
-				SetErrorEventQueue( ErrorEventCode.SETTINGCONFLICT, cmd );
+				SetErrorEventQueue( ErrorEventCode.SettingsConflict, cmd );
 				m_Main.ShowErrorFromRemote( m_Main.Doc.CmdString.MakeParseCmdString(),
 					"Operation prohibited during measurement" );
 				return true;
@@ -1274,7 +1274,7 @@ namespace AppMgr
 			{
 				// AutoMeasure中
 				m_Register.SetDdeError();
-				SetErrorEventQueue( ErrorEventCode.PROHIBITEDDURINGAUTOMEASURE, cmd );
+				SetErrorEventQueue( ErrorEventCode.Invalid_In_Auto_Measure, cmd );
 				m_Main.ShowErrorFromRemote( m_Main.Doc.CmdString.MakeParseCmdString(),
 					"Operation prohibited during Auto Measure" );
 				return true;
@@ -1294,7 +1294,7 @@ namespace AppMgr
 			{
 				// Calibration中
 				m_Register.SetDdeError();
-				SetErrorEventQueue( ErrorEventCode.PROHIBITEDDURINGCALIBRATION, cmd );
+				SetErrorEventQueue( ErrorEventCode.Invalid_In_Calibration_Executing, cmd );
 				m_Main.ShowErrorFromRemote( m_Main.Doc.CmdString.MakeParseCmdString(),
 					"Operation prohibited at Wavelength Calibration" +
 					"\nOperation prohibited at Auto Alignment");
@@ -1315,7 +1315,7 @@ namespace AppMgr
 			{
 				// PowerMonitor中
 				m_Register.SetDdeError();
-				SetErrorEventQueue( ErrorEventCode.PROHIBITEDDURINGPOWERMONITOR, cmd );
+				SetErrorEventQueue( ErrorEventCode.Invalid_In_Power_Monitor, cmd );
 				m_Main.ShowErrorFromRemote( m_Main.Doc.CmdString.MakeParseCmdString(),
 					"Operation prohibited while Power Monitor displayed" );
 				return true;

@@ -193,7 +193,7 @@ namespace AppMgr
 			{
 				m_Register.SetExeError();
 				string strcmd = m_Main.Doc.CmdString.MakeCmdString();
-				SetErrorEventQueue(ErrorEventCode.Err_ExecutionError, strcmd);
+				SetErrorEventQueue(ErrorEventCode.ExecutionError, strcmd);
 				// Keeps a nonzero code from SendSvcsv unchanged; a failure after rc was 0 is
 				// reported as 1.
 				if (rc == 0)
@@ -277,7 +277,7 @@ namespace AppMgr
 			{
 				m_Register.SetExeError();
 				string strcmd = m_Main.Doc.CmdString.MakeCmdString();
-				SetErrorEventQueue(ErrorEventCode.Err_ExecutionError, strcmd);
+				SetErrorEventQueue(ErrorEventCode.ExecutionError, strcmd);
 				if (rc == 0)
 				{
 					rc = 1;

@@ -427,7 +427,7 @@ namespace AppMgr
 
                 // Pending commands are cancelled before the apps are closed, so no command is
                 // still running against an app while it terminates.
-                CancelAllCmd(AppMgrMain.CancelReqSource.All); // #1-15733
+                CancelAllCmd((int)eCancelType.GLOBAL_SELF); // #1-15733
 
 
                 // Remote中もしくはアプリが一つも起動していない時は
@@ -446,7 +446,7 @@ namespace AppMgr
                         // When neither the Config window nor the first app is visible, the WINDOW
                         // token is taken from the first app before it terminates, unless that app
                         // does not already hold it.
-                        if (m_Main.Doc.ConfigWindow == eCFGWND.HIDE && Base.wnd == eWNDSTAT.HIDE)
+                        if (m_Main.Doc.ConfigWindow == eWNDSTAT.NONE && Base.wnd == eWNDSTAT.MIN)
                         {
                             if (m_Main.Doc.HasToken(sApp) == false)
                             {
@@ -624,7 +624,7 @@ namespace AppMgr
 
             try
             {
-                if (m_Main.Doc.ConfigWindow == eCFGWND.HIDE)
+                if (m_Main.Doc.ConfigWindow == eWNDSTAT.NONE)
                 {
                     // Multi Appの場合、Imageのリアンカー処理を行うので、
                     // Formを最前面にした状態でAPPからActive通知が来ることが必要。
@@ -1142,7 +1142,7 @@ namespace AppMgr
         ///  指定したセッションが終了した時に対象のアプリ(仮想アプリ)がAppMgrに対して呼び出すメッセージ
         ///  メインウィンドウを閉じたときか、アプリ→APPMGRの切断検知で呼ばれる。
         /// </summary>
-        public void OnSessionEnd( AppMgrRemote.eManagerTerminateType terminateType)
+        public void OnSessionEnd( eManagerTerminateType terminateType)
         {
             // アプリがSessionEndを呼ぶのは、メインウィンドウ終了か、通信切断。
             // どちらのアプリかは判別していないので、

@@ -12,6 +12,11 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
+using MessageBase = MessageDialog.MessageBase;
+using MessageInfo = MessageDialog.MessageInfo;
+using MsgException = MessageDialog.MsgException;
+using MsgInformation = MessageDialog.MsgInformation;
+using MsgNotice = MessageDialog.MsgNotice;
 
 
 

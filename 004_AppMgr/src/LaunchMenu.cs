@@ -7,15 +7,9 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 
 using AppMainPlatform;
-using ctlButton;
 
 namespace AppMgr
 {
-    /// <summary>
-    /// LaunchSubMenu のコールバック関数を指し示す為のデリゲート
-    /// </summary>
-    public delegate void LaunchCallbackDelegate(int PageNo, long val);
-
     /// <summary>
     /// LaunchMenu の概要の説明です。
     /// </summary>

@@ -179,7 +179,7 @@ namespace AppMgr
 
             CreateCmdTable();
 
-            m_LastErrEvtCode = ErrorEventCode.NO_ERROR;
+            m_LastErrEvtCode = ErrorEventCode.NoError;
             m_ParseUserCommand = urct;
         }
 
@@ -639,7 +639,7 @@ namespace AppMgr
                 CmdEntry cmd, CmdEntry qry)
         {
             object[] ent = new object[] {
-	    		RemoteLanguage.Mode.ALL,
+	    		RemoteLanguage.Mode.AllSCPI,
 		        cmd,
 		        qry
 	    };
@@ -650,7 +650,7 @@ namespace AppMgr
                 CmdEntry cmd, CmdEntry qry, ref string nativeName)
         {
             object[] ent = new object[] {
-	    		RemoteLanguage.Mode.ALL,
+	    		RemoteLanguage.Mode.AllSCPI,
 		        cmd,
 		        qry
 	    };
@@ -890,7 +890,7 @@ namespace AppMgr
                     // missing slot is checked against its omit flag below.
                     if (param.Count > ent.m_ParamList.Count)
                     {
-                        LastErrEvtCode = ErrorEventCode.PARAMETER_NOT_ALLOWED;
+                        LastErrEvtCode = ErrorEventCode.ParameterNotAllowed;
                         throw new ParseException(eParseCmd.INSUFFICIENT_DATA);
                     }
 
@@ -962,7 +962,7 @@ namespace AppMgr
                 }
                 else
                 {
-                    LastErrEvtCode = ErrorEventCode.GENERAL_ERROR;
+                    LastErrEvtCode = ErrorEventCode.CommandError;
                     m_Main.ShowErrorFromRemote(m_Main.Doc.CmdString.MakeParseCmdString(), "Command error.");
                 }
             }
@@ -1070,7 +1070,7 @@ namespace AppMgr
                     }
                     catch
                     {
-                        LastErrEvtCode = ErrorEventCode.EXPRESSION_ERROR;
+                        LastErrEvtCode = ErrorEventCode.ExpressionError_Cmd;
                         throw new ParseException(eParseCmd.INVALID_NUMERIC_DATA);
                     }
                     if (pent.maxmin == true)
@@ -1093,7 +1093,7 @@ namespace AppMgr
                             }
                         }
                     }
-                    LastErrEvtCode = ErrorEventCode.DATA_OUT_OF_RANGE;
+                    LastErrEvtCode = ErrorEventCode.DataOutOfRange;
                     throw new ParseException(eParseCmd.OUT_OF_RANGE);
                 }
             }
@@ -1297,13 +1297,13 @@ namespace AppMgr
             switch (param)
             {
                 case "SCPI": m = RemoteLanguage.Mode.SCPI; break;
-                case "NATIVE": m = RemoteLanguage.Mode.NATIVE; break;
+                case "NATIVE": m = RemoteLanguage.Mode.Native; break;
                 default:
                     if (m_Main.Doc.CmdString.GetParamModeScpi() == true)
                     {
                         switch (param)
                         {
-                            case "NAT": m = RemoteLanguage.Mode.NATIVE; break;
+                            case "NAT": m = RemoteLanguage.Mode.Native; break;
                             default:
                                 LastErrEvtCode = ErrorEventCode.CHARACTER_DATA_ERROR;
                                 throw new ParseException(eParseCmd.INVALID_STRING_DATA);
@@ -1578,14 +1578,14 @@ namespace AppMgr
             }
             catch
             {
-                LastErrEvtCode = ErrorEventCode.EXPRESSION_ERROR;
+                LastErrEvtCode = ErrorEventCode.ExpressionError_Cmd;
                 throw new ParseException(eParseCmd.INVALID_NUMERIC_DATA);
             }
 
             decimal f = Decimal.Parse(freq);
             if ((f < -100000000m) || (27000000000m < f))
             {
-                LastErrEvtCode = ErrorEventCode.DATA_OUT_OF_RANGE;
+                LastErrEvtCode = ErrorEventCode.DataOutOfRange;
                 throw new ParseException(eParseCmd.OUT_OF_RANGE);
             }
         }
@@ -1616,14 +1616,14 @@ namespace AppMgr
             }
             catch
             {
-                LastErrEvtCode = ErrorEventCode.EXPRESSION_ERROR;
+                LastErrEvtCode = ErrorEventCode.ExpressionError_Cmd;
                 throw new ParseException(eParseCmd.INVALID_NUMERIC_DATA);
             }
 
             decimal l = Decimal.Parse(level);
             if ((l < -999.999m) || (999.999m < l))
             {
-                LastErrEvtCode = ErrorEventCode.DATA_OUT_OF_RANGE;
+                LastErrEvtCode = ErrorEventCode.DataOutOfRange;
                 throw new ParseException(eParseCmd.OUT_OF_RANGE);
             }
         }
@@ -1809,7 +1809,7 @@ namespace AppMgr
         {
             try
             {
-                if (m_Main.Doc.RmtLangMode == RemoteLanguage.Mode.NATIVE)
+                if (m_Main.Doc.RmtLangMode == RemoteLanguage.Mode.Native)
                 {
                     switch (param)
                     {

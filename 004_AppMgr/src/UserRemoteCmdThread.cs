@@ -74,7 +74,7 @@ namespace AppMgr {
 					}
 					else {
 						String sTarget = m_Main.Doc.DecideRemoteTarget();
-						if ( m_Main.Doc.RmtLangMode != AppMainPlatform.RemoteLanguage.Mode.NONE ) {
+						if ( m_Main.Doc.RmtLangMode != AppMainPlatform.RemoteLanguage.Mode.Native ) {
 							// When a remote language mode is active, these flags override the
 							// parser's choice and force the command out as an external command to
 							// OSA or CONFIG, even if it parsed as a manager command.

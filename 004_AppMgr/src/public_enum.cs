@@ -179,6 +179,7 @@ namespace AppMgr
 	public enum eStat
 	{
 		SUCCESS			= 0,					//!< 応答コードのステータス：正常終了
+		OK				= SUCCESS,
 		PARAM_NOTFOUND	= 1,					//!< 応答コードのステータス：該当データ無し
 		PARAM_SYNTAXERR	= 2,					//!< 応答コードのステータス：引数異常
 		PARAM_NOINSTALL	= 3,					//!< 応答コードのステータス：インストールファイル存在せず
@@ -301,7 +302,9 @@ namespace AppMgr
 		MSG_PAGE_ACQUISITION_FAILED		= 41,
 		MSG_NUMBER_ACQUISITION_FAILED	= 42,
 		MSG_NOT_FOUND_VOLUME			= 43,
-		MSG_INVALID_DATA				= 44
+		MSG_INVALID_DATA				= 44,
+		MSG_SUCCESS						= 0,
+		MSG_NOT_SATISFY					= 45
 	}
 	#endregion
 
@@ -315,6 +318,7 @@ namespace AppMgr
 		/// NONE is zero so a default value means no terminate request.
 		/// </summary>
 		NONE = 0,
+		NORMAL_TERMINATE = NONE,
 		SHUTDOWN = 1,
 		REBOOT = 2,
 		BOOTLOADER_EVENT = 3,

@@ -11,6 +11,13 @@ namespace AppMgrInterface
         private int m_RetVal;               // Wait解除条件用
         private object m_Result;            // 結果参照用
         private const int InitValue = -1;
+        // Codes CmdHistory posts; Timeout is the code Wait returns when it times out.
+        public enum EventReturn
+        {
+            Finish = (int)RemoteIntf.eRET.NORMAL,
+            Cancel = (int)RemoteIntf.eRET.ABORTED,
+            Timeout = (int)RemoteIntf.eRET.TIMEOUT
+        }
 
         /// <summary>
         /// コンストラクター

@@ -4,10 +4,7 @@ using System.Timers;
 using System.Windows.Forms;
 using System.Runtime.Remoting.Lifetime;
 using System.Runtime.Remoting.Messaging;
-using AppCmdInfo;
 using LogWrapper;
-using RxCmnData;
-using RxCmnData.Datatbl;
 
 namespace AppMgrRemote
 {

@@ -19,6 +19,9 @@ namespace ButtonControlLibrary
             None                    = 0,
             Param                   = 1,
             Menu                    = 2,
+            // Names the button controls use (032 card/function keys, 004).
+            NORMAL = None, NONE = None, TypeNormal = None, ICONLYTYPE = None,
+            ITEM = Menu, MENU = Menu, POPUP = Param, DIALOG = Param,
         };
 
         [FlagsAttribute()]
@@ -27,6 +30,8 @@ namespace ButtonControlLibrary
             TypeNone                = 0,
             TypeSingle              = 1,
             TypeToggle              = 2,        
+            ONE_LINE = TypeNone, NONE = TypeNone, Title = TypeNone, StringType1 = TypeNone,
+            SLIDE = TypeSingle, COMMON = TypeSingle, MULTI_LINE = TypeToggle, TOGGLE = TypeToggle,
         }
 
         [FlagsAttribute()]
@@ -36,6 +41,9 @@ namespace ButtonControlLibrary
             Selected                = 1,
             Disable                 = 2,
             DisableSelected         = 3,
+            StatusNormal = Normal, ButtonNORMAL = Normal, ENABLE = Normal, BtnSts_NORMAL = Normal,
+            StatusPress = Selected, ButtonSELECT = Selected,
+            StatusUnEnable = Disable, ButtonDISABLE = Disable, DISABLE = Disable, BtnSts_DISABLE = Disable,
         };
 
         [FlagsAttribute()]

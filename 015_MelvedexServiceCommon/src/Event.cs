@@ -12,6 +12,10 @@ namespace Melvedex.Service.Common
 		/// The access right needed for OpenEvent when the caller will only set or reset the event.
 		/// </summary>
 		public const	uint	EVENT_MODIFY_STATE	= 0x0002;
+		/// <summary>
+		/// The time-out that makes WaitForSingleObject wait without limit.
+		/// </summary>
+		public const	uint	INFINITE	= 0xFFFFFFFF;
 
 		public enum	WaitResults	: uint
 		{

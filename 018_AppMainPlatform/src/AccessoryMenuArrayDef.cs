@@ -1,9 +1,4 @@
 using System.Windows.Forms;
-using SaProperty = Rendalor.AnalysisSupport.SaCommon.SaProperty;
-using LogWrapper = Rendalor.AnalysisSupport.SaCommon.LogWrapper;
-using ErrorControlCommon = Rendalor.AnalysisSupport.SaCommon.ControlLogic.ErrorControlCommon;
-using ErrorCode = Rendalor.AnalysisSupport.SaCommon.ControlLogic.ErrorCode;
-using PropertyProductInfo = SaPlatform.DataLib.PropertyProductInfo;
 
 namespace AppMainPlatform
 {

@@ -1,11 +1,6 @@
 using System;
 using System.Windows.Forms;
-using SaProperty = Rendalor.AnalysisSupport.SaCommon.SaProperty;
-using LogWrapper = Rendalor.AnalysisSupport.SaCommon.LogWrapper;
-using ErrorControlCommon = Rendalor.AnalysisSupport.SaCommon.ControlLogic.ErrorControlCommon;
-using ErrorCode = Rendalor.AnalysisSupport.SaCommon.ControlLogic.ErrorCode;
-using PropertyProductInfo = SaPlatform.DataLib.PropertyProductInfo;
-using LogWrapperPlatform;
+using static AppMainPlatform.LogWrapperPlatform;
 
 namespace AppMainPlatform
 {
@@ -137,7 +132,7 @@ namespace AppMainPlatform
                 String model = "";
                 // Shown only when the model name was read and differs from "MS2690A"; on that
                 // model the button is removed.
-                if (PropertyProductInfo.GetProductModelName(ref model) && model.CompareTo("MS2690A") != 0)
+                if (SaPlatform.DataLib.PropertyProductInfo.GetProductModelName(ref model) && model.CompareTo("MS2690A") != 0)
                 {
                     isShow = true;
                 }

@@ -9,9 +9,11 @@ using System.Text;
 
 using AppMainPlatform.ConfigXml;
 using AppMainPlatform.Scpi;
-using LogWrapperPlatform;
+using static AppMainPlatform.LogWrapperPlatform;
 using AppMgrRemote;
 using AppMgrRemoteMessageKind;
+using WindowStat = AppMainPlatform.WndStatMode;
+using RmtLangModeType = AppMainPlatform.RemoteLanguage.Mode;
 
 namespace AppMainPlatform
 {

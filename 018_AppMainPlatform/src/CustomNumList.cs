@@ -176,7 +176,7 @@ namespace AppMainPlatform
                 else
                 {
                     ErrorCode curErrorCode = ErrorCode.Out_of_Range;
-                    ParamBaseDoc curError = PlatformProp.Active.pDocument.GetParamArray()[ParamProp.ID];
+                    ParamBaseDoc curError = ((BaseDocument)PlatformProp.Active.pDocument).GetParamArray()[ParamProp.ID];
                     ErrorControlCommon.SendError(curErrorCode, curError);
                     retVal = ReturnStatus.FAILURE;
                 }

@@ -9,7 +9,7 @@ namespace AppMainPlatform
     /// </summary>
     static public class InvokeExtentions
     {
-        static public void InvokeIfRequired(ContainerControl control, Action func)
+        static public void InvokeIfRequired(this ContainerControl control, Action func)
         {
             if (control.InvokeRequired)
             {
@@ -25,7 +25,7 @@ namespace AppMainPlatform
         /// The call is queued without waiting when invoke is required, but runs synchronously
         /// otherwise.
         /// </summary>
-        static public void BeginInvokeIfRequired(ContainerControl control, Action func)
+        static public void BeginInvokeIfRequired(this ContainerControl control, Action func)
         {
             if (control.InvokeRequired)
             {

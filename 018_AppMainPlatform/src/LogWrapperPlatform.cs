@@ -17,7 +17,8 @@ namespace AppMainPlatform
 		public enum ErrorType
 		{
 			ErrorShow	= 0,//ユーザーにダイアログを表示して知らせている場合
-			ErrorException	//例外でエラーが発生したとき
+			ErrorException,	//例外でエラーが発生したとき
+			FATAL = ErrorException,
 		}
         public enum EventType
         {
@@ -28,7 +29,10 @@ namespace AppMainPlatform
             HardKey,
             HardKeyAppMgr,
             Dialog,
-            Other
+            Other,
+            // Names the callers use: key presses log as Function, errors as Other.
+            ePUSH_BUTTON = Function, ErrorFunc = Function,
+            Error = Other, ERROR = Other, EXCEPTION = Other, MethodException = Other,
         }
         /// <summary>
         /// Wheel direction and each arrow key get their own value. Only an unbroken run of the same

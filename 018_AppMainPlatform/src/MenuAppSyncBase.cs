@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using SyncMenuEnum = AppMainPlatform.AppSyncMenuInfoSet.SyncMenuEnum;
 using System.Drawing;
 using System.Windows.Forms;
 

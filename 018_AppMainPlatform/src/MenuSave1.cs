@@ -141,7 +141,7 @@ namespace AppMainPlatform
 				this.SaPlatform.DataLib.PropertyCopySetupInfo.GetFileNamingRule(ref autoNaming);
 
 				// GETなし(0)
-				if ( autoNaming == FILE_NAMING_RULE.MENU_OPE )
+				if ( autoNaming == FILE_NAMING_RULE.enFILE_NAMING_RULE_DATA_NUM )
 					Button7 = m_Button7_Non;
 				// GETあり(1)
 				else
@@ -205,7 +205,7 @@ namespace AppMainPlatform
 						"AutoNaming = " + autoNaming.ToString());
 
 					// GETなし(0)
-					if (autoNaming == FILE_NAMING_RULE.MENU_OPE)
+					if (autoNaming == FILE_NAMING_RULE.enFILE_NAMING_RULE_DATA_NUM)
 					{
 						this.OnFileSave(FileHeader[0], false);
 
@@ -343,7 +343,7 @@ namespace AppMainPlatform
 					this.SaPlatform.DataLib.PropertyCopySetupInfo.GetFileNamingRule(ref autoNaming);
 
 					// GETなし(0)
-					if ( autoNaming == FILE_NAMING_RULE.MENU_OPE )
+					if ( autoNaming == FILE_NAMING_RULE.enFILE_NAMING_RULE_DATA_NUM )
 						Button7 = m_Button7_Non;
 					// GETあり(1)
 					else

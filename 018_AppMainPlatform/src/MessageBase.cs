@@ -2,7 +2,8 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using LogWrapperPlatform;
+using static AppMainPlatform.LogWrapperPlatform;
+using RemoteLocalStatus = AppMainPlatform.RemoteLocalType;
 
 namespace AppMainPlatform
 {

@@ -985,6 +985,15 @@ namespace AppMainPlatform
             // not imple into this class. 
         }
 
+        /// <summary>Key and wheel input of the soft-key panels (032 SubForm); MainForm routes them.</summary>
+        public virtual void OnAppKeyDown(object sender, KeyEventArgs e)
+        {
+        }
+
+        public virtual void OnAppMouseWheel(object sender, MouseEventArgs e)
+        {
+        }
+
         public void RaiseCloseSubWndEvent(string param)
         {
             try
@@ -1410,7 +1419,7 @@ namespace AppMainPlatform
 
             // Nothing is written to shared memory when serialization fails, so other applications
             // keep the previous terminator.
-            if (!shmem.Serialize(m_RemoteTerminator, out sbuf))
+            if (!shmem.Serialize(m_RemoteTerminator, ref sbuf))
             {
                 // something wrong while serialization.
                 return;
@@ -1428,14 +1437,14 @@ namespace AppMainPlatform
 
             SharedMemoryManager shmem = SharedMemoryManager.Instance();
 
-            if (!shmem.Read(m_RemoteTermSharedName, out sbuf))
+            if (!shmem.Read(m_RemoteTermSharedName, ref sbuf))
             {
                 //---- failed to read
                 return;
             }
 
             //---- deserialize byte stream
-            if (!shmem.Deserialize(sbuf, out deserialized))
+            if (!shmem.Deserialize(sbuf, ref deserialized))
             {
                 //---- failed to deserialize
                 return;

@@ -119,7 +119,9 @@ namespace AppMainPlatform
             CMD_UNCERTAINTY_STRING,
             CMD_USERDEF,
             CMD_NOCHECK,
-            CMD_UNKNOWN
+            CMD_UNKNOWN,
+            PRM_STRING = CMD_STRING, PRM_NUMCHAR = CMD_NUMBER,
+            PRM_BINARYDATA = CMD_UNCERTAINTY_STRING, PRM_ANY = CMD_NOCHECK,
         }
         #endregion
 
@@ -905,6 +907,15 @@ namespace AppMainPlatform
             UNIT_DBUVM, //dBuV/m
             UNIT_BIT,   //[Bit]
             UNIT_ANGLE,  //deg,rad
+        }
+
+        /// <summary>
+        /// 桁出し単位 (ConvertFigureUnit): the FigureUnit index of the unit check, 0 = none.
+        /// </summary>
+        public enum RmtCmbUnitConvert
+        {
+            UNITCONVERT_0 = 0,
+            UNITCONVERT_E1,
         }
 
         #region Property

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Threading;
 using System.IO;
 using System.Text;
-using LogWrapperPlatform;
+using static AppMainPlatform.LogWrapperPlatform;
 
 namespace AppMainPlatform
 {

@@ -8,6 +8,17 @@ namespace AppMainPlatform
 	public sealed class UnitConvert
 	{
 		/// <summary>
+		/// Unit indices of a ViewParamWUnitConvert that UnitEntry steps specially: index 0 is the
+		/// base unit, counted raw; index 4 (W) holds a double and is converted from the base unit.
+		/// </summary>
+		public enum UnitType
+		{
+			Point = 0,
+			PSec = 4,
+			Sec = 4,
+		}
+
+		/// <summary>
 		/// 50Ω (75Ω) インピーダンス
 		/// </summary>
 		private static double m_dImpedance = 50;

@@ -67,7 +67,16 @@ namespace AppMainPlatform
         /// <summary> 選択ボタン</summary>
         BUTTON_TYPE_SELECTED,
         /// <summary> 次カードメニュー遷移ボタン(固定)</summary>
-        BUTTON_TYPE_NEXT_CARD_MENU
+        BUTTON_TYPE_NEXT_CARD_MENU,
+        // Names the soft-key controls (032) and the menus of other parts use.
+        BT_NONE = BUTTON_TYPE_NON, None = BUTTON_TYPE_NON, NORMAL = BUTTON_TYPE_NON,
+        BT_EXECUTION = BUTTON_TYPE_EXECUTE, NonConfig = BUTTON_TYPE_EXECUTE,
+        BT_RADIO = BUTTON_TYPE_RADIO, Radio = BUTTON_TYPE_RADIO,
+        BT_MENU = BUTTON_TYPE_NEXT_MENU, Menu = BUTTON_TYPE_NEXT_MENU,
+        BT_LAST_MENU = BUTTON_TYPE_PREV_MENU, BackDialog = BUTTON_TYPE_PREV_MENU,
+        BT_ENTRY = BUTTON_TYPE_ENTRY, Entry = BUTTON_TYPE_ENTRY,
+        BT_DIALOG = BUTTON_TYPE_DIALOG, DisplayDialog = BUTTON_TYPE_DIALOG,
+        BT_TOGGLE_SWITCH = BUTTON_TYPE_TOGGLE, ToggleSwitch = BUTTON_TYPE_TOGGLE,
     };
 
     /// <summary> ボタン種別 </summary>
@@ -284,7 +293,8 @@ namespace AppMainPlatform
         HW_INFO,
 
         /// <summary> 終端 </summary>
-        DOCMSGKIND_MAX
+        DOCMSGKIND_MAX,
+        DOC_SAVE_APPLY = SETUP, PARAMETER = SETUP,
     };
 
     /// <summary>
@@ -398,7 +408,11 @@ namespace AppMainPlatform
         SYS_UNLOAD_APP = 44,
 
         /// <summary> メッセージ分類数 </summary>
-        DOC_MSG_TYPE_MAX
+        DOC_MSG_TYPE_MAX,
+        // The four setup types in the order the document's SETUP handler lists them.
+        SETUP_START_STOP_RES = SETUP_CHG_PARAM, SETUP_START_STOP_SIM = SETUP_INC_PARAM,
+        SETUP_FREQ_RANGE_LIMIT = SETUP_LARGE_INC_PARAM, SETUP_IO_CONFIG = SETUP_TWIDDLE_PARAM,
+        DOC_MSG_SET_VALUE = SETUP_CHG_PARAM, FORCED = SETUP_CHG_PARAM,
     };
 
     /// <summary>
@@ -693,6 +707,10 @@ namespace AppMainPlatform
         SYSTEM_INI,		// SYSTEM DEFAULT
         /// <summary> プリセット</summary>
         PRESET,		// プリセット
+        // A preset resets the parameters at HIGH_INITIAL or above.
+        HIGH_INITIAL = SYSTEM_INI, FORWARD = SYSTEM_INI,
+        IniLess = FACTORY_DEFAULT, IniHigh = SYSTEM_INI, IniLow = PRESET,
+        IncludeBlankIni = FACTORY_DEFAULT, SaveModule = PRESET,
     };
 
     /// <summary>
@@ -870,6 +888,7 @@ namespace AppMainPlatform
         CALIB_ADJUST,
         /// <summary> ステータス数</summary>
         COUNT,
+        DOING_AUTO_MEAS = AUTO_MEAS, DOING_CALIB_ADJUST = CALIB_ADJUST, MAX = COUNT,
     }
 
     public enum PalletState
@@ -918,6 +937,11 @@ namespace AppMainPlatform
         TypeString,
         /// <summary> 数値文字列</summary>
         TypeNumericalString,
+        P_NUM = TypeDecimal, Numerical = TypeDecimal, NUMERIC = TypeDecimal,
+        P_HEX_ASCII = TypeUnit, Scale = TypeUnit,
+        P_HEX = TypeHexadecimal, HexNum = TypeHexadecimal,
+        P_LIST = TypeList, List = TypeList, LIST = TypeList,
+        P_CHAR = TypeNumericalString, NumStr = TypeNumericalString,
     };
 
     /// <summary>
@@ -936,6 +960,8 @@ namespace AppMainPlatform
         REMAINFIRST,
         /// <summary> 後に登録されたメッセージだけ表示</summary>
         REMAINLATEST,
+        Message = REMAINFIRST, Error = REMAINFIRST,
+        InvalidCmd = REMAINLATEST, IMP = REMAINLATEST, POPUP_MSG_NEW_ALWAYS = REMAINLATEST,
     };
 
     ///<summary> 桁送り種別 </summary>
@@ -946,6 +972,7 @@ namespace AppMainPlatform
         FLOATING,
         /// <summary> 固定桁</summary>
         FIXED,
+        ORDINARY = FLOATING, None = FLOATING,
     };
 
     /// <summary> プリセットターゲット </summary>
@@ -1012,6 +1039,7 @@ namespace AppMainPlatform
         Local,
         /// <summary> リモート</summary>
         Remote,
+        LOCAL = Local, REMOTE = Remote,
     };
 
     /// <summary>
@@ -1043,6 +1071,12 @@ namespace AppMainPlatform
         FAILURE,	// 処理失敗
         /// <summary> 他のプロセスが送信中</summary>
         BUSY,		// 他のプロセスが送信中
+        // Names the other parts use for success and failure.
+        OK = SUCCESS, NoError = SUCCESS, NO_ERROR = SUCCESS, NORMAL = SUCCESS, StatusOk = SUCCESS,
+        RETURN_OK = SUCCESS, RETURN_SUCCESS = SUCCESS, ST_OK = SUCCESS, NoneError = SUCCESS,
+        NoErr = SUCCESS, SUCSESS = SUCCESS,
+        ERROR = FAILURE, RETURN_NG = FAILURE, RETURN_FAILED = FAILURE, ST_NG = FAILURE,
+        ErrorStatus = FAILURE, Err = FAILURE, IllegalReturn = FAILURE,
     };
 
     /// <summary> 動作モード </summary>
@@ -1106,6 +1140,9 @@ namespace AppMainPlatform
         Measure,
         /// <summary> Remote部</summary>
         Remote,
+        /// <summary> Document itself</summary>
+        Doc,
+        VIEW = View,
     }
 
     /// <summary>
@@ -1130,6 +1167,7 @@ namespace AppMainPlatform
         StatSet,
         /// <summary> キャンセル</summary>
         StatCancel,
+        SETTING_OK = StatSet,
     };
 
     /// <summary> ファイル操作種別 </summary>
@@ -1353,7 +1391,10 @@ namespace AppMainPlatform
         /// <summary> MENUキー押下</summary>
         MENUCLOSE,
         /// <summary> VIEWメッセージ分類数</summary>
-        VIEWMSGID_MAX
+        VIEWMSGID_MAX,
+        // System message IDs (ViewMsgType.SYSTEM): 0 and 1 as the document's SystemMsgID.
+        DOC_REQVAL = 0, VIEW_PARAMLIST = 1,
+        CLOSE_DIALOG = 5, VIEW_TITLE_RETURN, VIEW_TITLE_RETURN_1,
     }
     /// <summary> View部送信メッセージ分類 </summary>
     public enum ViewMsgType
@@ -1435,6 +1476,7 @@ namespace AppMainPlatform
         INACT,
         /// <summary> 非アクティブ中</summary>
         MIN,
+        NON = ACT, Normal = ACT, ACTNOR = ACT,
     }
 
     /// <summary> 保存対象パラメータ情報 </summary>

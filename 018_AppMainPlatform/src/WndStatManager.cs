@@ -1,5 +1,5 @@
 using AppManageIF;
-using LogWrapperPlatform;
+using static AppMainPlatform.LogWrapperPlatform;
 using System.Threading;
 using System.Windows.Forms;
 

@@ -1,6 +1,6 @@
 using AppMainPlatform;
 using AppMgrInterface;
-using LogWrapperPlatform;
+using static AppMainPlatform.LogWrapperPlatform;
 using System;
 using System.ComponentModel;
 using System.Drawing;

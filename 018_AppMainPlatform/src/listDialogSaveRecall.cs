@@ -1,5 +1,5 @@
 using AppMainPlatform;
-using LogWrapperPlatform;
+using static AppMainPlatform.LogWrapperPlatform;
 using System;
 using System.ComponentModel;
 using System.Drawing;

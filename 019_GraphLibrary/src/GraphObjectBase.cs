@@ -11,6 +11,8 @@ namespace GraphLibrary
         public bool Enabled = false;
         public ViewParamList Param;
         public long VisibleValue = 0;
+        /// <summary>Solid pen style of the line objects (PInvoke.PS_SOLID).</summary>
+        public const int DL_SOLID = PInvoke.PS_SOLID;
 
         /// <summary>
         /// If param is not a ViewParamList, the constructor returns early. The object is then never

@@ -72,6 +72,13 @@ namespace GraphLibrary
             // The defaults are white, width 1 and style 0.
             m_hPen = GraphLibrary.Win32ApiWrapper.CreateDrawPen(m_Color, m_Size, m_Style);
         }
+        /// <summary>
+        /// A line bound to no parameter: its owner switches Enabled itself.
+        /// </summary>
+        public LineObject2D(LineGraphThread graphthread)
+            : this(graphthread, null, 0)
+        {
+        }
         ~LineObject2D()
         {
             Dispose();

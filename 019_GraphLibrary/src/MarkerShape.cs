@@ -27,6 +27,14 @@ namespace GraphLibrary
 		/// <summary>
 		/// 四角形
 		/// </summary>
-		Square
+		Square,
+		/// <summary>
+		/// Triangle pointing up, its tip on the marker point.
+		/// </summary>
+		TRIANGLE_UP,
+		/// <summary>
+		/// Diamond centred on the marker point.
+		/// </summary>
+		KEY_POINT
 	}
 }

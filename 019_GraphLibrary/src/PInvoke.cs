@@ -65,6 +65,8 @@ namespace GraphLibrary
 		public const int VARIABLE_PITCH		= 2;
 		public const int FF_DONTCARE		= 0;//(0<<4);           /* Don't care or don't know. */
 		public const int TA_BOTTOM_CENTER	= 14; //下
+		/* Background mode of SetBkMode */
+		public enum OverlayMode { TRANSPARENT = 1 }
 
 		/// <summary>
 		/// メモリデバイスコンテキストのハンドルを作成

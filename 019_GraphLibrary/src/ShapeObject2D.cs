@@ -25,7 +25,9 @@ namespace GraphLibrary
 			{-6, -6, 0, -6, 0},
 			{ 0,  0 ,11, 0, 0},
 			{ 0,  0, -8, 0, 0},
-			{-5, -5, 5, 5, -5}
+			{-5, -5, 5, 5, -5},
+			{-6,  0, 6, -6, 0},
+			{ 0,  5, 0, -5, 0}
 		};
 		/// <summary>
 		/// Y offsets, paired column by column with the x table above.
@@ -36,7 +38,9 @@ namespace GraphLibrary
 			{ 6, -6,  0,  6, 0},
 			{-11, 0,-11,-11, 0},
 			{-8,  0, -8, -8, 0},
-			{-5,  5,  5, -5, -5}
+			{-5,  5,  5, -5, -5},
+			{ 6,  0,  6,  6, 0},
+			{-5,  0,  5,  0, 0}
 		};
 		public IntPtr ShapePen
 		{
@@ -137,7 +141,7 @@ namespace GraphLibrary
 
 			for (int i = 0; i < m_PointCnt; i ++)
 			{
-				// The cast uses the enum value as a row index, so only values 0 to 4 are valid.
+				// The cast uses the enum value as a row index, so only values 0 to 6 are valid.
 				m_Points[i].X = x + m_nShapeXTable[(int)m_Shape, i];
 				m_Points[i].Y = y + m_nShapeYTable[(int)m_Shape, i];
 			}

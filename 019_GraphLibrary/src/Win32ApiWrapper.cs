@@ -46,7 +46,7 @@ namespace GraphLibrary
             IntPtr hpen;
 
             // Only PS_SOLID goes to CreatePen; every other style value goes to ExtCreatePen.
-            if (style == (uint)PInvoke.PenStyles.PS_SOLID)
+            if (style == (uint)PInvoke.PS_SOLID)
             {
                 hpen = CreateDrawNormalPen(color, size);
             }
@@ -65,7 +65,7 @@ namespace GraphLibrary
             cf.red = color.R;
             cf.green = color.G;
             cf.blue = color.B;
-            IntPtr hpen = PInvokeCreate.CreatePen((int)PInvoke.PenStyles.PS_SOLID, size, cf);
+            IntPtr hpen = PInvokeCreate.CreatePen((int)PInvoke.PS_SOLID, size, cf);
 
 
             return hpen;
@@ -83,7 +83,7 @@ namespace GraphLibrary
             // Style bits are ORed with PS_GEOMETRIC and a flat end cap, so the pattern is drawn on
             // a pen of the full width; a style count of 0 with no style array keeps the pattern to
             // the one chosen by the style bits.
-            IntPtr hpen = PInvokeCreate.ExtCreatePen((uint)((int)style | (int)PInvoke.PenStyles.PS_GEOMETRIC | (int)PInvoke.PenStyles.PS_ENDCAP_FLAT),
+            IntPtr hpen = PInvokeCreate.ExtCreatePen((uint)((int)style | (int)PInvoke.PS_GEOMETRIC | (int)PInvoke.PS_ENDCAP_FLAT),
                 (uint)size, ref lb, 0, IntPtr.Zero);
 
             return hpen;

@@ -21,7 +21,11 @@ namespace GraphLibrary
 		/// <summary>
 		/// 連続表示
 		/// </summary>
-		CONTINUOUS = 2
+		CONTINUOUS = 2,
+		/// <summary>
+		/// 連続表示 (several traces drawn over one another, each kept to its longest point count)
+		/// </summary>
+		MultiOver = CONTINUOUS
 	}
 
 	/// <summary>

@@ -59,107 +59,107 @@ namespace OsaClassLibrary
 			// Error_0000 has an empty message, so sending it is silently ignored. No screen update
 			// happens and no remote-control code is set.
 			m_ErrorTbl[(int)OSA_ErrorCode.Error_0000] = new ErrorInfo(OSA_ErrorCode.Error_0000, 0, "");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0001] = new ErrorInfo(OSA_ErrorCode.Error_0001, ErrorEventCode.Error_0001, "Optical Unit failed memory test at boot");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0002] = new ErrorInfo(OSA_ErrorCode.Error_0002, ErrorEventCode.Error_0002, "Slit 1 error in Optical Unit ");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0003] = new ErrorInfo(OSA_ErrorCode.Error_0003, ErrorEventCode.Error_0003, "Slit 2 error in Optical Unit ");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0004] = new ErrorInfo(OSA_ErrorCode.Error_0004, ErrorEventCode.Error_0004, "Optical Unit failed alignment adjustment");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0005] = new ErrorInfo(OSA_ErrorCode.Error_0005, ErrorEventCode.Error_0005, "Optical attenuator error");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0006] = new ErrorInfo(OSA_ErrorCode.Error_0006, ErrorEventCode.Error_0006, "Not use");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0007] = new ErrorInfo(OSA_ErrorCode.Error_0007, ErrorEventCode.Error_0007, "Optional light source error");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0008] = new ErrorInfo(OSA_ErrorCode.Error_0008, ErrorEventCode.Error_0008, "Optical Unit failed grating control");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0009] = new ErrorInfo(OSA_ErrorCode.Error_0009, ErrorEventCode.Error_0009, "Optical Unit failed offset adjustment");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0010] = new ErrorInfo(OSA_ErrorCode.Error_0010, ErrorEventCode.Error_0010, "Optical input power too high" + "\n" + "Insert attenuator or decrease input level.");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0011] = new ErrorInfo(OSA_ErrorCode.Error_0011, ErrorEventCode.Error_0011, "Optical Unit failed program test" + "\n" + "Contact Rendalor or representative.");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0012] = new ErrorInfo(OSA_ErrorCode.Error_0012, ErrorEventCode.Error_0012, "Optical Unit failed calibration data test" + "\n" + "Contact Rendalor or representative.");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0013] = new ErrorInfo(OSA_ErrorCode.Error_0013, ErrorEventCode.Error_0013, "Optical Unit failed FPGA data test" + "\n" + "Contact Rendalor or representative.");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0014] = new ErrorInfo(OSA_ErrorCode.Error_0014, ErrorEventCode.Error_0014, "Error in Optical Unit");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0049] = new ErrorInfo(OSA_ErrorCode.Error_0049, ErrorEventCode.Error_0049, "Control CPU application error" + "\n" + "File not found");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0051] = new ErrorInfo(OSA_ErrorCode.Error_0051, ErrorEventCode.Error_0051, "Control CPU Boot Error");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0052] = new ErrorInfo(OSA_ErrorCode.Error_0052, ErrorEventCode.Error_0052, "FPGA Config Error");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0053] = new ErrorInfo(OSA_ErrorCode.Error_0053, ErrorEventCode.Error_0053, "Control CPU Shutdown Error");
-      m_ErrorTbl[(int)OSA_ErrorCode.Error_0054] = new ErrorInfo(OSA_ErrorCode.Error_0054, ErrorEventCode.Error_0054, "Optical CPU FIFO Communication Error");
-      m_ErrorTbl[(int)OSA_ErrorCode.Error_0100] = new ErrorInfo(OSA_ErrorCode.Error_0100, ErrorEventCode.Error_0100, "Auto Measure finished unsuccessfully");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0101] = new ErrorInfo(OSA_ErrorCode.Error_0101, ErrorEventCode.Error_0101, "Peak point not found");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0102] = new ErrorInfo(OSA_ErrorCode.Error_0102, ErrorEventCode.Error_0102, "Dip point not found");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0110] = new ErrorInfo(OSA_ErrorCode.Error_0110, ErrorEventCode.Error_0110, "Optical power too low to calibrate wavelength" + "\n" + "Adjust input level.");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0111] = new ErrorInfo(OSA_ErrorCode.Error_0111, ErrorEventCode.Error_0111, "Wavelength calibration failed");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0112] = new ErrorInfo(OSA_ErrorCode.Error_0112, ErrorEventCode.Error_0112, "Optical power too low for Optical Unit auto-adjustment"+"\n"+"Adjust input level.");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0113] = new ErrorInfo(OSA_ErrorCode.Error_0113, ErrorEventCode.Error_0113, "Optical Unit failed auto alignment");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0114] = new ErrorInfo(OSA_ErrorCode.Error_0114, ErrorEventCode.Error_0114, "Resolution bandwidth calibration failed");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0115] = new ErrorInfo(OSA_ErrorCode.Error_0115, ErrorEventCode.Error_0115, "Auto CAL failed");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0116] = new ErrorInfo(OSA_ErrorCode.Error_0116, ErrorEventCode.Error_0116, "Mechanical Refresh failed");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0200] = new ErrorInfo(OSA_ErrorCode.Error_0200, ErrorEventCode.Error_0200, "Input value out of range");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0201] = new ErrorInfo(OSA_ErrorCode.Error_0201, ErrorEventCode.Error_0201, "Character string too long ");
-      m_ErrorTbl[(int)OSA_ErrorCode.Error_0202] = new ErrorInfo(OSA_ErrorCode.Error_0202, ErrorEventCode.Error_0202, "Illegal character in input string");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0210] = new ErrorInfo(OSA_ErrorCode.Error_0210, ErrorEventCode.Error_0210, "Operation prohibited during measurement");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0211] = new ErrorInfo(OSA_ErrorCode.Error_0211, ErrorEventCode.Error_0211, "Operation prohibited during Auto Measure");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0212] = new ErrorInfo(OSA_ErrorCode.Error_0212, ErrorEventCode.Error_0212, "Operation prohibited while Power Monitor displayed");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0213] = new ErrorInfo(OSA_ErrorCode.Error_0213, ErrorEventCode.Error_0213, "Operation prohibited at Peak Search and Dip Search");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0214] = new ErrorInfo(OSA_ErrorCode.Error_0214, ErrorEventCode.Error_0214, "Invalid In Sweep-Average");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0215] = new ErrorInfo(OSA_ErrorCode.Error_0215, ErrorEventCode.Error_0215, "Operation prohibited while Ext.Trig. displayed");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0216] = new ErrorInfo(OSA_ErrorCode.Error_0216, ErrorEventCode.Error_0216, "Operation prohibited at Calibration");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0217] = new ErrorInfo(OSA_ErrorCode.Error_0217, ErrorEventCode.Error_0217,"No Write-Trace");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0218] = new ErrorInfo(OSA_ErrorCode.Error_0218, ErrorEventCode.Error_0218, "Operation prohibited when Auto Cal is On. Zero Cal cannot be executed.");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0220] = new ErrorInfo(OSA_ErrorCode.Error_0220, ErrorEventCode.Error_0220, "Operation prohibited at Analysis");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0221] = new ErrorInfo(OSA_ErrorCode.Error_0221, ErrorEventCode.Error_0221, "Operation prohibited when Application selected");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0222] = new ErrorInfo(OSA_ErrorCode.Error_0222, ErrorEventCode.Error_0222, "Operation prohibited when WDM Application selected");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0223] = new ErrorInfo(OSA_ErrorCode.Error_0223, ErrorEventCode.Error_0223, "Operation prohibited when Opt. Amp Application selected");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0224] = new ErrorInfo(OSA_ErrorCode.Error_0224, ErrorEventCode.Error_0224, "Operation prohibited when Auto PMD selected");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0225] = new ErrorInfo(OSA_ErrorCode.Error_0225, ErrorEventCode.Error_0225, "Operation prohibited when Pulse Method or WDM Method in Opt. Amp Application is selected.");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0226] = new ErrorInfo(OSA_ErrorCode.Error_0226, ErrorEventCode.Error_0226, "Operation prohibited when Spectrum Power is selected.");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0227] = new ErrorInfo(OSA_ErrorCode.Error_0227, ErrorEventCode.Error_0227, "Operation prohibited when Peak/Dip Search is not performed.");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0228] = new ErrorInfo(OSA_ErrorCode.Error_0228, ErrorEventCode.Error_0228, "Operation prohibited when Area specified as Noise Detection Type.");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0230] = new ErrorInfo(OSA_ErrorCode.Error_0230, ErrorEventCode.Error_0230, "Operation prohibited when Normalize Disp displayed");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0231] = new ErrorInfo(OSA_ErrorCode.Error_0231, ErrorEventCode.Error_0231, "Operation prohibited when Zone Marker displayed" + "\n" + "Turn Zone Marker off.");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0232] = new ErrorInfo(OSA_ErrorCode.Error_0232, ErrorEventCode.Error_0232, "Set Span larger than 0.");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0233] = new ErrorInfo(OSA_ErrorCode.Error_0233, ErrorEventCode.Error_0233,"Operation prohibited at frequency unit" + "\n" + "Change unit from frequency to wavelength.");
-      m_ErrorTbl[(int)OSA_ErrorCode.Error_0234] = new ErrorInfo(OSA_ErrorCode.Error_0234, ErrorEventCode.Error_0234, "Operation prohibited when TMkr not displayed" + "\n" + "Turn TMkr on. ");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0235] = new ErrorInfo(OSA_ErrorCode.Error_0235, ErrorEventCode.Error_0235, "Operation prohibited at Linear Scale" + "\n" + "Change Linear Scale to Log Scale.");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0236] = new ErrorInfo(OSA_ErrorCode.Error_0236, ErrorEventCode.Error_0236, "Option Error (**)");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0237] = new ErrorInfo(OSA_ErrorCode.Error_0237, ErrorEventCode.Error_0237, "Peak->Level disabled when Calculated set for Trace Type" + "\n" + "Change Trace Type to setting other than Calculation." + "\n" );
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0238] = new ErrorInfo(OSA_ErrorCode.Error_0238, ErrorEventCode.Error_0238,"Operation prohibited when Calculation set for Trace Type" + "\n" + "Change Trace Type to setting other than Calculation." + "\n");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0239] = new ErrorInfo(OSA_ErrorCode.Error_0239, ErrorEventCode.Error_0239, "Set Display of Active Trace to On.");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0240] = new ErrorInfo(OSA_ErrorCode.Error_0240, ErrorEventCode.Error_0240, "Selected TCP Port Number busy" + "\n" + "Change TCP Port Number.");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0241] = new ErrorInfo(OSA_ErrorCode.Error_0241, ErrorEventCode.Error_0241, "Storage Mode enabled only when Write set for Trace Type of active trace");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0242] = new ErrorInfo(OSA_ErrorCode.Error_0242, ErrorEventCode.Error_0242, "Calculation enabled only when calculation set for Trace Type of active trace");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0243] = new ErrorInfo(OSA_ErrorCode.Error_0243, ErrorEventCode.Error_0243, "Trace measurement parameters must be same to calculate between traces");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0244] = new ErrorInfo(OSA_ErrorCode.Error_0244, ErrorEventCode.Error_0244, "Trace already in use");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0245] = new ErrorInfo(OSA_ErrorCode.Error_0245, ErrorEventCode.Error_0245, "Invalid wavelength");
-      m_ErrorTbl[(int)OSA_ErrorCode.Error_0246] = new ErrorInfo(OSA_ErrorCode.Error_0246, ErrorEventCode.Error_0246, "Pase enabled only when PLZN Nulling set for Method.");
-      m_ErrorTbl[(int)OSA_ErrorCode.Error_0247] = new ErrorInfo(OSA_ErrorCode.Error_0247, ErrorEventCode.Error_0247, "Operation prohibited when Auto is selected in Search Threshold. Switch from Auto to Manual.");
-      m_ErrorTbl[(int)OSA_ErrorCode.Error_0248] = new ErrorInfo(OSA_ErrorCode.Error_0248, ErrorEventCode.Error_0248, "Operation Prohibited when Overlap is NOT selected");
-      m_ErrorTbl[(int)OSA_ErrorCode.Error_0249] = new ErrorInfo(OSA_ErrorCode.Error_0249, ErrorEventCode.Error_0249, "Operation Prohibited when Overlap is selected in Storage Mode");
-      m_ErrorTbl[(int)OSA_ErrorCode.Error_0251] = new ErrorInfo(OSA_ErrorCode.Error_0251, ErrorEventCode.Error_0251, "Operation Prohibited when Max Hold/Min Hold is selected in Storage Mode");
-      m_ErrorTbl[(int)OSA_ErrorCode.Error_0252] = new ErrorInfo(OSA_ErrorCode.Error_0252, ErrorEventCode.Error_0252, "Operation Prohibited when Smoothing is selected");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0001] = new ErrorInfo(OSA_ErrorCode.Error_0001, ErrorEventCode.Optical_Error_RAM, "Optical Unit failed memory test at boot");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0002] = new ErrorInfo(OSA_ErrorCode.Error_0002, ErrorEventCode.Optical_Error_Slit_1, "Slit 1 error in Optical Unit ");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0003] = new ErrorInfo(OSA_ErrorCode.Error_0003, ErrorEventCode.Optical_Error_Slit_2, "Slit 2 error in Optical Unit ");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0004] = new ErrorInfo(OSA_ErrorCode.Error_0004, ErrorEventCode.Optical_Error_Wl_Align, "Optical Unit failed alignment adjustment");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0005] = new ErrorInfo(OSA_ErrorCode.Error_0005, ErrorEventCode.Optical_Error_Opt_ATT, "Optical attenuator error");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0006] = new ErrorInfo(OSA_ErrorCode.Error_0006, ErrorEventCode.Optical_Error_CHOP, "Not use");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0007] = new ErrorInfo(OSA_ErrorCode.Error_0007, ErrorEventCode.Optical_Error_Light_Source, "Optional light source error");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0008] = new ErrorInfo(OSA_ErrorCode.Error_0008, ErrorEventCode.Optical_Error_Grating, "Optical Unit failed grating control");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0009] = new ErrorInfo(OSA_ErrorCode.Error_0009, ErrorEventCode.Optical_Error_Offset, "Optical Unit failed offset adjustment");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0010] = new ErrorInfo(OSA_ErrorCode.Error_0010, ErrorEventCode.Optical_Error_Over_Power, "Optical input power too high" + "\n" + "Insert attenuator or decrease input level.");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0011] = new ErrorInfo(OSA_ErrorCode.Error_0011, ErrorEventCode.Optical_Error_Firmwere, "Optical Unit failed program test" + "\n" + "Contact Rendalor or representative.");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0012] = new ErrorInfo(OSA_ErrorCode.Error_0012, ErrorEventCode.Optical_Error_Cal_Data, "Optical Unit failed calibration data test" + "\n" + "Contact Rendalor or representative.");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0013] = new ErrorInfo(OSA_ErrorCode.Error_0013, ErrorEventCode.Optical_Error_FPGA, "Optical Unit failed FPGA data test" + "\n" + "Contact Rendalor or representative.");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0014] = new ErrorInfo(OSA_ErrorCode.Error_0014, ErrorEventCode.Optical_Error, "Error in Optical Unit");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0049] = new ErrorInfo(OSA_ErrorCode.Error_0049, ErrorEventCode.Control_CPU_application_Error, "Control CPU application error" + "\n" + "File not found");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0051] = new ErrorInfo(OSA_ErrorCode.Error_0051, ErrorEventCode.Control_CPU_Boot_Error, "Control CPU Boot Error");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0052] = new ErrorInfo(OSA_ErrorCode.Error_0052, ErrorEventCode.FPGA_Config_Error, "FPGA Config Error");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0053] = new ErrorInfo(OSA_ErrorCode.Error_0053, ErrorEventCode.Control_CPU_Shutdown_Error, "Control CPU Shutdown Error");
+      m_ErrorTbl[(int)OSA_ErrorCode.Error_0054] = new ErrorInfo(OSA_ErrorCode.Error_0054, ErrorEventCode.Optical_CPU_FIFO_Comm_Error, "Optical CPU FIFO Communication Error");
+      m_ErrorTbl[(int)OSA_ErrorCode.Error_0100] = new ErrorInfo(OSA_ErrorCode.Error_0100, ErrorEventCode.Auto_Measure_Incomplete, "Auto Measure finished unsuccessfully");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0101] = new ErrorInfo(OSA_ErrorCode.Error_0101, ErrorEventCode.Cant_Find_Peak, "Peak point not found");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0102] = new ErrorInfo(OSA_ErrorCode.Error_0102, ErrorEventCode.Cant_Find_Dip, "Dip point not found");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0110] = new ErrorInfo(OSA_ErrorCode.Error_0110, ErrorEventCode.Wl_Cal_Error_Optical_Level, "Optical power too low to calibrate wavelength" + "\n" + "Adjust input level.");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0111] = new ErrorInfo(OSA_ErrorCode.Error_0111, ErrorEventCode.Wl_Cal_Error, "Wavelength calibration failed");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0112] = new ErrorInfo(OSA_ErrorCode.Error_0112, ErrorEventCode.Align_Error_Optical_Level, "Optical power too low for Optical Unit auto-adjustment"+"\n"+"Adjust input level.");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0113] = new ErrorInfo(OSA_ErrorCode.Error_0113, ErrorEventCode.Align_Error, "Optical Unit failed auto alignment");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0114] = new ErrorInfo(OSA_ErrorCode.Error_0114, ErrorEventCode.Res_Cal_Error, "Resolution bandwidth calibration failed");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0115] = new ErrorInfo(OSA_ErrorCode.Error_0115, ErrorEventCode.Auto_Cal_Error, "Auto CAL failed");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0116] = new ErrorInfo(OSA_ErrorCode.Error_0116, ErrorEventCode.Mechanical_Refresh_Error, "Mechanical Refresh failed");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0200] = new ErrorInfo(OSA_ErrorCode.Error_0200, (ErrorEventCode)200, "Input value out of range");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0201] = new ErrorInfo(OSA_ErrorCode.Error_0201, (ErrorEventCode)201, "Character string too long ");
+      m_ErrorTbl[(int)OSA_ErrorCode.Error_0202] = new ErrorInfo(OSA_ErrorCode.Error_0202, (ErrorEventCode)202, "Illegal character in input string");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0210] = new ErrorInfo(OSA_ErrorCode.Error_0210, ErrorEventCode.Invalid_In_Measurement, "Operation prohibited during measurement");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0211] = new ErrorInfo(OSA_ErrorCode.Error_0211, ErrorEventCode.Invalid_In_Auto_Measure, "Operation prohibited during Auto Measure");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0212] = new ErrorInfo(OSA_ErrorCode.Error_0212, ErrorEventCode.Invalid_In_Power_Monitor, "Operation prohibited while Power Monitor displayed");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0213] = new ErrorInfo(OSA_ErrorCode.Error_0213, ErrorEventCode.Invalid_In_Peak_Dip_Searching, "Operation prohibited at Peak Search and Dip Search");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0214] = new ErrorInfo(OSA_ErrorCode.Error_0214, ErrorEventCode.Invalid_In_Sweep_Average, "Invalid In Sweep-Average");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0215] = new ErrorInfo(OSA_ErrorCode.Error_0215, ErrorEventCode.Invalid_In_Ext_Trig, "Operation prohibited while Ext.Trig. displayed");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0216] = new ErrorInfo(OSA_ErrorCode.Error_0216, ErrorEventCode.Invalid_In_Calibration_Executing, "Operation prohibited at Calibration");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0217] = new ErrorInfo(OSA_ErrorCode.Error_0217, ErrorEventCode.Invalid_In_No_Write_Trace,"No Write-Trace");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0218] = new ErrorInfo(OSA_ErrorCode.Error_0218, ErrorEventCode.Invalid_In_ZeroCal_Executeing, "Operation prohibited when Auto Cal is On. Zero Cal cannot be executed.");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0220] = new ErrorInfo(OSA_ErrorCode.Error_0220, ErrorEventCode.Invalid_In_Analysis, "Operation prohibited at Analysis");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0221] = new ErrorInfo(OSA_ErrorCode.Error_0221, ErrorEventCode.Invalid_In_Application_Mode, "Operation prohibited when Application selected");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0222] = new ErrorInfo(OSA_ErrorCode.Error_0222, ErrorEventCode.Invalid_In_WDM_Application, "Operation prohibited when WDM Application selected");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0223] = new ErrorInfo(OSA_ErrorCode.Error_0223, ErrorEventCode.Invalid_In_Opt_Amp_Application, "Operation prohibited when Opt. Amp Application selected");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0224] = new ErrorInfo(OSA_ErrorCode.Error_0224, ErrorEventCode.Invalid_In_Auto_PMD, "Operation prohibited when Auto PMD selected");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0225] = new ErrorInfo(OSA_ErrorCode.Error_0225, ErrorEventCode.Invalid_In_Pulse_WDM_Method, "Operation prohibited when Pulse Method or WDM Method in Opt. Amp Application is selected.");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0226] = new ErrorInfo(OSA_ErrorCode.Error_0226, ErrorEventCode.Invalid_In_Anal_SpectrumPower, "Operation prohibited when Spectrum Power is selected.");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0227] = new ErrorInfo(OSA_ErrorCode.Error_0227, ErrorEventCode.Invalid_In_Search_Off, "Operation prohibited when Peak/Dip Search is not performed.");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0228] = new ErrorInfo(OSA_ErrorCode.Error_0228, ErrorEventCode.Invalid_In_Detection_Area, "Operation prohibited when Area specified as Noise Detection Type.");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0230] = new ErrorInfo(OSA_ErrorCode.Error_0230, ErrorEventCode.Invalid_In_Nomalize_Disp, "Operation prohibited when Normalize Disp displayed");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0231] = new ErrorInfo(OSA_ErrorCode.Error_0231, ErrorEventCode.Invalid_In_Zone_Marker, "Operation prohibited when Zone Marker displayed" + "\n" + "Turn Zone Marker off.");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0232] = new ErrorInfo(OSA_ErrorCode.Error_0232, ErrorEventCode.Invalid_In_Zero_Span, "Set Span larger than 0.");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0233] = new ErrorInfo(OSA_ErrorCode.Error_0233, ErrorEventCode.Invalid_In_Frequency_Marker,"Operation prohibited at frequency unit" + "\n" + "Change unit from frequency to wavelength.");
+      m_ErrorTbl[(int)OSA_ErrorCode.Error_0234] = new ErrorInfo(OSA_ErrorCode.Error_0234, ErrorEventCode.TMkr_Not_Display, "Operation prohibited when TMkr not displayed" + "\n" + "Turn TMkr on. ");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0235] = new ErrorInfo(OSA_ErrorCode.Error_0235, ErrorEventCode.Valid_Only_In_Log_Scale, "Operation prohibited at Linear Scale" + "\n" + "Change Linear Scale to Log Scale.");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0236] = new ErrorInfo(OSA_ErrorCode.Error_0236, ErrorEventCode.Option_Error, "Option Error (**)");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0237] = new ErrorInfo(OSA_ErrorCode.Error_0237, ErrorEventCode.Invalid_In_Calculate_All_Trace, "Peak->Level disabled when Calculated set for Trace Type" + "\n" + "Change Trace Type to setting other than Calculation." + "\n" );
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0238] = new ErrorInfo(OSA_ErrorCode.Error_0238, ErrorEventCode.Invalid_In_Calculate_Active_Trace,"Operation prohibited when Calculation set for Trace Type" + "\n" + "Change Trace Type to setting other than Calculation." + "\n");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0239] = new ErrorInfo(OSA_ErrorCode.Error_0239, ErrorEventCode.Invalid_In_Display_Off_Active_Trace, "Set Display of Active Trace to On.");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0240] = new ErrorInfo(OSA_ErrorCode.Error_0240, ErrorEventCode.Selected_TCP_Port_Number_is_used, "Selected TCP Port Number busy" + "\n" + "Change TCP Port Number.");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0241] = new ErrorInfo(OSA_ErrorCode.Error_0241, ErrorEventCode.Valid_Only_In_Write_Active_Trace, "Storage Mode enabled only when Write set for Trace Type of active trace");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0242] = new ErrorInfo(OSA_ErrorCode.Error_0242, ErrorEventCode.Calculation_Enabled_Only, "Calculation enabled only when calculation set for Trace Type of active trace");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0243] = new ErrorInfo(OSA_ErrorCode.Error_0243, ErrorEventCode.Calculate_Between_Traces, "Trace measurement parameters must be same to calculate between traces");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0244] = new ErrorInfo(OSA_ErrorCode.Error_0244, ErrorEventCode.Trace_already_In_Use, "Trace already in use");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0245] = new ErrorInfo(OSA_ErrorCode.Error_0245, ErrorEventCode.Invalid_Wavelength, "Invalid wavelength");
+      m_ErrorTbl[(int)OSA_ErrorCode.Error_0246] = new ErrorInfo(OSA_ErrorCode.Error_0246, ErrorEventCode.Invalid_PaseSelect, "Pase enabled only when PLZN Nulling set for Method.");
+      m_ErrorTbl[(int)OSA_ErrorCode.Error_0247] = new ErrorInfo(OSA_ErrorCode.Error_0247, ErrorEventCode.Invalid_SearchReso, "Operation prohibited when Auto is selected in Search Threshold. Switch from Auto to Manual.");
+      m_ErrorTbl[(int)OSA_ErrorCode.Error_0248] = new ErrorInfo(OSA_ErrorCode.Error_0248, ErrorEventCode.Invalid_In_Overlap_Off, "Operation Prohibited when Overlap is NOT selected");
+      m_ErrorTbl[(int)OSA_ErrorCode.Error_0249] = new ErrorInfo(OSA_ErrorCode.Error_0249, ErrorEventCode.Invalid_In_Overlap_On, "Operation Prohibited when Overlap is selected in Storage Mode");
+      m_ErrorTbl[(int)OSA_ErrorCode.Error_0251] = new ErrorInfo(OSA_ErrorCode.Error_0251, ErrorEventCode.Invalid_In_Max_Min_Hold_On, "Operation Prohibited when Max Hold/Min Hold is selected in Storage Mode");
+      m_ErrorTbl[(int)OSA_ErrorCode.Error_0252] = new ErrorInfo(OSA_ErrorCode.Error_0252, ErrorEventCode.Invalid_In_Smoothing_On, "Operation Prohibited when Smoothing is selected");
 			// The Error_0253 slot reports the same remote-control event code as Error_0222. Its
 			// screen text differs, but remote clients see the two as one error.
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0253] = new ErrorInfo(OSA_ErrorCode.Error_0253, ErrorEventCode.Error_0222, "Operation prohibited when WDM Filter Application selected");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0300] = new ErrorInfo(OSA_ErrorCode.Error_0300, ErrorEventCode.Error_0300, "Folder not found");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0301] = new ErrorInfo(OSA_ErrorCode.Error_0301, ErrorEventCode.Error_0301, "File not found");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0302] = new ErrorInfo(OSA_ErrorCode.Error_0302, ErrorEventCode.Error_0302, "Item not selected");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0303] = new ErrorInfo(OSA_ErrorCode.Error_0303, ErrorEventCode.Error_0303, "Operation failed because write protected");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0304] = new ErrorInfo(OSA_ErrorCode.Error_0304, ErrorEventCode.Error_0304, "Either the device has insufficient free space or the 1000 limit on saved files has been reached.");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0305] = new ErrorInfo(OSA_ErrorCode.Error_0305, ErrorEventCode.Error_0305, "Specified file already exists");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0306] = new ErrorInfo(OSA_ErrorCode.Error_0306, ErrorEventCode.Error_0306, "Save file name not specified");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0307] = new ErrorInfo(OSA_ErrorCode.Error_0307, ErrorEventCode.Error_0307, "Input title");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0308] = new ErrorInfo(OSA_ErrorCode.Error_0308, ErrorEventCode.Error_0308, "Target device full");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0309] = new ErrorInfo(OSA_ErrorCode.Error_0309, ErrorEventCode.Error_0309, "File write failed");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0310] = new ErrorInfo(OSA_ErrorCode.Error_0310, ErrorEventCode.Error_0310, "File read failed");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0311] = new ErrorInfo(OSA_ErrorCode.Error_0311, ErrorEventCode.Error_0311, "File read failed (incorrect option configuration)");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0312] = new ErrorInfo(OSA_ErrorCode.Error_0312, ErrorEventCode.Error_0312, "File read failed (incorrect model)");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0253] = new ErrorInfo(OSA_ErrorCode.Error_0253, ErrorEventCode.Invalid_In_WDM_Application, "Operation prohibited when WDM Filter Application selected");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0300] = new ErrorInfo(OSA_ErrorCode.Error_0300, ErrorEventCode.ApplicationNotFound, "Folder not found");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0301] = new ErrorInfo(OSA_ErrorCode.Error_0301, (ErrorEventCode)301, "File not found");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0302] = new ErrorInfo(OSA_ErrorCode.Error_0302, (ErrorEventCode)302, "Item not selected");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0303] = new ErrorInfo(OSA_ErrorCode.Error_0303, (ErrorEventCode)303, "Operation failed because write protected");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0304] = new ErrorInfo(OSA_ErrorCode.Error_0304, (ErrorEventCode)304, "Either the device has insufficient free space or the 1000 limit on saved files has been reached.");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0305] = new ErrorInfo(OSA_ErrorCode.Error_0305, (ErrorEventCode)305, "Specified file already exists");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0306] = new ErrorInfo(OSA_ErrorCode.Error_0306, (ErrorEventCode)306, "Save file name not specified");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0307] = new ErrorInfo(OSA_ErrorCode.Error_0307, (ErrorEventCode)307, "Input title");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0308] = new ErrorInfo(OSA_ErrorCode.Error_0308, (ErrorEventCode)308, "Target device full");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0309] = new ErrorInfo(OSA_ErrorCode.Error_0309, (ErrorEventCode)309, "File write failed");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0310] = new ErrorInfo(OSA_ErrorCode.Error_0310, (ErrorEventCode)310, "File read failed");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0311] = new ErrorInfo(OSA_ErrorCode.Error_0311, (ErrorEventCode)311, "File read failed (incorrect option configuration)");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0312] = new ErrorInfo(OSA_ErrorCode.Error_0312, (ErrorEventCode)312, "File read failed (incorrect model)");
 			// Entries built with a zero event code, such as this warning and the 1xxx/2xxx status
 			// and prompt texts, still go through SendError. They are shown as errors and set event
 			// code 0.
 			m_ErrorTbl[(int)OSA_ErrorCode.Error_0313] = new ErrorInfo(OSA_ErrorCode.Error_0313, 0, "Warning");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0314] = new ErrorInfo(OSA_ErrorCode.Error_0314, ErrorEventCode.Error_0314, "No external storage device ");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0315] = new ErrorInfo(OSA_ErrorCode.Error_0315, ErrorEventCode.Error_0315, "No file selected");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0400] = new ErrorInfo(OSA_ErrorCode.Error_0400, ErrorEventCode.Error_0400, "Command header undefined");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0401] = new ErrorInfo(OSA_ErrorCode.Error_0401, ErrorEventCode.Error_0401, "Incorrect parameter count");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0402] = new ErrorInfo(OSA_ErrorCode.Error_0402, ErrorEventCode.Error_0402, "Incorrect string data");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0403] = new ErrorInfo(OSA_ErrorCode.Error_0403, ErrorEventCode.Error_0403, "Incorrect numeric data");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0404] = new ErrorInfo(OSA_ErrorCode.Error_0404, ErrorEventCode.Error_0404, "Other error");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0405] = new ErrorInfo(OSA_ErrorCode.Error_0405, ErrorEventCode.Error_0405, "QCNT error");
-			m_ErrorTbl[(int)OSA_ErrorCode.Error_0406] = new ErrorInfo(OSA_ErrorCode.Error_0406, ErrorEventCode.Error_0406, "ARDBG_FRAM error");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0314] = new ErrorInfo(OSA_ErrorCode.Error_0314, (ErrorEventCode)314, "No external storage device ");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0315] = new ErrorInfo(OSA_ErrorCode.Error_0315, (ErrorEventCode)315, "No file selected");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0400] = new ErrorInfo(OSA_ErrorCode.Error_0400, (ErrorEventCode)400, "Command header undefined");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0401] = new ErrorInfo(OSA_ErrorCode.Error_0401, (ErrorEventCode)401, "Incorrect parameter count");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0402] = new ErrorInfo(OSA_ErrorCode.Error_0402, (ErrorEventCode)402, "Incorrect string data");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0403] = new ErrorInfo(OSA_ErrorCode.Error_0403, (ErrorEventCode)403, "Incorrect numeric data");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0404] = new ErrorInfo(OSA_ErrorCode.Error_0404, (ErrorEventCode)404, "Other error");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0405] = new ErrorInfo(OSA_ErrorCode.Error_0405, ErrorEventCode.QCNTError, "QCNT error");
+			m_ErrorTbl[(int)OSA_ErrorCode.Error_0406] = new ErrorInfo(OSA_ErrorCode.Error_0406, ErrorEventCode.ARDBGFRAMError, "ARDBG_FRAM error");
 			m_ErrorTbl[(int)OSA_ErrorCode.Error_1001] = new ErrorInfo(OSA_ErrorCode.Error_1001, 0, "Save completed");
 			m_ErrorTbl[(int)OSA_ErrorCode.Error_1002] = new ErrorInfo(OSA_ErrorCode.Error_1002, 0, "Recall completed");
 			m_ErrorTbl[(int)OSA_ErrorCode.Error_1003] = new ErrorInfo(OSA_ErrorCode.Error_1003, 0, "Copying");
@@ -183,7 +183,7 @@ namespace OsaClassLibrary
 			m_ErrorTbl[(int)OSA_ErrorCode.Error_2008] = new ErrorInfo(OSA_ErrorCode.Error_2004, 0, "Warning-Smooth is set to OFF since Operation prohibited when Max Hold/Min Hold is selected in Storage Mode");
             // The trailing comma in this text stays as it is. Callers are expected to append
             // device-specific detail through the addinfo argument.
-            m_ErrorTbl[(int)OSA_ErrorCode.Error_Dev] = new ErrorInfo(OSA_ErrorCode.Error_Dev, ErrorEventCode.Error_Dev, "Device Specific Error,");
+            m_ErrorTbl[(int)OSA_ErrorCode.Error_Dev] = new ErrorInfo(OSA_ErrorCode.Error_Dev, ErrorEventCode.DeviceSpecificError, "Device Specific Error,");
 		}
 		//
 		public static void SendError(OSA_ErrorCode code)
@@ -192,7 +192,7 @@ namespace OsaClassLibrary
 			// Codes with no message do neither step.
 			string message = GetErrorMessage(code);
 			if(message != "") {
-				m_ViewMsg.SaViewMsgType = ViewMsgType.Error;
+				m_ViewMsg.SaViewMsgType = ViewMsgType.ERROR;
 				SendErrorToView(message,"");
 				// Set Alarm's Error Code that scpi defines.
 				m_Platform.SetScpiErrorEventCode(ToScpiErrorCode(code));
@@ -203,7 +203,7 @@ namespace OsaClassLibrary
 		{
 			string message = GetErrorMessage(code);
 			if(message != "") {
-				m_ViewMsg.SaViewMsgType = ViewMsgType.Error;
+				m_ViewMsg.SaViewMsgType = ViewMsgType.ERROR;
 				SendErrorToView(message,addinfo);
 				// Set Alarm's Error Code that scpi defines ...
 				m_Platform.SetScpiErrorEventCode(ToScpiErrorCode(code));
@@ -214,7 +214,7 @@ namespace OsaClassLibrary
 		{
 			string message = GetErrorMessage(code);
 			if(message != "") {
-				m_ViewMsg.SaViewMsgType = ViewMsgType.Error;
+				m_ViewMsg.SaViewMsgType = ViewMsgType.ERROR;
 				SendErrorToView(message,addinfo, RmtCmd);
 				// Set Alarm's Error Code that scpi defines ...
 				m_Platform.SetScpiErrorEventCode(ToScpiErrorCode(code));
@@ -228,7 +228,7 @@ namespace OsaClassLibrary
 			string addinfo = GetAddString(code, param);
 			string message = GetErrorMessage(code);
 			if(message != "") {
-				m_ViewMsg.SaViewMsgType = ViewMsgType.Error;
+				m_ViewMsg.SaViewMsgType = ViewMsgType.ERROR;
 				SendErrorToView(message,addinfo);
 				// Set Alarm's Error Code that scpi defines ...
 				m_Platform.SetScpiErrorEventCode(ToScpiErrorCode(code));
@@ -243,7 +243,7 @@ namespace OsaClassLibrary
 			string strTmp = addinfo;
 			if(strTmp != null) Range += strTmp;
 			if(message != "") {
-				m_ViewMsg.SaViewMsgType = ViewMsgType.Error;
+				m_ViewMsg.SaViewMsgType = ViewMsgType.ERROR;
 				SendErrorToView(message,Range);
 				// Set Alarm's Error Code that scpi defines ...
 				m_Platform.SetScpiErrorEventCode(ToScpiErrorCode(code));
@@ -256,7 +256,7 @@ namespace OsaClassLibrary
 			string strTmp = addinfo;
 			if(strTmp != null) Range += strTmp;
 			if(message != "") {
-				m_ViewMsg.SaViewMsgType = ViewMsgType.Error;
+				m_ViewMsg.SaViewMsgType = ViewMsgType.ERROR;
 				SendErrorToView(message,Range,RmtCmd);
 				// Set Alarm's Error Code that scpi defines ...
 				m_Platform.SetScpiErrorEventCode(ToScpiErrorCode(code));
@@ -282,7 +282,7 @@ namespace OsaClassLibrary
 					int ind;
 					// These reads are overwritten and never used. The limits come from the list
 					// ends instead, so the list is assumed to be ordered from minimum to maximum.
-					ind = dpl.Max; ind = dpl.Min; 
+					ind = (int)dpl.Max; ind = (int)dpl.Min; 
 					//
 					return
 						"Max limit = " + list[list.Length-1] + "\n" +

@@ -276,8 +276,8 @@ namespace OsaClassLibrary
 		{
 			bool bRet = false;
 			switch (option) {
-				case OSAOption.ATT:
-				case OSAOption.ADJCAL:
+				case OSAOption.Att:
+				case OSAOption.AdjustWL:
 					// ATT and ADJCAL are soft options checked under one model name; every other
 					// option number is treated as a hardware option.
 					bRet = platform.DataLib.PropertyOptionInfo.IsSoftOptionNum ((uint)option, OPTION_MODEL_NAME_ATT);
@@ -691,7 +691,7 @@ namespace OsaClassLibrary
 				if(!m_Platform.SaException.MsgDlg.CheckExceptStatus())
 				{
 					ViewMsg kind=new ViewMsg();
-					kind.SaViewMsgType = ViewMsgType.OSA_VIEWMSG_WNDID_CANCEL;
+					kind.SaViewMsgType = ViewMsgType.DATA;
 					kind.ID = 2;
 					((MessageBase)m_Platform.SaException.MsgDlg).SetMessage(msg);
 

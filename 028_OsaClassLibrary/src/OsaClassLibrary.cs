@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using DCntlLibraryCs;
 using System.IO.Ports;
 
 namespace OsaClassLibrary

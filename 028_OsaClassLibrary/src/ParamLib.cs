@@ -687,7 +687,7 @@ namespace OsaClassLibrary
             {
                 return m_ParamAry[(long)ParamDef.IDP_NUM_LEVEL_REF_NORM];
             }
-            if (type == (long)TraceType.Calc)
+            if (type == (long)TraceTypeList.Calculate)
             {
                 return m_ParamAry[(long)ParamDef.IDP_NUM_LEVEL_REF_REL];
             }
@@ -715,7 +715,7 @@ namespace OsaClassLibrary
             long type = GetValueTraceType(TraceIndex.Active);
             if (!IsNormalize())
             {
-                if (type == (long)TraceType.Calc)
+                if (type == (long)TraceTypeList.Calculate)
                 {
                     return m_ParamAry[(long)ParamDef.IDP_NUM_LEVEL_LINEAR_REL];
                 }
@@ -1034,7 +1034,7 @@ namespace OsaClassLibrary
                 {
                     lLevelC = GetParamDouble(ParamDef.IDP_NUM_LMKR_C_LOG_NOR);
                 }
-                else if (GetValueTraceType(TraceIndex.Active) == (long)TraceType.Calc)
+                else if (GetValueTraceType(TraceIndex.Active) == (long)TraceTypeList.Calculate)
                 {
                     lLevelC = GetParamDouble(ParamDef.IDP_NUM_LMKR_C_LOG_REL);
                 }
@@ -1049,7 +1049,7 @@ namespace OsaClassLibrary
                 {
                     lLevelC = GetParamDouble(ParamDef.IDP_NUM_LMKR_C_LIN_NOR);
                 }
-                else if (GetValueTraceType(TraceIndex.Active) == (long)TraceType.Calc)
+                else if (GetValueTraceType(TraceIndex.Active) == (long)TraceTypeList.Calculate)
                 {
                     lLevelC = GetParamDouble(ParamDef.IDP_NUM_LMKR_C_LIN_REL);
                 }
@@ -1070,7 +1070,7 @@ namespace OsaClassLibrary
                 {
                     lLevelD = GetParamDouble(ParamDef.IDP_NUM_LMKR_D_LOG_NOR);
                 }
-                else if (GetValueTraceType(TraceIndex.Active) == (long)TraceType.Calc)
+                else if (GetValueTraceType(TraceIndex.Active) == (long)TraceTypeList.Calculate)
                 {
                     lLevelD = GetParamDouble(ParamDef.IDP_NUM_LMKR_D_LOG_REL);
                 }
@@ -1085,7 +1085,7 @@ namespace OsaClassLibrary
                 {
                     lLevelD = GetParamDouble(ParamDef.IDP_NUM_LMKR_D_LIN_NOR);
                 }
-                else if (GetValueTraceType(TraceIndex.Active) == (long)TraceType.Calc)
+                else if (GetValueTraceType(TraceIndex.Active) == (long)TraceTypeList.Calculate)
                 {
                     lLevelD = GetParamDouble(ParamDef.IDP_NUM_LMKR_D_LIN_REL);
                 }
@@ -1480,23 +1480,23 @@ namespace OsaClassLibrary
             if (IsSweepStop() || IsCalExec())
             {
                 long nType = GetValueTraceType(index);
-                if (nType == (long)TraceType.No)
+                if (nType == (long)TraceTypeList.Write)
                 {
                     return true;
                 }
-                else if (nType == (long)TraceType.Calc)
+                else if (nType == (long)TraceTypeList.Calculate)
                 {
                     long nCalA = GetValueCaluclateTrace1(index);
                     // The calc source value is cast straight to TraceIndex, so source settings are
                     // taken to number traces the same way as TraceIndex A to J.
                     long type = GetValueTraceType((TraceIndex)nCalA);
-                    if (type == (long)TraceType.Blank || type == (long)TraceType.Calc)
+                    if (type == (long)TraceTypeList.Blank || type == (long)TraceTypeList.Calculate)
                     {
                         return false;
                     }
                     nCalA = GetValueCaluclateTrace2(index);
                     type = GetValueTraceType((TraceIndex)nCalA);
-                    if (type == (long)TraceType.Blank || type == (long)TraceType.Calc)
+                    if (type == (long)TraceTypeList.Blank || type == (long)TraceTypeList.Calculate)
                     {
                         return false;
                     }
@@ -1541,7 +1541,7 @@ namespace OsaClassLibrary
             for (int i = 0; i <= (int)TraceIndex.J; i++)
             {
                 toBlank[i] = false;
-                if (i != target && GetValueTraceType((TraceIndex)i) == (long)TraceType.Calc)
+                if (i != target && GetValueTraceType((TraceIndex)i) == (long)TraceTypeList.Calculate)
                 {
                     if (GetValueCaluclateTrace1((TraceIndex)i) == target)
                     {
@@ -1577,7 +1577,7 @@ namespace OsaClassLibrary
             double offset = 0;
             // dB scale: absolute and normalized span 2 divisions above the reference and 10 below,
             // and relative spans 6 each side. A kind not matched leaves max and min unchanged.
-            if (unit == (long)LevelScaleUnit.LevelScaleUnit_dB)
+            if (unit == (long)LogLinList.Log)
             {
                 LevelScaleKind kind = GetLevelScaleKind(TraceIndex.Active);
                 double div;
@@ -1646,7 +1646,7 @@ namespace OsaClassLibrary
         {
             bool bRet = false;
 
-            if (GetValueTraceType(index) == (long)TraceType.Fix)
+            if (GetValueTraceType(index) == (long)TraceTypeList.Fix)
             {
                 bRet = true;
             }
@@ -1660,7 +1660,7 @@ namespace OsaClassLibrary
         /// <returns></returns>
         public bool IsBlank(TraceIndex index)
         {
-            if (GetValueTraceType(index) != (long)TraceType.Blank)
+            if (GetValueTraceType(index) != (long)TraceTypeList.Blank)
             {//Blankでないならば
                 return false;
             }
@@ -1671,7 +1671,7 @@ namespace OsaClassLibrary
             // Returns false as soon as any trace A to J has type No. All other type values pass.
             for (int i = 0; i <= (int)TraceIndex.J; i++)
             {
-                if (GetValueTraceType((TraceIndex)i) == (long)TraceType.No)
+                if (GetValueTraceType((TraceIndex)i) == (long)TraceTypeList.Write)
                 {
                     return false;
                 }
@@ -1696,9 +1696,9 @@ namespace OsaClassLibrary
             bool ret = false;
 
             long lScanStat = GetParamValue(ParamDef.IDP_LIST_MEAS_PHASE);
-            // Phase value 1 is compared as a bare number alongside Initializing. Both count as
+            // Phase value 1 is compared as a bare number alongside Startup. Both count as
             // stopped.
-            if (lScanStat == 1 || lScanStat == (long)MeasurementPhase.Initializing)
+            if (lScanStat == 1 || lScanStat == (long)MeasPhaseList.Startup)
             {
                 ret = true;
             }
@@ -1711,7 +1711,7 @@ namespace OsaClassLibrary
         public bool IsInterval()
         {
             bool ret = false;
-            if (GetParamValue(ParamDef.IDP_LIST_MEAS_PHASE) == (long)MeasurementPhase.Interval)
+            if (GetParamValue(ParamDef.IDP_LIST_MEAS_PHASE) == (long)MeasPhaseList.Interval)
             {
                 ret = true;
             }
@@ -1721,8 +1721,8 @@ namespace OsaClassLibrary
         public bool IsCalExec()
         {
             long lScanStat = GetParamValue(ParamDef.IDP_LIST_MEAS_PHASE);
-            if (lScanStat == (long)MeasurementPhase.Calibration ||
-                lScanStat == (long)MeasurementPhase.SingleCalibration)
+            if (lScanStat == (long)MeasPhaseList.Calibration ||
+                lScanStat == (long)MeasPhaseList.Auto_Calibration)
             {//調整実行中,単一調整中
                 return true;
             }
@@ -1731,7 +1731,7 @@ namespace OsaClassLibrary
 
         public bool IsOnlyCalExec()
         {
-            if (GetParamValue(ParamDef.IDP_LIST_MEAS_PHASE) == (long)MeasurementPhase.Calibration)
+            if (GetParamValue(ParamDef.IDP_LIST_MEAS_PHASE) == (long)MeasPhaseList.Calibration)
             {//調整実行中
                 return true;
             }
@@ -1740,7 +1740,7 @@ namespace OsaClassLibrary
 
         public bool IsPowerMonitorExec()
         {
-            if (GetParamValue(ParamDef.IDP_LIST_MEAS_PHASE) != (long)MeasurementPhase.PowerMonitor)
+            if (GetParamValue(ParamDef.IDP_LIST_MEAS_PHASE) != (long)MeasPhaseList.Power_Monitor_Measurement)
             {//パワーモニタ計測中
                 return false;
             }
@@ -1749,8 +1749,8 @@ namespace OsaClassLibrary
         public bool IsPowerMonOnlyCalib()
         {
             long lScanStat = GetParamValue(ParamDef.IDP_LIST_MEAS_PHASE);
-            if (lScanStat == (long)MeasurementPhase.PowerMonitor ||
-                lScanStat == (long)MeasurementPhase.Calibration)
+            if (lScanStat == (long)MeasPhaseList.Power_Monitor_Measurement ||
+                lScanStat == (long)MeasPhaseList.Calibration)
             {//調整実行中,パワーモニタ
                 return true;
             }
@@ -1760,9 +1760,9 @@ namespace OsaClassLibrary
         public bool IsAutoMeasCal()
         {
             long lScanStat = GetParamValue(ParamDef.IDP_LIST_MEAS_PHASE);
-            if (lScanStat == (long)MeasurementPhase.AutoMeasure ||
-                lScanStat == (long)MeasurementPhase.Calibration ||
-                lScanStat == (long)MeasurementPhase.SingleCalibration
+            if (lScanStat == (long)MeasPhaseList.Auto_Measure ||
+                lScanStat == (long)MeasPhaseList.Calibration ||
+                lScanStat == (long)MeasPhaseList.Auto_Calibration
                 )
             {//調整実行中,単一調整中,オート計測
                 return true;
@@ -1773,9 +1773,9 @@ namespace OsaClassLibrary
         public bool IsPowerMonAutoMeasAutoCal()
         {
             long lScanStat = GetParamValue(ParamDef.IDP_LIST_MEAS_PHASE);
-            if (lScanStat == (long)MeasurementPhase.PowerMonitor ||
-                lScanStat == (long)MeasurementPhase.AutoMeasure ||
-                lScanStat == (long)MeasurementPhase.SingleCalibration
+            if (lScanStat == (long)MeasPhaseList.Power_Monitor_Measurement ||
+                lScanStat == (long)MeasPhaseList.Auto_Measure ||
+                lScanStat == (long)MeasPhaseList.Auto_Calibration
                 )
             {//パワーモニタ,オート計測,単一調整中
                 return true;
@@ -1786,10 +1786,10 @@ namespace OsaClassLibrary
         public bool IsPowerMonAutoMeasCal()
         {
             long lScanStat = GetParamValue(ParamDef.IDP_LIST_MEAS_PHASE);
-            if (lScanStat == (long)MeasurementPhase.PowerMonitor ||
-                lScanStat == (long)MeasurementPhase.AutoMeasure ||
-                lScanStat == (long)MeasurementPhase.Calibration ||
-                lScanStat == (long)MeasurementPhase.SingleCalibration
+            if (lScanStat == (long)MeasPhaseList.Power_Monitor_Measurement ||
+                lScanStat == (long)MeasPhaseList.Auto_Measure ||
+                lScanStat == (long)MeasPhaseList.Calibration ||
+                lScanStat == (long)MeasPhaseList.Auto_Calibration
                 )
             {//調整実行中,単一調整中,パワーモニタ,オート計測
                 return true;
@@ -1801,13 +1801,13 @@ namespace OsaClassLibrary
         {
             long lScanStat = GetParamValue(ParamDef.IDP_LIST_MEAS_PHASE);
 
-            if (lScanStat == (long)MeasurementPhase.SingleAcquire ||
-                lScanStat == (long)MeasurementPhase.RepeatAcquire ||
-                lScanStat == (long)MeasurementPhase.Interval ||
-                lScanStat == (long)MeasurementPhase.PowerMonitor ||
-                lScanStat == (long)MeasurementPhase.AutoMeasure ||
-                lScanStat == (long)MeasurementPhase.Calibration ||
-                lScanStat == (long)MeasurementPhase.SingleCalibration
+            if (lScanStat == (long)MeasPhaseList.Single_Measure ||
+                lScanStat == (long)MeasPhaseList.Repeat_Measure ||
+                lScanStat == (long)MeasPhaseList.Interval ||
+                lScanStat == (long)MeasPhaseList.Power_Monitor_Measurement ||
+                lScanStat == (long)MeasPhaseList.Auto_Measure ||
+                lScanStat == (long)MeasPhaseList.Calibration ||
+                lScanStat == (long)MeasPhaseList.Auto_Calibration
                 )
             {//調整実行中,単一調整中,パワーモニタ,単一計測、連続計測、オート計測、インターバル中
                 return true;
@@ -1818,9 +1818,9 @@ namespace OsaClassLibrary
         public bool IsSweeping()
         {
             long measurementPhase = GetParamValue(ParamDef.IDP_LIST_MEAS_PHASE);
-            if ((measurementPhase == (long)MeasurementPhase.SingleAcquire) ||
-                (measurementPhase == (long)MeasurementPhase.RepeatAcquire) ||
-                (measurementPhase == (long)MeasurementPhase.Interval))
+            if ((measurementPhase == (long)MeasPhaseList.Single_Measure) ||
+                (measurementPhase == (long)MeasPhaseList.Repeat_Measure) ||
+                (measurementPhase == (long)MeasPhaseList.Interval))
             {//連続計測, 単一計測, インターバル中
                 return true;
             }
@@ -1830,7 +1830,7 @@ namespace OsaClassLibrary
         public bool IsApplicationOn()
         {
             if (GetParamValue(ParamDef.IDP_LIST_APP_TYPE) ==
-                (long)ApplicationType.Off)
+                (long)AppTypeList.Off)
             {//アプリケーション無効
                 return false;
             }
@@ -1840,7 +1840,7 @@ namespace OsaClassLibrary
         public bool IsAplicationOptAmp()
         {
             if (GetParamValue(ParamDef.IDP_LIST_APP_TYPE) !=
-               (long)ApplicationType.OPTAmp)
+               (long)AppTypeList.Opt_Amp_Test)
             {//アプリケーション有効:アプリがオプティカルアンプでない場
                 return false;
             }
@@ -1850,7 +1850,7 @@ namespace OsaClassLibrary
         public bool IsApplicationPMD()
         {
             if (GetParamValue(ParamDef.IDP_LIST_APP_TYPE) !=
-               (long)ApplicationType.PMD)
+               (long)AppTypeList.PMD_Test)
             {//アプリケーション有効:アプリが偏波モード分散測定である場合
                 return false;
             }
@@ -1860,7 +1860,7 @@ namespace OsaClassLibrary
         public bool IsApplicationWDMFlt()
         {
             if (GetParamValue(ParamDef.IDP_LIST_APP_TYPE) !=
-               (long)ApplicationType.WDMFlt)
+               (long)AppTypeList.WDM_Flt_Test)
             {
                 return false;
             }
@@ -1869,7 +1869,7 @@ namespace OsaClassLibrary
 
         public bool IsAnalysisOn()
         {
-            if (GetParamValue(ParamDef.IDP_LIST_ANAL_TYPE) == (long)AnalysisType.Off)
+            if (GetParamValue(ParamDef.IDP_LIST_ANAL_TYPE) == (long)AnalTypeList.Off)
             {//解析無効	
                 return false;
             }
@@ -1879,7 +1879,7 @@ namespace OsaClassLibrary
         public bool IsAnalysisSpectrumPower()
         {
             if (GetParamValue(ParamDef.IDP_LIST_ANAL_TYPE) !=
-               (long)AnalysisType.SpctrmPwr)
+               (long)AnalTypeList.Spectrum_Power)
             {//解析有効：解析がスペクトラムパワーでない場合
                 return false;
             }
@@ -1889,7 +1889,7 @@ namespace OsaClassLibrary
         public bool IsSearchOn()
         {
             if (GetParamValue(ParamDef.IDP_LIST_SEARCH_TYPE) ==
-                (long)SearchType.Off)
+                (long)PeakDipList.off)
             {//サーチ無条件	
                 return false;
             }
@@ -1897,7 +1897,7 @@ namespace OsaClassLibrary
         }
         public bool IsActTraceCalc()
         {
-            if (GetValueTraceType(TraceIndex.Active) != (long)TraceType.Calc)
+            if (GetValueTraceType(TraceIndex.Active) != (long)TraceTypeList.Calculate)
             {//「アクティブＴｒａｃｅ Ａ～Ｊ」が演算方式の場合	
                 return false;
             }
@@ -1905,7 +1905,7 @@ namespace OsaClassLibrary
         }
         public bool IsActTraceOff()
         {
-            if (GetValueTraceDisplay(TraceIndex.Active) != (long)TraceDisplay.Off)
+            if (GetValueTraceDisplay(TraceIndex.Active) != (long)OnOffSwitch.SwOff)
             {
                 return false;
             }
@@ -1913,7 +1913,7 @@ namespace OsaClassLibrary
         }
         public bool IsZeroSpan()
         {
-            if (GetParamValue(ParamDef.IDP_NUM_WAVE_SPAN) !=
+            if (GetParamValue(ParamDef.IDP_NUM_COND_SPAN_WAVELENGTH) !=
                (long)WaveSpan.WaveSpan_ZeroSpan)
             {
                 return false;
@@ -1924,7 +1924,7 @@ namespace OsaClassLibrary
         public bool IsLogScale()
         {
             if (GetParamValue(ParamDef.IDP_LIST_SCALE_LEVEL_UNIT) !=
-               (long)LevelScaleUnit.LevelScaleUnit_dB)
+               (long)LogLinList.Log)
             {
                 return false;
             }
@@ -1940,7 +1940,7 @@ namespace OsaClassLibrary
         }
         public bool IsAir(TraceIndex index)
         {
-            if (GetValueValueinAirVacuum(index) != (long)WavelengthValue.Air)
+            if (GetValueValueinAirVacuum(index) != (long)AirVacList.Air)
             {
                 return false;
             }
@@ -1949,7 +1949,7 @@ namespace OsaClassLibrary
         public bool IsZoneMarkerOn()
         {
             if (GetParamValue(ParamDef.IDP_LIST_ZONE_MARKER_SWITCH) !=
-               (long)ZoneMarkerSwitch.On)
+               (long)OnOffSwitch.SwOn)
             {//ゾーンマーカ表示オフ
                 return false;
             }
@@ -1959,17 +1959,17 @@ namespace OsaClassLibrary
         public bool IsCalcTraceAndReferToFixTraceOnly(TraceIndex index)
         {
 
-            if (GetValueTraceType(index) != (long)TraceType.Calc)
+            if (GetValueTraceType(index) != (long)TraceTypeList.Calculate)
             {
                 return false;
             }
             long calcTrace = GetValueCaluclateTrace1(index);
-            if (GetValueTraceType((TraceIndex)calcTrace) != (long)TraceType.Fix)
+            if (GetValueTraceType((TraceIndex)calcTrace) != (long)TraceTypeList.Fix)
             {
                 return false;
             }
             calcTrace = GetValueCaluclateTrace2(index);
-            if (GetValueTraceType((TraceIndex)calcTrace) != (long)TraceType.Fix)
+            if (GetValueTraceType((TraceIndex)calcTrace) != (long)TraceTypeList.Fix)
             {
                 return false;
             }
@@ -1978,17 +1978,17 @@ namespace OsaClassLibrary
 
         public bool IsCalcTraceAndReferToNoFixTrace(TraceIndex index)
         {
-            if (GetValueTraceType(index) != (long)TraceType.Calc)
+            if (GetValueTraceType(index) != (long)TraceTypeList.Calculate)
             {
                 return false;
             }
             long calcTrace = GetValueCaluclateTrace1(index);
-            if (GetValueTraceType((TraceIndex)calcTrace) == (long)TraceType.Fix)
+            if (GetValueTraceType((TraceIndex)calcTrace) == (long)TraceTypeList.Fix)
             {
                 return false;
             }
             calcTrace = GetValueCaluclateTrace2(index);
-            if (GetValueTraceType((TraceIndex)calcTrace) == (long)TraceType.Fix)
+            if (GetValueTraceType((TraceIndex)calcTrace) == (long)TraceTypeList.Fix)
             {
                 return false;
             }
@@ -2018,7 +2018,7 @@ namespace OsaClassLibrary
         public bool IsMarkerFreq()
         {
             if (GetParamValue(ParamDef.IDP_LIST_MARKER_VALUE_UNIT) !=
-               (long)MarkerValueUnit.MarkerValueUnit_Freq)
+               (long)WavFreqList.Frequency)
             {//測定値単位が周波数でない
                 return false;
             }
@@ -2028,7 +2028,7 @@ namespace OsaClassLibrary
         public bool IsAutoMeas()
         {
             if (GetParamValue(ParamDef.IDP_LIST_AUTOMEAS_STAT) !=
-               (long)AutoMeasStat.On)
+               (long)OnOffSwitch.SwOn)
             {//オート計測無効
                 return false;
             }
@@ -2038,7 +2038,7 @@ namespace OsaClassLibrary
         public bool IsAmpPlznNull()
         {
             if (GetParamValue(ParamDef.IDP_LIST_OAMP_METHOD) ==
-               (long)OpticalAmpMethod.NullMethod)
+               (long)AmpMethList.Polarization_Nulling)
             {//光アンプ方式がヌル方式
                 return true;
             }
@@ -2049,8 +2049,8 @@ namespace OsaClassLibrary
         {
             long data = GetParamValue(ParamDef.IDP_LIST_APP_TYPE);
 
-            if (data == (long)ApplicationType.OPTAmp ||
-               data == (long)ApplicationType.WDMSmpl)
+            if (data == (long)AppTypeList.Opt_Amp_Test ||
+               data == (long)AppTypeList.OptAmp_Multi_Test)
             {//アプリケーション有効:アプリが光アンプ,WDM_ｻﾝﾌﾟﾙ波長場合
                 return true;
             }
@@ -2107,11 +2107,11 @@ namespace OsaClassLibrary
             long nNormalize = GetParamValue(ParamDef.IDP_LIST_SCALE_LEVEL_NORMALIZE); //ノーマライズ
             long nTracetype = GetValueTraceType(nIndex);							//「アクティブトレースＡ～Ｊ」が演算方式
             // Normalize on overrides the trace type and always gives the Normalize kind.
-            if (nNormalize == (long)Normalize.Off && nTracetype != (long)TraceType.Calc)
+            if (nNormalize == (long)NormalizeList.Normal && nTracetype != (long)TraceTypeList.Calculate)
             {
                 ret = LevelScaleKind.Absolute;//絶対値
             }
-            else if (nNormalize == (long)Normalize.Off && nTracetype == (long)TraceType.Calc)
+            else if (nNormalize == (long)NormalizeList.Normal && nTracetype == (long)TraceTypeList.Calculate)
             {
                 ret = LevelScaleKind.Relative;//相対値
             }
@@ -2178,7 +2178,7 @@ namespace OsaClassLibrary
             {
                 return ParamDef.IDP_NUM_LEVEL_LINEAR_NORM;
             }
-            else if ((long)TraceType.Calc == GetValueTraceType(TraceIndex.Active))
+            else if ((long)TraceTypeList.Calculate == GetValueTraceType(TraceIndex.Active))
             {
                 return ParamDef.IDP_NUM_LEVEL_LINEAR_REL;
             }
@@ -2190,7 +2190,7 @@ namespace OsaClassLibrary
             {
                 return ParamDef.IDP_NUM_LEVEL_REF_NORM;
             }
-            else if ((long)TraceType.Calc == GetValueTraceType(TraceIndex.Active))
+            else if ((long)TraceTypeList.Calculate == GetValueTraceType(TraceIndex.Active))
             {
                 return ParamDef.IDP_NUM_LEVEL_REF_REL;
             }
@@ -2208,7 +2208,7 @@ namespace OsaClassLibrary
             // -1 when there is none.
             for (long i = 0; i <= (long)TraceIndex.J; i++)
             {
-                if ((GetValueTraceType((TraceIndex)i) != (long)TraceType.Calc) &&
+                if ((GetValueTraceType((TraceIndex)i) != (long)TraceTypeList.Calculate) &&
                     (i != self) && (i != other))
                 {
                     result = i;

@@ -1,5 +1,3 @@
-using MeasureResult;
-using UT2020_DLL_WRAPPER_CS;
 using System.Windows.Forms;
 
 namespace OsaClassLibrary

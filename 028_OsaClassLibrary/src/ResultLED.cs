@@ -1,5 +1,5 @@
 using System;
-using MeasDocInterfaceWrapperOSA;
+using static OsaClassLibrary.MeasDocInterfaceWrapperOSA;
 
 namespace OsaClassLibrary
 {

@@ -1,6 +1,4 @@
 using System;
-using MeasureResult;
-using UT2020_DLL_WRAPPER_CS;
 using System.Windows.Forms;
 
 namespace OsaClassLibrary

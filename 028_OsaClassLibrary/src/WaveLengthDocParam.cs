@@ -1,6 +1,5 @@
 using System;
 using AppMainPlatform;
-using DCntlLibraryCs;
 
 namespace OsaClassLibrary
 {

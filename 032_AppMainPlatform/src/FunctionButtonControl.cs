@@ -658,12 +658,12 @@ namespace AppMainPlatform
 					{
 						if(SaPlatform.Active.pDocument != null)
 						{
-							if(SaPlatform.Active.pDocument.GetParamArray() != null)
+							if(((BaseDocument)SaPlatform.Active.pDocument).GetParamArray() != null)
 							{
 								// When element 1 of the active document's parameter array has
 								// BaseValue 1, the title is blanked. A missing element or a failed
 								// cast ends up in the catch and is logged.
-								if((long)((ParamBase)SaPlatform.Active.pDocument.GetParamArray()[1]).BaseValue == 1)
+								if((long)((ParamBase)((BaseDocument)SaPlatform.Active.pDocument).GetParamArray()[1]).BaseValue == 1)
 								{
 									m_TitleBase.strAppliName = "";
 								}
@@ -700,7 +700,7 @@ namespace AppMainPlatform
 				{
 					// Active and pDocument are not null-checked here, so a missing document raises
 					// an exception that is caught and logged.
-					if((long)((ParamBase)SaPlatform.Active.pDocument.GetParamArray()[1]).BaseValue == 1)
+					if((long)((ParamBase)((BaseDocument)SaPlatform.Active.pDocument).GetParamArray()[1]).BaseValue == 1)
 					{
 						m_TitleBase.strAppliName = "";
 					}

@@ -266,7 +266,7 @@ namespace AppMainPlatform.ConfigXml
 			// Exactly one base element means it exists, so its three children are deleted and
 			// rebuilt empty. Zero means a Configuration ApplicationRoot is created first. Other
 			// counts skip both branches.
-			m_XmlBase.GetSameElement(m_BasicPath, out iElementCnt);
+			m_XmlBase.GetSameElement(m_BasicPath, ref iElementCnt);
 			if (iElementCnt == 1)
 			{
 				// Only the first ApplicationDefine, SoftOptionData and Parameters are deleted. Any
@@ -280,7 +280,7 @@ namespace AppMainPlatform.ConfigXml
 				// The ApplicationRoot count is taken before the append, so the new element sits at
 				// count+1. Example: two existing roots put the new one third, and its Name is set
 				// through index 3.
-				m_XmlBase.GetSameElement((@"/" + DEF_SignalAnalyzerProject + @"/" + DEF_ApplicationRoot), out iElementCnt);
+				m_XmlBase.GetSameElement((@"/" + DEF_SignalAnalyzerProject + @"/" + DEF_ApplicationRoot), ref iElementCnt);
 				if (m_XmlBase.SetChildElementSelectNum(1, (@"/" + DEF_SignalAnalyzerProject), DEF_ApplicationRoot) == false)
 				{
 					return false;
@@ -345,7 +345,7 @@ namespace AppMainPlatform.ConfigXml
 			// With exactly one base element, the whole base and its Parameters are removed and an
 			// empty ApplicationRoots is recreated under the project root. This wipes every
 			// application root at once.
-			m_XmlBase.GetSameElement(this.GetBasePath(), out iElementCnt);
+			m_XmlBase.GetSameElement(this.GetBasePath(), ref iElementCnt);
 			if (iElementCnt == 1)
 			{
 				m_XmlBase.DeleteElementSelectNum(1, m_BasicPath);
@@ -357,7 +357,7 @@ namespace AppMainPlatform.ConfigXml
 			}
 			else if (iElementCnt == 0)
 			{
-				m_XmlBase.GetSameElement((@"/" + DEF_SignalAnalyzerProject + @"/" + DEF_ApplicationRoot), out iElementCnt);
+				m_XmlBase.GetSameElement((@"/" + DEF_SignalAnalyzerProject + @"/" + DEF_ApplicationRoot), ref iElementCnt);
 				if (m_XmlBase.SetChildElementSelectNum(1, (@"/" + DEF_SignalAnalyzerProject), DEF_ApplicationRoot) == false)
 				{
 					return false;
@@ -510,7 +510,7 @@ namespace AppMainPlatform.ConfigXml
 				int s32SectCnt = 0;
 				// s32SectCnt is the number of ApplicationDefine elements. The second and third
 				// Attribute are appended under the element at that index.
-				if( m_XmlBase.GetSameElement( (strArrPath[i] + @"/" + DEF_ApplicationDefine), out s32SectCnt ) == false )
+				if( m_XmlBase.GetSameElement( (strArrPath[i] + @"/" + DEF_ApplicationDefine), ref s32SectCnt ) == false )
 				{
 					return false;
 				}
@@ -522,7 +522,7 @@ namespace AppMainPlatform.ConfigXml
 					return false;
 				}
 				int s32AttrCnt = 0;
-				if( m_XmlBase.GetSameElement( (strArrPath[i] + @"/" + DEF_ApplicationDefine + @"/" + DEF_Attribute), out s32AttrCnt ) == false )
+				if( m_XmlBase.GetSameElement( (strArrPath[i] + @"/" + DEF_ApplicationDefine + @"/" + DEF_Attribute), ref s32AttrCnt ) == false )
 				{
 					return false;
 				}
@@ -548,7 +548,7 @@ namespace AppMainPlatform.ConfigXml
 				int s32AttrCnt2 = 0;
 				// The count is taken again after each append so the index lands on the newest
 				// Attribute. Example: after Type the count is 1 and after Name it is 2.
-				if( m_XmlBase.GetSameElement( (strArrPath[i] + @"/" + DEF_ApplicationDefine + @"/" + DEF_Attribute), out s32AttrCnt2 ) == false )
+				if( m_XmlBase.GetSameElement( (strArrPath[i] + @"/" + DEF_ApplicationDefine + @"/" + DEF_Attribute), ref s32AttrCnt2 ) == false )
 				{
 					return false;
 				}
@@ -566,7 +566,7 @@ namespace AppMainPlatform.ConfigXml
 					return false;
 				}
 				int s32AttrCnt3 = 0;
-				if( m_XmlBase.GetSameElement( (strArrPath[i] + @"/" + DEF_ApplicationDefine + @"/" + DEF_Attribute), out s32AttrCnt3 ) == false )
+				if( m_XmlBase.GetSameElement( (strArrPath[i] + @"/" + DEF_ApplicationDefine + @"/" + DEF_Attribute), ref s32AttrCnt3 ) == false )
 				{
 					return false;
 				}
@@ -611,7 +611,7 @@ namespace AppMainPlatform.ConfigXml
 			{
 				// エレメント取得(要素数チェック)
 				int iElementCount = 0;
-				result = m_XmlBase.GetSameElement((strArrPath[i] + @"/" + DEF_ApplicationDefine + @"/" + DEF_Attribute), out iElementCount);
+				result = m_XmlBase.GetSameElement((strArrPath[i] + @"/" + DEF_ApplicationDefine + @"/" + DEF_Attribute), ref iElementCount);
 				// Exactly three Attribute elements are required. A section written twice without
 				// clearing (six elements) fails here.
 				if (result == false || iElementCount != 3)
@@ -621,17 +621,17 @@ namespace AppMainPlatform.ConfigXml
 				}
 				// FindElementSelectNum looks up the Attribute by its Name value (Type, Name,
 				// FileVersion), so their order in the file does not matter.
-				result = m_XmlBase.FindElementSelectNum(1, (strArrPath[i] + @"/" + DEF_ApplicationDefine + @"/" + DEF_Attribute), DEF_Type, out stAppliDefine[i].strType);
+				result = m_XmlBase.FindElementSelectNum(1, (strArrPath[i] + @"/" + DEF_ApplicationDefine + @"/" + DEF_Attribute), DEF_Type, ref stAppliDefine[i].strType);
 				if (result == false)
 				{
 					return false;
 				}
-				result = m_XmlBase.FindElementSelectNum(1, (strArrPath[i] + @"/" + DEF_ApplicationDefine + @"/" + DEF_Attribute), DEF_Name, out stAppliDefine[i].strName);
+				result = m_XmlBase.FindElementSelectNum(1, (strArrPath[i] + @"/" + DEF_ApplicationDefine + @"/" + DEF_Attribute), DEF_Name, ref stAppliDefine[i].strName);
 				if (result == false)
 				{
 					return false;
 				}
-				result = m_XmlBase.FindElementSelectNum(1, (strArrPath[i] + @"/" + DEF_ApplicationDefine + @"/" + DEF_Attribute), DEF_FileVersion, out stAppliDefine[i].strFileVersion);
+				result = m_XmlBase.FindElementSelectNum(1, (strArrPath[i] + @"/" + DEF_ApplicationDefine + @"/" + DEF_Attribute), DEF_FileVersion, ref stAppliDefine[i].strFileVersion);
 				if (result == false)
 				{
 					return false;
@@ -658,7 +658,7 @@ namespace AppMainPlatform.ConfigXml
 			int iSectionCnt = 0;
 			// Exactly one SoftOptionData must exist. A missing or duplicated section is rejected
 			// before anything is written.
-			if (m_XmlBase.GetSameElement((strConfigPath + @"/" + DEF_SoftOptionData), out iSectionCnt) == false || iSectionCnt != 1)
+			if (m_XmlBase.GetSameElement((strConfigPath + @"/" + DEF_SoftOptionData), ref iSectionCnt) == false || iSectionCnt != 1)
 			{
 				return false;
 			}
@@ -671,7 +671,7 @@ namespace AppMainPlatform.ConfigXml
 					return false;
 				}
 				int iAttrCnt = 0;
-				if (m_XmlBase.GetSameElement((strConfigPath + @"/" + DEF_SoftOptionData + @"/" + DEF_Attribute), out iAttrCnt) == false)
+				if (m_XmlBase.GetSameElement((strConfigPath + @"/" + DEF_SoftOptionData + @"/" + DEF_Attribute), ref iAttrCnt) == false)
 				{
 					return false;
 				}
@@ -721,14 +721,14 @@ namespace AppMainPlatform.ConfigXml
 			}
 			//要素数取得
 			int iElemetCunt = 0;
-			result = m_XmlBase.GetSameElement((strConfigPath + @"/" + DEF_SoftOptionData), out iElemetCunt);
+			result = m_XmlBase.GetSameElement((strConfigPath + @"/" + DEF_SoftOptionData), ref iElemetCunt);
 			if (result == false || iElemetCunt != 1)
 			{
 				//正しく取得できなかった場合
 				return false;
 			}
 			int iAttrCnt = 0;
-			result = m_XmlBase.GetSameElement((strConfigPath + @"/" + DEF_SoftOptionData + @"/" + DEF_Attribute), out iAttrCnt);
+			result = m_XmlBase.GetSameElement((strConfigPath + @"/" + DEF_SoftOptionData + @"/" + DEF_Attribute), ref iAttrCnt);
 			if (result == false)
 			{
 				return false;
@@ -775,7 +775,7 @@ namespace AppMainPlatform.ConfigXml
 			}
 			// Exactly one base element and exactly one HardOptionData element must exist before
 			// anything is written.
-			if (m_XmlBase.GetSameElement(m_BasicPath, out iCount) == true)
+			if (m_XmlBase.GetSameElement(m_BasicPath, ref iCount) == true)
 			{
 				if (iCount != 1)
 				{
@@ -787,7 +787,7 @@ namespace AppMainPlatform.ConfigXml
 				return false;
 			}
 			string strBasePath = string.Format(@"{0}/{1}", m_BasicPath, DEF_HardOptionData);
-			if (m_XmlBase.GetSameElement(strBasePath, out iCount) == true)
+			if (m_XmlBase.GetSameElement(strBasePath, ref iCount) == true)
 			{
 				if (iCount != 1)
 				{
@@ -855,19 +855,19 @@ namespace AppMainPlatform.ConfigXml
 			int iSectionCnt = 0;
 			// The base, its Parameters and its Flags must each exist exactly once. Otherwise
 			// nothing is written.
-			if (m_XmlBase.GetSameElement((m_BasicPath), out iSectionCnt) == false || iSectionCnt != 1)
+			if (m_XmlBase.GetSameElement((m_BasicPath), ref iSectionCnt) == false || iSectionCnt != 1)
 			{
 				return false;
 			}
 
 			int iSectionCnt4 = 0;
-			if (m_XmlBase.GetSameElement((m_BasicPath + @"/" + DEF_Parameters), out iSectionCnt4) == false || iSectionCnt4 != 1)
+			if (m_XmlBase.GetSameElement((m_BasicPath + @"/" + DEF_Parameters), ref iSectionCnt4) == false || iSectionCnt4 != 1)
 			{
 				return false;
 			}
 
 			int iSectionCnt3 = 0;
-			if (m_XmlBase.GetSameElement((m_BasicPath + @"/" + DEF_Parameters + @"/" + DEF_Flags), out iSectionCnt3) == false || iSectionCnt3 != 1)
+			if (m_XmlBase.GetSameElement((m_BasicPath + @"/" + DEF_Parameters + @"/" + DEF_Flags), ref iSectionCnt3) == false || iSectionCnt3 != 1)
 			{
 				return false;
 			}
@@ -880,7 +880,7 @@ namespace AppMainPlatform.ConfigXml
 			}
 
 			int iAttrCnt = 0;
-			if (m_XmlBase.GetSameElement((m_BasicPath + @"/" + DEF_Parameters + @"/" + DEF_Flags + @"/" + DEF_Attribute), out iAttrCnt) == false)
+			if (m_XmlBase.GetSameElement((m_BasicPath + @"/" + DEF_Parameters + @"/" + DEF_Flags + @"/" + DEF_Attribute), ref iAttrCnt) == false)
 			{
 				return false;
 			}
@@ -921,25 +921,25 @@ namespace AppMainPlatform.ConfigXml
 				return result;
 			}
 			int iElementCnt = 0;
-			result = m_XmlBase.GetSameElement((m_BasicPath), out iElementCnt);
+			result = m_XmlBase.GetSameElement((m_BasicPath), ref iElementCnt);
 			if (result == false || iElementCnt != 1)
 			{
 				return false;
 			}
 			int iElementCnt2 = 0;
-			result = m_XmlBase.GetSameElement((m_BasicPath + @"/" + DEF_Parameters), out iElementCnt2);
+			result = m_XmlBase.GetSameElement((m_BasicPath + @"/" + DEF_Parameters), ref iElementCnt2);
 			if (result == false || iElementCnt2 != 1)
 			{
 				return false;
 			}
 			int iElementCnt3 = 0;
-			result = m_XmlBase.GetSameElement((m_BasicPath + @"/" + DEF_Parameters + @"/" + DEF_Flags), out iElementCnt3);
+			result = m_XmlBase.GetSameElement((m_BasicPath + @"/" + DEF_Parameters + @"/" + DEF_Flags), ref iElementCnt3);
 			if (result == false || iElementCnt3 != 1)
 			{
 				return false;
 			}
 			int iAttrCnt1 = 0;
-			result = m_XmlBase.GetSameElement((m_BasicPath + @"/" + DEF_Parameters + @"/" + DEF_Flags + @"/" + DEF_Attribute), out iAttrCnt1);
+			result = m_XmlBase.GetSameElement((m_BasicPath + @"/" + DEF_Parameters + @"/" + DEF_Flags + @"/" + DEF_Attribute), ref iAttrCnt1);
 			// Exactly one Attribute under Flags is accepted. Zero or several return false.
 			if (result == false || iAttrCnt1 != 1)
 			{
@@ -947,7 +947,7 @@ namespace AppMainPlatform.ConfigXml
 			}
 
 			// iAttrCnt1 is always 1 here because of the check above.
-			result = m_XmlBase.FindElementSelectNum(iAttrCnt1, (m_BasicPath + @"/" + DEF_Parameters + @"/" + DEF_Flags + @"/" + DEF_Attribute), DEF_Installation, out strFlags);
+			result = m_XmlBase.FindElementSelectNum(iAttrCnt1, (m_BasicPath + @"/" + DEF_Parameters + @"/" + DEF_Flags + @"/" + DEF_Attribute), DEF_Installation, ref strFlags);
 			if (result == false)
 			{
 				return false;
@@ -978,28 +978,28 @@ namespace AppMainPlatform.ConfigXml
 			int iSectionCnt = 0;
 			// The Parameters base, Parameters and Resources must each exist exactly once. Zero
 			// Resource children is valid and gives an empty result.
-			result = m_XmlBase.GetSameElement((m_ParametersPath), out iSectionCnt);
+			result = m_XmlBase.GetSameElement((m_ParametersPath), ref iSectionCnt);
 			if (result == false || iSectionCnt != 1)
 			{
 				//正しく取得できなかった場合
 				return false;
 			}
 			int iParamCnt = 0;
-			result = m_XmlBase.GetSameElement((m_ParametersPath + @"/" + DEF_Parameters), out iParamCnt);
+			result = m_XmlBase.GetSameElement((m_ParametersPath + @"/" + DEF_Parameters), ref iParamCnt);
 			if (result == false || iParamCnt != 1)
 			{
 				//正しく取得できなかった場合
 				return false;
 			}
 			int iResourcesCount = 0;
-			result = m_XmlBase.GetSameElement((m_ParametersPath + @"/" + DEF_Parameters + @"/" + DEF_Resources), out iResourcesCount);
+			result = m_XmlBase.GetSameElement((m_ParametersPath + @"/" + DEF_Parameters + @"/" + DEF_Resources), ref iResourcesCount);
 			if (result == false || iResourcesCount != 1)
 			{
 				//正しく取得できなかった場合
 				return false;
 			}
 			int iResourceCount = 0;
-			result = m_XmlBase.GetSameElement((m_ParametersPath + @"/" + DEF_Parameters + @"/" + DEF_Resources + @"/" + DEF_Resource), out iResourceCount);
+			result = m_XmlBase.GetSameElement((m_ParametersPath + @"/" + DEF_Parameters + @"/" + DEF_Resources + @"/" + DEF_Resource), ref iResourceCount);
 			if (result == false)
 			{
 				//正しく取得できなかった場合
@@ -1013,17 +1013,17 @@ namespace AppMainPlatform.ConfigXml
 				stResource.Crear();
 				// Resources are read by 1-based position, with i+1 mapping loop index 0 to element
 				// 1.
-				result = m_XmlBase.FindElementAttributeSelectNum(i + 1, (m_ParametersPath + @"/" + DEF_Parameters + @"/" + DEF_Resources + @"/" + DEF_Resource), DEF_Name, out stResource.strName);
+				result = m_XmlBase.FindElementAttributeSelectNum(i + 1, (m_ParametersPath + @"/" + DEF_Parameters + @"/" + DEF_Resources + @"/" + DEF_Resource), DEF_Name, ref stResource.strName);
 				if (result == false)
 				{
 					return false;
 				}
-				result = m_XmlBase.FindElementSelectNum(i + 1, (m_ParametersPath + @"/" + DEF_Parameters + @"/" + DEF_Resources + @"/" + DEF_Resource + @"/" + DEF_Attribute), DEF_InternalName, out stResource.strInternalName);
+				result = m_XmlBase.FindElementSelectNum(i + 1, (m_ParametersPath + @"/" + DEF_Parameters + @"/" + DEF_Resources + @"/" + DEF_Resource + @"/" + DEF_Attribute), DEF_InternalName, ref stResource.strInternalName);
 				if (result == false)
 				{
 					return false;
 				}
-				result = m_XmlBase.FindElementSelectNum(i + 1, (m_ParametersPath + @"/" + DEF_Parameters + @"/" + DEF_Resources + @"/" + DEF_Resource + @"/" + DEF_Attribute), DEF_Count, out stResource.strCount);
+				result = m_XmlBase.FindElementSelectNum(i + 1, (m_ParametersPath + @"/" + DEF_Parameters + @"/" + DEF_Resources + @"/" + DEF_Resource + @"/" + DEF_Attribute), DEF_Count, ref stResource.strCount);
 				if (result == false)
 				{
 					return false;
@@ -1051,7 +1051,7 @@ namespace AppMainPlatform.ConfigXml
 
 			// 更新するリソースの存在チェック
 			int iElementCount = 0;
-			if (!m_XmlBase.GetSameElement(strPath, out iElementCount)) return false;
+			if (!m_XmlBase.GetSameElement(strPath, ref iElementCount)) return false;
 			// A name that is missing or matches more than once counts as nothing to update. It
 			// returns true and leaves both the file and the backup untouched.
 			if (iElementCount != 1) return true;
@@ -1091,11 +1091,11 @@ namespace AppMainPlatform.ConfigXml
 
 			//親が無い時は処理を抜ける
 			int s32SectCnt = 0;
-			if( m_XmlBase.GetSameElement( (m_ParametersPath + @"/" +DEF_Parameters ), out s32SectCnt ) == false || s32SectCnt != 1 )
+			if( m_XmlBase.GetSameElement( (m_ParametersPath + @"/" +DEF_Parameters ), ref s32SectCnt ) == false || s32SectCnt != 1 )
 			{
 				return false;
 			}
-			if( m_XmlBase.GetSameElement( strResourcesPath , out s32SectCnt ) == false || s32SectCnt != 1 )
+			if( m_XmlBase.GetSameElement( strResourcesPath , ref s32SectCnt ) == false || s32SectCnt != 1 )
 			{
 				return false;
 			}
@@ -1114,7 +1114,7 @@ namespace AppMainPlatform.ConfigXml
 				int s32ResoureseCnt = 0;
 				// After the append, the count equals the index of the new Resource. Example: two
 				// existing Resources make it 3.
-				if( m_XmlBase.GetSameElement( strResourcePath, out s32ResoureseCnt ) == false )
+				if( m_XmlBase.GetSameElement( strResourcePath, ref s32ResoureseCnt ) == false )
 				{
 					return false;
 				}
@@ -1186,7 +1186,7 @@ namespace AppMainPlatform.ConfigXml
 			}
 			//Parameo/Application数取得
 			int iApplicationsCount = 0;
-			result = m_XmlBase.GetSameElement((m_ParametersPath + @"/" + DEF_Parameters + @"/" + DEF_Applications), out iApplicationsCount);
+			result = m_XmlBase.GetSameElement((m_ParametersPath + @"/" + DEF_Parameters + @"/" + DEF_Applications), ref iApplicationsCount);
 			// Exactly one Applications element is required. A missing section returns false
 			// instead of "0".
 			if (result == false || iApplicationsCount != 1)
@@ -1195,7 +1195,7 @@ namespace AppMainPlatform.ConfigXml
 				return false;
 			}
 			int iApplicationCount = 0;
-			result = m_XmlBase.GetSameElement((m_ParametersPath + @"/" + DEF_Parameters + @"/" + DEF_Applications + @"/" + DEF_Application), out iApplicationCount);
+			result = m_XmlBase.GetSameElement((m_ParametersPath + @"/" + DEF_Parameters + @"/" + DEF_Applications + @"/" + DEF_Application), ref iApplicationCount);
 			if (result == false)
 			{
 				//正しく取得できなかった場合
@@ -1227,11 +1227,11 @@ namespace AppMainPlatform.ConfigXml
 
 			//親が無い時は処理を抜ける
 			int SectCnt = 0;
-			if (m_XmlBase.GetSameElement((m_ParametersPath + @"/" + DEF_Parameters), out SectCnt) == false || SectCnt != 1)
+			if (m_XmlBase.GetSameElement((m_ParametersPath + @"/" + DEF_Parameters), ref SectCnt) == false || SectCnt != 1)
 			{
 				return false;
 			}
-			if (m_XmlBase.GetSameElement(strApplicationsPath, out SectCnt) == false || SectCnt != 1)
+			if (m_XmlBase.GetSameElement(strApplicationsPath, ref SectCnt) == false || SectCnt != 1)
 			{
 				return false;
 			}
@@ -1250,7 +1250,7 @@ namespace AppMainPlatform.ConfigXml
 				int s32AppsCnt = 0;
 				// The count after the append is the index of the Application just added. Its Name
 				// attribute is set through that index.
-				if( m_XmlBase.GetSameElement( strApplicationPath, out s32AppsCnt ) == false )
+				if( m_XmlBase.GetSameElement( strApplicationPath, ref s32AppsCnt ) == false )
 				{
 					return false;
 				}
@@ -1330,14 +1330,14 @@ namespace AppMainPlatform.ConfigXml
 			}
 			//Parameo/Application数取得
 			int iApplicationsCount = 0;
-			result = m_XmlBase.GetSameElement(strApplicationsPath, out iApplicationsCount);
+			result = m_XmlBase.GetSameElement(strApplicationsPath, ref iApplicationsCount);
 			if (result == false || iApplicationsCount != 1)
 			{
 				//正しく返取得できなかった場合
 				return false;
 			}
 			int iApplicationCount = 0;
-			result = m_XmlBase.GetSameElement(strApplicationPath, out iApplicationCount);
+			result = m_XmlBase.GetSameElement(strApplicationPath, ref iApplicationCount);
 			if (result == false)
 			{
 				//正しく取得できなかった場合
@@ -1352,7 +1352,7 @@ namespace AppMainPlatform.ConfigXml
 				// Names are read by 1-based position. All other fields are then looked up through
 				// the Name predicate, so duplicate names read the first Application's fields
 				// twice.
-				result = m_XmlBase.FindElementAttributeSelectNum(i + 1, strApplicationPath, DEF_Name, out stApp.strName);
+				result = m_XmlBase.FindElementAttributeSelectNum(i + 1, strApplicationPath, DEF_Name, ref stApp.strName);
 				if (result == false)
 				{
 					return false;
@@ -1360,32 +1360,32 @@ namespace AppMainPlatform.ConfigXml
 
 				string strXmlPath = strApplicationPath + @"[@" + DEF_Name + @"='" + stApp.strName + @"']/" + DEF_Attribute;
 
-				result = m_XmlBase.FindElementSelectNum(1, strXmlPath, DEF_Path, out stApp.strPath);
+				result = m_XmlBase.FindElementSelectNum(1, strXmlPath, DEF_Path, ref stApp.strPath);
 				if (result == false)
 				{
 					return false;
 				}
-				result = m_XmlBase.FindElementSelectNum(1, strXmlPath, DEF_Version, out stApp.strVersion);
+				result = m_XmlBase.FindElementSelectNum(1, strXmlPath, DEF_Version, ref stApp.strVersion);
 				if (result == false)
 				{
 					return false;
 				}
-				result = m_XmlBase.FindElementSelectNum(1, strXmlPath, DEF_Type, out stApp.strType);
+				result = m_XmlBase.FindElementSelectNum(1, strXmlPath, DEF_Type, ref stApp.strType);
 				if (result == false)
 				{
 					return false;
 				}
-				result = m_XmlBase.FindElementSelectNum(1, strXmlPath, DEF_ShortName, out stApp.strShortName);
+				result = m_XmlBase.FindElementSelectNum(1, strXmlPath, DEF_ShortName, ref stApp.strShortName);
 				if (result == false)
 				{
 					return false;
 				}
-				result = m_XmlBase.FindElementSelectNum(1, strXmlPath, DEF_UserName, out stApp.strUserName);
+				result = m_XmlBase.FindElementSelectNum(1, strXmlPath, DEF_UserName, ref stApp.strUserName);
 				if (result == false)
 				{
 					return false;
 				}
-				result = m_XmlBase.FindElementSelectNum(1, strXmlPath, DEF_InternalName, out stApp.strInternalName);
+				result = m_XmlBase.FindElementSelectNum(1, strXmlPath, DEF_InternalName, ref stApp.strInternalName);
 				if (result == false)
 				{
 					return false;
@@ -1395,27 +1395,27 @@ namespace AppMainPlatform.ConfigXml
 				{
 					return false;
 				}
-				result = m_XmlBase.FindElementSelectNum(1, strXmlPath, DEF_ResourceStatus, out stApp.strResourceStatus);
+				result = m_XmlBase.FindElementSelectNum(1, strXmlPath, DEF_ResourceStatus, ref stApp.strResourceStatus);
 				if (result == false)
 				{
 					return false;
 				}
-				result = m_XmlBase.FindElementSelectNum(1, strXmlPath, DEF_MenuPosition, out stApp.strMenuPosition);
+				result = m_XmlBase.FindElementSelectNum(1, strXmlPath, DEF_MenuPosition, ref stApp.strMenuPosition);
 				if (result == false)
 				{
 					return false;
 				}
-				result = m_XmlBase.FindElementSelectNum(1, strXmlPath, DEF_ProgramStatus, out stApp.strProgramStatus);
+				result = m_XmlBase.FindElementSelectNum(1, strXmlPath, DEF_ProgramStatus, ref stApp.strProgramStatus);
 				if (result == false)
 				{
 					return false;
 				}
-				result = m_XmlBase.FindElementSelectNum(1, strXmlPath, DEF_PortNo, out stApp.strPortNo);
+				result = m_XmlBase.FindElementSelectNum(1, strXmlPath, DEF_PortNo, ref stApp.strPortNo);
 				if (result == false)
 				{
 					return false;
 				}
-				result = m_XmlBase.FindElementSelectNum(1, strXmlPath, DEF_WindowDepth, out stApp.strWindowDepth);
+				result = m_XmlBase.FindElementSelectNum(1, strXmlPath, DEF_WindowDepth, ref stApp.strWindowDepth);
 				if (result == false)
 				{
 					return false;
@@ -1446,7 +1446,7 @@ namespace AppMainPlatform.ConfigXml
 			int iElementCount = 0;
 			// Requires the application to appear exactly once. Any other count returns true
 			// without writing.
-			if (!m_XmlBase.GetSameElement(strPath, out iElementCount)) return false;
+			if (!m_XmlBase.GetSameElement(strPath, ref iElementCount)) return false;
 			if (iElementCount != 1) return true;
 
 
@@ -1481,7 +1481,7 @@ namespace AppMainPlatform.ConfigXml
 			string strAppPath = xmlPath + @"/" + DEF_Attribute + @"[@" + DEF_Name + @"='" + attName + @"']";
 			bool iRet = true;
 			int iInsertAppAttributeCount = 0;
-			iRet &= m_XmlBase.GetSameElement(strAppPath, out iInsertAppAttributeCount);
+			iRet &= m_XmlBase.GetSameElement(strAppPath, ref iInsertAppAttributeCount);
 			if (iRet == false)
 			{
 				return false;
@@ -1492,7 +1492,7 @@ namespace AppMainPlatform.ConfigXml
 				strAppPath = xmlPath + @"/" + DEF_Attribute;
 				// Counts the xmlPath matches so the new Attribute goes under the last one. With
 				// the usual unique name this is 1.
-				iRet &= m_XmlBase.GetSameElement(xmlPath, out iInsertAppAttributeCount);
+				iRet &= m_XmlBase.GetSameElement(xmlPath, ref iInsertAppAttributeCount);
 				if (iRet == false)
 				{
 					return false;
@@ -1505,7 +1505,7 @@ namespace AppMainPlatform.ConfigXml
 				// Recounts after the append so the index points at the Attribute just added. This
 				// assumes SetChildElementSelectNum appends at the end. Example: three existing
 				// Attributes make this 4.
-				iRet &= m_XmlBase.GetSameElement(strAppPath, out iInsertAppAttributeCount);
+				iRet &= m_XmlBase.GetSameElement(strAppPath, ref iInsertAppAttributeCount);
 				if (iRet == false)
 				{
 					return false;
@@ -1560,7 +1560,7 @@ namespace AppMainPlatform.ConfigXml
 			{
 				// The count is taken again on every pass so each value is appended under the last
 				// xmlPath match.
-				iRet = m_XmlBase.GetSameElement(xmlPath, out iInsertAppAttributeCount);
+				iRet = m_XmlBase.GetSameElement(xmlPath, ref iInsertAppAttributeCount);
 				if (iRet == false)
 				{
 					return false;
@@ -1570,7 +1570,7 @@ namespace AppMainPlatform.ConfigXml
 				{
 					return false;
 				}
-				iRet = m_XmlBase.GetSameElement(strAppPath, out iInsertAppAttributeCount);
+				iRet = m_XmlBase.GetSameElement(strAppPath, ref iInsertAppAttributeCount);
 				if (iRet == false)
 				{
 					return false;
@@ -1618,7 +1618,7 @@ namespace AppMainPlatform.ConfigXml
 			// The MenuPosition Attribute of the named application must exist exactly once. This
 			// method never creates it.
 			if (m_XmlBase.GetSameElement(m_ParametersPath + @"/" + DEF_Parameters + @"/" + DEF_Applications + @"/" + DEF_Application + @"[@" + DEF_Name + @"='" + strName + @"']/"
-				+ DEF_Attribute + @"[@" + DEF_Name + @"='" + DEF_MenuPosition + @"']", out iElementCount) == false)
+				+ DEF_Attribute + @"[@" + DEF_Name + @"='" + DEF_MenuPosition + @"']", ref iElementCount) == false)
 			{
 				return false;
 			}
@@ -1663,7 +1663,7 @@ namespace AppMainPlatform.ConfigXml
 			// The ProgramStatus Attribute must already exist exactly once. Missing or duplicated
 			// entries return false.
 			if (m_XmlBase.GetSameElement(m_ParametersPath + @"/" + DEF_Parameters + @"/" + DEF_Applications + @"/" + DEF_Application + @"[@" + DEF_Name + @"='" + strName + @"']/"
-				+ DEF_Attribute + @"[@" + DEF_Name + @"='" + DEF_ProgramStatus + @"']", out iElementCount) == false)
+				+ DEF_Attribute + @"[@" + DEF_Name + @"='" + DEF_ProgramStatus + @"']", ref iElementCount) == false)
 			{
 				return false;
 			}
