@@ -2,10 +2,10 @@ using System;
 
 using System.Xml.Serialization;
 
-using ClassLibrary;
+
 using LogWrapper;
 
-using DCntlLibraryCs;
+
 
 namespace ConfigLib {
     /// <summary>

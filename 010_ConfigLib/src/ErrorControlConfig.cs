@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Diagnostics;
 
 using AppMainPlatform;
+using Scpi = AppMainPlatform.Scpi;
 
 namespace ConfigLib
 {
