@@ -972,7 +972,7 @@ namespace AppMainPlatform
         FLOATING,
         /// <summary> 固定桁</summary>
         FIXED,
-        ORDINARY = FLOATING, None = FLOATING,
+        ORDINARY = FLOATING, None = FIXED,
     };
 
     /// <summary> プリセットターゲット </summary>

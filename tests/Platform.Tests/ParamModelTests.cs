@@ -1,0 +1,48 @@
+using AppMainPlatform;
+using Xunit;
+
+namespace Platform.Tests
+{
+    // The parameter model's unit conversion, display formatting and remote unit parsing.
+    public class ParamModelTests
+    {
+        // 0 dBm is 1 mW; the way back gives 0 dBm again, and dBm to dBuV adds the 50 ohm offset.
+        [Fact]
+        public void UnitConvertConvertsLevelUnits()
+        {
+            new UnitConvert(null);
+            Assert.Equal(0.001, UnitConvert.Convert(UnitConvert.UNIT_DBM, UnitConvert.UNIT_W, 0.0), 9);
+            Assert.Equal(0.0, UnitConvert.Convert(UnitConvert.UNIT_W, UnitConvert.UNIT_DBM, 0.001), 9);
+            Assert.Equal(106.99, UnitConvert.Convert(UnitConvert.UNIT_DBM, UnitConvert.UNIT_DBUV, 0.0), 6);
+        }
+
+        // A value is shown with an SI prefix, but a unit that takes none (dBm) is shifted back to
+        // the base unit.
+        [Fact]
+        public void DisplayValueHandlingFormatsWithPrefix()
+        {
+            int unitIndex;
+            string text = DisplayValueHandling.CreateNumStringByFloating(1500000.0, 5, 1, out unitIndex,
+                DisplayValueHandling.SpaceCharacter.NOT_INSERT);
+            Assert.Equal("1.5000", text);
+            Assert.Equal("M", DisplayValueHandling.GetDigitUnit(unitIndex));
+
+            string dbm = text;
+            DisplayValueHandling.AdjustmentSuffix(ref dbm, ref unitIndex, "dBm");
+            Assert.Equal((int)UnitIndex.BASE, unitIndex);
+            Assert.Equal(1500000.0, double.Parse(dbm.Replace(" ", "")), 3);
+        }
+
+        // "1.5MHz" is accepted for Hz and scaled to kHz; a volt value is refused.
+        [Fact]
+        public void HzUnitCheckParsesAndScales()
+        {
+            var check = new HzUnitCheck((int)HzUnitCheck.Option.OPT_ALL);
+            Assert.True(check.IsUnitValue("1.5MHz"));
+            Assert.False(check.IsUnitValue("1.5MV"));
+            string value = "1.5MHz";
+            Assert.True(check.ConvertParam(ref value, (int)BaseUnitCheck.FigureUnit.FIGURE_K, 0));
+            Assert.Equal(1500.0, double.Parse(value), 6);
+        }
+    }
+}

@@ -1,0 +1,46 @@
+using AppMainPlatform.Scpi;
+using Xunit;
+
+namespace Platform.Tests
+{
+    public class ScpiTests
+    {
+        // A command registered in long form is found by its short and long headers, in any case,
+        // with the query mark split off.
+        [Fact]
+        public void TreeFindsShortAndLongHeaders()
+        {
+            var tree = new TreeMgr();
+            var center = new object();
+            var span = new object();
+            Assert.True(tree.AddCommand(":SENSe:WAVelength:CENTer", center));
+            Assert.True(tree.AddCommand(":SENSe:WAVelength:SPAN", span));
+
+            bool isQuery;
+            Assert.Same(center, tree.SearchCommand(":SENS:WAV:CENT?", out isQuery));
+            Assert.True(isQuery);
+            Assert.Same(center, tree.SearchCommand(":SENSE:WAVELENGTH:CENTER", out isQuery));
+            Assert.False(isQuery);
+            Assert.Same(span, tree.SearchCommand("sens:wav:span", out isQuery));
+            Assert.Null(tree.SearchCommand(":SENS:WAVX:CENT?", out isQuery));
+        }
+
+        // As AppMgr sets them up: a QUES:MEAS condition bit rises through QUES into STB bit 3;
+        // reading the QUES event register clears it and hands the STB bit back.
+        [Fact]
+        public void RegisterManagerCarriesConditionToStatusByte()
+        {
+            var regs = new RegisterMgr();
+            Assert.True(regs.AddRegister("QUES", new ExtendedRegister(0, 0xffff, 0, 0), string.Empty, 3));
+            Assert.True(regs.AddRegister("QUES:MEAS", new ExtendedRegister(0, 0xffff, 0, 0), "QUES", 9));
+            regs.SetRegisterEnable("QUES", 1 << 9);
+            regs.SetRegisterEnable("QUES:MEAS", 1 << 2);
+
+            Assert.Equal(1 << 3, regs.SetRegisterCondition("QUES:MEAS", 1 << 2, true));
+            Assert.Equal(1 << 9, regs.GetRegisterValue("QUES", ScpiRegType.CONDition));
+            Assert.Equal(1 << 2, regs.GetRegisterValue("QUES:MEAS", ScpiRegType.EVENt));
+            Assert.Equal(0, regs.GetRegisterValue("QUES:MEAS", ScpiRegType.EVENt));
+            Assert.Equal(-1, regs.GetRegisterValue("OPER", ScpiRegType.EVENt));
+        }
+    }
+}
