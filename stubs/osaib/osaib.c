@@ -1,13 +1,14 @@
 /* Stand-in for osaib.dll, the register access of the optical unit's I/O board (Maintenance:
  * NIOS2 reset, LCD backlight, SLD presence, CPLD version). Board 0 is the only board. Its
  * registers are memory in this process: a register reads what was last written to it, and 0
- * before that (no SLD fitted, CPLD version 0). */
+ * before that (CPLD version 0), except the SLD presence register, which reads 1 (an SLD unit is
+ * fitted, as Maintenance assumes when it writes the SLD FRAM). */
 #include <pthread.h>
 
 typedef int BOOL;
 enum { NREG = 1024 };
-static struct { unsigned int index, offset, value; } regs[NREG];
-static int nregs;
+static struct { unsigned int index, offset, value; } regs[NREG] = { { 0, 0x0001003C, 1 } };
+static int nregs = 1;
 static pthread_mutex_t mu = PTHREAD_MUTEX_INITIALIZER;
 
 /* The slot of a register, added when create is set; -1 if absent. */

@@ -4,8 +4,8 @@
  * becomes $WINROOT/X/rest, backslashes become slashes, and a missing component of a rewritten
  * path or of a path under bin/ is looked up without regard to case; a rooted path whose first
  * component is missing from / but present on drive C (\\x, or C:\\x after Mono's Process.Start
- * dropped the drive) is taken from drive C. It also answers a mono process's reads of
- * /proc/<pid>/exe and /proc/<pid>/maps of another mono process with the .exe that process runs
+ * dropped the drive) is taken from drive C, and the links of a drive path are resolved. It also
+ * answers a mono process's reads of /proc/<pid>/exe and /proc/<pid>/maps of another mono process with the .exe that process runs
  * in place of the runtime binary, so Process.ProcessName and GetProcessesByName give the
  * program's name. */
 #define _GNU_SOURCE
@@ -23,6 +23,7 @@
 #include <strings.h>
 #include <unistd.h>
 #include <utime.h>
+#include <sys/inotify.h>
 #include <sys/mman.h>
 #include <sys/prctl.h>
 #include <sys/stat.h>
@@ -106,6 +107,21 @@ static int onc(const char *p, char *buf)
 	return 1;
 }
 
+/* a drive path with its links resolved (of the path, or of its folder when the path doesn't
+ * exist yet), so that a mapped folder reached through a link is seen as the folder it is */
+static void resolve(char *buf)
+{
+	REAL(realpath);
+	char t[PATH_MAX];
+	if (real_realpath(buf, t)) { strcpy(buf, t); return; }
+	char *s = strrchr(buf, '/');
+	if (!s || s == buf) return;
+	*s = 0;
+	int ok = real_realpath(buf, t) && strlen(t) + strlen(s + 1) + 2 < PATH_MAX;
+	*s = '/';
+	if (ok) { strcat(t, s); strcpy(buf, t); }
+}
+
 /* the path a call should use: p itself, or its rewritten form in buf */
 static const char *map_(const char *p, char *buf);
 static const char *map(const char *p, char *buf)
@@ -139,6 +155,7 @@ static const char *map_(const char *p, char *buf)
 	}
 	*w = 0;
 	nocase(buf);
+	if (d) resolve(buf);
 	return buf;
 }
 
@@ -333,4 +350,5 @@ ssize_t readlink(const char *p, char *buf, size_t n)
 	M(p);
 	return real_readlink(m_p, buf, n);
 }
+int inotify_add_watch(int fd, const char *p, uint32_t mask) { REAL(inotify_add_watch); M(p); return real_inotify_add_watch(fd, m_p, mask); }
 ssize_t readlinkat(int d, const char *p, char *buf, size_t n) { REAL(readlinkat); M(p); return real_readlinkat(d, m_p, buf, n); }
