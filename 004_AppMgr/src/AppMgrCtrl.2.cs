@@ -819,7 +819,7 @@ namespace AppMgr
 						// Non Active指定はエラー
 						m_Register.SetExeError();
 						string cmdstr = m_Main.Doc.CmdString.MakeCmdString();
-						SetErrorEventQueue(ErrorEventCode.ExecutionError_InvalidStringData_E_102, cmdstr);
+						SetErrorEventQueue(ErrorEventCode.ExecutionError, cmdstr);
 						m_Main.ShowErrorFromRemote(cmdstr, "Invalid string data");
 					}
 					else
@@ -906,7 +906,7 @@ namespace AppMgr
 			{
 				m_Register.SetExeError();
 				string cmdstr = m_Main.Doc.CmdString.MakeCmdString();
-				SetErrorEventQueue(ErrorEventCode.ExecutionError_InvalidStringData_E_102, cmdstr);
+				SetErrorEventQueue(ErrorEventCode.ExecutionError, cmdstr);
 				m_Main.ShowErrorFromRemote(cmdstr, "command error. " + e.Message);		// Remote
 				
 				if (retcode == 0) {
@@ -1260,7 +1260,7 @@ namespace AppMgr
 			{
 				m_Register.SetExeError();
 				string cmdstr = m_Main.Doc.CmdString.MakeCmdString();
-				SetErrorEventQueue(ErrorEventCode.ExecutionError_InvalidStringData_E_102, cmdstr);
+				SetErrorEventQueue(ErrorEventCode.ExecutionError, cmdstr);
 				m_Main.ShowErrorFromRemote(cmdstr, "command error. " + e.Message);		// Remote
 				
 				if (retcode == 0) {
@@ -1411,7 +1411,7 @@ namespace AppMgr
 			catch(Exception e)
 			{
 				m_Register.SetExeError();
-				SetErrorEventQueue(ErrorEventCode.ExecutionError_InvalidStringData_E_102, "*ESR?");
+				SetErrorEventQueue(ErrorEventCode.ExecutionError, "*ESR?");
 				m_Main.ShowError("[*ESR?]", "command error. " + e.Message);	// Remote
 				if (retcode == 0) {
 					retcode = 1;
@@ -1489,7 +1489,7 @@ namespace AppMgr
 			{
 				// コマンドエラーイベントをキューに
 				m_Register.SetExeError();
-				SetErrorEventQueue(ErrorEventCode.ExecutionError_InvalidStringData_E_102, "*ESE");
+				SetErrorEventQueue(ErrorEventCode.ExecutionError, "*ESE");
 				
 				// パネルメッセージ
 				m_Main.ShowError("[*ESE]", "command error. " + e.Message);

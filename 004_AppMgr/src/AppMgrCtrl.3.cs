@@ -2,6 +2,7 @@
 
 using System;
 using System.Collections;
+using AppMainPlatform;
 using AppMainPlatform.Scpi;
 
 namespace AppMgr
@@ -36,7 +37,7 @@ namespace AppMgr
             catch (Exception exp)
             {
                 m_Register.SetExeError();
-                SetErrorEventQueue(ErrorEventCode.CmdError_Executiion, "*ESE?");
+                SetErrorEventQueue(ErrorEventCode.ExecutionError, "*ESE?");
                 m_Main.ShowError("[*ESE?]", "command error. " + exp.Message);
                 // ret is always 0 here, since a nonzero value returned earlier, so any exception
                 // gives 1.
@@ -78,7 +79,7 @@ namespace AppMgr
             catch (Exception exp)
             {
                 m_Register.SetExeError();
-                SetErrorEventQueue(ErrorEventCode.CmdError_Executiion, "*ESR?");
+                SetErrorEventQueue(ErrorEventCode.ExecutionError, "*ESR?");
                 m_Main.ShowError("[*ESR?]", "command error. " + exp.Message);
                 if (ret == 0)
                 {
@@ -116,7 +117,7 @@ namespace AppMgr
             catch (Exception exp)
             {
                 m_Register.SetExeError();
-                SetErrorEventQueue(ErrorEventCode.CmdError_Executiion, "*SRE");
+                SetErrorEventQueue(ErrorEventCode.ExecutionError, "*SRE");
                 m_Main.ShowError("[*SRE]", "command error. " + exp.Message);
                 if (ret == 0)
                 {
@@ -151,7 +152,7 @@ namespace AppMgr
             catch (Exception exp)
             {
                 m_Register.SetExeError();
-                SetErrorEventQueue(ErrorEventCode.CmdError_Executiion, "*SRE?");
+                SetErrorEventQueue(ErrorEventCode.ExecutionError, "*SRE?");
                 m_Main.ShowError("[*SRE?]", "command error. " + exp.Message);
                 if (ret == 0)
                 {
@@ -187,7 +188,7 @@ namespace AppMgr
             catch (Exception exp)
             {
                 m_Register.SetExeError();
-                SetErrorEventQueue(ErrorEventCode.CmdError_Executiion, "*STB?");
+                SetErrorEventQueue(ErrorEventCode.ExecutionError, "*STB?");
                 m_Main.ShowError("[*STB?]", "command error. " + exp.Message);
                 ret = 1;
             }
@@ -217,7 +218,7 @@ namespace AppMgr
             catch (Exception exp)
             {
                 m_Register.SetExeError();
-                SetErrorEventQueue(ErrorEventCode.CmdError_Executiion, String.Empty);
+                SetErrorEventQueue(ErrorEventCode.ExecutionError, String.Empty);
                 m_Main.ShowError("ESR register setting failed.", exp.Message);
                 ret = 1;
             }
@@ -242,7 +243,7 @@ namespace AppMgr
             catch (Exception exp)
             {
                 m_Register.SetExeError();
-                SetErrorEventQueue(ErrorEventCode.CmdError_Executiion, String.Empty);
+                SetErrorEventQueue(ErrorEventCode.ExecutionError, String.Empty);
                 m_Main.ShowError("ESR register setting failed.", exp.Message);
                 ret = 1;
             }
@@ -268,7 +269,7 @@ namespace AppMgr
             catch (Exception exp)
             {
                 m_Register.SetExeError();
-                SetErrorEventQueue(ErrorEventCode.CmdError_Executiion, String.Empty);
+                SetErrorEventQueue(ErrorEventCode.ExecutionError, String.Empty);
                 m_Main.ShowError("STB register clearing failed.", exp.Message);
                 ret = 1;
             }
@@ -609,7 +610,7 @@ namespace AppMgr
             catch (Exception exp)
             {
                 m_Register.SetExeError();
-                SetErrorEventQueue(ErrorEventCode.CmdError_Executiion, String.Empty);
+                SetErrorEventQueue(ErrorEventCode.ExecutionError, String.Empty);
                 m_Main.ShowError("Transition to Local Lockout state failed.", exp.Message);
                 ret = 1;
             }
@@ -645,7 +646,7 @@ namespace AppMgr
             catch (Exception exp)
             {
                 m_Register.SetExeError();
-                SetErrorEventQueue(ErrorEventCode.CmdError_Executiion, String.Empty);
+                SetErrorEventQueue(ErrorEventCode.ExecutionError, String.Empty);
                 m_Main.ShowError("Device Clear failed.", exp.Message);
                 ret = 1;
             }
@@ -735,7 +736,7 @@ namespace AppMgr
                 if (sender == m_UserName)
                 {
                     m_Register.SetExeError();
-                    SetErrorEventQueue(ErrorEventCode.CmdError_Executiion, "*CLS");
+                    SetErrorEventQueue(ErrorEventCode.ExecutionError, "*CLS");
                 }
                 m_Main.ShowError("[*CLS]", "command error. " + exp.Message);
                 ret = 1;
@@ -791,7 +792,7 @@ namespace AppMgr
                 if (sender == m_UserName)
                 {
                     m_Register.SetExeError();
-                    SetErrorEventQueue(ErrorEventCode.CmdError_Executiion, "*WAI");
+                    SetErrorEventQueue(ErrorEventCode.ExecutionError, "*WAI");
                 }
                 else
                 {
@@ -889,13 +890,13 @@ namespace AppMgr
                 else
                 {
                     m_Register.SetExeError();
-                    SetErrorEventQueue(ErrorEventCode.CmdError_Executiion, "*OPC?");
+                    SetErrorEventQueue(ErrorEventCode.ExecutionError, "*OPC?");
                 }
             }
             catch (Exception exp)
             {
                 m_Register.SetExeError();
-                SetErrorEventQueue(ErrorEventCode.CmdError_Executiion, "*OPC?");
+                SetErrorEventQueue(ErrorEventCode.ExecutionError, "*OPC?");
                 m_Main.ShowError("[*OPC?]", "command error. " + exp.Message);
                 ret = 1;
             }
@@ -1108,7 +1109,7 @@ namespace AppMgr
             {
                 m_Register.SetExeError();
                 string cmd = m_Main.Doc.CmdString.MakeCmdString();
-                SetErrorEventQueue(ErrorEventCode.CmdError_Executiion, cmd);
+                SetErrorEventQueue(ErrorEventCode.ExecutionError, cmd);
                 m_Main.ShowErrorFromRemote(cmd, "command error. " + exp.Message);
                 ret = 1;
             }
@@ -1289,7 +1290,7 @@ namespace AppMgr
             {
                 m_Register.SetExeError();
                 string cmdStr = m_Main.Doc.CmdString.MakeCmdString();
-                SetErrorEventQueue(ErrorEventCode.CmdError_Executiion, cmdStr);
+                SetErrorEventQueue(ErrorEventCode.ExecutionError, cmdStr);
                 if (ret == 0)
                 {
                     ret = 1;

@@ -397,7 +397,7 @@ namespace AppMgr
                 if (sender == m_UserName)
                 {
                     m_Register.SetExeError();
-                    SetErrorEventQueue(ErrorEventCode.EVENT_COMMAND_ERROR_200, RemakeCmdList(cmd, param));
+                    SetErrorEventQueue(ErrorEventCode.ExecutionError, RemakeCmdList(cmd, param));
                 }
                 m_Main.ShowError(RemakeCmdList(cmd, param), ex.Message);
                 retCode = 1;
@@ -569,7 +569,7 @@ namespace AppMgr
             {
                 m_Register.SetExeError();
                 string str = RemakeCmdList(cmd, param);
-                SetErrorEventQueue(ErrorEventCode.EVENT_COMMAND_ERROR_200, cmd);
+                SetErrorEventQueue(ErrorEventCode.ExecutionError, cmd);
                 m_Main.ShowError(cmd, "command error. " + ex.Message);
                 retCode = 1;
             }
@@ -1518,7 +1518,7 @@ namespace AppMgr
                 //SCPI errors
                 m_Register.SetExeError();
                 string str = m_Main.Doc.CmdString.MakeCmdString();
-                SetErrorEventQueue(ErrorEventCode.EVENT_COMMAND_ERROR_200, str);
+                SetErrorEventQueue(ErrorEventCode.ExecutionError, str);
                 m_Main.ShowErrorFromRemote(str, "command error. " + ex.Message);
                 retCode = 1;
             }
@@ -1566,7 +1566,7 @@ namespace AppMgr
             {
                 m_Register.SetExeError();
                 string str = m_Main.Doc.CmdString.MakeCmdString();
-                SetErrorEventQueue(ErrorEventCode.EVENT_COMMAND_ERROR_200, str);
+                SetErrorEventQueue(ErrorEventCode.ExecutionError, str);
                 m_Main.ShowErrorFromRemote(str, "command error. " + ex.Message);
                 retCode = 1;
             }

@@ -53,7 +53,7 @@ namespace AppMgr
 				// same text is used for the queue entry and for the display.
 				m_Register.SetExeError();
 				string cmd = m_Main.Doc.CmdString.MakeCmdString();
-				SetErrorEventQueue( ErrorEventCode.QUERYDATANOTAVAILABLE, cmd );
+				SetErrorEventQueue( ErrorEventCode.QueryError, cmd );
 				m_Main.ShowErrorFromRemote( cmd, "command error. " + ex.Message );
 				// e is always 0 at this point because nonzero start codes return earlier, so
 				// failures return 1.
@@ -100,7 +100,7 @@ namespace AppMgr
 				string cmd = m_Main.Doc.CmdString.MakeCmdString();
 				// The set-register handlers also queue QUERYDATANOTAVAILABLE on failure, the same
 				// code the query handlers use.
-				SetErrorEventQueue( ErrorEventCode.QUERYDATANOTAVAILABLE, cmd );
+				SetErrorEventQueue( ErrorEventCode.QueryError, cmd );
 				m_Main.ShowErrorFromRemote( cmd, "command error. " + ex.Message );
 				if( e == 0 )
 				{
@@ -146,7 +146,7 @@ namespace AppMgr
 			{
 				m_Register.SetExeError();
 				string cmd = m_Main.Doc.CmdString.MakeCmdString();
-				SetErrorEventQueue( ErrorEventCode.QUERYDATANOTAVAILABLE, cmd );
+				SetErrorEventQueue( ErrorEventCode.QueryError, cmd );
 				m_Main.ShowErrorFromRemote( cmd, "command error. " + ex.Message );
 				if( e == 0 )
 				{
@@ -189,7 +189,7 @@ namespace AppMgr
 			{
 				m_Register.SetExeError();
 				string cmd = m_Main.Doc.CmdString.MakeCmdString();
-				SetErrorEventQueue( ErrorEventCode.QUERYDATANOTAVAILABLE, cmd );
+				SetErrorEventQueue( ErrorEventCode.QueryError, cmd );
 				m_Main.ShowErrorFromRemote( cmd, "command error. " + ex.Message );
 				if( e == 0 )
 				{
@@ -235,7 +235,7 @@ namespace AppMgr
 			{
 				m_Register.SetExeError();
 				string cmd = m_Main.Doc.CmdString.MakeCmdString();
-				SetErrorEventQueue( ErrorEventCode.QUERYDATANOTAVAILABLE, cmd );
+				SetErrorEventQueue( ErrorEventCode.QueryError, cmd );
 				m_Main.ShowErrorFromRemote( cmd, "command error. " + ex.Message );
 				if( e == 0 )
 				{
@@ -278,7 +278,7 @@ namespace AppMgr
 			{
 				m_Register.SetExeError();
 				string cmd = m_Main.Doc.CmdString.MakeCmdString();
-				SetErrorEventQueue( ErrorEventCode.QUERYDATANOTAVAILABLE, cmd );
+				SetErrorEventQueue( ErrorEventCode.QueryError, cmd );
 				m_Main.ShowErrorFromRemote( cmd, "command error. " + ex.Message );
 				if( e == 0 )
 				{
@@ -324,7 +324,7 @@ namespace AppMgr
 			{
 				m_Register.SetExeError();
 				string cmd = m_Main.Doc.CmdString.MakeCmdString();
-				SetErrorEventQueue( ErrorEventCode.QUERYDATANOTAVAILABLE, cmd );
+				SetErrorEventQueue( ErrorEventCode.QueryError, cmd );
 				m_Main.ShowErrorFromRemote( cmd, "command error. " + ex.Message );
 				if( e == 0 )
 				{
@@ -775,7 +775,7 @@ namespace AppMgr
 			{
 				m_Register.SetExeError();
 				string cmd = m_Main.Doc.CmdString.MakeCmdString();
-				SetErrorEventQueue( ErrorEventCode.QUERYDATANOTAVAILABLE, cmd );
+				SetErrorEventQueue( ErrorEventCode.QueryError, cmd );
 				m_Main.ShowErrorFromRemote( cmd, "command error. " + ex.Message );
 				if( e == 0 )
 				{
@@ -1031,7 +1031,7 @@ namespace AppMgr
 				m_Register.SetExeError();
 				// The error message uses the fixed header "ERR?" instead of the parsed command
 				// string, and it is shown with ShowError, not ShowErrorFromRemote.
-				SetErrorEventQueue(ErrorEventCode.QUERYDATANOTAVAILABLE, "ERR?");
+				SetErrorEventQueue(ErrorEventCode.QueryError, "ERR?");
 				m_Main.ShowError( "[ERR?]", "command error. " + ex.Message );
 				e = 1;
 			}
@@ -1079,7 +1079,7 @@ namespace AppMgr
 			catch( Exception ex )
 			{
 				m_Register.SetExeError();
-				SetErrorEventQueue(ErrorEventCode.QUERYDATANOTAVAILABLE, "*OPT?");
+				SetErrorEventQueue(ErrorEventCode.QueryError, "*OPT?");
 				m_Main.ShowError( "[*OPT?]", "command error. " + ex.Message );
 				e = 1;
 			}

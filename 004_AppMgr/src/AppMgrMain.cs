@@ -820,6 +820,9 @@ namespace AppMgr
                 case 0x0016: // WM_ENDSESSION
                     OnShutdown(null,null);
                     break;
+                case 0x0010: // WM_CLOSE: Mono ignores it on a disabled form, Windows does not
+                    Enabled = true;
+                    break;
             }
             // The base handler still runs, so Windows gets the default answer to both messages.
             base.WndProc(ref m);

@@ -550,6 +550,8 @@ namespace AppMgr
             }
             set
             {
+                // Mono shows or hides a window only on its own thread, which may be waiting for this caller
+                if (InvokeRequired && value != base.Visible) { BeginInvoke(new MethodInvoker(delegate { Visible = value; })); return; }
                 lock (this)
                 {
                     if (value != base.Visible)

@@ -709,7 +709,7 @@ namespace AppMgr
                          ((pstr.StartsWith("\"") == false) && (pstr.EndsWith("\"") == true) && (pstr.EndsWith("\\\"") == false)) ||
                          ((pstr.StartsWith("\'") == false) && (pstr.EndsWith("\'") == true) && (pstr.EndsWith("\\\'") == false))))
                     {
-                        m_LastErrEvtCode = ErrorEventCode.INVALID_STRING_DATA1;
+                        m_LastErrEvtCode = ErrorEventCode.InvalidStringData;
                         throw new ParseException(eParseCmd.MSG_INVALID_DATA);
                     }
                 }
@@ -934,7 +934,7 @@ namespace AppMgr
                         // every type, because handlers may leave an omitted slot null.
                         if (sprm == null && !pent.Omit)
                         {
-                            LastErrEvtCode = ErrorEventCode.MISSING_PARAMETER;
+                            LastErrEvtCode = ErrorEventCode.MissingParameter;
                             throw new ParseException(eParseCmd.INSUFFICIENT_DATA);
                         }
 
@@ -989,7 +989,7 @@ namespace AppMgr
                 {
                     if (!pent.omit)
                     {
-                        LastErrEvtCode = ErrorEventCode.MISSING_PARAMETER;
+                        LastErrEvtCode = ErrorEventCode.MissingParameter;
                         throw new ParseException(eParseCmd.INSUFFICIENT_DATA);
                     }
                 }
@@ -1028,7 +1028,7 @@ namespace AppMgr
                             }
                         }
                     }
-                    LastErrEvtCode = ErrorEventCode.CHARACTER_DATA_ERROR;
+                    LastErrEvtCode = ErrorEventCode.CharacterDataError;
                     throw new ParseException(eParseCmd.INSUFFICIENT_DATA);
                 }
             }
@@ -1054,7 +1054,7 @@ namespace AppMgr
                 {
                     if (!pent.omit)
                     {
-                        LastErrEvtCode = ErrorEventCode.MISSING_PARAMETER;
+                        LastErrEvtCode = ErrorEventCode.MissingParameter;
                         throw new ParseException(eParseCmd.INSUFFICIENT_DATA);
                     }
                 }
@@ -1108,7 +1108,7 @@ namespace AppMgr
         {
             if (param == null || param.Length == 0)
             {
-                LastErrEvtCode = ErrorEventCode.MISSING_PARAMETER;
+                LastErrEvtCode = ErrorEventCode.MissingParameter;
                 throw new ParseException(eParseCmd.INSUFFICIENT_DATA);
             }
 
@@ -1128,7 +1128,7 @@ namespace AppMgr
             }
             if (a == null)
             {
-                LastErrEvtCode = ErrorEventCode.COMMAND_ERROR1;
+                LastErrEvtCode = ErrorEventCode.CommandError;
                 throw new ParseException(eParseCmd.UNLOAD_APPLICATION);
             }
             param = a;
@@ -1157,7 +1157,7 @@ namespace AppMgr
                         case "MINIMUM":
                         case "MIN": param = "MIN"; break;
                         default:
-                            LastErrEvtCode = ErrorEventCode.COMMAND_ERROR1;
+                            LastErrEvtCode = ErrorEventCode.CommandError;
                             throw new ParseException(eParseCmd.INVALID_STRING_DATA);
                     }
                 }
@@ -1169,7 +1169,7 @@ namespace AppMgr
                         case "INACT": break;
                         case "MIN": break;
                         default:
-                            LastErrEvtCode = ErrorEventCode.COMMAND_ERROR1;
+                            LastErrEvtCode = ErrorEventCode.CommandError;
                             throw new ParseException(eParseCmd.INVALID_STRING_DATA);
                     }
                 }
@@ -1184,7 +1184,7 @@ namespace AppMgr
         {
             if (param == null || param.Length == 0)
             {
-                LastErrEvtCode = ErrorEventCode.MISSING_PARAMETER;
+                LastErrEvtCode = ErrorEventCode.MissingParameter;
                 throw new ParseException(eParseCmd.INSUFFICIENT_DATA);
             }
 
@@ -1205,7 +1205,7 @@ namespace AppMgr
             }
             if (o == null)
             {
-                LastErrEvtCode = ErrorEventCode.COMMAND_ERROR1;
+                LastErrEvtCode = ErrorEventCode.CommandError;
                 throw new ParseException(eParseCmd.UNLOAD_APPLICATION);
             }
             param = o;
@@ -1215,7 +1215,7 @@ namespace AppMgr
         {
             if (param == null || param.Length == 0)
             {
-                LastErrEvtCode = ErrorEventCode.MISSING_PARAMETER;
+                LastErrEvtCode = ErrorEventCode.MissingParameter;
                 throw new ParseException(eParseCmd.INSUFFICIENT_DATA);
             }
 
@@ -1237,7 +1237,7 @@ namespace AppMgr
             }
             else
             {
-                LastErrEvtCode = ErrorEventCode.CHARACTER_DATA_ERROR;
+                LastErrEvtCode = ErrorEventCode.CharacterDataError;
                 throw new ParseException(eParseCmd.INVALID_STRING_DATA);
             }
         }
@@ -1250,7 +1250,7 @@ namespace AppMgr
         {
             if (param == null || param.Length == 0)
             {
-                LastErrEvtCode = ErrorEventCode.MISSING_PARAMETER;
+                LastErrEvtCode = ErrorEventCode.MissingParameter;
                 throw new ParseException(eParseCmd.INSUFFICIENT_DATA);
             }
 
@@ -1268,13 +1268,13 @@ namespace AppMgr
                             case "NORM":
                             case "REM": break;
                             default:
-                                LastErrEvtCode = ErrorEventCode.CHARACTER_DATA_ERROR;
+                                LastErrEvtCode = ErrorEventCode.CharacterDataError;
                                 throw new ParseException(eParseCmd.INVALID_STRING_DATA);
                         }
                     }
                     else
                     {
-                        LastErrEvtCode = ErrorEventCode.CHARACTER_DATA_ERROR;
+                        LastErrEvtCode = ErrorEventCode.CharacterDataError;
                         throw new ParseException(eParseCmd.INVALID_STRING_DATA);
                     }
                     break;
@@ -1289,7 +1289,7 @@ namespace AppMgr
         {
             if (param == null || param.Length == 0)
             {
-                LastErrEvtCode = ErrorEventCode.MISSING_PARAMETER;
+                LastErrEvtCode = ErrorEventCode.MissingParameter;
                 throw new ParseException(eParseCmd.INSUFFICIENT_DATA);
             }
 
@@ -1305,13 +1305,13 @@ namespace AppMgr
                         {
                             case "NAT": m = RemoteLanguage.Mode.Native; break;
                             default:
-                                LastErrEvtCode = ErrorEventCode.CHARACTER_DATA_ERROR;
+                                LastErrEvtCode = ErrorEventCode.CharacterDataError;
                                 throw new ParseException(eParseCmd.INVALID_STRING_DATA);
                         }
                     }
                     else
                     {
-                        LastErrEvtCode = ErrorEventCode.CHARACTER_DATA_ERROR;
+                        LastErrEvtCode = ErrorEventCode.CharacterDataError;
                         throw new ParseException(eParseCmd.INVALID_STRING_DATA);
                     }
                     break;
@@ -1323,7 +1323,7 @@ namespace AppMgr
         {
             if (listParam == null || listParam.Length == 0)
             {
-                LastErrEvtCode = ErrorEventCode.MISSING_PARAMETER;
+                LastErrEvtCode = ErrorEventCode.MissingParameter;
                 throw new ParseException(eParseCmd.INSUFFICIENT_DATA);
             }
         }
@@ -1343,13 +1343,13 @@ namespace AppMgr
                 if (((FreeString[0] != '"') || (FreeString[FreeString.Length - 1] != '"')) &&
                     ((FreeString[0] != '\'') || (FreeString[FreeString.Length - 1] != '\'')))
                 {
-                    LastErrEvtCode = ErrorEventCode.INVALID_STRING_DATA1;
+                    LastErrEvtCode = ErrorEventCode.InvalidStringData;
                     throw new ParseException(eParseCmd.INVALID_STRING_DATA);
                 }
             }
             else
             {
-                LastErrEvtCode = ErrorEventCode.INVALID_STRING_DATA1;
+                LastErrEvtCode = ErrorEventCode.InvalidStringData;
                 throw new ParseException(eParseCmd.INVALID_STRING_DATA);
             }
         }
@@ -1391,7 +1391,7 @@ namespace AppMgr
                                     {
                                         if ((FileNameString[i] < 'a') || ('z' < FileNameString[i]))
                                         {
-                                            LastErrEvtCode = ErrorEventCode.INVALID_STRING_DATA1;
+                                            LastErrEvtCode = ErrorEventCode.InvalidStringData;
                                             throw new ParseException(eParseCmd.INVALID_STRING_DATA);
                                         }
                                     }
@@ -1402,19 +1402,19 @@ namespace AppMgr
                         // "'ab'" has length 4, which gives 2 here, and the limit is 32.
                         if (32 < (FileNameString.Length - 2))
                         {
-                            LastErrEvtCode = ErrorEventCode.INVALID_STRING_DATA1;
+                            LastErrEvtCode = ErrorEventCode.InvalidStringData;
                             throw new ParseException(eParseCmd.INVALID_STRING_DATA);
                         }
                     }
                     else
                     {
-                        LastErrEvtCode = ErrorEventCode.INVALID_STRING_DATA1;
+                        LastErrEvtCode = ErrorEventCode.InvalidStringData;
                         throw new ParseException(eParseCmd.INVALID_STRING_DATA);
                     }
                 }
                 else
                 {
-                    LastErrEvtCode = ErrorEventCode.INVALID_STRING_DATA1;
+                    LastErrEvtCode = ErrorEventCode.InvalidStringData;
                     throw new ParseException(eParseCmd.INVALID_STRING_DATA);
                 }
             }
@@ -1445,7 +1445,7 @@ namespace AppMgr
                                 {
                                     if ((FileNameString[i] < 'a') || ('z' < FileNameString[i]))
                                     {
-                                        LastErrEvtCode = ErrorEventCode.INVALID_STRING_DATA1;
+                                        LastErrEvtCode = ErrorEventCode.InvalidStringData;
                                         throw new ParseException(eParseCmd.INVALID_STRING_DATA);
                                     }
                                 }
@@ -1454,19 +1454,19 @@ namespace AppMgr
                     }
                     if (32 < (FileNameString.Length - 2))
                     {
-                        LastErrEvtCode = ErrorEventCode.INVALID_STRING_DATA1;
+                        LastErrEvtCode = ErrorEventCode.InvalidStringData;
                         throw new ParseException(eParseCmd.INVALID_STRING_DATA);
                     }
                 }
                 else
                 {
-                    LastErrEvtCode = ErrorEventCode.INVALID_STRING_DATA1;
+                    LastErrEvtCode = ErrorEventCode.InvalidStringData;
                     throw new ParseException(eParseCmd.INVALID_STRING_DATA);
                 }
             }
             else
             {
-                LastErrEvtCode = ErrorEventCode.INVALID_STRING_DATA1;
+                LastErrEvtCode = ErrorEventCode.InvalidStringData;
                 throw new ParseException(eParseCmd.INVALID_STRING_DATA);
             }
         }
@@ -1490,7 +1490,7 @@ namespace AppMgr
             }
             else if (drive.Length > 1)
             {
-                LastErrEvtCode = ErrorEventCode.INVALID_STRING_DATA1;
+                LastErrEvtCode = ErrorEventCode.InvalidStringData;
                 throw new ParseException(eParseCmd.INVALID_STRING_DATA);
             }
             else
@@ -1502,7 +1502,7 @@ namespace AppMgr
                 }
                 else if (c < 'A' || 'Z' < c)
                 {
-                    LastErrEvtCode = ErrorEventCode.INVALID_STRING_DATA1;
+                    LastErrEvtCode = ErrorEventCode.InvalidStringData;
                     throw new ParseException(eParseCmd.INVALID_STRING_DATA);
                 }
             }
@@ -1520,13 +1520,13 @@ namespace AppMgr
             string slot = m_Main.Doc.DecideRemoteTarget();
             if (slot == null || slot == "CONFIG")
             {
-                LastErrEvtCode = ErrorEventCode.COMMAND_ERROR1;
+                LastErrEvtCode = ErrorEventCode.CommandError;
                 throw new ParseException(eParseCmd.NOT_SELECT_TARGET_APP);
             }
 
             if (m_Main.Doc.Apps[slot] == null)
             {
-                LastErrEvtCode = ErrorEventCode.COMMAND_ERROR1;
+                LastErrEvtCode = ErrorEventCode.CommandError;
                 throw new ParseException(eParseCmd.NOT_SELECT_TARGET_APP);
             }
 
@@ -1535,18 +1535,18 @@ namespace AppMgr
                 CalInfoList calList = m_Main.Doc.CurCal;
                 if (calList.Count == 0)
                 {
-                    LastErrEvtCode = ErrorEventCode.COMMAND_ERROR1;
+                    LastErrEvtCode = ErrorEventCode.CommandError;
                     throw new ParseException(eParseCmd.NOT_HAVE_CAL_INFO);
                 }
                 if (calList.HasFunctionName(param) == false)
                 {
-                    LastErrEvtCode = ErrorEventCode.INVALID_STRING_DATA1;
+                    LastErrEvtCode = ErrorEventCode.InvalidStringData;
                     throw new ParseException(eParseCmd.INVALID_STRING_DATA);
                 }
             }
             else
             {
-                LastErrEvtCode = ErrorEventCode.COMMAND_ERROR1;
+                LastErrEvtCode = ErrorEventCode.CommandError;
                 throw new ParseException(eParseCmd.NOT_CAL_INFO_FILE);
             }
         }
@@ -1672,7 +1672,7 @@ namespace AppMgr
             }
             else
             {
-                LastErrEvtCode = ErrorEventCode.INVALID_STRING_DATA1;
+                LastErrEvtCode = ErrorEventCode.InvalidStringData;
                 throw new ParseException(eParseCmd.INVALID_STRING_DATA);
             }
         }
@@ -1749,7 +1749,7 @@ namespace AppMgr
             }
             catch
             {
-                m_LastErrEvtCode = ErrorEventCode.INVALID_STRING_DATA1;
+                m_LastErrEvtCode = ErrorEventCode.InvalidStringData;
                 throw new ParseException(eParseCmd.INVALID_STRING_DATA);
             }
         }
@@ -1796,7 +1796,7 @@ namespace AppMgr
             }
             catch
             {
-                LastErrEvtCode = ErrorEventCode.INVALID_STRING_DATA1;
+                LastErrEvtCode = ErrorEventCode.InvalidStringData;
                 throw new ParseException(eParseCmd.INVALID_STRING_DATA);
             }
         }
@@ -1841,7 +1841,7 @@ namespace AppMgr
             }
             catch
             {
-                LastErrEvtCode = ErrorEventCode.INVALID_STRING_DATA1;
+                LastErrEvtCode = ErrorEventCode.InvalidStringData;
                 throw new ParseException(eParseCmd.INVALID_STRING_DATA);
             }
         }
@@ -1860,7 +1860,7 @@ namespace AppMgr
             }
             catch
             {
-                LastErrEvtCode = ErrorEventCode.INVALID_STRING_DATA1;
+                LastErrEvtCode = ErrorEventCode.InvalidStringData;
                 throw new ParseException(eParseCmd.INVALID_STRING_DATA);
             }
         }
@@ -1881,7 +1881,7 @@ namespace AppMgr
             }
             catch
             {
-                LastErrEvtCode = ErrorEventCode.INVALID_STRING_DATA1;
+                LastErrEvtCode = ErrorEventCode.InvalidStringData;
                 throw new ParseException(eParseCmd.INVALID_STRING_DATA);
             }
         }
@@ -1915,7 +1915,7 @@ namespace AppMgr
             }
             catch
             {
-                LastErrEvtCode = ErrorEventCode.INVALID_STRING_DATA1;
+                LastErrEvtCode = ErrorEventCode.InvalidStringData;
                 throw new ParseException(eParseCmd.INVALID_STRING_DATA);
             }
         }
@@ -2324,7 +2324,7 @@ namespace AppMgr
                     }
                     else
                     {
-                        LastErrEvtCode = ErrorEventCode.INVALID_STRING_DATA1;
+                        LastErrEvtCode = ErrorEventCode.InvalidStringData;
                         throw new ParseException(eParseCmd.INVALID_STRING_DATA);
                     }
                     break;
@@ -2335,12 +2335,12 @@ namespace AppMgr
                     }
                     else
                     {
-                        LastErrEvtCode = ErrorEventCode.INVALID_STRING_DATA1;
+                        LastErrEvtCode = ErrorEventCode.InvalidStringData;
                         throw new ParseException(eParseCmd.INVALID_STRING_DATA);
                     }
                     break;
                 default:
-                    LastErrEvtCode = ErrorEventCode.INVALID_STRING_DATA1;
+                    LastErrEvtCode = ErrorEventCode.InvalidStringData;
                     throw new ParseException(eParseCmd.INSUFFICIENT_DATA);
             }
         }
@@ -2374,12 +2374,12 @@ namespace AppMgr
                     }
                     else
                     {
-                        LastErrEvtCode = ErrorEventCode.INVALID_STRING_DATA1;
+                        LastErrEvtCode = ErrorEventCode.InvalidStringData;
                         throw new ParseException(eParseCmd.INVALID_STRING_DATA);
                     }
                     break;
                 default:
-                    LastErrEvtCode = ErrorEventCode.INVALID_STRING_DATA1;
+                    LastErrEvtCode = ErrorEventCode.InvalidStringData;
                     throw new ParseException(eParseCmd.INSUFFICIENT_DATA);
             }
         }
@@ -2399,7 +2399,7 @@ namespace AppMgr
                     ParseDriveScpi(ref param);
                     break;
                 default:
-                    LastErrEvtCode = ErrorEventCode.INVALID_STRING_DATA1;
+                    LastErrEvtCode = ErrorEventCode.InvalidStringData;
                     throw new ParseException(eParseCmd.INSUFFICIENT_DATA);
             }
         }

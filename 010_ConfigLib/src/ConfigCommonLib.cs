@@ -241,7 +241,7 @@ namespace ConfigLib
 			// A file that does not exist yet counts as writable.
 			if (File.Exists(szFileName) && (File.GetAttributes(szFileName) & FileAttributes.ReadOnly) != 0)
 			{
-                ErrorControlCommon.SendError(ErrorCode.ReadOnlyError);
+                ErrorControlCommon.SendError(ErrorCode.SaveRecall_ReadOnly);
 				bRet = true;
 			}
 			return bRet;
@@ -263,13 +263,13 @@ namespace ConfigLib
                 case 0x02:	// FILE_NOT_FOUND
                 case 0x03: // PATH_NOT_FOUND
                 case 0x0F:	// TOO_MANY_OPEN_FILES
-                    nMsgCode = ErrorCode.PathEmptyError;
+                    nMsgCode = ErrorCode.SaveRecall_NoFolder;
                     break;
                 case 0x70:	// 70 DISK_FULL
-                    nMsgCode = ErrorCode.DiskFullError;
+                    nMsgCode = ErrorCode.SaveRecall_EmptyCapacity;
                     break;
                 default:
-                    nMsgCode = ErrorCode.NoMediaError;
+                    nMsgCode = ErrorCode.SaveRecall_NoDisk;
                     break;
             }
 

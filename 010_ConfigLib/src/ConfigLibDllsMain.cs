@@ -165,6 +165,81 @@ namespace ConfigLib {
         , InstallRebooting
         , Count
 
+        // The names the callers use for the entries above (same value, same message).
+        // Table size
+        , Dummy = Count
+        // Names that carry their table number
+        , ERROR_CODE_045 = CheckedFileMove, ERROR_CODE_046 = CheckedFileCopy, ERROR_CODE_049 = AppIllegalOpAndShutdown
+        , ERROR_CODE_054 = DeviceNotFound, ERROR_CODE_071 = FpgaVersionXmlAccessError, ERROR_CODE_090 = FileNotSelect
+        , ERROR_CODE_091 = MoveDeviceNotFound, ERROR_CODE_104 = ApplicationNotSet, ERROR_CODE_136 = FileCopyCompleted
+        , ERROR_CODE_137 = FileMoveCompleted, ErrorCode_60 = OptionInfoMemAccessError, ErrorCode_62 = SgLicenseReadError
+        , ErrorCode_63 = SoftwareVersionAccessError, ErrorCode_107 = HardwareVersionAccessError
+        , ID_029_HardOpt_XmlFail_ReadItem = NoInstInfoFileErr, ID_049_Fail_Update_Xml = AppIllegalOpAndShutdown
+        , ID_066_Fail_Get_Libinfo = RenewListSoftLicenseAccessError, ID_067_FileList_NotExits = SoftLicenseUninstalled
+        , ID_068_FileList_NotExits = SgWaveformUninstalled, ID_069_FileList_NotExits = ApplicationUninstalled
+        , ID_112_Uninstall_SLNotSelected_WarningShow = SelectSoftwareLicenseWarning
+        , ID_113_Uninstall_SgwNotSelected_WarningShow = SelectSgWaveformLicenseWarning
+        , ID_114_Uninstall_SWNotSelected_WarningShow = SelectApplicationWarning
+        , ID_118_Uninstall_SgwInstallConfirm_InfoShow = UninstallSgWavefromWarning
+        , ID_119_Uninstall_SLInstallConfirm_InfoShow = UninstallSoftwareLicenseWarning
+        , ID_123_Uninstall_SWInstallConfirm_InfoShow = UninstallApplicationWarning
+        , ID_135_Need_Restart_Application = UninstCompleted, ID_144_Need_Restart_FPGA_Application = InstallRebooting
+        , den_ErrCode03 = FROMWriteErr, den_ErrCode06 = MsgSendError, den_ErrCode10 = RangeError, den_ErrCode22 = NoSetOption
+        , den_ErrCode23 = Undefined, den_ErrCode26 = ParamErr, den_ErrCode36 = OptionRegstErr, den_ErrCode37 = MechaSwRegstErr
+        , den_ErrCode98 = InvalidStringData, den_ErrCode128 = IsOptInstSkip, den_ErrCode130 = LicenseNumLimtErr
+        // Application switch list and application load/unload
+        , ADDIN_UNLOAD_ERROR = AddInNoUnload, APP_DELETE_CONFIRM = UnloadApplicationWarning
+        , APP_INFO_GET_ERROR = AppSwtXmlFormatError, APP_INFO_READ_ERROR = AppSwtXmlAccessError
+        , ErrSwitch_AddInMove = AddInNoChange, ErrSwitch_GetFuncPos = AppSwtXmlFormatError, ErrSwitch_GetLoadApp = AppSwtXmlAccessError
+        , ErrSwitch_LoadAppnonExist = AppSoftwareNotFound, ErrSwitch_getMenuPosition = AppSwtXmlFormatError
+        , MainMenu_InValid_AppList_Read = AppSwtXmlAccessError, NO_APPLICATION_SLOY = AppSoftwareRegisted
+        , UpdateAppMenuPosition_Error = AppSwtXmlAccessError, XmlFile_Node_None = AppSwtXmlFormatError
+        , ID_IOCONTROL_THREAD_ABNORMALITY = AppSwtXmlAccessError, Error_AlreadyLoaded = AppRegstErr, Error_CantLoad = AppLoadErr
+        , Error_NoApplication = AppSoftwareNotFound, Error_NoLicense = NoLiceAppErr, Error_NotLoaded = NoAppRegstErr
+        , SendLoadApp_Error = AppLoadErr, SendUnloadApp_Error = AppUnLoadErr
+        // Install, uninstall and licences
+        , FATAL = IllegalErr, INSTALLER_NOT_SUPPORTED = InstallExeNotFound, LICENSE_NOTFOUND = NoLiceInfoFileErr
+        , MsgIdApprebootConfNorm = InstCompleted, MsgIdApprebootConfNote01 = InstallRebooting
+        , MsgIdOperateLicenseGettingError = SoftLicenseMemAccessError, MsgIdSgSoftLicInstallDoConfirm = InstallSgWavefromWarning
+        , MsgIdSgSoftLicInstallNoSelect = SelectSgWaveformLicenseWarning, MsgIdSoftInstallDoConfirm = InstallApplicationWarning
+        , MsgIdSoftLicInstallDoConfirm = InstallSoftwareLicenseWarning, MsgIdSoftLicInstallNoSelect = SelectSoftwareLicenseWarning
+        , MsgIdSoftLicenseListGettingError = SoftLicenseViewReadError, MsgIdSoftwareInstallDirOpenError = InstallFileCopyFail
+        , MsgIdSoftwareInstallNoPackageFile = InstallExeNotFound, MsgIdSoftwareInstallStart = InstallWarning
+        , ERROR_CODE_ID_CONFIG_ERROR_LOADXML = XmlAccessErrorBoardRev, LicenseCertificationInfoGet_Error = DecryptionErr
+        , GetCertificationInfo_Error = BrokenLiceInfoFileErr, AddSoftLicenseInfo_GreaterThanMaxNum_Error = LicenseNumLimtErr
+        , AddHardOptionInfo_SameElement_Error = IsOptInstSkip, DeleteSoftLicenseInfo_Error = MemoryWriteErrorLastParam
+        , FlashROMDataPackageWrite_Error = FROMWriteErr, ID_IOCONFIG_IF_INTERNAL_ERROR = SoftLicenseMemAccessError
+        , ID_IOCONTFIG_PARAM_OUT_OF_RANGE = RangeError, ID_IOCONTROL_READFLASHROM_DATA = FROMReadErr
+        , ID_IOCONTROL_WRITEFLASHROM_DATA = FROMWriteErr, ID_IOCONTROL_WRITE_SGWAVE_LICENSE_ERROR = IndexNotSetErr
+        , ID_UCAPI_OPTION_DATA_NONE = NoLisenseErr
+        // File operations
+        , CVS_SELECTED_DRIVE_NOT_EXIST = DeviceNotFound, CVS_WRITE_KIND_NONE_READ_ERROR = ApplicationNotSet, DRIVE_FIND = DeviceNotFound
+        , FILE_OPERATION_ERROR = FileListFailed, FO_MENU_FIELD_READ_FAILURE = XmlAccessErrorBoardRev
+        , CannotSelectSameFilePath = FolderSameName, FileOperationFailedCommand = FileFolderMoveCopyFail, GetFileList = FileListFailed
+        , GetFilePathNotExist = FileNotFound, LoadFailedFileIllegal = FileNotFound, LoadFailedFileIllegalCheck = FileExtError
+        , LoadFileOperationCommandFailed = FileProtectChangeFail, LoadFileOperationNoFileExists = FileNotFound
+        , LoadFileOperationReadOnly = DestinationProtected, SaveFileOperationCommandFailed = FileFolderDeleteFail
+        , SaveFileOperationDriveNotFound = MoveDeviceNotFound, SaveFileOperationLastParam = FileFolderMoveCopyFail
+        , SaveFileOperationNoFileExists = FileNotFound, SaveFileOperationOneFolderOnlyAvailable = AdditionFolderWarning
+        , SaveFileOperationReadOnly = FileProtectDeleteFail, DeleteLogFile_Error = FileFolderDeleteFail
+        , RmtLang_CmdExec_FileAttF = FileProtectChangeFail, RmtLang_CmdExec_FileExeFailed = FileNotFound
+        , RmtLang_CmdExec_FileExeFailedReadOnly = DestinationProtected, RmtLang_CmdExec_FileRedFReadOnly = DestinationProtected
+        , RmtLang_ParamRange = ParamErr
+        // System, settings and AppMgr messages
+        , CAUTION_PARAM_INITIALIZE = SystemResetMsg, INFO_CONFIG_INITIALIZE = SystemResetNow, CAUTION_PRIT_PARAM_SV = SysinfoSaveMsg
+        , INVALID_TRIGGER_STAT_APPL_CONFIG = InvalidInAutoMeasure, INVALID_TRIGGER_STAT_CLOSE_CONFIG = InvalidInCalibration
+        , CDCntlLibInstans_Error = ComDataMemReadError, CDCntlLibNotSet = ComDataMemReadError, GetProductInfo_Error = ComDataMemReadError
+        , ConfigMemory_DataNotAccessible = ComDataMemReadError, PicClassifNotSet = ComDataMemReadError
+        , SetPicClassif_Error = MemoryWriteErrorExePmod, Error_NotApply = MemoryWriteErrorLastParam
+        , ConfigMemoryGpibValueOverRange = GPIBAddressOut, ParameterRange_Error = RangeError, Param_Bad = RangeError
+        , Param_Bad_Data = InvalidNumericData, Error_NotSettingMode = RefSignalInternal, Error_NotSupportSetting = NoOption
+        , Error_SendMessage = MsgSendError, SendToView_Error = MsgSendError, SendNotifyClose_Error = SystemErrorConfigAppmgrSendNotify
+        , SendSysInit_Error = SystemErrorConfigAppmgrSendNotify, ScreenOCError_Open = SystemErrorConfigAppCmdScreenOpen
+        , ScreenOCError_Close = SystemErrorConfigAppCmdScreenClose, LCDBackLight_Error = ServiceLayerErrorExeDisplay
+        , COPY_AbortByInvalid = MakeCopyScreenErr, ConvXmlIniFileReadErr = XmlAccessErrorBoardRev
+        , GetLastParamXml_Error = XMLErrorLastParamConfig, SetLastParamXml_Error = XMLErrorLastParamConfig
+        , Recall_NG = RecallErrorNoRun, CREAT_XML_ERROR = CreateVersionXmlFileFail
+
     }
 
     /// <summary>
@@ -203,6 +278,19 @@ namespace ConfigLib {
     /// <summary>
     /// Remote command language modes, used as zero-based indexes.
     /// </summary>
+    /// <summary>Value of a check (on/off) parameter.</summary>
+    public enum Index {
+        False = 0,
+        True = 1,
+    }
+
+    /// <summary>The remote terminator list: CRLF, LF, None (EOI only).</summary>
+    public enum TerminatorIndex {
+        CRLF = 0,
+        LF,
+        None_EOIOnly,
+    }
+
     public enum RmtLangModeIndex {
         Native = 0,
         SCPI,

@@ -102,647 +102,647 @@ namespace ConfigLib
 			// entry's text and code.
 			m_ErrorTbl[0] = new ErrorInfo
 				(ErrorCodeId_Config.IllegalErr,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"This application has performed an\nillegal\noperation and will be\nshut down.");
 			// This entry has the same text as slot 0, but only IllegalErr is in m_FatalErrorId. A
 			// send with this id is therefore shown and logged like any ordinary error, and no
 			// shutdown is signalled.
 			m_ErrorTbl[49] = new ErrorInfo
 				(ErrorCodeId_Config.AppIllegalOpAndShutdown,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"This application has performed an\nillegal\noperation and will be\nshut down.");
 			m_ErrorTbl[1] = new ErrorInfo
 				(ErrorCodeId_Config.SystemErr,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"System Error");
 			m_ErrorTbl[2] = new ErrorInfo
 				(ErrorCodeId_Config.FROMReadErr,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Flash ROM Read Access Error");
 			m_ErrorTbl[3] = new ErrorInfo
 				(ErrorCodeId_Config.FROMWriteErr,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Flash ROM Write Access Error");
 			m_ErrorTbl[4] = new ErrorInfo
 				(ErrorCodeId_Config.MemAccessErr,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Memory Access Error");
 			m_ErrorTbl[5] = new ErrorInfo
 				(ErrorCodeId_Config.ServiceLayerErr,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Service Layer Access Error");
 			m_ErrorTbl[6] = new ErrorInfo
 				(ErrorCodeId_Config.MsgSendError,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"System Error::Message Send Error");
 			m_ErrorTbl[7] = new ErrorInfo
 				(ErrorCodeId_Config.CreateVersionXmlFileFail,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Can't create xml file for version\ninformation.");	
 			m_ErrorTbl[8] = new ErrorInfo
 				(ErrorCodeId_Config.XmlAccessErr,
-				Scpi.ErrorEventCode.DEVICE_SPECIFIC_ERROR,
+				Scpi.ErrorEventCode.DeviceSpecificError,
 				"XML File Access Error");	
 
 			//Config App 2007.04.02
 			m_ErrorTbl[84] = new ErrorInfo
 				(ErrorCodeId_Config.ServiceLayerErrorExeDisplay,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Service Layer Access Error");
 
 			//License 2007.06.28
 			m_ErrorTbl[59] = new ErrorInfo
 				(ErrorCodeId_Config.SoftLicenseMemAccessError,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Memory Read Access Error");
 			m_ErrorTbl[60] = new ErrorInfo
 				(ErrorCodeId_Config.OptionInfoMemAccessError,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Memory Read Access Error");
 			m_ErrorTbl[61] = new ErrorInfo
 				(ErrorCodeId_Config.SoftLicenseViewReadError,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Memory Read Access Error");
 			m_ErrorTbl[62] = new ErrorInfo
 				(ErrorCodeId_Config.SgLicenseReadError,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Memory Read Access Error");
 			m_ErrorTbl[65] = new ErrorInfo
 				(ErrorCodeId_Config.SystemViewAccessError,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Memory Read Access Error");
 			m_ErrorTbl[66] = new ErrorInfo
 				(ErrorCodeId_Config.RenewListSoftLicenseAccessError,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Memory Read Access Error");
 
 			//SysInfo,Application 2007.04.23
 			m_ErrorTbl[52] = new ErrorInfo
 				(ErrorCodeId_Config.ComDataMemReadError,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Memory Read Access Error");
 
 			//ParamManager 2007.06.04
 			m_ErrorTbl[80] = new ErrorInfo
 				(ErrorCodeId_Config.MemoryReadErrorExePmod,
-				Scpi.ErrorEventCode.DEVICE_SPECIFIC_ERROR,
+				Scpi.ErrorEventCode.DeviceSpecificError,
 				"Memory Read Access Error");
 			m_ErrorTbl[81] = new ErrorInfo
 				(ErrorCodeId_Config.MemoryReadErrorLastParam,
-				Scpi.ErrorEventCode.DEVICE_SPECIFIC_ERROR,
+				Scpi.ErrorEventCode.DeviceSpecificError,
 				"Memory Read Access Error");
 			m_ErrorTbl[82] = new ErrorInfo
 				(ErrorCodeId_Config.MemoryWriteErrorExePmod,
-				Scpi.ErrorEventCode.DEVICE_SPECIFIC_ERROR,
+				Scpi.ErrorEventCode.DeviceSpecificError,
 				"Memory Write Access Error");
 			m_ErrorTbl[83] = new ErrorInfo
 				(ErrorCodeId_Config.MemoryWriteErrorLastParam,
-				Scpi.ErrorEventCode.DEVICE_SPECIFIC_ERROR,
+				Scpi.ErrorEventCode.DeviceSpecificError,
 				"Memory Write Access Error");
 
 
 			//version constract error
 			m_ErrorTbl[63] = new ErrorInfo
 				(ErrorCodeId_Config.SoftwareVersionAccessError,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"XML File Access Error");
 			m_ErrorTbl[64] = new ErrorInfo
 				(ErrorCodeId_Config.SoftwareVersionXSLAccessError,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"XSL File Access Error");
 
 			
 			//app load
 			m_ErrorTbl[47] = new ErrorInfo
 				(ErrorCodeId_Config.AppSwtXmlAccessError,
-				Scpi.ErrorEventCode.DEVICE_SPECIFIC_ERROR,
+				Scpi.ErrorEventCode.DeviceSpecificError,
 				"XML File Access Error");
 			m_ErrorTbl[48] = new ErrorInfo
 				(ErrorCodeId_Config.AppSwtXmlFormatError,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"XML File Format Error");
 
 			//hardinfo
 			m_ErrorTbl[51] = new ErrorInfo
 				(ErrorCodeId_Config.XmlAccessErrorBoardRev,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"XML File Access Error");
 
 			//FPGA
 			m_ErrorTbl[71] = new ErrorInfo
 				(ErrorCodeId_Config.FpgaVersionXmlAccessError,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"XML File Access Error");
 
 			// Config AppCommand用
 			m_ErrorTbl[93] = new ErrorInfo
 				(ErrorCodeId_Config.XMLErrorLastParamConfig,
-				Scpi.ErrorEventCode.DEVICE_SPECIFIC_ERROR,
+				Scpi.ErrorEventCode.DeviceSpecificError,
 				"XML File Access Error");
 			m_ErrorTbl[94] = new ErrorInfo
 				(ErrorCodeId_Config.XMLErrorSaveRecall,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"XML File Access Error");
 
 			//ConfigAppError immidiate
 			m_ErrorTbl[85] = new ErrorInfo
 				(
 				ErrorCodeId_Config.SystemErrorConfigAppCmdScreenClose,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"System Error"
 				);
 			m_ErrorTbl[86] = new ErrorInfo
 				(
 				ErrorCodeId_Config.SystemErrorConfigAppCmdScreenOpen,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"System Error"
 				);
 			m_ErrorTbl[87] = new ErrorInfo
 				(
 				ErrorCodeId_Config.SystemErrorConfigAppmgrSendNotify,
-				Scpi.ErrorEventCode.DEVICE_SPECIFIC_ERROR,
+				Scpi.ErrorEventCode.DeviceSpecificError,
 				"System Error"
 				);
 			m_ErrorTbl[88] = new ErrorInfo
 				(
 				ErrorCodeId_Config.SystemErrorConfigParameterSet,
-				Scpi.ErrorEventCode.DEVICE_SPECIFIC_ERROR,
+				Scpi.ErrorEventCode.DeviceSpecificError,
 				"System Error"
 				);
 
 			m_ErrorTbl[9] = new ErrorInfo
 				(ErrorCodeId_Config.InLoading,
-				Scpi.ErrorEventCode.PARAMETER_CONFLICTCS,
+				Scpi.ErrorEventCode.SettingsConflict,
 				"Not available in Application Loading");
 			m_ErrorTbl[10] = new ErrorInfo
 				(ErrorCodeId_Config.RangeError,
-				Scpi.ErrorEventCode.PARAMETER_OUTSIDE_RANGEOR,
+				Scpi.ErrorEventCode.DataOutOfRange,
 				"Input value out of range");
 			// The limits here are display text only; this class checks no range. Keep them in step
 			// with wherever the port is validated.
 			m_ErrorTbl[11] = new ErrorInfo
 				(ErrorCodeId_Config.EthernetPortOut,
-				Scpi.ErrorEventCode.PARAMETER_OUTSIDE_RANGEOR,
+				Scpi.ErrorEventCode.DataOutOfRange,
 				"Input value out of range\nMax limit = 65535 \nMin limit = 49152");
 			// The address limits are text only, as with the Ethernet port entry.
 			m_ErrorTbl[12] = new ErrorInfo
 				(ErrorCodeId_Config.GPIBAddressOut,
-				Scpi.ErrorEventCode.PARAMETER_OUTSIDE_RANGEOR,
+				Scpi.ErrorEventCode.DataOutOfRange,
 				"Input value out of range\nMax limit = 30    \nMin limit = 0");
 			m_ErrorTbl[13] = new ErrorInfo
 				(ErrorCodeId_Config.DataNotFoundError,
-				Scpi.ErrorEventCode.EXECUTION_ERROR,
+				Scpi.ErrorEventCode.ExecutionError,
 				"Execution error data not found");
 
 			//2007.05.30 add 2
 			m_ErrorTbl[14] = new ErrorInfo
 				(ErrorCodeId_Config.DiskFull,
-				Scpi.ErrorEventCode.EXECUTION_ERROR,
+				Scpi.ErrorEventCode.ExecutionError,
 				"Selected device full");
 			m_ErrorTbl[15] = new ErrorInfo
 				(ErrorCodeId_Config.NoMediaError,
-				Scpi.ErrorEventCode.MEDIA_NOT_PRESENT,
+				Scpi.ErrorEventCode.MissingMedia,
 				"No external storage device");
 			m_ErrorTbl[16] = new ErrorInfo
 				(ErrorCodeId_Config.MediaProtected,
-				Scpi.ErrorEventCode.EXECUTION_ERROR,
+				Scpi.ErrorEventCode.ExecutionError,
 				"Operation failed because write protected");
 			m_ErrorTbl[17] = new ErrorInfo
 				(ErrorCodeId_Config.NoFile,
-				Scpi.ErrorEventCode.EXECUTION_ERROR,
+				Scpi.ErrorEventCode.ExecutionError,
 				"File not found");
 			m_ErrorTbl[18] = new ErrorInfo
 				(ErrorCodeId_Config.ReadWriteError,
-				Scpi.ErrorEventCode.EXECUTION_ERROR,
+				Scpi.ErrorEventCode.ExecutionError,
 				"Read/Write Error");
 			m_ErrorTbl[19] = new ErrorInfo
 				(ErrorCodeId_Config.NoFormatted,
-				Scpi.ErrorEventCode.MEDIA_UNFORMATTED,
+				Scpi.ErrorEventCode.CorruptMedia,
 				"Media is not formatted");
 			m_ErrorTbl[20] = new ErrorInfo
 				(ErrorCodeId_Config.DiffModel,
-				Scpi.ErrorEventCode.DEVICE_SPECIFIC_ERROR,
+				Scpi.ErrorEventCode.DeviceSpecificError,
 				"The model of the main instrument\nis different.");
 			m_ErrorTbl[21] = new ErrorInfo
 				(ErrorCodeId_Config.NoOption,
-				Scpi.ErrorEventCode.DEVICE_SPECIFIC_ERROR,
+				Scpi.ErrorEventCode.DeviceSpecificError,
 				"The option configuration is\ndifferent." );
 			m_ErrorTbl[22] = new ErrorInfo
 				(ErrorCodeId_Config.NoSetOption,
-				Scpi.ErrorEventCode.QUERY_ERROR,
+				Scpi.ErrorEventCode.QueryError,
 				"Other error");
 			m_ErrorTbl[36] = new ErrorInfo
 				(ErrorCodeId_Config.OptionRegstErr,
-				Scpi.ErrorEventCode.QUERY_ERROR,
+				Scpi.ErrorEventCode.QueryError,
 				"Other error");
 			m_ErrorTbl[23] = new ErrorInfo
 				(ErrorCodeId_Config.Undefined,
-				Scpi.ErrorEventCode.COMMAND_HEADER_ERROR,
+				Scpi.ErrorEventCode.CommandHeaderError,
 				"Command header undefined");
 			m_ErrorTbl[24] = new ErrorInfo
 				(ErrorCodeId_Config.DevNotFoundErr,
-				Scpi.ErrorEventCode.EXECUTION_ERROR,
+				Scpi.ErrorEventCode.ExecutionError,
 				"No external storage device");
 			m_ErrorTbl[54] = new ErrorInfo
 				(ErrorCodeId_Config.DeviceNotFound,
-				Scpi.ErrorEventCode.EXECUTION_ERROR,
+				Scpi.ErrorEventCode.ExecutionError,
 				"No external storage device");
 			m_ErrorTbl[55] = new ErrorInfo
 				(ErrorCodeId_Config.FolderNotFound,
-				Scpi.ErrorEventCode.FILE_NAME_NOT_FOUND,
+				Scpi.ErrorEventCode.FileNameNotFound,
 				"Folder not found");
 			m_ErrorTbl[25] = new ErrorInfo
 				(ErrorCodeId_Config.DecryptionErr,
-				Scpi.ErrorEventCode.DEVICE_SPECIFIC_ERROR,
+				Scpi.ErrorEventCode.DeviceSpecificError,
 				"It failed in the decryption of the\nlicense file.");
 			m_ErrorTbl[26] = new ErrorInfo
 				(ErrorCodeId_Config.ParamErr,
-				Scpi.ErrorEventCode.QUERY_ERROR,
+				Scpi.ErrorEventCode.QueryError,
 				"Other error");
 			m_ErrorTbl[27] = new ErrorInfo
 				(ErrorCodeId_Config.AppNotFoundErr,
-				Scpi.ErrorEventCode.QUERY_ERROR,
+				Scpi.ErrorEventCode.QueryError,
 				"Other error");
 			m_ErrorTbl[28] = new ErrorInfo
 				(ErrorCodeId_Config.ReadOnlyErr,
-				Scpi.ErrorEventCode.EXECUTION_ERROR,
+				Scpi.ErrorEventCode.ExecutionError,
 				"Operation failed because write protected");
 			m_ErrorTbl[29] = new ErrorInfo
 				(ErrorCodeId_Config.NoInstInfoFileErr,
-				Scpi.ErrorEventCode.EXECUTION_ERROR,
+				Scpi.ErrorEventCode.ExecutionError,
 				"The installation execution file is\nnot found.");
 			m_ErrorTbl[30] = new ErrorInfo
 				(ErrorCodeId_Config.NoLiceInfoFileErr,
-				Scpi.ErrorEventCode.EXECUTION_ERROR,
+				Scpi.ErrorEventCode.ExecutionError,
 				"The license file is not found.");
 			m_ErrorTbl[31] = new ErrorInfo
 				(ErrorCodeId_Config.BrokenLiceInfoFileErr,
-				Scpi.ErrorEventCode.DEVICE_SPECIFIC_ERROR,
+				Scpi.ErrorEventCode.DeviceSpecificError,
 				"The specified file is not\nlicense file.");
 			m_ErrorTbl[32] = new ErrorInfo
 				(ErrorCodeId_Config.NoLiceAppErr,
-				Scpi.ErrorEventCode.PARAMETER_CONFLICTCS,
+				Scpi.ErrorEventCode.SettingsConflict,
 				"The specified application software\ndoesn't have the license.");
 			m_ErrorTbl[33] = new ErrorInfo
 				(ErrorCodeId_Config.AppRegstErr,
-				Scpi.ErrorEventCode.PARAMETER_CONFLICTCS,
+				Scpi.ErrorEventCode.SettingsConflict,
 				"The specified application software\nhas already been registered.");
 			m_ErrorTbl[34] = new ErrorInfo
 				(ErrorCodeId_Config.NoAppRegstErr,
-				Scpi.ErrorEventCode.PARAMETER_CONFLICTCS,
+				Scpi.ErrorEventCode.SettingsConflict,
 				"The specified application software\nis not registered.");
 			m_ErrorTbl[35] = new ErrorInfo
 				(ErrorCodeId_Config.FunctionFullErr,
-				Scpi.ErrorEventCode.PARAMETER_CONFLICTCS,
+				Scpi.ErrorEventCode.SettingsConflict,
 				"The specified application has already been registered.");
 			m_ErrorTbl[37] = new ErrorInfo
 				(ErrorCodeId_Config.MechaSwRegstErr,
-				Scpi.ErrorEventCode.PARAMETER_CONFLICTCS,
+				Scpi.ErrorEventCode.SettingsConflict,
 				"The specified Mechanical Switch is\nnot set.");
 			m_ErrorTbl[38] = new ErrorInfo
 				(ErrorCodeId_Config.FolderMakeErr,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"It fails in making the folder.");
 			m_ErrorTbl[39] = new ErrorInfo
 				(ErrorCodeId_Config.FolderNumErr,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"It failed in the confirmation of\nthe number of files.");
 			m_ErrorTbl[40] = new ErrorInfo
 				(ErrorCodeId_Config.FileNumLimtErr,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"A save file number reached the maximum.");
 			m_ErrorTbl[41] = new ErrorInfo
 				(ErrorCodeId_Config.MakeCopyScreenErr,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Screen Hard Copy failed");
 			m_ErrorTbl[97] = new ErrorInfo
 				(ErrorCodeId_Config.InsufficientData,
-				Scpi.ErrorEventCode.INSUFFICIENT_PARAMETERSQ,
+				Scpi.ErrorEventCode.MissingParameter,
 				"Incorrect parameter count" );
 			m_ErrorTbl[98] = new ErrorInfo
 				(ErrorCodeId_Config.InvalidStringData,
-				Scpi.ErrorEventCode.STRING_DATA_ERROR,
+				Scpi.ErrorEventCode.StringDataError,
 				"Incorrect string data");
 			m_ErrorTbl[99] = new ErrorInfo
 				(ErrorCodeId_Config.InvalidNumericData,
-				Scpi.ErrorEventCode.NUMERIC_DATA_ERROR,
+				Scpi.ErrorEventCode.NumericDataError,
 				"Incorrect numeric data");
 
 
 			//2007.06.05 add 3
 			m_ErrorTbl[42] = new ErrorInfo
 				(ErrorCodeId_Config.AppSoftwareRegisted,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"The application software is\nregistered in all functions.");
 			m_ErrorTbl[43] = new ErrorInfo
 				(ErrorCodeId_Config.HardOptionIllegal,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"The number of hard option information\nis illegal.");
 			m_ErrorTbl[44] = new ErrorInfo
 				(ErrorCodeId_Config.WaitReactivated,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Wait for restarting automatically.");
 			m_ErrorTbl[45] = new ErrorInfo
 				(ErrorCodeId_Config.CheckedFileMove,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Do you move selected file?\nAt the move destination");
 			m_ErrorTbl[46] = new ErrorInfo
 				(ErrorCodeId_Config.CheckedFileCopy,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Do you copy selected file?\nAt the copy destination");
 			m_ErrorTbl[50] = new ErrorInfo
 				(ErrorCodeId_Config.AppSoftwareNotFound,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"The specified application software\nis not found.");
 			m_ErrorTbl[53] = new ErrorInfo
 				(ErrorCodeId_Config.ComEthenetNotAble,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Ethernet information was not able\nto be acquired from the system.");
 
 
 			//2007.06.08 add 4
 			m_ErrorTbl[56] = new ErrorInfo
 				(ErrorCodeId_Config.FileListFailed,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"It failed in the acquisition of\nthe file list.");
 			m_ErrorTbl[57] = new ErrorInfo
 				(ErrorCodeId_Config.InstallExeNotFound,
-				Scpi.ErrorEventCode.EXECUTION_ERROR,
+				Scpi.ErrorEventCode.ExecutionError,
 				"The installation execution file is\nnot found.");
 			m_ErrorTbl[58] = new ErrorInfo
 				(ErrorCodeId_Config.InstallFileCopyFail,
-				Scpi.ErrorEventCode.DEVICE_SPECIFIC_ERROR,
+				Scpi.ErrorEventCode.DeviceSpecificError,
 				"It failed in the copy of the\ninstallation file.");
 			m_ErrorTbl[67] = new ErrorInfo
 				(ErrorCodeId_Config.SoftLicenseUninstalled,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"No software license can be\nuninstalled. Uninstall is ended.");
 			m_ErrorTbl[68] = new ErrorInfo
 				(ErrorCodeId_Config.SgWaveformUninstalled,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"No SG Wavefoarm license can be\nuninstalled.\nUninstall is ended." );
 			m_ErrorTbl[69] = new ErrorInfo
 				(ErrorCodeId_Config.ApplicationUninstalled,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"No application software can be\nuninstalled.\nUninstall is ended.");
 			m_ErrorTbl[70] = new ErrorInfo
 				(ErrorCodeId_Config.FolderNotSelected,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"There is no folder that can be\nselected.");
 			m_ErrorTbl[72] = new ErrorInfo
 				(ErrorCodeId_Config.FileProtectedCannotCopy,
-				Scpi.ErrorEventCode.EXECUTION_ERROR,
+				Scpi.ErrorEventCode.ExecutionError,
 				"Operation failed because write protected");
 			m_ErrorTbl[73] = new ErrorInfo
 				(ErrorCodeId_Config.FileProtectedCannotMove,
-				Scpi.ErrorEventCode.EXECUTION_ERROR,
+				Scpi.ErrorEventCode.ExecutionError,
 				"Operation failed because write protected");
 			m_ErrorTbl[74] = new ErrorInfo
 				(ErrorCodeId_Config.FileNotFound,
-				Scpi.ErrorEventCode.FILE_NAME_NOT_FOUND,
+				Scpi.ErrorEventCode.FileNameNotFound,
 				"File not found");
 			m_ErrorTbl[75] = new ErrorInfo
 				(ErrorCodeId_Config.FileFolderMoveCopyFail,
-				Scpi.ErrorEventCode.DEVICE_SPECIFIC_ERROR,
+				Scpi.ErrorEventCode.DeviceSpecificError,
 				"It failed in movement/copy of the\nfile and the folder.");
 			m_ErrorTbl[76] = new ErrorInfo
 				(ErrorCodeId_Config.AdditionFileFail,
-				Scpi.ErrorEventCode.DEVICE_SPECIFIC_ERROR,
+				Scpi.ErrorEventCode.DeviceSpecificError,
 				"It failed in the acquisition of\naddition file information.");
 			m_ErrorTbl[77] = new ErrorInfo
 				(ErrorCodeId_Config.FileFolderDeleteFail,
-				Scpi.ErrorEventCode.DEVICE_SPECIFIC_ERROR,
+				Scpi.ErrorEventCode.DeviceSpecificError,
 				"It failed in the deletion of the\nfile and the folder.");
 			m_ErrorTbl[78] = new ErrorInfo
 				(ErrorCodeId_Config.FileProtectChangeFail,
-				Scpi.ErrorEventCode.DEVICE_SPECIFIC_ERROR,
+				Scpi.ErrorEventCode.DeviceSpecificError,
 				"It failed in the protecting change\nof the file." );
 
 			//2007.06.11 add 5
 			m_ErrorTbl[95] = new ErrorInfo
 				(ErrorCodeId_Config.SystemInfoPreservationFail,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"It failed in the preservation of\nSystem Information.");
 			m_ErrorTbl[96] = new ErrorInfo
 				(ErrorCodeId_Config.AppLoadErr,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Loading application failed.");
 			m_ErrorTbl[79] = new ErrorInfo
 				(ErrorCodeId_Config.FileProtectDeleteFail,
-				Scpi.ErrorEventCode.EXECUTION_ERROR,
+				Scpi.ErrorEventCode.ExecutionError,
 				"Operation failed because write protected");
 			// Slot 131 sits among lower slots; placement only needs to match the id's value.
 			m_ErrorTbl[131] = new ErrorInfo
 				(ErrorCodeId_Config.FileProtectOverWrite,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"The operation was rejected because of\nthe presence of protected file.");
 			m_ErrorTbl[89] = new ErrorInfo
 				(ErrorCodeId_Config.FileExtError,
-				Scpi.ErrorEventCode.QUERY_ERROR,
+				Scpi.ErrorEventCode.QueryError,
 				"Other error");
 			m_ErrorTbl[90] = new ErrorInfo
 				(ErrorCodeId_Config.FileNotSelect,
-				Scpi.ErrorEventCode.FILE_NAME_NOT_FOUND,
+				Scpi.ErrorEventCode.FileNameNotFound,
 				"The file has not been selected.");
 			m_ErrorTbl[91] = new ErrorInfo
 				(ErrorCodeId_Config.MoveDeviceNotFound,
-				Scpi.ErrorEventCode.MEDIA_NOT_PRESENT,
+				Scpi.ErrorEventCode.MissingMedia,
 				"No external storage device");
 			m_ErrorTbl[92] = new ErrorInfo
 				(ErrorCodeId_Config.DestinationProtected,
-				Scpi.ErrorEventCode.EXECUTION_ERROR,
+				Scpi.ErrorEventCode.ExecutionError,
 				"Operation failed because write protected");
 
 			//2007.06.13 add 6
 			m_ErrorTbl[100] = new ErrorInfo
 				(ErrorCodeId_Config.SystemResetMsg,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Warning-system reset deletes user data in D:\nExecute system reset?");
 			m_ErrorTbl[101] = new ErrorInfo
 				(ErrorCodeId_Config.SystemResetNow,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"System reset is being executed.\nPlease wait");
 			m_ErrorTbl[110] = new ErrorInfo
 				(ErrorCodeId_Config.AdditionFileWarning,
-				Scpi.ErrorEventCode.EXECUTION_ERROR,
+				Scpi.ErrorEventCode.ExecutionError,
 				"File not found");
 			m_ErrorTbl[111] = new ErrorInfo
 				(ErrorCodeId_Config.AdditionFolderWarning,
-				Scpi.ErrorEventCode.EXECUTION_ERROR,
+				Scpi.ErrorEventCode.ExecutionError,
 				"File not found");
 			m_ErrorTbl[112] = new ErrorInfo
 				(ErrorCodeId_Config.SelectSoftwareLicenseWarning,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Please select the software license.");
 			m_ErrorTbl[113] = new ErrorInfo
 				(ErrorCodeId_Config.SelectSgWaveformLicenseWarning,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Please select SG Waveform license.");
 			m_ErrorTbl[114] = new ErrorInfo
 				(ErrorCodeId_Config.SelectApplicationWarning,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Please select the application\nsoftware.");
 			m_ErrorTbl[115] = new ErrorInfo
 				(ErrorCodeId_Config.InstallWarning,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Installation is executed.");
 			m_ErrorTbl[116] = new ErrorInfo
 				(ErrorCodeId_Config.UninstallWarning,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Uninstallation is executed.");
 			m_ErrorTbl[117] = new ErrorInfo
 				(ErrorCodeId_Config.UnloadApplicationWarning,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"The selected application software\nis unloaded.\nDo you execute it?");
 			m_ErrorTbl[118] = new ErrorInfo
 				(ErrorCodeId_Config.UninstallSgWavefromWarning,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Do you uninstall a selected\nSG Waveform license?");
 			m_ErrorTbl[119] = new ErrorInfo
 				(ErrorCodeId_Config.UninstallSoftwareLicenseWarning,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Do you uninstall a selected\napplication software license?" );
 			m_ErrorTbl[123] = new ErrorInfo
 				(ErrorCodeId_Config.UninstallApplicationWarning,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Do you uninstall a selected\napplication software?");
 			m_ErrorTbl[121] = new ErrorInfo
 				(ErrorCodeId_Config.InstallSgWavefromWarning,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Do you install a selected\nSG Waveform license?");
 			m_ErrorTbl[122] = new ErrorInfo
 				(ErrorCodeId_Config.InstallSoftwareLicenseWarning,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Do you install a selected\napplication software license?" );
 			m_ErrorTbl[120] = new ErrorInfo
 				(ErrorCodeId_Config.InstallApplicationWarning,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Do you install an application software?");
 
 			// Add 2007.09.01
 			m_ErrorTbl[124] = new ErrorInfo
 				(ErrorCodeId_Config.SwitchFunctionOfUSBBWarning,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"The function of USB(B) is switched, confirm no problem in the operation.");
 
 			// Add 2007.07.05
 			m_ErrorTbl[125] = new ErrorInfo
 				(ErrorCodeId_Config.SysinfoSaveMsg,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"System Information file is\npreserved now.");
 			m_ErrorTbl[126] = new ErrorInfo
 				(ErrorCodeId_Config.IndexNotSetErr,
-				Scpi.ErrorEventCode.DEVICE_SPECIFIC_ERROR,
+				Scpi.ErrorEventCode.DeviceSpecificError,
 				"The specified SGWave License is not set.");
 
 			m_ErrorTbl[102] = new ErrorInfo
 				(ErrorCodeId_Config.FileFolderCannotDeleted,
-				Scpi.ErrorEventCode.EXECUTION_ERROR,
+				Scpi.ErrorEventCode.ExecutionError,
 				"File or folder was not deleted.");
 			m_ErrorTbl[103] = new ErrorInfo
 				(ErrorCodeId_Config.FolderSameName,
-				Scpi.ErrorEventCode.QUERY_ERROR,
+				Scpi.ErrorEventCode.QueryError,
 				"Other error");
 			m_ErrorTbl[104] = new ErrorInfo
 				(ErrorCodeId_Config.ApplicationNotSet,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Selected item is empty.");
 
 			m_ErrorTbl[127] = new ErrorInfo
 				(ErrorCodeId_Config.LicenseRegstErr,
-				Scpi.ErrorEventCode.DEVICE_SPECIFIC_ERROR,
+				Scpi.ErrorEventCode.DeviceSpecificError,
 				"The specified License is not set.");
 			m_ErrorTbl[128] = new ErrorInfo
 				(ErrorCodeId_Config.IsOptInstSkip,
-				Scpi.ErrorEventCode.DEVICE_SPECIFIC_ERROR,
+				Scpi.ErrorEventCode.DeviceSpecificError,
 				"The same option number of the kind of exists.\nThe installation of the option number was skipped.");
 			m_ErrorTbl[129] = new ErrorInfo
 				(ErrorCodeId_Config.NoLisenseErr,
-				Scpi.ErrorEventCode.DEVICE_SPECIFIC_ERROR,
+				Scpi.ErrorEventCode.DeviceSpecificError,
 				"No Lisense Data");
 			m_ErrorTbl[130] = new ErrorInfo
 				(ErrorCodeId_Config.LicenseNumLimtErr,
-				Scpi.ErrorEventCode.DEVICE_SPECIFIC_ERROR,
+				Scpi.ErrorEventCode.DeviceSpecificError,
 				"A license number reached the maximum.");
 
 			m_ErrorTbl[132] = new ErrorInfo
 				(ErrorCodeId_Config.AddInNoUnload,
-				Scpi.ErrorEventCode.DEVICE_SPECIFIC_ERROR,
+				Scpi.ErrorEventCode.DeviceSpecificError,
 				"Unload cannot do the add-in application.");
 			m_ErrorTbl[133] = new ErrorInfo
 				(ErrorCodeId_Config.AppUnLoadErr,
-				Scpi.ErrorEventCode.DEVICE_SPECIFIC_ERROR,
+				Scpi.ErrorEventCode.DeviceSpecificError,
 				"Unloading application failed.\nThere is a possibility for the application to have some troubles.");
 			m_ErrorTbl[105] = new ErrorInfo
 				(ErrorCodeId_Config.AddInNoChange,
-				Scpi.ErrorEventCode.DEVICE_SPECIFIC_ERROR,
+				Scpi.ErrorEventCode.DeviceSpecificError,
 				"Moving cannot do the add-in application.");
 
 			m_ErrorTbl[134] = new ErrorInfo
 				(ErrorCodeId_Config.InstCompleted,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"The install processing was completed.");
 			m_ErrorTbl[135] = new ErrorInfo
 				(ErrorCodeId_Config.UninstCompleted,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"The uninstall processing was completed.");
 			m_ErrorTbl[136] = new ErrorInfo
 				(ErrorCodeId_Config.FileCopyCompleted,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"The file copy processing was completed.");
 			m_ErrorTbl[137] = new ErrorInfo
 				(ErrorCodeId_Config.FileMoveCompleted,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"The file move processing was completed.");
 			m_ErrorTbl[138] = new ErrorInfo
 				(ErrorCodeId_Config.RecallLicenseError,
-				Scpi.ErrorEventCode.DEVICE_SPECIFIC_ERROR,
+				Scpi.ErrorEventCode.DeviceSpecificError,
 				"Recall cannot be done because of the license or option error.");
 			m_ErrorTbl[139] = new ErrorInfo
 				(ErrorCodeId_Config.RecallErrorNoRun,
-				Scpi.ErrorEventCode.DEVICE_SPECIFIC_ERROR,
+				Scpi.ErrorEventCode.DeviceSpecificError,
 				"It failed in recalling the file.");
 			m_ErrorTbl[140] = new ErrorInfo
 				(ErrorCodeId_Config.InstallFail,
-				Scpi.ErrorEventCode.DEVICE_SPECIFIC_ERROR,
+				Scpi.ErrorEventCode.DeviceSpecificError,
 				"Install failed.");
 			m_ErrorTbl[141] = new ErrorInfo
 				(ErrorCodeId_Config.Installing,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Installing...");
 			m_ErrorTbl[143] = new ErrorInfo
 				(ErrorCodeId_Config.Recalling,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Recalling...");
 			m_ErrorTbl[142] = new ErrorInfo
 				(ErrorCodeId_Config.Saving,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"Saving...");
 			m_ErrorTbl[144] = new ErrorInfo
 				(ErrorCodeId_Config.InstallRebooting,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"It is necessary to reboot to set it effectively.\nDo you reboot?");
 
 			// add 2007.10.11
 			m_ErrorTbl[106] = new ErrorInfo
 				(ErrorCodeId_Config.RefSignalInternal,
-				Scpi.ErrorEventCode.DEVICE_SPECIFIC_ERROR,
+				Scpi.ErrorEventCode.DeviceSpecificError,
 				"Not available when Reference Signal is set to Fixed to Internal.");
 			
 			m_ErrorTbl[107] = new ErrorInfo
 				(ErrorCodeId_Config.HardwareVersionAccessError,
-				Scpi.ErrorEventCode.OPERATION_COMPLETE,
+				Scpi.ErrorEventCode.OperationComplete,
 				"XML File Access Error");				
 			
 			// add 2007.11.15
 			m_ErrorTbl[108] = new ErrorInfo
 				(ErrorCodeId_Config.InvalidInAutoMeasure,
-				Scpi.ErrorEventCode.IN_AUTO_MEASURE,
+				Scpi.ErrorEventCode.Invalid_In_Auto_Measure,
 				"Invalid In Auto Measure.");
 
 			m_ErrorTbl[109] = new ErrorInfo
 				(ErrorCodeId_Config.InvalidInCalibration,
-				Scpi.ErrorEventCode.IN_CALIBRATION_EXECUTING,
+				Scpi.ErrorEventCode.Invalid_In_Calibration_Executing,
 				"Invalid In Calibration Executing.");
 		}
 
@@ -791,7 +791,7 @@ namespace ConfigLib
 				// m_ViewMsg is a single shared object, and every send overwrites its type and Obj.
 				// The type must be set right before SendToView, or the view gets whatever the
 				// previous call left there.
-				m_ViewMsg.SaViewMsgType = ViewMsgType.Error;				//送るメッセージの種類
+				m_ViewMsg.SaViewMsgType = ViewMsgType.ERROR;				//送るメッセージの種類
 				//UIに送る
 				SendErrorToView( strErrorMessage, strMsg );
 				
@@ -876,7 +876,7 @@ namespace ConfigLib
 			{
 				if( strErrorMessage != "" )	//メッセージがあった場合
 				{
-					m_ViewMsg.SaViewMsgType = ViewMsgType.Error;				//送るメッセージの種類
+					m_ViewMsg.SaViewMsgType = ViewMsgType.ERROR;				//送るメッセージの種類
 					//UIに送る
 					SendErrorToView( strErrorMessage, strMsg );
 				
@@ -917,7 +917,7 @@ namespace ConfigLib
 			// Text sent directly is shown only. This path writes no log line.
 			if( message != "" )	//メッセージがあった場合
 			{
-				m_ViewMsg.SaViewMsgType = ViewMsgType.Error;			//送るメッセージの種類
+				m_ViewMsg.SaViewMsgType = ViewMsgType.ERROR;			//送るメッセージの種類
 				SendErrorToView( message, addinfo );					//UIに送る
 			}
 		}
@@ -932,7 +932,7 @@ namespace ConfigLib
 			string strMessage = GetErrorMessage( code );
 			if( strMessage != "" )	//メッセージがあった場合
 			{
-				m_ViewMsg.SaViewMsgType = ViewMsgType.Message;		//送るメッセージの種類
+				m_ViewMsg.SaViewMsgType = ViewMsgType.MESSAGE;		//送るメッセージの種類
 				// The string overload sets the type to Message again, so the assignment above has
 				// no lasting effect on its own.
 				SendMessage( strMessage );							//UIに送る
@@ -950,7 +950,7 @@ namespace ConfigLib
 			string strMessage = GetErrorMessage( code );
 			if( strMessage != "" )	//メッセージがあった場合
 			{
-				m_ViewMsg.SaViewMsgType = ViewMsgType.Message;
+				m_ViewMsg.SaViewMsgType = ViewMsgType.MESSAGE;
 				// The string overload sets the type to Message again before sending.
 				SendMessage( strMessage, addinfo );
 			}
@@ -973,7 +973,7 @@ namespace ConfigLib
 		public static void SendMessage( string message, string addmessage )
 		{
 			// メッセージ表示を行うようにする
-			m_ViewMsg.SaViewMsgType = ViewMsgType.Message;		//送るメッセージの種類
+			m_ViewMsg.SaViewMsgType = ViewMsgType.MESSAGE;		//送るメッセージの種類
 			SendErrorToView( message, addmessage );				//UIに送る
 		}
 		
@@ -1008,7 +1008,7 @@ namespace ConfigLib
 				// The command string is read before the view send and reused in the log line, so
 				// both record the same command.
 				string strRemoteCommand = m_Platform.Remote.GetCommandString();
-				m_ViewMsg.SaViewMsgType = ViewMsgType.Error;				//送るメッセージの種類
+				m_ViewMsg.SaViewMsgType = ViewMsgType.ERROR;				//送るメッセージの種類
 				//UIに送る
  				SendErrorToViewRemote( strRemoteCommand, strErrorMessage );
 				// The remote error code comes from the same table slot as the text. It is set
@@ -1030,7 +1030,7 @@ namespace ConfigLib
 			//ErrorCodeIdからメッセージを取得する
 			if(Msg1 != "")	//メッセージがあった場合
 			{
-				m_ViewMsg.SaViewMsgType = ViewMsgType.Error;				//送るメッセージの種類
+				m_ViewMsg.SaViewMsgType = ViewMsgType.ERROR;				//送るメッセージの種類
 				//UIに送る
 
 				MessageInfo	msginfo = new MessageInfo(Msg1, Msg2);
@@ -1074,7 +1074,7 @@ namespace ConfigLib
 			if( strErrorMessage != "" )	//メッセージがあった場合
 			{
 				string strRemoteCommand = m_Platform.Remote.GetCommandString();
-				m_ViewMsg.SaViewMsgType = ViewMsgType.Error;				//送るメッセージの種類
+				m_ViewMsg.SaViewMsgType = ViewMsgType.ERROR;				//送るメッセージの種類
 				//UIに送る
 				SendErrorToViewRemote( strRemoteCommand, addMsg );
 				m_Platform.SetScpiErrorEventCode( GetScpiErrorEventCode( code ) );
@@ -1114,7 +1114,7 @@ namespace ConfigLib
 			if( strMessage != "" )	//メッセージがあった場合
 			{
 				string strRemoteCommand = m_Platform.Remote.GetCommandString();
-				m_ViewMsg.SaViewMsgType = ViewMsgType.Message;				//送るメッセージの種類
+				m_ViewMsg.SaViewMsgType = ViewMsgType.MESSAGE;				//送るメッセージの種類
 				//UIに送る
 				SendErrorToViewRemote( strRemoteCommand, strMessage );
 				m_Platform.SetScpiErrorEventCode( GetScpiErrorEventCode( code ) );
@@ -1134,7 +1134,7 @@ namespace ConfigLib
 			//ErrorCodeIdからメッセージを取得する
 			if(Msg1 != "")	//メッセージがあった場合
 			{
-				m_ViewMsg.SaViewMsgType = ViewMsgType.Message;				//送るメッセージの種類
+				m_ViewMsg.SaViewMsgType = ViewMsgType.MESSAGE;				//送るメッセージの種類
 
 				//UIに送る
 				MessageInfo	msginfo = new MessageInfo(Msg1, Msg2);
@@ -1176,7 +1176,7 @@ namespace ConfigLib
 			if( strMessage != "" )	//メッセージがあった場合
 			{
 				string strRemoteCommand = m_Platform.Remote.GetCommandString();
-				m_ViewMsg.SaViewMsgType = ViewMsgType.Message;				//送るメッセージの種類
+				m_ViewMsg.SaViewMsgType = ViewMsgType.MESSAGE;				//送るメッセージの種類
 				//UIに送る
 				SendErrorToViewRemote( strRemoteCommand, addMsg );
 				m_Platform.SetScpiErrorEventCode( GetScpiErrorEventCode( code ) );
@@ -1196,7 +1196,7 @@ namespace ConfigLib
 			// Negative ids and ids above Dummy fall back to OPERATION_COMPLETE rather than
 			// indexing the table.
 			if(code > ErrorCodeId_Config.Dummy || code < 0)
-				return Scpi.ErrorEventCode.OPERATION_COMPLETE;
+				return Scpi.ErrorEventCode.OperationComplete;
 
 			return m_ErrorTbl[(int)code].ScpiErrorEventCode;
 		}

@@ -88,6 +88,19 @@ namespace ConfigLib
         }
         #endregion
 
+        #region コンストラクタ
+        /// <summary>
+        /// コンストラクタ: the device names are the drive letters of FileControl.DriveNameAll (a
+        /// device's index there is its drive index).
+        /// </summary>
+        public RemoteSaveRecallPreProcess(Platform platform)
+        {
+            m_Platform = platform;
+            m_szDeviceName = Array.ConvertAll(FileControl.DriveNameAll, name => name.Substring(0, 1));
+            m_DeviceParam = new DocParamList(0, "", false, false, IniLevel.PRESET);
+        }
+        #endregion
+
         #region メソッド
         /// <summary>
         /// リモートリコール時の前処理
@@ -103,7 +116,7 @@ namespace ConfigLib
             System.Collections.ArrayList data,
             out string szFileName)
         {
-            ReturnStatus eReturnStatus = ReturnStatus.Failure;
+            ReturnStatus eReturnStatus = ReturnStatus.FAILURE;
             // The drive index is reset on every call. DeviceNameCheck changes it only when a real
             // device matches, so an omitted device falls back to the default drive.
             m_DeviceParam.Value = FileControl.DefaultDriveIndex;
@@ -111,8 +124,8 @@ namespace ConfigLib
             string szDevice = "";
             bool fileNameCheck = false;
             bool deviceCheck = false;
-            ErrorCode NameError = ErrorCode.None;
-            ErrorCode DeviceError = ErrorCode.None;
+            ErrorCode NameError = ErrorCode.SaveRecall_NoDisk;
+            ErrorCode DeviceError = ErrorCode.SaveRecall_NoDisk;
 
             // Name判定
             szName = (string)data[0];
@@ -134,7 +147,7 @@ namespace ConfigLib
                 // ファイル名作成
                 if (MakeFileName(ref szName))
                 {
-                    eReturnStatus = ReturnStatus.Success;
+                    eReturnStatus = ReturnStatus.SUCCESS;
                 }
             }
             else if (fileNameCheck && (!deviceCheck))
@@ -150,7 +163,7 @@ namespace ConfigLib
             else
             {
                 // FILE[:NAME] and DeviceName Error
-                ErrorControlCommon.SendErrorOnRemote(ErrorCode.DataNotSuse);
+                ErrorControlCommon.SendErrorOnRemote(ErrorCode.RMT_InvalidStringData);
             }
 
             // システムルート名以下のパスに変換した文字列をファイル名にセットする
@@ -173,7 +186,7 @@ namespace ConfigLib
             System.Collections.ArrayList data,
             out string szFileName)
         {
-            ReturnStatus eReturnStatus = ReturnStatus.Failure;
+            ReturnStatus eReturnStatus = ReturnStatus.FAILURE;
             m_DeviceParam.Value = FileControl.DefaultDriveIndex;
             string szName = "";
             string szDevice = "";
@@ -183,8 +196,8 @@ namespace ConfigLib
             {
                 bool fileNameCheck = false;
                 bool deviceCheck = false;
-                ErrorCode NameError = ErrorCode.None;
-                ErrorCode DeviceError = ErrorCode.None;
+                ErrorCode NameError = ErrorCode.SaveRecall_NoDisk;
+                ErrorCode DeviceError = ErrorCode.SaveRecall_NoDisk;
 
                 // Name判定
                 szName = (string)data[0];
@@ -203,7 +216,7 @@ namespace ConfigLib
                     // ファイル名作成
                     if (MakeFileName(ref szName))
                     {
-                        eReturnStatus = ReturnStatus.Success;
+                        eReturnStatus = ReturnStatus.SUCCESS;
                     }
                 }
                 else if (fileNameCheck && (!deviceCheck))
@@ -219,7 +232,7 @@ namespace ConfigLib
                 else
                 {
                     // FILE[:NAME] and DeviceName Error
-                    ErrorControlCommon.SendErrorOnRemote(ErrorCode.DataNotSuse);
+                    ErrorControlCommon.SendErrorOnRemote(ErrorCode.RMT_InvalidStringData);
                 }
 
             }
@@ -228,7 +241,7 @@ namespace ConfigLib
                 // ファイル名作成
                 if (MakeFileName(ref szName))
                 {
-                    eReturnStatus = ReturnStatus.Success;
+                    eReturnStatus = ReturnStatus.SUCCESS;
                 }
             }
 
@@ -258,7 +271,7 @@ namespace ConfigLib
             // A quoted name needs at least its two quote characters.
             if (2 > szData.Length)
             {
-                nErrorCode = ErrorCode.DataNotSuse;
+                nErrorCode = ErrorCode.RMT_InvalidStringData;
                 return false;
             }
 
@@ -279,7 +292,7 @@ namespace ConfigLib
 
             if (!isString && !isString2)
             {
-                nErrorCode = ErrorCode.DataNotSuse;
+                nErrorCode = ErrorCode.RMT_InvalidStringData;
                 bRet = false;
             }
             else if (('"' == szData[0] && '"' == szData[szData.Length - 1]) ||
@@ -293,20 +306,20 @@ namespace ConfigLib
                 if (0 == szData.Length)
                 {
                     // ファイル名が空
-                    nErrorCode = ErrorCode.NonFileName;
+                    nErrorCode = ErrorCode.SaveRecall_SaveFileNameEmpty;
                     bRet = false;
                 }
                 else if (szData.Length > FILENAME_MAX_LENGTH)
                 {
                     // ファイル名長以上
-                    nErrorCode = ErrorCode.DataNotSuse;
+                    nErrorCode = ErrorCode.RMT_InvalidStringData;
                     bRet = false;
                 }
                 // 文字列のチェック
                 else if (!StringCheck(szData))
                 {
                     // 規定外の文字列の場合はエラー
-                    nErrorCode = ErrorCode.DataNotSuse;
+                    nErrorCode = ErrorCode.RMT_InvalidStringData;
                     bRet = false;
                 }
             }
@@ -322,15 +335,14 @@ namespace ConfigLib
         /// <returns>チェック結果</returns>
         private bool DeviceNameCheck(string szData, ref ErrorCode nErrorCode)
         {
-            // Success is set first so the caller sees Success on a valid device. A
-            // device-not-found result leaves it at Success even though false is returned.
-            nErrorCode = ErrorCode.Success;
+            // A device that is not found (or not connected) is reported as no storage device.
+            nErrorCode = ErrorCode.SaveRecall_NoDisk;
 
             // 文字列の長さのチェック
             if (szData.Length > 1)
             {
                 // 文字数が1よりも多い場合はエラー
-                nErrorCode = ErrorCode.DataNotSuse;
+                nErrorCode = ErrorCode.RMT_InvalidStringData;
                 return false;
             }
 
@@ -385,7 +397,7 @@ namespace ConfigLib
                 result = ConfigCommonLib.GetNextFileNameForSave(Header, szFoldrPath, out szName);
                 if (!result)
                 {
-                    ErrorControlCommon.SendErrorOnRemote(ErrorCode.FileMax);
+                    ErrorControlCommon.SendErrorOnRemote(ErrorCode.SaveRecall_FileMaxFull);
                 }
             }
 

@@ -23,6 +23,9 @@ namespace ConfigLib
             EXT_REFCLOCK_SWITCH_10MHZ,      // 10MHz外部参照入力（10MHz基準信号出力操作）
             EXT_REFCLOCK_SWITCH_13MHZ,      // 13MHz外部参照入力（10MHz基準信号出力操作）
             EXT_REFCLOCK_SWITCH_TERM        // 終端設定
+            ,
+            // The on/off values the document stores in the common parameter (ON = _1GHz, OFF = _Off).
+            OFF = EXT_REFCLOCK_SWITCH_10MHZ, ON = EXT_REFCLOCK_SWITCH_13MHZ, _Off = OFF, _1GHz = ON,
         }
 
         /// <summary>

@@ -1228,11 +1228,11 @@ namespace ConfigDoc
             // SpecificInformation when false.
             if (err)
             {
-                vm.SaViewMsgType = ViewMsgType.SpecificErrorMessage;
+                vm.SaViewMsgType = ViewMsgType.ERROR;
             }
             else
             {
-                vm.SaViewMsgType = ViewMsgType.SpecificInformation;
+                vm.SaViewMsgType = ViewMsgType.WARNING;
             }
 
             vm.Obj = inf;

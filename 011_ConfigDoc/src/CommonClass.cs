@@ -144,9 +144,9 @@ namespace ConfigDoc
 			ViewMsg msg = new ViewMsg();
 			//メッセージ型を決める
 			if (err) 
-				msg.SaViewMsgType = ViewMsgType.ErrorMessageView;
+				msg.SaViewMsgType = ViewMsgType.ERROR;
 			else
-				msg.SaViewMsgType = ViewMsgType.WarningMessageView;
+				msg.SaViewMsgType = ViewMsgType.WARNING;
 			msg.Obj = mgf;
 			// メッセージ表示
 			bool ret = m_Platform.SendToView(msg);
@@ -285,7 +285,7 @@ namespace ConfigDoc
 				// error is raised for it.
 				if( ret == (int)AppMainPlatform.CmdStatus.COM_STATUS_ALREADYUNLOADED )
 				{
-					return ReturnStatus.AlreadyUnloaded;
+					return ReturnStatus.BUSY;
 				}
 				else
 				{
@@ -327,7 +327,7 @@ namespace ConfigDoc
 				// AlreadyUnloaded without logging.
 				if( ret == (int)AppMainPlatform.CmdStatus.COM_STATUS_ALREADYUNLOADED )
 				{
-					return ReturnStatus.AlreadyUnloaded;
+					return ReturnStatus.BUSY;
 				}
 				else
 				{
@@ -410,7 +410,7 @@ namespace ConfigDoc
 			}
 			//製品情報取得
 			string strUSBSerialNum = null;
-			if( ! m_cDataInfo.PropertyProductInfo.GetProductUsbSerialNumber(out strUSBSerialNum) )
+			if( ! m_cDataInfo.PropertyProductInfo.GetProductUsbSerialNumber(ref strUSBSerialNum) )
 			{
 				ErrorControlConfig.SendError(ConfigLib.ErrorCodeId_Config.GetProductInfo_Error,"Read Product Usb Serial Number Error");
 				return ReturnStatus.ErrorStatus;
@@ -573,7 +573,7 @@ namespace ConfigDoc
 					break;
 
 				case ConfigLib.RmtLangModeIndex.SCPI:
-					mode = AppMainPlatform.RemoteLanguage.Mode.Scpi;
+					mode = AppMainPlatform.RemoteLanguage.Mode.SCPI;
 					break;
 				
 				default:
@@ -655,7 +655,7 @@ namespace ConfigDoc
 
 			// 製品情報取得
 			DCNTL.Library.DCNT_PRODUCT_INFO_ITEM productData = new DCNTL.Library.DCNT_PRODUCT_INFO_ITEM();
-			if( ! m_cDataInfo.PropertyProductInfo.GetProductInfo(out productData) )
+			if( ! m_cDataInfo.PropertyProductInfo.GetProductInfo(ref productData) )
 			{
 				// Error
 				ErrorControlConfig.SendError(ConfigLib.ErrorCodeId_Config.GetProductInfo_Error,"Read Product Information Error");
@@ -665,7 +665,7 @@ namespace ConfigDoc
 			{
 				//View型作成
 				ViewMsg msg = new ViewMsg();
-				msg.SaViewMsgType=ViewMsgType.PushParamView;
+				msg.SaViewMsgType=ViewMsgType.SYNC;
 				msg.ID = (int)ConfigAppCmdId.ProductInfo;
 				// The view receives a DCNT_PRODUCT_INFO_ITEM under ConfigAppCmdId.ProductInfo.
 				msg.Obj = productData;
@@ -713,7 +713,7 @@ namespace ConfigDoc
 			{
 				// Exceptions from the library are turned into a plain failure, so the caller
 				// always gets a status back.
-				ret = m_cDataInfo.PropertyLicenseInfo.GetArraySoftLicenseInfo(out arrSwOptLicenseData);
+				ret = m_cDataInfo.PropertyLicenseInfo.GetArraySoftLicenseInfo(ref arrSwOptLicenseData);
 			}
 			catch
 			{
@@ -728,7 +728,7 @@ namespace ConfigDoc
 			{
 				//View型作成
 				ViewMsg msg = new ViewMsg();
-				msg.SaViewMsgType=ViewMsgType.PushParamView;
+				msg.SaViewMsgType=ViewMsgType.SYNC;
 				msg.ID = (int)ConfigAppCmdId.SoftwareLicense;
 				msg.Obj = arrSwOptLicenseData;
 
@@ -772,7 +772,7 @@ namespace ConfigDoc
 					bool ret = true;
 					try
 					{
-						ret = m_cDataInfo.PropertyLicenseInfo.GetSoftLicenseCount( out softNum );
+						ret = m_cDataInfo.PropertyLicenseInfo.GetSoftLicenseCount( ref softNum );
 					}
 					catch
 					{
@@ -808,7 +808,7 @@ namespace ConfigDoc
 				{
 					// The count query is wrapped in its own try, so a second exception here cannot
 					// escape the outer catch block.
-					ret = m_cDataInfo.PropertyLicenseInfo.GetSoftLicenseCount( out softNum );
+					ret = m_cDataInfo.PropertyLicenseInfo.GetSoftLicenseCount( ref softNum );
 				}
 				catch
 				{
@@ -900,7 +900,7 @@ namespace ConfigDoc
 			bool ret = true;
 			try
 			{
-				ret = m_cDataInfo.PropertyLicenseInfo.GetArraySgLicenseInfo(out arrSgWaveData);
+				ret = m_cDataInfo.PropertyLicenseInfo.GetArraySgLicenseInfo(ref arrSgWaveData);
 			}
 			catch
 			{
@@ -915,7 +915,7 @@ namespace ConfigDoc
 			{
 				//View型作成
 				ViewMsg msg = new ViewMsg();
-				msg.SaViewMsgType=ViewMsgType.PushParamView;
+				msg.SaViewMsgType=ViewMsgType.SYNC;
 				msg.ID = (int)ConfigAppCmdId.SgWaveLicense;
 				msg.Obj = arrSgWaveData;
 
@@ -957,7 +957,7 @@ namespace ConfigDoc
 					ushort sgNum = 0;
 					// This count query has no try of its own. An exception here is caught by the
 					// outer catch, which queries the count again.
-					if( ! m_cDataInfo.PropertyLicenseInfo.GetSGWaveLicenseCount( out sgNum ) )
+					if( ! m_cDataInfo.PropertyLicenseInfo.GetSGWaveLicenseCount( ref sgNum ) )
 					{
 						ErrorControlConfig.SendErrorToLog(ConfigLib.ErrorCodeId_Config.GetProductInfo_Error,"Write SG Wave License Error");
 					}
@@ -982,7 +982,7 @@ namespace ConfigDoc
 				bool ret = true;
 				try
 				{
-					ret = m_cDataInfo.PropertyLicenseInfo.GetSGWaveLicenseCount( out sgNum );
+					ret = m_cDataInfo.PropertyLicenseInfo.GetSGWaveLicenseCount( ref sgNum );
 				}
 				catch
 				{
@@ -1069,7 +1069,7 @@ namespace ConfigDoc
 				{
 					// Error
 					ushort optNum = 0;
-					if( ! m_cDataInfo.PropertyOptionInfo.GetSoftOptinCount( out optNum ) )
+					if( ! m_cDataInfo.PropertyOptionInfo.GetSoftOptinCount( ref optNum ) )
 					{
 						ErrorControlConfig.SendErrorToLog(ConfigLib.ErrorCodeId_Config.GetProductInfo_Error,"Write Soft Option Error");
 					}
@@ -1093,7 +1093,7 @@ namespace ConfigDoc
 				ushort optNum = 0;
 				// Unlike the other catch paths, this count query has no inner try. An exception
 				// thrown here leaves the method.
-				if( ! m_cDataInfo.PropertyOptionInfo.GetSoftOptinCount( out optNum ) )
+				if( ! m_cDataInfo.PropertyOptionInfo.GetSoftOptinCount( ref optNum ) )
 				{
 					ErrorControlConfig.SendErrorToLog(ConfigLib.ErrorCodeId_Config.GetProductInfo_Error,"Write Soft Option Error");
 				}
@@ -1175,7 +1175,7 @@ namespace ConfigDoc
 			{
 				System.Collections.ArrayList arOption = new System.Collections.ArrayList();
 
-				bool ret = m_cDataInfo.PropertyOptionInfo.GetArrayHardOption(out arOption );
+				bool ret = m_cDataInfo.PropertyOptionInfo.GetArrayHardOption(ref arOption );
 				if( ! ret )
 				{
 					//Error
@@ -1212,7 +1212,7 @@ namespace ConfigDoc
 					{
 						// Error
 						ushort hardNum = 0;
-						if( ! m_cDataInfo.PropertyOptionInfo.GetHardOptinCount( out hardNum ) )
+						if( ! m_cDataInfo.PropertyOptionInfo.GetHardOptinCount( ref hardNum ) )
 						{
 							ErrorControlConfig.SendErrorToLog(ConfigLib.ErrorCodeId_Config.GetProductInfo_Error,"Write Hard Option Error");
 						}
@@ -1251,7 +1251,7 @@ namespace ConfigDoc
 				{
 					// The catch path reads the SG wave licence count, not the hard option count,
 					// to pick between the over-limit error and the general write error.
-					ret = m_cDataInfo.PropertyLicenseInfo.GetSGWaveLicenseCount( out sgNum );
+					ret = m_cDataInfo.PropertyLicenseInfo.GetSGWaveLicenseCount( ref sgNum );
 				}
 				catch
 				{
@@ -1453,7 +1453,7 @@ namespace ConfigDoc
 			//	SaSetupXmlにてファイル情報から配列取得
 			SaSetupXml mXml = new SaSetupXml(strSaSetupFileName);
 			ArrayList appInfoAll = new ArrayList();
-			if (!mXml.GetApplication(out appInfoAll))
+			if (!mXml.GetApplication(ref appInfoAll))
 			{
 				ErrorControlConfig.SendError(ConfigLib.ErrorCodeId_Config.FileNotFound,strSaSetupFileName);
 				return ReturnStatus.ErrorStatus;
@@ -1462,14 +1462,14 @@ namespace ConfigDoc
 			XML_INSTALL_BASIC_DATA basicData = new XML_INSTALL_BASIC_DATA();
 			// The result of GetBasicData is not checked. Whatever it fills in is placed at index
 			// 0.
-			mXml.GetBasicData(out basicData);
+			mXml.GetBasicData(ref basicData);
 			//Application配列の先頭に基本情報を格納
 			appInfoAll.Insert(0,basicData);
 
 			
 			//View型作成
 			ViewMsg msg = new ViewMsg();
-			msg.SaViewMsgType=ViewMsgType.PushParamView;
+			msg.SaViewMsgType=ViewMsgType.SYNC;
 			msg.ID = (int)ConfigAppCmdId.SaSetupApplicationGet;
 			msg.Obj = appInfoAll;
 
@@ -1518,7 +1518,7 @@ namespace ConfigDoc
 
 			//View型作成
 			ViewMsg msg = new ViewMsg();
-			msg.SaViewMsgType=ViewMsgType.PushParamView;
+			msg.SaViewMsgType=ViewMsgType.SYNC;
 			msg.ID = (int)ConfigAppCmdId.LicenseCertificationInfoGet;
 			msg.Obj = licDataAll;
 
@@ -1552,7 +1552,7 @@ namespace ConfigDoc
 			DCNTL.Library.DCNT_PRODUCT_INFO_ITEM productInfo = new DCNTL.Library.DCNT_PRODUCT_INFO_ITEM();
 			// The product info is read before the file. The model name and serial number it
 			// provides are needed to decrypt every licence entry below.
-			if( ! m_cDataInfo.PropertyProductInfo.GetProductInfo(out productInfo) )
+			if( ! m_cDataInfo.PropertyProductInfo.GetProductInfo(ref productInfo) )
 			{
 				// Error
 				ErrorControlConfig.SendError(ConfigLib.ErrorCodeId_Config.GetProductInfo_Error,"Read Product Information Error");
@@ -1569,7 +1569,7 @@ namespace ConfigDoc
 
 			LicenseXml mXml = new LicenseXml(filePath);
 
-			if (!mXml.GetCertificationInfo(out licDataAll))
+			if (!mXml.GetCertificationInfo(ref licDataAll))
 			{
 				ErrorControlConfig.SendError(ConfigLib.ErrorCodeId_Config.GetCertificationInfo_Error,filePath);
 				return ReturnStatus.ErrorStatus;
@@ -1750,7 +1750,7 @@ namespace ConfigDoc
 				ApplicationSwitchXml mXml = new ApplicationSwitchXml();
 				ArrayList appInfoAll = new ArrayList();
 				// Reading the application list must succeed before anything is changed or copied.
-				if (!mXml.GetApplications(out appInfoAll))
+				if (!mXml.GetApplications(ref appInfoAll))
 				{
 					ErrorControlConfig.SendError(ConfigLib.ErrorCodeId_Config.UpdateAppMenuPosition_Error,"[Applicationswitch.xml]::Get Application");
 					return ReturnStatus.ErrorStatus;
@@ -1796,7 +1796,7 @@ namespace ConfigDoc
 			{
 				ApplicationSwitchXml mXml = new ApplicationSwitchXml();
 				ArrayList appInfoAll = new ArrayList();
-				if (!mXml.GetApplications(out appInfoAll))
+				if (!mXml.GetApplications(ref appInfoAll))
 				{
 					ErrorControlConfig.SendError(ConfigLib.ErrorCodeId_Config.UpdateAppMenuPosition_Error,"[Applicationswitch.xml]::Get Application");
 					return ReturnStatus.ErrorStatus;
@@ -2071,10 +2071,10 @@ namespace ConfigDoc
 					// ドライブ存在チェック
 					if( !fileOperation.IsExistDriveLetter(fileDeviceType) )
 					{
-						// A missing drive is reported with the NoneError message and SCPI code,
+						// A missing drive is reported with the no-disk message and SCPI code,
 						// not a path error.
-						ErrorControlConfig.SetErrorMessageOnly( ErrorControlCommon.GetErrorMessage(ErrorCode.NoneError),"");
-						m_Platform.SetScpiErrorEventCode( ErrorControlCommon.ToScpiErrorCode(ErrorCode.NoneError) );
+						ErrorControlConfig.SetErrorMessageOnly( ErrorControlCommon.GetErrorMessage(ErrorCode.SaveRecall_NoDisk),"");
+						m_Platform.SetScpiErrorEventCode( ErrorControlCommon.ToScpiErrorCode(ErrorCode.SaveRecall_NoDisk) );
 						return ReturnStatus.ErrorStatus;
 					}
 
@@ -2095,8 +2095,8 @@ namespace ConfigDoc
 						// アプリケーションログを表示
 						LogConfig.GetInstance().LogError("Copy",1500,"di.Create() error");
 
-						ErrorControlConfig.SetErrorMessageOnly(ErrorControlCommon.GetErrorMessage(ErrorCode.PathNotFound), "");
-						m_Platform.SetScpiErrorEventCode(ErrorControlCommon.ToScpiErrorCode(ErrorCode.PathNotFound));
+						ErrorControlConfig.SetErrorMessageOnly(ErrorControlCommon.GetErrorMessage(ErrorCode.SaveRecall_NoFolder), "");
+						m_Platform.SetScpiErrorEventCode(ErrorControlCommon.ToScpiErrorCode(ErrorCode.SaveRecall_NoFolder));
 						return ReturnStatus.ErrorStatus;
 					}
 				}
@@ -2139,19 +2139,19 @@ namespace ConfigDoc
 				|| retCode == AppMainPlatform.FileControl.ErrorCodeId.FileFindError	//	3 ファイル検索エラー
 				)
 			{
-				ErrorCode errCode = ErrorCode.NoneError;
+				ErrorCode errCode = ErrorCode.SaveRecall_ReadOnly;
 				switch( retCode )
 				{
 				case AppMainPlatform.FileControl.ErrorCodeId.ReadOnlyMode:							//	1 保存ドライブがリードオンリー状態になっている
-					// A read-only drive maps to NoneError for both the message and the SCPI code.
+					// A read-only drive maps to the read-only message and SCPI code.
 					// Only the disk-full and file-find cases get their own codes.
-					errCode = ErrorCode.NoneError;
+					errCode = ErrorCode.SaveRecall_ReadOnly;
 					break;
 				case AppMainPlatform.FileControl.ErrorCodeId.UnavailibilityDrive	:			//	2 保存ドライブがディスク容量不足の状態になっている
-					errCode = ErrorCode.OutOfMediaSpace;
+					errCode = ErrorCode.SaveRecall_EmptyCapacity;
 					break;
 				case AppMainPlatform.FileControl.ErrorCodeId.FileFindError :						//	3 ファイル検索エラー
-					errCode = ErrorCode.PathNotFound;
+					errCode = ErrorCode.SaveRecall_NoFolder;
 					break;
 				}
 				ErrorControlConfig.SetErrorMessageOnly( ErrorControlCommon.GetErrorMessage(errCode), "");
@@ -2271,7 +2271,7 @@ namespace ConfigDoc
 					// Screen001.png".
 					sErrMsg1 = "(" + fileDeviceType + ":) " + copyScreen.SaveFileName;
 					// 正常終了時をメッセージ表示する
-					sErrCode1 = AppMainPlatform.ErrorControlCommon.GetErrorMessage(AppMainPlatform.ErrorCode.SaveComplete);
+					sErrCode1 = AppMainPlatform.ErrorControlCommon.GetErrorMessage(AppMainPlatform.ErrorCode.SaveRecall_Completed);
 					// ViewMsgのSend
 					ErrorControlConfig.SetErrorMessageOnly( sErrCode1, sErrMsg1 );
 				}
@@ -2297,7 +2297,7 @@ namespace ConfigDoc
 		{
 			//View型作成
 			ViewMsg msg = new ViewMsg();
-			msg.SaViewMsgType=ViewMsgType.PushParamView;
+			msg.SaViewMsgType=ViewMsgType.SYNC;
 			msg.ID = (int)ConfigAppCmdId.OpenScreenIf;
 			msg.Obj = obj;
 			// SendMsgAlways asks for delivery regardless of the view's state; it is set on both
@@ -2319,7 +2319,7 @@ namespace ConfigDoc
 		{
 			//View型作成
 			ViewMsg msg = new ViewMsg();
-			msg.SaViewMsgType=ViewMsgType.PushParamView;
+			msg.SaViewMsgType=ViewMsgType.SYNC;
 			msg.ID = (int)ConfigAppCmdId.CloseScreenIf;
 			msg.SendMsgAlways = true;
 
@@ -2652,7 +2652,7 @@ namespace ConfigDoc
 
 			//file info
 			XML_INTERFACE_ITEM if_Item = new XML_INTERFACE_ITEM();
-			if (!m_LastParamConfigXml.GetInterface(out if_Item))
+			if (!m_LastParamConfigXml.GetInterface(ref if_Item))
 			{
 				LogConfig.GetInstance().LogError("CommnaClass",1900,"LastParamConfigXmlParameterSet=>GetInterface() error");
 				if (!ConfigIF.GetInstance().SetLastParamDefault())
@@ -2663,7 +2663,7 @@ namespace ConfigDoc
 				}
 				// If the interface section cannot be read, the defaults are written once and the
 				// read is retried. A second failure ends the method.
-				if (!m_LastParamConfigXml.GetInterface(out if_Item))
+				if (!m_LastParamConfigXml.GetInterface(ref if_Item))
 				{
 					LogConfig.GetInstance().LogError("CommnaClass",1901,"LastParamConfigXmlParameterSet=>GetInterface() second error");
 					ErrorControlConfig.SendError(ConfigLib.ErrorCodeId_Config.GetLastParamXml_Error);
@@ -2752,7 +2752,7 @@ namespace ConfigDoc
 
 			//file info
 			XML_COPYSETUP_ITEM cs_Item = new XML_COPYSETUP_ITEM();
-			if (!m_LastParamConfigXml.GetCopySetup(out cs_Item))
+			if (!m_LastParamConfigXml.GetCopySetup(ref cs_Item))
 			{
 				ErrorControlConfig.SendError(ConfigLib.ErrorCodeId_Config.GetLastParamXml_Error);
 				return ReturnStatus.ErrorStatus;
@@ -2836,7 +2836,7 @@ namespace ConfigDoc
 	
 			//SoundSetting
 			string sound = "";
-			if( ! m_LastParamConfigXml.GetSound( out sound ) )
+			if( ! m_LastParamConfigXml.GetSound( ref sound ) )
 			{
 				ErrorControlConfig.SendError(ConfigLib.ErrorCodeId_Config.GetLastParamXml_Error);
 				return ReturnStatus.ErrorStatus;
@@ -2856,15 +2856,15 @@ namespace ConfigDoc
 
 			//MeasResultMode
 			string measResMode = "";
-			if( ! m_LastParamConfigXml.GetMeasResMode( out measResMode ) )
+			if( ! m_LastParamConfigXml.GetMeasResMode( ref measResMode ) )
 			{
 				ErrorControlConfig.SendError(ConfigLib.ErrorCodeId_Config.GetLastParamXml_Error);
 				return ReturnStatus.ErrorStatus;
 			}
-			AppMainPlatform.MeasResult.Mode wkMeasResultMode;
+			AppMainPlatform.MeasResult.Mode wkMeasResultMode = m_Platform.MeasResultMode;
 			// The result of NameToMode is not checked, so whatever mode it returns is applied to
 			// the platform.
-			MeasResult.NameToMode(measResMode, out wkMeasResultMode);
+			MeasResult.NameToMode(measResMode, ref wkMeasResultMode);
 			m_Platform.MeasResultMode = wkMeasResultMode;
 
 			//基準光の設定
@@ -2913,7 +2913,7 @@ namespace ConfigDoc
 
 			//file info をセット。
 			XML_INTERFACE_ITEM if_Item = new XML_INTERFACE_ITEM();
-			if (!m_LastParamConfigXml.GetInterface(out if_Item))
+			if (!m_LastParamConfigXml.GetInterface(ref if_Item))
 			{
 				ErrorControlConfig.SendError(ConfigLib.ErrorCodeId_Config.GetLastParamXml_Error);
 				return ReturnStatus.ErrorStatus;
@@ -3457,7 +3457,7 @@ namespace ConfigDoc
 				bool opticalUnitCheck = OSAHCS.Instance.SysServiceResume();
 				if( opticalUnitCheck == false)
 				{
-					ErrorControlCommon.SendError( ErrorCode.OpticalUnitError, "Error in Optical Unit" );
+					ErrorControlCommon.SendError( ErrorCode.Optical_Error, "Error in Optical Unit" );
 					return ReturnStatus.ErrorStatus;
 				}
 
@@ -3465,21 +3465,21 @@ namespace ConfigDoc
 				opticalUnitCheck = OSAHCS.Instance.InitializeFRAM();
 				if( opticalUnitCheck == false)
 				{
-					ErrorControlCommon.SendError( ErrorCode.OpticalUnitError, "Error in Optical Unit" );
+					ErrorControlCommon.SendError( ErrorCode.Optical_Error, "Error in Optical Unit" );
 					return ReturnStatus.ErrorStatus;
 				}
 
 				opticalUnitCheck = OSAHCS.Instance.SysServiceSuspend();
 				if( opticalUnitCheck == false)
 				{
-					ErrorControlCommon.SendError( ErrorCode.OpticalUnitError, "Error in Optical Unit" );
+					ErrorControlCommon.SendError( ErrorCode.Optical_Error, "Error in Optical Unit" );
 					return ReturnStatus.ErrorStatus;
 				}
 			}
 			catch
 			{
 				//エラー
-				ErrorControlCommon.SendError( ErrorCode.OpticalUnitError, "Error in Optical Unit" );
+				ErrorControlCommon.SendError( ErrorCode.Optical_Error, "Error in Optical Unit" );
 				return ReturnStatus.ErrorStatus;
 			}
 			return ReturnStatus.NoneError;

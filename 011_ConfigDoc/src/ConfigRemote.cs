@@ -106,50 +106,50 @@ namespace ConfigDoc
         {
             // 入出力形式
             RemoteCommandString[] rmtCmdStr_RemoteIOFormat = new RemoteCommandString[] {
-                new RemoteCommandString("Normal", (int)RemoteIOFormat.NORMAL, RemoteCommandString.CastType.SensitiveUpper),
-                new RemoteCommandString("Reverse", (int)RemoteIOFormat.REVERSE, RemoteCommandString.CastType.SensitiveUpper),
-                new RemoteCommandString("0", (int)RemoteIOFormat.NORMAL, RemoteCommandString.CastType.SensitiveUpper),
-                new RemoteCommandString("1", (int)RemoteIOFormat.REVERSE, RemoteCommandString.CastType.SensitiveUpper)
+                new RemoteCommandString("Normal", (int)RemoteIOFormat.NORMAL, RemoteCommandString.CastType.CST_STRING),
+                new RemoteCommandString("Reverse", (int)RemoteIOFormat.REVERSE, RemoteCommandString.CastType.CST_STRING),
+                new RemoteCommandString("0", (int)RemoteIOFormat.NORMAL, RemoteCommandString.CastType.CST_STRING),
+                new RemoteCommandString("1", (int)RemoteIOFormat.REVERSE, RemoteCommandString.CastType.CST_STRING)
             };
 
             // リモート出力制御コード
             RemoteCommandString[] rmtCmdStr_RemoteDelimiter = new RemoteCommandString[] {
-                new RemoteCommandString("LF", (int)RemoteDelimiter.LF, RemoteCommandString.CastType.SensitiveUpper),
-                new RemoteCommandString("CR/LF", (int)RemoteDelimiter.CRLF, RemoteCommandString.CastType.SensitiveUpper),
-                new RemoteCommandString("CRLF", (int)RemoteDelimiter.CRLF, RemoteCommandString.CastType.SensitiveUpper),                
-                new RemoteCommandString("NONE", (int)RemoteDelimiter.NONE, RemoteCommandString.CastType.SensitiveUpper),
-                new RemoteCommandString("0", (int)RemoteDelimiter.LF, RemoteCommandString.CastType.SensitiveUpper),
-                new RemoteCommandString("1", (int)RemoteDelimiter.CRLF, RemoteCommandString.CastType.SensitiveUpper),
-                new RemoteCommandString("2", (int)RemoteDelimiter.NONE, RemoteCommandString.CastType.SensitiveUpper),
+                new RemoteCommandString("LF", (int)RemoteDelimiter.LF, RemoteCommandString.CastType.CST_STRING),
+                new RemoteCommandString("CR/LF", (int)RemoteDelimiter.CRLF, RemoteCommandString.CastType.CST_STRING),
+                new RemoteCommandString("CRLF", (int)RemoteDelimiter.CRLF, RemoteCommandString.CastType.CST_STRING),                
+                new RemoteCommandString("NONE", (int)RemoteDelimiter.NONE, RemoteCommandString.CastType.CST_STRING),
+                new RemoteCommandString("0", (int)RemoteDelimiter.LF, RemoteCommandString.CastType.CST_STRING),
+                new RemoteCommandString("1", (int)RemoteDelimiter.CRLF, RemoteCommandString.CastType.CST_STRING),
+                new RemoteCommandString("2", (int)RemoteDelimiter.NONE, RemoteCommandString.CastType.CST_STRING),
             };
 
             // オン/オフ
             RemoteCommandString[] rmtCmdStr_OnOff = new RemoteCommandString[] {
-                new RemoteCommandString("OFF", (int)OnOff.OFF, RemoteCommandString.CastType.SensitiveUpper),
-                new RemoteCommandString("ON", (int)OnOff.ON, RemoteCommandString.CastType.SensitiveUpper),
-                new RemoteCommandString("0", (int)OnOff.OFF, RemoteCommandString.CastType.SensitiveUpper),
-                new RemoteCommandString("1", (int)OnOff.ON, RemoteCommandString.CastType.SensitiveUpper)
+                new RemoteCommandString("OFF", (int)OnOff.OFF, RemoteCommandString.CastType.CST_STRING),
+                new RemoteCommandString("ON", (int)OnOff.ON, RemoteCommandString.CastType.CST_STRING),
+                new RemoteCommandString("0", (int)OnOff.OFF, RemoteCommandString.CastType.CST_STRING),
+                new RemoteCommandString("1", (int)OnOff.ON, RemoteCommandString.CastType.CST_STRING)
             };
 
             // エラー情報出力対象ハード
             RemoteCommandString[] rmtCmdStr_ErrLogTarget = new RemoteCommandString[] {
-                new RemoteCommandString("ALL", (int)ErrLogTarget.ERRLOGTARGET_ALL, RemoteCommandString.CastType.SensitiveUpper),
-                new RemoteCommandString("TYPE", (int)ErrLogTarget.ERRLOGTARGET_DSPTYPE, RemoteCommandString.CastType.SensitiveUpper),
-                new RemoteCommandString("MODEL", (int)ErrLogTarget.ERRLOGTARGET_DSPMODEL, RemoteCommandString.CastType.SensitiveUpper),
-                new RemoteCommandString("SERIAL", (int)ErrLogTarget.ERRLOGTARGET_SERIAL, RemoteCommandString.CastType.SensitiveUpper)
+                new RemoteCommandString("ALL", (int)ErrLogTarget.ERRLOGTARGET_ALL, RemoteCommandString.CastType.CST_STRING),
+                new RemoteCommandString("TYPE", (int)ErrLogTarget.ERRLOGTARGET_DSPTYPE, RemoteCommandString.CastType.CST_STRING),
+                new RemoteCommandString("MODEL", (int)ErrLogTarget.ERRLOGTARGET_DSPMODEL, RemoteCommandString.CastType.CST_STRING),
+                new RemoteCommandString("SERIAL", (int)ErrLogTarget.ERRLOGTARGET_SERIAL, RemoteCommandString.CastType.CST_STRING)
             };
 
             // 制御対象
             RemoteCommandString[] rmtCmdStr_CtrlTarget = new RemoteCommandString[] {
-                new RemoteCommandString("REMOTE", (int)CtrlTarget.REMOTE, RemoteCommandString.CastType.SensitiveUpper),
-                new RemoteCommandString("STORAGE", (int)CtrlTarget.STORAGE, RemoteCommandString.CastType.SensitiveUpper)
+                new RemoteCommandString("REMOTE", (int)CtrlTarget.REMOTE, RemoteCommandString.CastType.CST_STRING),
+                new RemoteCommandString("STORAGE", (int)CtrlTarget.STORAGE, RemoteCommandString.CastType.CST_STRING)
             };
 
             // デリミタ種別
             RemoteCommandString[] rmtCmdStr_RemoteCommandKind = new RemoteCommandString[] {
-                new RemoteCommandString("LF", (int)RemoteCommandKind.LF, RemoteCommandString.CastType.SensitiveUpper),
-                new RemoteCommandString("CRLF", (int)RemoteCommandKind.CRLF, RemoteCommandString.CastType.SensitiveUpper), 
-                new RemoteCommandString("NONE", (int)RemoteCommandKind.NONE, RemoteCommandString.CastType.SensitiveUpper), 
+                new RemoteCommandString("LF", (int)RemoteCommandKind.LF, RemoteCommandString.CastType.CST_STRING),
+                new RemoteCommandString("CRLF", (int)RemoteCommandKind.CRLF, RemoteCommandString.CastType.CST_STRING), 
+                new RemoteCommandString("NONE", (int)RemoteCommandKind.NONE, RemoteCommandString.CastType.CST_STRING), 
             };
 
             // コマンドパラメータ定義
@@ -228,9 +228,9 @@ namespace ConfigDoc
             RemoteCommandParam[] rmtCmdParam_SWKEYDEL = new RemoteCommandParam[] {
                     new RemoteCommandParam(0, 0, 2, null, null, DEF_FileNameMaxLength, 0) };
 
-            // Uses the common unit table for ParamUnit.NONE instead of a string list.
+            // Uses the common unit table for ParamUnit.PRM_NOUNIT instead of a string list.
             RemoteCommandParam[] rmtCmdParam_SWKEYNAME = new RemoteCommandParam[] {
-                    new RemoteCommandParam(1, 0, 1, null, base.GetCommonParamUnit(BaseRemote.ParamUnit.NONE), 0, 0)};
+                    new RemoteCommandParam(1, 0, 1, null, base.GetCommonParamUnit(BaseRemote.ParamUnit.PRM_NOUNIT), 0, 0)};
 
             // One array serves DELXML, DELCOPYDAT, DELCSV and DELSYSINFO, so editing it changes
             // all four commands.
@@ -254,7 +254,7 @@ namespace ConfigDoc
 
             // The external reference frequency is read with the common FREQ unit table.
             RemoteCommandParam[] rmtCmdParam_EXTREF = new RemoteCommandParam[] {
-                    new RemoteCommandParam(0, 0, 1, null, base.GetCommonParamUnit(BaseRemote.ParamUnit.FREQ), 0, 0)};
+                    new RemoteCommandParam(0, 0, 1, null, base.GetCommonParamUnit(BaseRemote.ParamUnit.PRM_HZ), 0, 0)};
 
             RemoteCommandParam[] rmtCmdParam_CORRECTION = new RemoteCommandParam[] {
                     new RemoteCommandParam(0, 0, 0, rmtCmdStr_OnOff, null, 0, 0)};
@@ -262,8 +262,8 @@ namespace ConfigDoc
             // The frequency comes first and the time second. Only the time entry has 1000 as its
             // last argument.
             RemoteCommandParam[] rmtCmdParam_CORRECTIONMAKE = new RemoteCommandParam[] {
-                    new RemoteCommandParam(0, 0, 1, null, base.GetCommonParamUnit(BaseRemote.ParamUnit.FREQ), 0, 0),
-                    new RemoteCommandParam(0, 1, 1, null, base.GetCommonParamUnit(BaseRemote.ParamUnit.TIME), 0, 1000)};
+                    new RemoteCommandParam(0, 0, 1, null, base.GetCommonParamUnit(BaseRemote.ParamUnit.PRM_HZ), 0, 0),
+                    new RemoteCommandParam(0, 1, 1, null, base.GetCommonParamUnit(BaseRemote.ParamUnit.PRM_SEC), 0, 1000)};
 
             // The first entry's limit of 34 is not DEF_FileNameMaxLength (32). The array is shared
             // by the store and load rows. Those rows have the same second value (2) in the

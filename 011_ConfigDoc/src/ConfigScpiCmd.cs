@@ -6,8 +6,8 @@ using DCntlLibraryCs;
 using AppConfig;
 using System.Windows.Forms;
 using ClassLibrary;
-using ConfigLib.SAHCS;
-using ConfigVersionInfo;
+using static ConfigLib.SAHCS;
+using static AppConfig.ConfigVersionInfo;
 
 namespace ConfigDoc
 {

@@ -145,15 +145,15 @@ namespace ConfigDoc
 
             switch (msg.SaDocMsgKind)
             {
-                case DocMsgKind.KindSetup:          // セットアップコマンド
+                case DocMsgKind.SETUP:          // セットアップコマンド
                     retVal = RemoteCommandSetup(msg);
                     break;
 
-                case DocMsgKind.KindQuery:          // クエリコマンド
+                case DocMsgKind.QUERY:          // クエリコマンド
                     retVal = RemoteCommandQuery(msg);
                     break;
 
-                case DocMsgKind.KindControl:        // コントロールコマンド
+                case DocMsgKind.CONTROL:        // コントロールコマンド
                     retVal = RemoteCommandControl(msg);
                     break;
 
@@ -176,7 +176,7 @@ namespace ConfigDoc
 
             switch (type)
             {
-                case DocMsgType.RemoteInter:       // リモートドキュメントインターフェース
+                case DocMsgType.CTRL_APP_CMD:       // リモートドキュメントインターフェース
                     Int64 nID;
                     nID = msg.ID;
 
@@ -226,7 +226,7 @@ namespace ConfigDoc
             ReturnStatus retVal = ReturnStatus.NoErr;
             switch (msg.Type)
             {
-                case DocMsgType.RemoteInter:       // リモートドキュメントインターフェース
+                case DocMsgType.CTRL_APP_CMD:       // リモートドキュメントインターフェース
                     Int64 id = msg.ID;
 
                     switch (id)
@@ -317,51 +317,51 @@ namespace ConfigDoc
 
                         // *** FILE OPERATION ***
                         case DataDefineC.RMCS_FILE_DELETE_XML:			// ファイル削除コマンド（ＸＭＬ）
-                            retVal = m_RemoteFileCommand.FileDeleteCommand(FileKind.xml, msg);
+                            retVal = m_RemoteFileCommand.FileDeleteCommand(FileKind.ParameterSave, msg);
                             break;
 
                         case DataDefineC.RMCS_FILE_DELETE_IMAGE:		// ファイル削除コマンド（イメージ）
-                            retVal = m_RemoteFileCommand.FileDeleteCommand(FileKind.image, msg);
+                            retVal = m_RemoteFileCommand.FileDeleteCommand(FileKind.Copy, msg);
                             break;
 
                         case DataDefineC.RMCS_FILE_DELETE_CSV:			// ファイル削除コマンド（ＣＳＶ）
-                            retVal = m_RemoteFileCommand.FileDeleteCommand(FileKind.csv, msg);
+                            retVal = m_RemoteFileCommand.FileDeleteCommand(FileKind.Trace, msg);
                             break;
 
                         case DataDefineC.RMCS_FILE_DELETE_SNAP_MESR:	// ファイル削除コマンド（２０１２Ａ＿特殊機能製作＿スナップ計測）
-                            retVal = m_RemoteFileCommand.FileDeleteCommand(FileKind.EovAin, msg);
+                            retVal = m_RemoteFileCommand.FileDeleteCommand(FileKind.Correction, msg);
                             break;
 
                         case DataDefineC.RMCS_FILE_DELETE_SNAP_MODUL:	// ファイル削除コマンド（２０１２Ａ＿特殊機能製作＿スナップ変調）
-                            retVal = m_RemoteFileCommand.FileDeleteCommand(FileKind.ModAin, msg);
+                            retVal = m_RemoteFileCommand.FileDeleteCommand(FileKind.Digitizer, msg);
                             break;
                         
                         case DataDefineC.RMCS_FILE_DELETE_TEMP:		// ファイル削除コマンド(ｼｽﾃﾑﾃﾝﾎﾟﾗﾘﾌｧｲﾙ)
-                            retVal = m_RemoteFileCommand.FileDeleteCommand(FileKind.temp, msg);
+                            retVal = m_RemoteFileCommand.FileDeleteCommand(FileKind.SystemInformation, msg);
                             break;
 
                         case DataDefineC.RMCS_FILE_PROTECT_XML:			// ファイルプロテクト設定コマンド（ＸＭＬ）
-                            retVal = m_RemoteFileCommand.FileProtectCommand(FileKind.xml, msg);
+                            retVal = m_RemoteFileCommand.FileProtectCommand(FileKind.ParameterSave, msg);
                             break;
 
                         case DataDefineC.RMCS_FILE_PROTECT_IMAGE:  		// ファイルプロテクト設定コマンド（イメージ）
-                            retVal = m_RemoteFileCommand.FileProtectCommand(FileKind.image, msg);
+                            retVal = m_RemoteFileCommand.FileProtectCommand(FileKind.Copy, msg);
                             break;
 
                         case DataDefineC.RMCS_FILE_PROTECT_SNAP_MESR:	// ファイルプロテクト設定コマンド（２０１２Ａ＿特殊機能製作＿スナップ計測）
-                            retVal = m_RemoteFileCommand.FileProtectCommand(FileKind.EovAin, msg);
+                            retVal = m_RemoteFileCommand.FileProtectCommand(FileKind.Correction, msg);
                             break;
 
                         case DataDefineC.RMCS_FILE_PROTECT_CSV:			// ファイルプロテクト設定コマンド（ＣＳＶ）
-                            retVal = m_RemoteFileCommand.FileProtectCommand(FileKind.csv, msg);
+                            retVal = m_RemoteFileCommand.FileProtectCommand(FileKind.Trace, msg);
                             break;
 
                         case DataDefineC.RMCS_FILE_PROTECT_SNAP_MODUL:	// ファイルプロテクト設定コマンド（２０１２Ａ＿特殊機能製作＿スナップ変調）
-                            retVal = m_RemoteFileCommand.FileProtectCommand(FileKind.ModAin, msg);
+                            retVal = m_RemoteFileCommand.FileProtectCommand(FileKind.Digitizer, msg);
                             break;
 						
                         case DataDefineC.RMCS_FILE_PROTECT_TEMP:		// ファイルプロテクト設定コマンド(ｼｽﾃﾑﾃﾝﾎﾟﾗﾘﾌｧｲﾙ)
-                            retVal = m_RemoteFileCommand.FileProtectCommand(FileKind.temp, msg);
+                            retVal = m_RemoteFileCommand.FileProtectCommand(FileKind.SystemInformation, msg);
                             break;
 	
                         
@@ -591,15 +591,15 @@ namespace ConfigDoc
                             ArrayList CheckArray = (ArrayList)msg.Obj;
                             if ((string)CheckArray[2] == "bmp" || (string)CheckArray[2] == "png")
                             {
-                                retVal = m_RemoteFileCommand.FileDeleteCommand(FileKind.image, msg);
+                                retVal = m_RemoteFileCommand.FileDeleteCommand(FileKind.Copy, msg);
                             }
                             else if ((string)CheckArray[2] == "xml")
                             {
-                                retVal = m_RemoteFileCommand.FileDeleteCommand(FileKind.xml, msg);
+                                retVal = m_RemoteFileCommand.FileDeleteCommand(FileKind.ParameterSave, msg);
                             }
                             else if ((string)CheckArray[2] == "csv")
                             {
-                                retVal = m_RemoteFileCommand.FileDeleteCommand(FileKind.csv, msg);
+                                retVal = m_RemoteFileCommand.FileDeleteCommand(FileKind.Trace, msg);
                             }
 							break;
 				
@@ -610,11 +610,11 @@ namespace ConfigDoc
                     }
                     break;
 
-                case DocMsgType.RequestObsv:		// 画面データテスト用
+                case DocMsgType.DATA_SETUP:		// 画面データテスト用
                     {
                         ViewMsg srcMsg = new ViewMsg();
 
-                        srcMsg.SaViewMsgType = ViewMsgType.TestRequest;
+                        srcMsg.SaViewMsgType = ViewMsgType.DATA;
 
                         // Test path: it sends five random values from 0 to 29 to the view and
                         // returns Err every time.
@@ -687,7 +687,7 @@ namespace ConfigDoc
 
             switch (msg.Type)
             {
-                case DocMsgType.RemoteInterQuery:       // リモートドキュメントインターフェース
+                case DocMsgType.QRY_APP_CMD:       // リモートドキュメントインターフェース
 
                     Int64 id = msg.ID;
 
@@ -820,51 +820,51 @@ namespace ConfigDoc
                             break;
                         // *** ファイル操作 ***
                         case DataDefineC.RMCQ_FILE_PROTECT_XML:				// ファイルプロテクト取得コマンド（ＸＭＬ）
-                            retVal = m_RemoteFileCommand.FileProtectCommand(FileKind.xml, msg);
+                            retVal = m_RemoteFileCommand.FileProtectCommand(FileKind.ParameterSave, msg);
                             break;
 
                         case DataDefineC.RMCQ_FILE_PROTECT_IMAGE:  			// ファイルプロテクト取得コマンド（イメージ）
-                            retVal = m_RemoteFileCommand.FileProtectCommand(FileKind.image, msg);
+                            retVal = m_RemoteFileCommand.FileProtectCommand(FileKind.Copy, msg);
                             break;
 
                         case DataDefineC.RMCQ_FILE_PROTECT_SNAP_MESR:		// ファイルプロテクト取得コマンド（２０１２Ａ＿特殊機能製作＿スナップ計測）
-                            retVal = m_RemoteFileCommand.FileProtectCommand(FileKind.EovAin, msg);
+                            retVal = m_RemoteFileCommand.FileProtectCommand(FileKind.Correction, msg);
                             break;
 
                         case DataDefineC.RMCQ_FILE_PROTECT_CSV:				// ファイルプロテクト取得コマンド（ＣＳＶ）
-                            retVal = m_RemoteFileCommand.FileProtectCommand(FileKind.csv, msg);
+                            retVal = m_RemoteFileCommand.FileProtectCommand(FileKind.Trace, msg);
                             break;
 
                         case DataDefineC.RMCQ_FILE_PROTECT_SNAP_MODUL:		// ファイルプロテクト取得コマンド（２０１２Ａ＿特殊機能製作＿スナップ変調）
-                            retVal = m_RemoteFileCommand.FileProtectCommand(FileKind.ModAin, msg);
+                            retVal = m_RemoteFileCommand.FileProtectCommand(FileKind.Digitizer, msg);
                             break;
 
                         case DataDefineC.RMCQ_FILE_PROTECT_TEMP:			// ファイルプロテクト設定コマンド(ｼｽﾃﾑﾃﾝﾎﾟﾗﾘﾌｧｲﾙ)
-                            retVal = m_RemoteFileCommand.FileProtectCommand(FileKind.temp, msg);
+                            retVal = m_RemoteFileCommand.FileProtectCommand(FileKind.SystemInformation, msg);
                             break;
 
                         case DataDefineC.RMCQ_FILE_MOVE_XML:				// ＸＭＬファイルリスト取得
-                            retVal = m_RemoteFileCommand.FileListQuery(FileKind.xml, msg);
+                            retVal = m_RemoteFileCommand.FileListQuery(FileKind.ParameterSave, msg);
                             break;
 
                         case DataDefineC.RMCQ_FILE_MOVE_IMAGE:				// イメージファイルリスト取得
-                            retVal = m_RemoteFileCommand.FileListQuery(FileKind.image, msg);
+                            retVal = m_RemoteFileCommand.FileListQuery(FileKind.Copy, msg);
                             break;
 
                         case DataDefineC.RMCQ_FILE_MOVE_SNAP_MESR:			// ２０１２Ａ＿特殊機能製作＿スナップ計測ファイルリスト取得
-                            retVal = m_RemoteFileCommand.FileListQuery(FileKind.EovAin, msg);
+                            retVal = m_RemoteFileCommand.FileListQuery(FileKind.Correction, msg);
                             break;
 
                         case DataDefineC.RMCQ_FILE_MOVE_CSV:				// ＣＳＶファイルリスト取得
-                            retVal = m_RemoteFileCommand.FileListQuery(FileKind.csv, msg);
+                            retVal = m_RemoteFileCommand.FileListQuery(FileKind.Trace, msg);
                             break;
 
                         case DataDefineC.RMCQ_FILE_MOVE_SNAP_MODUL:			// ２０１２Ａ＿特殊機能製作＿スナップ変調ファイルリスト取得
-                            retVal = m_RemoteFileCommand.FileListQuery(FileKind.ModAin, msg);
+                            retVal = m_RemoteFileCommand.FileListQuery(FileKind.Digitizer, msg);
                             break;
 
                         case DataDefineC.RMCQ_FILE_MOVE_TEMP:				// ファイルリスト取得コマンド(ｼｽﾃﾑﾃﾝﾎﾟﾗﾘﾌｧｲﾙ)
-                            retVal = m_RemoteFileCommand.FileListQuery(FileKind.temp, msg);
+                            retVal = m_RemoteFileCommand.FileListQuery(FileKind.SystemInformation, msg);
                             break;
                             // *** CONFIGURE INFOMATION STATUS ***
                         case DataDefineC.RMCQ_VERSION1_SAPP:			// 本体ソフトバージョン取得
@@ -933,10 +933,10 @@ namespace ConfigDoc
                         // All four queries run, but only the result of the last one, the csv
                         // catalog, is returned.
                         case DataDefineC.RMCQ_File_STATUS:	//ファイル情報取得
-                            retVal = m_RemoteFileCommand.FileListQuery(FileKind.xml, msg);            //XML
-                            retVal = m_RemoteFileCommand.FileListQueryCatalog(FileKind.temp, msg);    //TEMP
-                            retVal = m_RemoteFileCommand.FileListQueryCatalog(FileKind.image, msg);   //IMAGE
-                            retVal = m_RemoteFileCommand.FileListQueryCatalog(FileKind.csv, msg);     //CSV
+                            retVal = m_RemoteFileCommand.FileListQuery(FileKind.ParameterSave, msg);            //XML
+                            retVal = m_RemoteFileCommand.FileListQueryCatalog(FileKind.SystemInformation, msg);    //TEMP
+                            retVal = m_RemoteFileCommand.FileListQueryCatalog(FileKind.Copy, msg);   //IMAGE
+                            retVal = m_RemoteFileCommand.FileListQueryCatalog(FileKind.Trace, msg);     //CSV
                             break;
                         default:
                             break;
@@ -960,7 +960,7 @@ namespace ConfigDoc
             ReturnStatus retVal = ReturnStatus.NoErr;
             switch (msg.Type)
             {
-                case DocMsgType.RemoteInterSetup:       // リモートドキュメントインターフェース
+                case DocMsgType.SETUP_CHG_PARAM:       // リモートドキュメントインターフェース
                     Int64 id = msg.ID;
 
                     switch (id)
@@ -1102,7 +1102,7 @@ namespace ConfigDoc
         {
             ReturnStatus retVal = ReturnStatus.NoErr;
             ViewMsg viewmsg = new ViewMsg();
-            viewmsg.SaViewMsgType = ViewMsgType.ConfigSetup;
+            viewmsg.SaViewMsgType = ViewMsgType.DATA;
             viewmsg.ID = 0;
             SaPlatform.SendToView(viewmsg);
             return retVal;
@@ -1256,7 +1256,7 @@ namespace ConfigDoc
         {
             // Reset at the start of each check, so ToErrorMessageId reports only the first failure
             // of this call.
-            m_RecallErrorCode = ReturnCodeSaveRecall.OK;
+            m_RecallErrorCode = ReturnCodeSaveRecall.SUCCESS;
 
             // The name is upper-cased and ".XML" is added when missing. For example, "setup1"
             // becomes "SETUP1.XML" and "a.xml" becomes "A.XML". LoadParameterExecute does the same
@@ -1277,7 +1277,7 @@ namespace ConfigDoc
             //読み込むファイルからアプリケーションリストを取得
             if (!xmlSaveRecall.GetApplications(ref xmlList))
             {
-                m_RecallErrorCode = ReturnCodeSaveRecall.NG_READ;
+                m_RecallErrorCode = ReturnCodeSaveRecall.READ_ERR;
                 LogConfig.GetInstance().LogError("ConfigMain", (Int32)E_MAIN_READXML_FAIL, "cannot read appList from saved xml file.");
                 return ReturnStatus.Err;
             }
@@ -1289,7 +1289,7 @@ namespace ConfigDoc
             // unlicensed application fails without changing anything.
             if (!LicenseCheck.CheckLicenseForRecall(xmlList))
             {
-                m_RecallErrorCode = ReturnCodeSaveRecall.NG_EXEC;
+                m_RecallErrorCode = ReturnCodeSaveRecall.OPTION_MISMATCH;
                 LogConfig.GetInstance().LogError("ConfigMain", (Int32)E_MAIN_RECALL_FAIL, "cannot recall becasue license check error.");
                 return ReturnStatus.Err;
             }
@@ -1303,7 +1303,7 @@ namespace ConfigDoc
             if (!xmlSaveRecall.Recall_LoadAndCheck(out productType, out xmlData))
             {
                 //ハードオプション整合性，読込み失敗
-                m_RecallErrorCode = ReturnCodeSaveRecall.NG_EXEC;
+                m_RecallErrorCode = ReturnCodeSaveRecall.OPTION_MISMATCH;
                 LogConfig.GetInstance().LogError("ConfigMain", (Int32)E_MAIN_READXML_FAIL, "Recall_LoadAndCheck() option error.");
 
                 return ReturnStatus.Err;
@@ -1312,14 +1312,14 @@ namespace ConfigDoc
             // product type message.
             if (!Check_ProductType(productType))
             {
-                m_RecallErrorCode = ReturnCodeSaveRecall.NG_INVALID;
+                m_RecallErrorCode = ReturnCodeSaveRecall.MODEL_ERR;
                 LogConfig.GetInstance().LogError("ConfigMain", (Int32)E_MAIN_READXML_FAIL, "The ProductType is different.");
                 return ReturnStatus.Err;
             }
 
             if (!CheckHardOption(xmlData))
             {
-                m_RecallErrorCode = ReturnCodeSaveRecall.NG_EXEC;
+                m_RecallErrorCode = ReturnCodeSaveRecall.OPTION_MISMATCH;
                 LogConfig.GetInstance().LogError("ConfigMain", (Int32)E_MAIN_READXML_FAIL, "The option configuration is different. saved xml");
                 return ReturnStatus.Err;
             }
@@ -1389,20 +1389,20 @@ namespace ConfigDoc
         {
             switch (m_RecallErrorCode)
             {
-                case ReturnCodeSaveRecall.NG_READ:
-                    ErrorControlCommon.SetLastErrorMessage(ErrorCode.NG_READ_SAVED_XML);
+                case ReturnCodeSaveRecall.READ_ERR:
+                    ErrorControlCommon.SetLastErrorMessage(ErrorCode.SaveRecall_ReadError);
                     break;
-                case ReturnCodeSaveRecall.NG_EXEC:
-                    ErrorControlCommon.SetLastErrorMessage(ErrorCode.NG_EXEC_SAVED_XML);
+                case ReturnCodeSaveRecall.OPTION_MISMATCH:
+                    ErrorControlCommon.SetLastErrorMessage(ErrorCode.SaveRecall_HeadOptionError);
                     break;
-                case ReturnCodeSaveRecall.NG_INVALID:
-                    ErrorControlCommon.SetLastErrorMessage(ErrorCode.NG_PRODUCTTYPE_SAVED_XML);
+                case ReturnCodeSaveRecall.MODEL_ERR:
+                    ErrorControlCommon.SetLastErrorMessage(ErrorCode.SaveRecall_ModelError);
                     break;
                 // OK should not occur after a failed check, but it falls back to the read error
                 // message so that a message is always set.
-                case ReturnCodeSaveRecall.OK:
+                case ReturnCodeSaveRecall.SUCCESS:
                 default:
-                    ErrorControlCommon.SetLastErrorMessage(ErrorCode.NG_READ_SAVED_XML);
+                    ErrorControlCommon.SetLastErrorMessage(ErrorCode.SaveRecall_ReadError);
                     break;
             }
 
@@ -1622,7 +1622,7 @@ namespace ConfigDoc
         public void SendError(ErrorCodeId_Config code)
         {
             if (SaPlatform.RemoteLocalStatus ==
-                RemoteLocalType.RemoteType)
+                RemoteLocalType.Remote)
             { // リモートコマンド
                 // The command string is only read in remote mode; in local mode the error goes to
                 // the message and log path instead.
@@ -1639,7 +1639,7 @@ namespace ConfigDoc
         public void SendError(ErrorCodeId_Config code, string addinfo)
         {
             if (SaPlatform.RemoteLocalStatus ==
-                RemoteLocalType.RemoteType)
+                RemoteLocalType.Remote)
             { // リモートコマンド
                 String remoteCommand = SaPlatform.Remote.GetCommandString();
                 ErrorControlConfig.SendError_ForRemote(code, remoteCommand, addinfo);
@@ -1665,7 +1665,7 @@ namespace ConfigDoc
                 MessageInfo messageinfo = new MessageInfo(errMsg);
 
                 if (SaPlatform.RemoteLocalStatus ==
-                RemoteLocalType.RemoteType)
+                RemoteLocalType.Remote)
                 {  // リモートコマンド
                     remoteCommand = SaPlatform.Remote.GetCommandString();
                     // The command string is read a second time here; the remoteCommand local is

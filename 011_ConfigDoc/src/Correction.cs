@@ -1,4 +1,4 @@
-using ConfigLib.SAHCS;
+using static ConfigLib.SAHCS;
 
 namespace ConfigDoc
 {

@@ -5,7 +5,7 @@ using AppMainPlatform;
 using AppMainPlatform.Scpi;
 using ClassLibrary;
 using DCntlLibraryCs;
-using ConfigLib.SAHCS;
+using static ConfigLib.SAHCS;
 using System.Collections;
 using AppConfig;
 
@@ -220,7 +220,7 @@ namespace ConfigDoc
                     }
                     if (bIsCompMessage)
                     {
-                        ErrorControlCommon.SendMessage(ErrorCode.COMPLETE);
+                        ErrorControlCommon.SendMessage(ErrorCode.SaveRecall_Completed);
                     }
                     bResult = true;
                 }
@@ -229,7 +229,7 @@ namespace ConfigDoc
             {
                 if (bIsErrorMessage)
                 {
-                    ErrorControlCommon.SendError(ErrorCode.FILE_OPEN_READ_ERROR);
+                    ErrorControlCommon.SendError(ErrorCode.SaveRecall_ReadError);
                 }
             }
             // Clears partial data left by a failure that happened partway through the file.
@@ -274,7 +274,7 @@ namespace ConfigDoc
                     if (bIsCompMessage)
                     {
                         string szMessage;
-                        szMessage = ErrorControlCommon.GetErrorMessage(ErrorCode.SAVE_COMPLETE);
+                        szMessage = ErrorControlCommon.GetErrorMessage(ErrorCode.SaveRecall_Completed);
                         // Shows the instrument number and the file name only in the completion
                         // message.
                         long lInstNo = (long)((ParamBase)m_ParamArray[INSTRUMENT_NO_PARAM_ID]).BaseValue;
@@ -288,7 +288,7 @@ namespace ConfigDoc
             {
                 if (bIsErrorMessage)
                 {
-                    ErrorControlCommon.SendError(ErrorCode.FILE_OPEN_WRITE_ERROR);
+                    ErrorControlCommon.SendError(ErrorCode.SaveRecall_WriteError);
                 }
             }
             return bResult;
@@ -304,7 +304,7 @@ namespace ConfigDoc
         /// </summary>
         public ReturnStatus SetCorrectionData(object obj)
         {
-            ReturnStatus result = ReturnStatus.PARAM_SETTING_ERROR;
+            ReturnStatus result = ReturnStatus.FAILURE;
 
             int index = 0;
             long[] value = new long[2];
@@ -313,7 +313,7 @@ namespace ConfigDoc
             if (m_CommonCorrInfo.CorrDataNum == Correction.MAX_DATA_NUM)
             {
                 // 補正データが最大数設定済みの場合はエラーにする
-                ErrorControlCommon.SendErrorOnRemote(ErrorCode.CORRECTION_DATA_COUNT_OVER_ERR);
+                ErrorControlCommon.SendErrorOnRemote(ErrorCode.Out_of_Range);
                 return result;
             }
 
@@ -341,13 +341,13 @@ namespace ConfigDoc
                     }
                     else
                     {
-                        ErrorControlCommon.SendErrorOnRemote(ErrorCode.ILLEGAL_PARAM_PUSH);
+                        ErrorControlCommon.SendErrorOnRemote(ErrorCode.RMT_ParameterError);
                         return result;
                     }
                 }
                 else
                 {
-                    ErrorControlCommon.SendErrorOnRemote(ErrorCode.ILLEGAL_PARAM_PUSH);
+                    ErrorControlCommon.SendErrorOnRemote(ErrorCode.RMT_ParameterError);
                     return result;
                 }
                 // Frequency,Levelの順に入出力しているので、偶数の場合待つ
@@ -357,7 +357,7 @@ namespace ConfigDoc
                     // bounds the level and the table values are within int range.
                     if (!m_CommonCorrInfo.SetCorrData(m_CommonCorrInfo.CorrDataNum, value[0], (int)value[1]))
                     {
-                        ErrorControlCommon.SendErrorOnRemote(ErrorCode.ILLEGAL_PARAM_PUSH);
+                        ErrorControlCommon.SendErrorOnRemote(ErrorCode.RMT_ParameterError);
                         return result;
                     }
                 }
@@ -390,7 +390,7 @@ namespace ConfigDoc
             // shows.
             if (!WriteCorrData(szFileName, m_CommonCorrInfo, true, true))
             {
-                ErrorControlCommon.SendErrorOnRemote(ErrorCode.FILE_OPEN_WRITE_ERROR);
+                ErrorControlCommon.SendErrorOnRemote(ErrorCode.SaveRecall_WriteError);
                 result = ReturnStatus.ERROR;
             }
             return result;
@@ -409,7 +409,7 @@ namespace ConfigDoc
 
             if (!ReadCorrData(szFileName, ref newCorrInfo, true, true))
             {
-                ErrorControlCommon.SendErrorOnRemote(ErrorCode.FILE_OPEN_READ_ERROR);
+                ErrorControlCommon.SendErrorOnRemote(ErrorCode.SaveRecall_ReadError);
                 result = ReturnStatus.ERROR;
             }
             else

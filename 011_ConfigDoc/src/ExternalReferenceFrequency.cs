@@ -1,7 +1,7 @@
 using AppMainPlatform;
 using ClassLibrary;
 using ClassLibrary.LogInformation;
-using ConfigLib.SAHCS;
+using static ConfigLib.SAHCS;
 
 namespace ConfigDoc
 {

@@ -147,7 +147,7 @@ namespace ConfigDoc
 			}
 			else
 			{
-                if (param.fileKind == FileKind.Waveform)
+                if (param.fileKind == FileKind.Digitizer)
                 {
                     // From here on, a waveform operation works on the .dgz file. The given path is
                     // replaced for the source and the destination, and for the extension check
@@ -190,7 +190,7 @@ namespace ConfigDoc
 				switch( param.fileKind )
 				{
 					// ステート
-					case FileKind.State:
+					case FileKind.ParameterSave:
                         // The state file lists the files saved with it. Each name is resolved next
                         // to the source and next to the destination, with the same relative name
                         // on both sides.
@@ -235,7 +235,7 @@ namespace ConfigDoc
 						}
 						break;
 
-					case FileKind.ScreenImage:
+					case FileKind.Copy:
 						// The xml beside a screen image is optional. With no xml, only the image
 						// is copied or moved.
 						if( File.Exists( Path.ChangeExtension( srcFilePath, ".xml" ) ) )
@@ -285,10 +285,10 @@ namespace ConfigDoc
 						}
                         break;
 
-                    case FileKind.HistoryAll:
+                    case FileKind.Trace:
                         break;
 
-                    case FileKind.Waveform:
+                    case FileKind.Digitizer:
                         // The waveform xml shares the .dgz base name. If it is missing, the .dgz
                         // alone is still processed and false is returned.
                         if (File.Exists(Path.ChangeExtension(srcFilePath, ".xml")))
@@ -303,7 +303,7 @@ namespace ConfigDoc
                         }
                         break;
 
-                    case FileKind.ConfigCurrent:
+                    case FileKind.SgWave:
                         // A ConfigCurrent .wvi has its data in a .wvd with the same base name,
                         // kept in srcXmPath. A missing .wvd is only a warning.
                         if (File.Exists(Path.ChangeExtension(srcFilePath, ".wvd")))
@@ -319,10 +319,10 @@ namespace ConfigDoc
 
                         break;
 
-                    case FileKind.ConfigFileAll:
+                    case FileKind.Correction:
                         break;
 
-					case FileKind.ScreenTextHistory:
+					case FileKind.SystemInformation:
 						// For text history the main file is itself the xml. It names both a log
 						// folder and a capture file, and both are resolved next to it.
 						systemInfoInstance = new SystemInfoXml( srcFilePath );
@@ -438,7 +438,7 @@ namespace ConfigDoc
 
 					switch( param.fileKind )
 					{
-						case FileKind.State:
+						case FileKind.ParameterSave:
 							// The array is null when the state file listed no companions.
 							if( recallFullPathArrSrc != null )
 							{
@@ -449,8 +449,8 @@ namespace ConfigDoc
 							}
 							break;
 
-						case FileKind.ScreenImage:
-						case FileKind.ScreenTextHistory:
+						case FileKind.Copy:
+						case FileKind.SystemInformation:
 							// An empty string means that companion wasn't found or doesn't apply.
 							// The empty initial values are what skip these calls.
 							if( dstXmPath.Length != 0 )
@@ -462,15 +462,15 @@ namespace ConfigDoc
 								ForcedOverwriteMoveCopyDirectory( srcDtPath, dstDtPath, mode );
 							}
 							break;
-						case FileKind.Waveform:
-						case FileKind.ConfigCurrent:
+						case FileKind.Digitizer:
+						case FileKind.SgWave:
 							if( dstXmPath.Length != 0 )
 							{
 								ForcedOverwriteMoveCopyFile( srcXmPath, dstXmPath, mode );
 							}
 							break;
-                        case FileKind.ConfigFileAll:
-                        case FileKind.HistoryAll:
+                        case FileKind.Correction:
+                        case FileKind.Trace:
                             break;
 					}
 				}
@@ -528,7 +528,7 @@ namespace ConfigDoc
 		{
 			// Waveform skips the extension check, so a remote delete may name the base file (e.g.
 			// the .xml) instead of the .dgz.
-			if( !(CheckFileExtension( fileKind, rmFilePath )) && FileKind.Waveform != fileKind )
+			if( !(CheckFileExtension( fileKind, rmFilePath )) && FileKind.Digitizer != fileKind )
 			{  
 				SendErrorMessageWithEnControlFrom( enFrom, ErrorCodeId_Config.LoadFailedFileIllegalCheck );
 				return false;
@@ -561,7 +561,7 @@ namespace ConfigDoc
 			switch( fileKind )
 			{
                 // ステート
-                case FileKind.State:
+                case FileKind.ParameterSave:
                     saveRecallInstance = new SaveRecallXml(rmFilePath);
                     arrList = new ArrayList();
                     // 同時保存ファイルを取得
@@ -586,7 +586,7 @@ namespace ConfigDoc
                     }
                     break;
 
-                case FileKind.ScreenImage:
+                case FileKind.Copy:
                     if (File.Exists(Path.ChangeExtension(rmFilePath, ".xml")))
                     {
                         srcXmPath = Path.ChangeExtension(rmFilePath, ".xml");
@@ -614,17 +614,17 @@ namespace ConfigDoc
                     }
                     break;
 
-                case FileKind.HistoryAll:
+                case FileKind.Trace:
                     break;
 
-                case FileKind.Waveform:
+                case FileKind.Digitizer:
                     if (File.Exists(Path.ChangeExtension(rmFilePath, ".xml")))
                     {
                         srcXmPath = Path.ChangeExtension(rmFilePath, ".xml");
                     }
                     break;
 
-                case FileKind.ConfigCurrent:
+                case FileKind.SgWave:
                     if (File.Exists(Path.ChangeExtension(rmFilePath, ".wvd")))
                     {
                         srcXmPath = Path.ChangeExtension(rmFilePath, ".wvd");
@@ -632,10 +632,10 @@ namespace ConfigDoc
 
                     break;
 
-                case FileKind.ConfigFileAll:
+                case FileKind.Correction:
                     break;
 
-                case FileKind.ScreenTextHistory:
+                case FileKind.SystemInformation:
                     systemInfoInstance = new SystemInfoXml(rmFilePath);
                     SystemInfoXml = "";
                     if (systemInfoInstance.GetLogInformation(ref SystemInfoXml))
@@ -684,7 +684,7 @@ namespace ConfigDoc
             try
             {
                 // xmlファイルが存在なく、GPIBリモート時はdgzファイル削除を実行しない
-                if (!System.IO.File.Exists(rmFilePath) && (FileKind.Waveform == fileKind && enControlFrom.Remote == enFrom))
+                if (!System.IO.File.Exists(rmFilePath) && (FileKind.Digitizer == fileKind && enControlFrom.Remote == enFrom))
                 {
                     // dgzファイルは条件付でファイル存在確認をしない
                 }
@@ -710,7 +710,7 @@ namespace ConfigDoc
                 // waveform delete this is the xml next to the .dgz.
                 switch (fileKind)
                 {
-                    case FileKind.State:
+                    case FileKind.ParameterSave:
                         if (recallFullPathArrSrc != null)
                         {
                             for (int i = 0; i < recallFullPathArrSrc.Length; i++)
@@ -720,8 +720,8 @@ namespace ConfigDoc
                         }
                         break;
 
-                    case FileKind.ScreenImage:
-                    case FileKind.ScreenTextHistory:
+                    case FileKind.Copy:
+                    case FileKind.SystemInformation:
                         if (srcXmPath.Length != 0)
                         {
                             ForcedDeleteFile(srcXmPath);
@@ -733,8 +733,8 @@ namespace ConfigDoc
                         }
                         break;
 
-                    case FileKind.Waveform:
-                    case FileKind.ConfigCurrent:
+                    case FileKind.Digitizer:
+                    case FileKind.SgWave:
                         if (srcXmPath.Length != 0)
                         {
                             ForcedDeleteFile(srcXmPath);
@@ -763,7 +763,7 @@ namespace ConfigDoc
             // 波形ファイル保存情報ファイルは、GPIBのリモート時
             // dgzは存在するが、xmlファイルが存在しない場合は
             // dgzの存在チェックを流す
-            if (FileKind.Waveform == fileKind && enControlFrom.Remote == enFrom)
+            if (FileKind.Digitizer == fileKind && enControlFrom.Remote == enFrom)
             { 
                 // ファイルの存在チェックを行わない
             }
@@ -852,41 +852,41 @@ namespace ConfigDoc
             bool ret = true;
             switch (fileKind)
             {
-                case FileKind.State:
+                case FileKind.ParameterSave:
                     if (Path.GetExtension(srcFilePath).ToLower() != ".xml")
                     {
                         ret = false;
                     }
                     break;
-                case FileKind.ScreenImage:
+                case FileKind.Copy:
                     if (Path.GetExtension(srcFilePath).ToLower() != ".bmp" && Path.GetExtension(srcFilePath).ToLower() != ".png")
                     {
                         ret = false;
                     }
                     break;
             
-                case FileKind.HistoryAll:
-                case FileKind.ConfigFileAll:
+                case FileKind.Trace:
+                case FileKind.Correction:
                     // The "All" kinds accept any file that has some extension.
                     if (Path.GetExtension(srcFilePath).ToLower() == "")
                     {
                         ret = false;
                     }
                     break;
-                case FileKind.Waveform:
+                case FileKind.Digitizer:
                     if (Path.GetExtension(srcFilePath).ToLower() != ".dgz")
                     {
                         ret = false;
                     }
                     break;
-                case FileKind.ConfigCurrent:
+                case FileKind.SgWave:
                     if (Path.GetExtension(srcFilePath).ToLower() != ".wvi")
                     {
                         ret = false;
                     }
                     break;
 
-                case FileKind.ScreenTextHistory:
+                case FileKind.SystemInformation:
                     if (Path.GetExtension(srcFilePath).ToLower() != ".xml")
                     {
                         ret = false;

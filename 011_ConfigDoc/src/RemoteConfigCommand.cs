@@ -47,7 +47,7 @@ namespace ConfigDoc
             if (!((Parts.ConfigXml.ApplicationSwitchBase)xmlAppSw).GetApplications(ref alApp))
             {
                 ErrorControlConfig.SendError_ForRemote(ErrorCodeId_Config.XmlFile_Node_None, "[Applicationswitch.xml]::Load Application");
-                return Parts.ReturnStatus.FunctionalError;
+                return Parts.ReturnStatus.FAILURE;
             }
             // backinfo and info are both read from alApp[nList]; whether changing info also
             // changes backinfo depends on whether the item type is a struct or a class.
@@ -75,7 +75,7 @@ namespace ConfigDoc
                     catch
                     {
                         ErrorControlConfig.SendError_ForRemote(ErrorCodeId_Config.XmlFile_Node_None, "[Applicationswitch.xml]::Load Application");
-                        return Parts.ReturnStatus.FunctionalError;
+                        return Parts.ReturnStatus.FAILURE;
                     }
 
                     // "P2F3" gives (2-1)*7 + (3-1) = 9. A page above 2 or a position above 7 gives
@@ -93,7 +93,7 @@ namespace ConfigDoc
                         if (info.strProgramStatus.CompareTo("NoLicense") == 0)
                         {
                             ErrorControlConfig.SendError_ForRemote(ErrorCodeId_Config.Error_NoLicense, info.strName);
-                            return Parts.ReturnStatus.FunctionalError;
+                            return Parts.ReturnStatus.FAILURE;
                         }
                         // If several unloaded entries share the user name, the last match is used.
                         nList = i;
@@ -104,12 +104,12 @@ namespace ConfigDoc
             if (i < alApp.Count)
             {
                 ErrorControlConfig.SendError_ForRemote(ErrorCodeId_Config.Error_AlreadyLoaded);
-                return Parts.ReturnStatus.FunctionalError;
+                return Parts.ReturnStatus.FAILURE;
             }
             if (nList == -1)
             {
                 ErrorControlConfig.SendError_ForRemote(ErrorCodeId_Config.Error_NoApplication);
-                return Parts.ReturnStatus.FunctionalError;
+                return Parts.ReturnStatus.FAILURE;
             }
 
             //Search Vacancy
@@ -123,7 +123,7 @@ namespace ConfigDoc
             if (i == 14)
             {
                 ErrorControlConfig.SendError_ForRemote(ErrorCodeId_Config.Error_CantLoad);
-                return Parts.ReturnStatus.FunctionalError;
+                return Parts.ReturnStatus.FAILURE;
             }
             // Turns the slot index back into a page and position, e.g. i = 9 gives page 2,
             // position 3 ("P2F3").
@@ -143,12 +143,12 @@ namespace ConfigDoc
             if (!((Parts.ConfigXml.ApplicationSwitchBase)xmlAppSw).UpdateAppMenuPosition(info.strName, info.strMenuPosition))
             {
                 ErrorControlConfig.SendError_ForRemote(ErrorCodeId_Config.XmlFile_Node_None, "[Applicationswitch.xml]::Update App Menu Position");
-                return Parts.ReturnStatus.FunctionalError;
+                return Parts.ReturnStatus.FAILURE;
             }
             if (!((Parts.ConfigXml.ApplicationSwitchBase)xmlAppSw).UpdateAppProgramStatus(info.strName, info.strProgramStatus))
             {
                 ErrorControlConfig.SendError_ForRemote(ErrorCodeId_Config.XmlFile_Node_None, "[Applicationswitch.xml]::Update App Menu Program Status");
-                return Parts.ReturnStatus.FunctionalError;
+                return Parts.ReturnStatus.FAILURE;
             }
 
             // The launcher must be told the new menu positions before the load request. On failure
@@ -157,7 +157,7 @@ namespace ConfigDoc
             if (ret != Parts.ReturnStatus.NoError)
             {
                 m_Common.Xml_ApplSwSet(backinfo);    // *** Restore ***  Sw Controller XML file 
-                return Parts.ReturnStatus.FunctionalError;
+                return Parts.ReturnStatus.FAILURE;
             }
 
             // Erase preset param data(screenshot, screenshotTiff)
@@ -173,7 +173,7 @@ namespace ConfigDoc
             if (ret != Parts.ReturnStatus.NoError)
             {
                 m_Common.Xml_ApplSwSet(backinfo);    // *** Restore ***  Sw Controller XML file 
-                return Parts.ReturnStatus.FunctionalError;
+                return Parts.ReturnStatus.FAILURE;
             }
 
             return Parts.ReturnStatus.NoError;
@@ -193,7 +193,7 @@ namespace ConfigDoc
             if (!((Parts.ConfigXml.ApplicationSwitchBase)xmlAppSw).GetApplications(ref alApp))
             {
                 ErrorControlConfig.SendError_ForRemote(ErrorCodeId_Config.XmlFile_Node_None, "[Applicationswitch.xml]::Get Application");
-                return Parts.ReturnStatus.FunctionalError;
+                return Parts.ReturnStatus.FAILURE;
             }
             Parts.ConfigXml.XML_APPLICATION_INFO_ITEM info, backinfo;
             int i = 0;
@@ -214,7 +214,7 @@ namespace ConfigDoc
                     if (string.Compare(info.strUserName, strApp, true) == 0)
                     {   // ** Found
                         ErrorControlConfig.SendError_ForRemote(ErrorCodeId_Config.Error_NotLoaded);
-                        return Parts.ReturnStatus.FunctionalError;
+                        return Parts.ReturnStatus.FAILURE;
                     }
                 }
             }
@@ -223,7 +223,7 @@ namespace ConfigDoc
             if (i == alApp.Count)
             {
                 ErrorControlConfig.SendError_ForRemote(ErrorCodeId_Config.Error_NoApplication);
-                return Parts.ReturnStatus.FunctionalError;
+                return Parts.ReturnStatus.FAILURE;
             }
 
             // To back up for error.
@@ -238,12 +238,12 @@ namespace ConfigDoc
             if (!((Parts.ConfigXml.ApplicationSwitchBase)xmlAppSw).UpdateAppMenuPosition(info.strName, info.strMenuPosition))
             {
                 ErrorControlConfig.SendError_ForRemote(ErrorCodeId_Config.XmlFile_Node_None, "[Applicationswitch.xml]::Update App Menu Position");
-                return Parts.ReturnStatus.FunctionalError;
+                return Parts.ReturnStatus.FAILURE;
             }
             if (!((Parts.ConfigXml.ApplicationSwitchBase)xmlAppSw).UpdateAppProgramStatus(info.strName, info.strProgramStatus))
             {
                 ErrorControlConfig.SendError_ForRemote(ErrorCodeId_Config.XmlFile_Node_None, "[Applicationswitch.xml]::Update App Menu Program Status");
-                return Parts.ReturnStatus.FunctionalError;
+                return Parts.ReturnStatus.FAILURE;
             }
 
             // The XML is changed before the unload request, so on failure the saved entry is
@@ -252,7 +252,7 @@ namespace ConfigDoc
             if (ret != Parts.ReturnStatus.NoError)
             {
                 m_Common.Xml_ApplSwSet(backinfo);    // *** Restore ***  Sw Controller XML file 
-                return Parts.ReturnStatus.FunctionalError;
+                return Parts.ReturnStatus.FAILURE;
             }
 
             return Parts.ReturnStatus.NoError;
@@ -372,7 +372,7 @@ namespace ConfigDoc
                 //ShowMessaging Error
                 ErrorControlConfig.SendError_ForRemote(ErrorCodeId_Config.Error_SendMessage,
                                         "Send Remote Addr Msg Send Error");
-                return Parts.ReturnStatus.FunctionalError;
+                return Parts.ReturnStatus.FAILURE;
             }
 
 			return Parts.ReturnStatus.NoError;
@@ -444,7 +444,7 @@ namespace ConfigDoc
 			{
 				ErrorControlConfig.SendError_ForRemote(ErrorCodeId_Config.Error_NotApply,
 					"Write Sound Error");
-				return Parts.ReturnStatus.FunctionalError;	
+				return Parts.ReturnStatus.FAILURE;	
 			}
 
 			return Parts.ReturnStatus.NoError;
@@ -510,7 +510,7 @@ namespace ConfigDoc
             {
                 ErrorControlConfig.SendError_ForRemote(ErrorCodeId_Config.Error_NotApply,
                     "Write Color Error");
-                return Parts.ReturnStatus.FunctionalError;
+                return Parts.ReturnStatus.FAILURE;
             }
 
             return Parts.ReturnStatus.NoError;
@@ -563,7 +563,7 @@ namespace ConfigDoc
                     m_Param[(long)Parts.ParamId.Param_FreqrefVarChange].BaseValue = off;
                     break;
                 default:
-                    return Parts.ReturnStatus.FunctionalError;
+                    return Parts.ReturnStatus.FAILURE;
             }
 
             return Parts.ReturnStatus.NoError;
@@ -598,7 +598,7 @@ namespace ConfigDoc
             if (!ConfigIF.GetInstance().GetConfigVersionInfoInstance().IsExtRef13MHzAvailable() && !(m_cDataInfo.PropertyOptionInfo.IsSoftOptionNum((uint)eOPTION.MX269000Ax, "MX269000A")))
             {
                 ErrorControlConfig.SendError_ForRemote(ErrorCodeId_Config.Error_NotSupportSetting);
-                return Parts.ReturnStatus.FunctionalError;
+                return Parts.ReturnStatus.FAILURE;
             }
 
             // The external frequency cannot be set while the reference is in the "INT" state
@@ -606,7 +606,7 @@ namespace ConfigDoc
             if ((long)m_Param[(long)Parts.ParamId.Param_FreqrefVarChange].BaseValue == 1)
             {
                 ErrorControlConfig.SendError_ForRemote(ErrorCodeId_Config.Error_NotSettingMode);
-                return Parts.ReturnStatus.FunctionalError;
+                return Parts.ReturnStatus.FAILURE;
             }
 
             if( arg[0] is Parts.Scpi.SpecificNumChar )
@@ -615,18 +615,18 @@ namespace ConfigDoc
                 {
                     // DEFault and MINimum both give 10 MHz; UP, DOWN and anything else are
                     // rejected.
-                    case Parts.Scpi.SpecificNumChar.NumberForm.DEFault:
-                    case Parts.Scpi.SpecificNumChar.NumberForm.MINimum:
+                    case Parts.Scpi.SpecificNumChar.NumberForm.DEF:
+                    case Parts.Scpi.SpecificNumChar.NumberForm.MIN:
                         nValue = 10000000;
                         break;
-                    case Parts.Scpi.SpecificNumChar.NumberForm.MAXimum:
+                    case Parts.Scpi.SpecificNumChar.NumberForm.MAX:
                         nValue = 13000000;
                         break;
                     case Parts.Scpi.SpecificNumChar.NumberForm.UP:
                     case Parts.Scpi.SpecificNumChar.NumberForm.DOWN:
                     default:
                         ErrorControlConfig.SendError_ForRemote(ErrorCodeId_Config.Param_Bad_Data);
-                        return Parts.ReturnStatus.FunctionalError;
+                        return Parts.ReturnStatus.FAILURE;
                 }
             }
             else if( arg[0] is long )
@@ -636,7 +636,7 @@ namespace ConfigDoc
             else
             {
                 ErrorControlConfig.SendError_ForRemote(ErrorCodeId_Config.Param_Bad_Data);
-                return Parts.ReturnStatus.FunctionalError;
+                return Parts.ReturnStatus.FAILURE;
             }
 
             // Accepted range is 10 MHz to 13 MHz. Any value above 10 MHz and up to 13 MHz, e.g.
@@ -645,7 +645,7 @@ namespace ConfigDoc
             {
                 string strErrPlus = "\nMax limit = 13000000\nMin limit = 10000000";
                 ErrorControlConfig.SendError_ForRemote(ErrorCodeId_Config.Param_Bad, strErrPlus, "");
-                return Parts.ReturnStatus.FunctionalError;
+                return Parts.ReturnStatus.FAILURE;
             }
             else if (nValue > 10000000)
             {   // for 13 MHz
@@ -661,7 +661,7 @@ namespace ConfigDoc
             {
                 string strErrPlus = "\nMax limit = 13000000\nMin limit = 10000000";
                 ErrorControlConfig.SendError_ForRemote(ErrorCodeId_Config.Param_Bad, strErrPlus, "");
-                return Parts.ReturnStatus.FunctionalError;
+                return Parts.ReturnStatus.FAILURE;
             }
 
             return Parts.ReturnStatus.NoError;
@@ -676,7 +676,7 @@ namespace ConfigDoc
             if (!ConfigIF.GetInstance().GetConfigVersionInfoInstance().IsExtRef13MHzAvailable() && !(m_cDataInfo.PropertyOptionInfo.IsSoftOptionNum((uint)eOPTION.MX269000Ax, "MX269000A")))
             {
                 ErrorControlConfig.SendError_ForRemote(ErrorCodeId_Config.Error_NotSupportSetting);
-                return Parts.ReturnStatus.FunctionalError;
+                return Parts.ReturnStatus.FAILURE;
             }
             // Reports only the two fixed values, not the number that was actually sent.
             if ((long)m_Param[(long)Parts.ParamId.Param_ExtRefFreqVarChange].BaseValue == 1)
@@ -713,7 +713,7 @@ namespace ConfigDoc
             // the .csv extension in the user COUPLING_WINDOW folder.
             if (Save.RemoteSavePreProcess((ArrayList)Obj, out fullPath) != Parts.ReturnStatus.NoError)
             {
-                return Parts.ReturnStatus.FunctionalError;
+                return Parts.ReturnStatus.FAILURE;
             }
 
             // An existing file counts as writable and will be overwritten. Any status not listed
@@ -724,20 +724,20 @@ namespace ConfigDoc
                 case Parts.FileControl.ErrorCodeId.Result_IsExistFile:
                     break;
                 case Parts.FileControl.ErrorCodeId.Param_BadPath:
-                    Parts.ErrorControlCommon.SendErrorOnRemote(Parts.ErrorCode.Param_Bad);
-                    return Parts.ReturnStatus.FunctionalError;
+                    Parts.ErrorControlCommon.SendErrorOnRemote(Parts.ErrorCode.RMT_ParameterError);
+                    return Parts.ReturnStatus.FAILURE;
                 case Parts.FileControl.ErrorCodeId.Param_BadFile:
-                    Parts.ErrorControlCommon.SendErrorOnRemote(Parts.ErrorCode.Param_Bad_Name);
-                    return Parts.ReturnStatus.FunctionalError;
+                    Parts.ErrorControlCommon.SendErrorOnRemote(Parts.ErrorCode.InvalidCharacter_Main);
+                    return Parts.ReturnStatus.FAILURE;
                 case Parts.FileControl.ErrorCodeId.Function_Error:
                 case Parts.FileControl.ErrorCodeId.Internal_Error:
-                    Parts.ErrorControlCommon.SendErrorOnRemote(Parts.ErrorCode.InternalError);
-                    return Parts.ReturnStatus.FunctionalError;
+                    Parts.ErrorControlCommon.SendErrorOnRemote(Parts.ErrorCode.SaveRecall_WriteError);
+                    return Parts.ReturnStatus.FAILURE;
             }
 
             if (m_CorrMgr.SaveCorrectionData(fullPath) != Parts.ReturnStatus.NoError)
             {
-                return Parts.ReturnStatus.FunctionalError;
+                return Parts.ReturnStatus.FAILURE;
             }
 
             return Parts.ReturnStatus.NoError;
@@ -755,12 +755,12 @@ namespace ConfigDoc
             };
             if (Load.RemoteRecallPreProcess((ArrayList)Obj, out fullPath) != Parts.ReturnStatus.NoError)
             {
-                return Parts.ReturnStatus.FunctionalError;
+                return Parts.ReturnStatus.FAILURE;
             }
 
             if (m_CorrMgr.LoadCorrectionData(fullPath) != Parts.ReturnStatus.NoError)
             {
-                return Parts.ReturnStatus.FunctionalError;
+                return Parts.ReturnStatus.FAILURE;
             }
             return Parts.ReturnStatus.NoError;
         }

@@ -14,7 +14,7 @@ namespace ConfigDoc
     /// m_Platform.Remote.LastQueryResult and returns RETURN_OK, or reports a remote error and
     /// returns RETURN_NG, leaving the last result untouched.
     /// </summary>
-    public class RemoteInformationCommand
+    public partial class RemoteInformationCommand
     {
         private ParamBaseDoc[] m_Param;
         private Platform m_Platform;
@@ -445,7 +445,7 @@ namespace ConfigDoc
             }
 
             // Looks up the named measurement application in the list read above.
-            bool bRet = appSw.GetApplicationStruct_FromUserName(enAppSwitchInfo.INFO_APPLICATION_MEASURE, strName, alAppInfo, out tAppInfo);
+            bool bRet = appSw.GetApplicationStruct_FromUserName(enAppSwitchInfo.UserName, strName, alAppInfo, out tAppInfo);
             if (bRet == false)
             {
                 ErrorControlConfig.SendError_ForRemote(ErrorCodeId_Config.ID_IOCONFIG_IF_INTERNAL_ERROR);

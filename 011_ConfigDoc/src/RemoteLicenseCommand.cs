@@ -15,7 +15,7 @@ namespace ConfigDoc
     /// Handles remote license queries and deletions for software and signal-generator keys kept in
     /// flash.
     /// </summary>
-    public class RemoteLicenseCommand
+    public partial class RemoteLicenseCommand
     {
         private CommonClass m_Common;
 

@@ -27,7 +27,7 @@ namespace ConfigView
 			{
 				// XMLファイル読み込みエラー
                 string[] p = { s_FileName };
-                ErrorControlConfig.SendError(ErrorCodeId_Config.ERROR_CODE_ID_CONFIG_ERROR_LOADXML, p);
+                ErrorControlConfig.SendError(ErrorCodeId_Config.ERROR_CODE_ID_CONFIG_ERROR_LOADXML, p[0]);
                 return ReturnStatus.RETURN_NG;
 			}
 

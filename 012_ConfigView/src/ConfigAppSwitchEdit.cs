@@ -457,12 +457,12 @@ namespace ConfigView
 
 					//Request XML data changing process
 					DocMsg sendMsg = new DocMsg();
-					sendMsg.SaDocMsgKind = DocMsgKind.Request;
-					sendMsg.Type		 = DocMsgType.Edit;
+					sendMsg.SaDocMsgKind = DocMsgKind.CONTROL;
+					sendMsg.Type		 = DocMsgType.CTRL_APP_CMD;
 					sendMsg.ID			 = (long)DocMsgEditType.UpdateSw_ApplicationOptionItem;
 					sendMsg.Obj			 = apiItem;
 					sendMsg.Sync		 = true;
-					sendMsg.Sender		 = SenderName.SenderView;
+					sendMsg.Sender		 = SenderName.View;
 
 					// Each slot is sent synchronously. On a nonzero result, the updates already
 					// sent stay applied, the menu file request is skipped and the dialog stays
@@ -476,12 +476,12 @@ namespace ConfigView
 			
 			//XML file update
 			DocMsg sendMsg2 = new DocMsg();
-			sendMsg2.SaDocMsgKind = DocMsgKind.Request;
-			sendMsg2.Type		  = DocMsgType.Edit;
+			sendMsg2.SaDocMsgKind = DocMsgKind.CONTROL;
+			sendMsg2.Type		  = DocMsgType.CTRL_APP_CMD;
 			sendMsg2.ID	  = (long)DocMsgEditType.UpdateSw_ApplicationMenuXml;
 			sendMsg2.Obj		  = null;
 			sendMsg2.Sync		  = true;
-			sendMsg2.Sender       = SenderName.SenderView;
+			sendMsg2.Sender       = SenderName.View;
 			if(SaPlatform.SendToDocument(sendMsg2) != 0)
 			{
 				return false;
@@ -808,7 +808,7 @@ namespace ConfigView
 			this.displayLabel1.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(128)));
 			this.displayLabel1.ForeColor = System.Drawing.Color.Black;
 			this.displayLabel1.FormatProp = null;
-			this.displayLabel1.LabelTypeProp = AppMainPlatform.LabelType.None;
+			this.displayLabel1.LabelTypeProp = AppMainPlatform.LabelType.Text;
 			this.displayLabel1.Location = new System.Drawing.Point(32, 612);
 			this.displayLabel1.Name = "displayLabel1";
 			this.displayLabel1.Size = new System.Drawing.Size(16, 20);
@@ -821,7 +821,7 @@ namespace ConfigView
 			this.displayLabel4.BackColor = System.Drawing.Color.Gainsboro;
 			this.displayLabel4.ForeColor = System.Drawing.Color.Black;
 			this.displayLabel4.FormatProp = null;
-			this.displayLabel4.LabelTypeProp = AppMainPlatform.LabelType.None;
+			this.displayLabel4.LabelTypeProp = AppMainPlatform.LabelType.Text;
 			this.displayLabel4.Location = new System.Drawing.Point(222, 612);
 			this.displayLabel4.Name = "displayLabel4";
 			this.displayLabel4.Size = new System.Drawing.Size(16, 20);
@@ -833,7 +833,7 @@ namespace ConfigView
 			this.displayLabel3.BackColor = System.Drawing.Color.Gainsboro;
 			this.displayLabel3.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(128)));
 			this.displayLabel3.FormatProp = null;
-			this.displayLabel3.LabelTypeProp = AppMainPlatform.LabelType.None;
+			this.displayLabel3.LabelTypeProp = AppMainPlatform.LabelType.Text;
 			this.displayLabel3.Location = new System.Drawing.Point(56, 612);
 			this.displayLabel3.Name = "displayLabel3";
 			this.displayLabel3.Size = new System.Drawing.Size(16, 20);
@@ -845,7 +845,7 @@ namespace ConfigView
 			this.displayLabel2.BackColor = System.Drawing.Color.Gainsboro;
 			this.displayLabel2.ForeColor = System.Drawing.Color.Black;
 			this.displayLabel2.FormatProp = null;
-			this.displayLabel2.LabelTypeProp = AppMainPlatform.LabelType.None;
+			this.displayLabel2.LabelTypeProp = AppMainPlatform.LabelType.Text;
 			this.displayLabel2.Location = new System.Drawing.Point(246, 612);
 			this.displayLabel2.Name = "displayLabel2";
 			this.displayLabel2.Size = new System.Drawing.Size(16, 20);
@@ -880,7 +880,7 @@ namespace ConfigView
 			this.displayTitol.Font = new System.Drawing.Font("MS UI Gothic", 21.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(128)));
 			this.displayTitol.ForeColor = System.Drawing.Color.White;
 			this.displayTitol.FormatProp = null;
-			this.displayTitol.LabelTypeProp = AppMainPlatform.LabelType.None;
+			this.displayTitol.LabelTypeProp = AppMainPlatform.LabelType.Text;
 			this.displayTitol.Location = new System.Drawing.Point(16, 38);
 			this.displayTitol.Name = "displayTitol";
 			this.displayTitol.Size = new System.Drawing.Size(592, 34);

@@ -505,7 +505,7 @@ namespace ConfigView
             this.displayLabel1.Font = new System.Drawing.Font("MS UI Gothic", 21.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.displayLabel1.ForeColor = System.Drawing.Color.White;
             this.displayLabel1.FormatProp = null;
-            this.displayLabel1.LabelTypeProp = AppMainPlatform.LabelType.TimeAndDate;
+            this.displayLabel1.LabelTypeProp = AppMainPlatform.LabelType.Text;
             this.displayLabel1.Location = new System.Drawing.Point(16, 38);
             this.displayLabel1.Name = "displayLabel1";
             this.displayLabel1.Size = new System.Drawing.Size(448, 32);
@@ -518,7 +518,7 @@ namespace ConfigView
             this.displayLabel2.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.displayLabel2.ForeColor = System.Drawing.Color.White;
             this.displayLabel2.FormatProp = null;
-            this.displayLabel2.LabelTypeProp = AppMainPlatform.LabelType.TimeAndDate;
+            this.displayLabel2.LabelTypeProp = AppMainPlatform.LabelType.Text;
             this.displayLabel2.Location = new System.Drawing.Point(24, 80);
             this.displayLabel2.Name = "displayLabel2";
             this.displayLabel2.Size = new System.Drawing.Size(188, 24);
@@ -531,7 +531,7 @@ namespace ConfigView
             this.displayLabel3.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.displayLabel3.ForeColor = System.Drawing.Color.White;
             this.displayLabel3.FormatProp = null;
-            this.displayLabel3.LabelTypeProp = AppMainPlatform.LabelType.TimeAndDate;
+            this.displayLabel3.LabelTypeProp = AppMainPlatform.LabelType.Text;
             this.displayLabel3.Location = new System.Drawing.Point(24, 472);
             this.displayLabel3.Name = "displayLabel3";
             this.displayLabel3.Size = new System.Drawing.Size(188, 24);

@@ -394,15 +394,15 @@ namespace ConfigView
 							string strSrc = Path.Combine(ReadFilePath, item.Text);
 
 							DocMsg m = new DocMsg();
-							m.SaDocMsgKind = DocMsgKind.REQ;
-							m.Type = DocMsgType.FL_APP;
+							m.SaDocMsgKind = DocMsgKind.CONTROL;
+							m.Type = DocMsgType.CTRL_APP_CMD;
 							m.ID = FileControl.REQ_FL_CHANGE_PROTECT;
 							m.Obj = strSrc;
 							m.Sync = true;
-							m.Sender = SenderName.APL_CNFG;
+							m.Sender = SenderName.View;
 							// This is a synchronous request. The first failure stops the loop,
 							// leaving earlier files changed and later ones untouched.
-							if (SaPlatform.SendToDocument(m) != ErrorCode.OK)
+							if (SaPlatform.SendToDocument(m) != ReturnStatus.SUCCESS)
 							{
 								return;
 							}
@@ -453,13 +453,13 @@ namespace ConfigView
 			string defaultDevice = FoConf.defaultDevice;
 			// Both the default drive and the configured one must initialize before anything is
 			// offered.
-			if (SaPlatform.SendToDocumentObj(DocMsgKind.REQ, DocMsgType.FL_APP, FileControl.REQ_FL_INITIALIZE, defaultDevice, true, SenderName.APL_CNFG) != ErrorCode.OK)
+			if (SaPlatform.SendToDocumentObj(DocMsgKind.CONTROL, DocMsgType.CTRL_APP_CMD, FileControl.REQ_FL_INITIALIZE, defaultDevice, true, SenderName.View) != ReturnStatus.SUCCESS)
 			{
 				ErrorMessageShow.Instance().ErrorShow(ErrorCodeId_Config.ERROR_CODE_054);
 				return;
 			}
 			string targetDevice = GetDriveNameFromParameter(m_ParamArray[(long)PARAM_INDEX_CNFG.ID_348]);
-			if (SaPlatform.SendToDocumentObj(DocMsgKind.REQ, DocMsgType.FL_APP, FileControl.REQ_FL_INITIALIZE, targetDevice, true, SenderName.APL_CNFG) != ErrorCode.OK)
+			if (SaPlatform.SendToDocumentObj(DocMsgKind.CONTROL, DocMsgType.CTRL_APP_CMD, FileControl.REQ_FL_INITIALIZE, targetDevice, true, SenderName.View) != ReturnStatus.SUCCESS)
 			{
 				ErrorMessageShow.Instance().ErrorShow(ErrorCodeId_Config.ERROR_CODE_054);
 				return;
@@ -529,13 +529,13 @@ namespace ConfigView
 						data.Add(m_CopyToDevice);
 
 						DocMsg m = new DocMsg();
-						m.SaDocMsgKind = DocMsgKind.REQ;
-						m.Type = DocMsgType.FL_APP;
+						m.SaDocMsgKind = DocMsgKind.CONTROL;
+						m.Type = DocMsgType.CTRL_APP_CMD;
 						m.ID = FileControl.REQ_FL_MOVE_FILE;
 						m.Obj = data;
 						m.Sync = true;
-						m.Sender = SenderName.APL_CNFG;
-						if (SaPlatform.SendToDocument(m) != ErrorCode.OK)
+						m.Sender = SenderName.View;
+						if (SaPlatform.SendToDocument(m) != ReturnStatus.SUCCESS)
 						{
 							return;
 						}
@@ -581,13 +581,13 @@ namespace ConfigView
 						data.Add(this.TargetFileKind);
 
 						DocMsg m = new DocMsg();
-						m.SaDocMsgKind = DocMsgKind.REQ;
-						m.Type = DocMsgType.FL_APP;
+						m.SaDocMsgKind = DocMsgKind.CONTROL;
+						m.Type = DocMsgType.CTRL_APP_CMD;
 						m.ID = FileControl.REQ_FL_COPY_FILE;
 						m.Obj = data;
 						m.Sync = true;
-						m.Sender = SenderName.APL_CNFG;
-						if (SaPlatform.SendToDocument(m) != ErrorCode.OK)
+						m.Sender = SenderName.View;
+						if (SaPlatform.SendToDocument(m) != ReturnStatus.SUCCESS)
 						{
 							return;
 						}
@@ -702,14 +702,14 @@ namespace ConfigView
 			data.Add(this.TargetFileKind);
 			
 			DocMsg m = new DocMsg();
-			m.SaDocMsgKind = DocMsgKind.REQ;
-			m.Type = DocMsgType.FL_APP;
+			m.SaDocMsgKind = DocMsgKind.CONTROL;
+			m.Type = DocMsgType.CTRL_APP_CMD;
 			m.ID = FileControl.REQ_FL_DELETE_FILE;
 			m.Obj = data;
 			m.Sync = true;
-			m.Sender = SenderName.APL_CNFG;
+			m.Sender = SenderName.View;
 			
-			if (SaPlatform.SendToDocument(m) != ErrorCode.OK)
+			if (SaPlatform.SendToDocument(m) != ReturnStatus.SUCCESS)
 			{
 				return false;
 			}
@@ -834,7 +834,7 @@ namespace ConfigView
 			this.ReadFileExt = "";
 			this.ReadFilePath = "";
 			this.Title = "";
-			this.TitleBar = "";
+			this.m_titleBar = "";
 			this.Load += new System.EventHandler(this.ConfigFileOperationDialog_Load);
 			this.Leave += new System.EventHandler(this.ConfigFileOperationDialog_Leave);
 			this.ResumeLayout(false);

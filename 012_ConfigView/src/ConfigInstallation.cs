@@ -254,8 +254,8 @@ namespace ConfigView
 
 			// 管理情報取得
             DocMsg stDocMsg = new DocMsg();
-            stDocMsg.SaDocMsgKind = DocMsgKind.SendAcc;
-            stDocMsg.Type = DocMsgType.Config;
+            stDocMsg.SaDocMsgKind = DocMsgKind.CONTROL;
+            stDocMsg.Type = DocMsgType.CTRL_APP_CMD;
             stDocMsg.ID = 3;
             stDocMsg.Obj = null;
             stDocMsg.Sync = true;
@@ -296,8 +296,8 @@ namespace ConfigView
 					
 					// システムファイルXML取得要求
                     stDocMsg = new DocMsg();
-                    stDocMsg.SaDocMsgKind = DocMsgKind.SendAcc;
-                    stDocMsg.Type = DocMsgType.Config;
+                    stDocMsg.SaDocMsgKind = DocMsgKind.CONTROL;
+                    stDocMsg.Type = DocMsgType.CTRL_APP_CMD;
                     stDocMsg.ID = 21;
                     stDocMsg.Obj = ConfigCommonXmlString.Xml_FileName_ConfigSaSetupXml;
                     stDocMsg.Sync = true;
@@ -382,8 +382,8 @@ namespace ConfigView
 
                     // コンフィグ装置情報取得
                     stDocMsg = new DocMsg();
-                    stDocMsg.SaDocMsgKind = DocMsgKind.SendAcc;
-                    stDocMsg.Type = DocMsgType.Config;
+                    stDocMsg.SaDocMsgKind = DocMsgKind.CONTROL;
+                    stDocMsg.Type = DocMsgType.CTRL_APP_CMD;
                     stDocMsg.ID = 11;
                     stDocMsg.Obj = null;
                     stDocMsg.Sync = true;
@@ -461,11 +461,11 @@ namespace ConfigView
 					// ファイル名送信（インストールファイル）
 					strFilePath = ReadDriveLetter + InstConf.FilePath_Install;
                     stDocMsg = new DocMsg();
-                    stDocMsg.SaDocMsgKind = DocMsgKind.SendAcc;
-                    stDocMsg.Type = DocMsgType.Config;
+                    stDocMsg.SaDocMsgKind = DocMsgKind.CONTROL;
+                    stDocMsg.Type = DocMsgType.CTRL_APP_CMD;
                     stDocMsg.ID = 21;
                     stDocMsg.Obj = strFilePath;
-					if (SaPlatform.SendToDocument(stDocMsg) == ReturnStatus.FAIL)
+					if (SaPlatform.SendToDocument(stDocMsg) == ReturnStatus.FAILURE)
 					{
 					}
 					break;
@@ -479,11 +479,11 @@ namespace ConfigView
 					string wDirPath = ReadDriveLetter + InstConf.DirPath_License;
 					strFilePath = wDirPath + "\\" + ReadFileLetter;
                     stDocMsg = new DocMsg();
-                    stDocMsg.SaDocMsgKind = DocMsgKind.SendAcc;
-                    stDocMsg.Type = DocMsgType.Config;
+                    stDocMsg.SaDocMsgKind = DocMsgKind.CONTROL;
+                    stDocMsg.Type = DocMsgType.CTRL_APP_CMD;
                     stDocMsg.ID = 22;
                     stDocMsg.Obj = strFilePath;
-					if (SaPlatform.SendToDocument(stDocMsg) == ReturnStatus.FAIL)
+					if (SaPlatform.SendToDocument(stDocMsg) == ReturnStatus.FAILURE)
 					{
 					}
 					break;
@@ -764,8 +764,8 @@ namespace ConfigView
 
                 // ファイルコピー要求
                 stDocMsg = new DocMsg();
-                stDocMsg.SaDocMsgKind = DocMsgKind.SendAcc;
-                stDocMsg.Type = DocMsgType.Config;
+                stDocMsg.SaDocMsgKind = DocMsgKind.CONTROL;
+                stDocMsg.Type = DocMsgType.CTRL_APP_CMD;
                 stDocMsg.ID = 49;
                 stDocMsg.Obj = wList;
                 stDocMsg.Sync = true;
@@ -792,8 +792,8 @@ namespace ConfigView
 				if (listItemDiff.Length > 0)
 				{
                     DocMsg wmet = new DocMsg();
-                    wmet.SaDocMsgKind = DocMsgKind.SendAcc;
-                    wmet.Type = DocMsgType.Config;
+                    wmet.SaDocMsgKind = DocMsgKind.CONTROL;
+                    wmet.Type = DocMsgType.CTRL_APP_CMD;
                     wmet.ID = 32;
                     wmet.Obj = listItemDiff;
                     wmet.Sync = false;
@@ -811,8 +811,8 @@ namespace ConfigView
 
 			// ソフト情報編集
             stDocMsg = new DocMsg();
-            stDocMsg.SaDocMsgKind = DocMsgKind.SendAcc;
-            stDocMsg.Type = DocMsgType.Config;
+            stDocMsg.SaDocMsgKind = DocMsgKind.CONTROL;
+            stDocMsg.Type = DocMsgType.CTRL_APP_CMD;
             // Software info is edited from the temp EXE copy, so this must follow the copy loop.
             stDocMsg.ID = 20;
             stDocMsg.Obj = strInstExecFileTmpPath;
@@ -827,8 +827,8 @@ namespace ConfigView
 
             string wSaveFile = "True";
             stDocMsg = new DocMsg();
-            stDocMsg.SaDocMsgKind = DocMsgKind.SendAcc;
-            stDocMsg.Type = DocMsgType.Config;
+            stDocMsg.SaDocMsgKind = DocMsgKind.CONTROL;
+            stDocMsg.Type = DocMsgType.CTRL_APP_CMD;
             stDocMsg.ID = 19;
             stDocMsg.Obj = wSaveFile;
             if (SaPlatform.SendToDocument(stDocMsg) != ReturnStatus.SUCSESS)
@@ -926,8 +926,8 @@ namespace ConfigView
 
                     // ソフトオプション設定
                     stDocMsg = new DocMsg();
-                    stDocMsg.SaDocMsgKind = DocMsgKind.SendAcc;
-                    stDocMsg.Type = DocMsgType.Config;
+                    stDocMsg.SaDocMsgKind = DocMsgKind.CONTROL;
+                    stDocMsg.Type = DocMsgType.CTRL_APP_CMD;
                     stDocMsg.ID = 14;
                     stDocMsg.Obj = dcntOptInfo;
 					if (SaPlatform.SendToDocument(stDocMsg) != ReturnStatus.SUCSESS)
@@ -975,8 +975,8 @@ namespace ConfigView
 
                     // ハードオプション設定
                     stDocMsg = new DocMsg();
-                    stDocMsg.SaDocMsgKind = DocMsgKind.SendAcc;
-                    stDocMsg.Type = DocMsgType.Config;
+                    stDocMsg.SaDocMsgKind = DocMsgKind.CONTROL;
+                    stDocMsg.Type = DocMsgType.CTRL_APP_CMD;
                     stDocMsg.ID = 16;
                     stDocMsg.Obj = dcntOptInfo;
 					if (SaPlatform.SendToDocument(stDocMsg) != ReturnStatus.SUCSESS)
@@ -1002,8 +1002,8 @@ namespace ConfigView
 				dcntLicInfo.strLicenseSerialNum = itemSelectItem.SubItems[3].Text;
 				dcntLicInfo.strLicenseName = itemSelectItem.SubItems[2].Text;
                 stDocMsg = new DocMsg();
-                stDocMsg.SaDocMsgKind = DocMsgKind.SendAcc;
-                stDocMsg.Type = DocMsgType.Config;
+                stDocMsg.SaDocMsgKind = DocMsgKind.CONTROL;
+                stDocMsg.Type = DocMsgType.CTRL_APP_CMD;
                 stDocMsg.ID = 9;
                 stDocMsg.Obj = dcntLicInfo;
 				if (SaPlatform.SendToDocument(stDocMsg) != ReturnStatus.SUCSESS)
@@ -1018,12 +1018,12 @@ namespace ConfigView
 
             // 書き込み要求
             stDocMsg = new DocMsg();
-            stDocMsg.SaDocMsgKind = DocMsgKind.SendAcc;
-            stDocMsg.Type = DocMsgType.Config;
+            stDocMsg.SaDocMsgKind = DocMsgKind.CONTROL;
+            stDocMsg.Type = DocMsgType.CTRL_APP_CMD;
             stDocMsg.ID = 18;
 			// Only FAIL is treated as a write failure here. Any other status counts as written,
 			// whereas the earlier steps require SUCSESS.
-			if (SaPlatform.SendToDocument(stDocMsg) == ReturnStatus.FAIL)
+			if (SaPlatform.SendToDocument(stDocMsg) == ReturnStatus.FAILURE)
 			{
 				LogConfig.GetInstance().LogError("Install", 900,
 					"write error:" + itemSelectItem.SubItems[0].Text);
@@ -1059,8 +1059,8 @@ namespace ConfigView
 
             // SGライセンス設定
             stDocMsg = new DocMsg();
-            stDocMsg.SaDocMsgKind = DocMsgKind.SendAcc;
-            stDocMsg.Type = DocMsgType.Config;
+            stDocMsg.SaDocMsgKind = DocMsgKind.CONTROL;
+            stDocMsg.Type = DocMsgType.CTRL_APP_CMD;
             stDocMsg.ID = 12;
             stDocMsg.Obj = dcntLicInfo;
 			if (SaPlatform.SendToDocument(stDocMsg) != ReturnStatus.SUCSESS)
@@ -1074,8 +1074,8 @@ namespace ConfigView
 
             // SGライセンス情報取得
             stDocMsg = new DocMsg();
-            stDocMsg.SaDocMsgKind = DocMsgKind.SendAcc;
-            stDocMsg.Type = DocMsgType.Config;
+            stDocMsg.SaDocMsgKind = DocMsgKind.CONTROL;
+            stDocMsg.Type = DocMsgType.CTRL_APP_CMD;
             stDocMsg.ID = 11;
             stDocMsg.Obj = null;
 			if (SaPlatform.SendToDocument(stDocMsg) != ReturnStatus.SUCSESS)
@@ -1089,10 +1089,10 @@ namespace ConfigView
 
             // 書き込み要求
             stDocMsg = new DocMsg();
-            stDocMsg.SaDocMsgKind = DocMsgKind.SendAcc;
-            stDocMsg.Type = DocMsgType.Config;
+            stDocMsg.SaDocMsgKind = DocMsgKind.CONTROL;
+            stDocMsg.Type = DocMsgType.CTRL_APP_CMD;
             stDocMsg.ID = 18;
-			if (SaPlatform.SendToDocument(stDocMsg) == ReturnStatus.FAIL)
+			if (SaPlatform.SendToDocument(stDocMsg) == ReturnStatus.FAILURE)
 			{
                 LogConfig.GetInstance().LogError(this.ToString(), 86, "System Error. [Config] View/Doc Msg Msg Send Error.");
 
@@ -1537,7 +1537,7 @@ namespace ConfigView
 			// This confirmation is handed to the view layer as another dialog rather than shown
 			// through DisplayMessage.
 			ViewMsg vms = new ViewMsg();
-            vms.SaViewMsgType = ViewMsgType.Notify_OtherDlg;
+            vms.SaViewMsgType = ViewMsgType.CONFIRM;
 			vms.Obj = frmMsgConfirmDlg;
 			SaPlatform.SendToView(vms);
 		}

@@ -203,7 +203,7 @@ namespace ConfigView
             if (dlg.InitializeDialog())
             {
                 //ダイアログ登録
-                SaPlatform.OpenDialogOnButton(dlg, FKeyID.NONE);
+                SaPlatform.OpenDialog(dlg);
             }
 
         }

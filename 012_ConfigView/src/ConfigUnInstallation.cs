@@ -19,7 +19,7 @@ namespace ConfigView
     /// Uninstall screen that works in one of three modes taken from Mode. It lists removable items,
     /// confirms with Yes or No, sends the delete request to the document side and updates the list.
     /// </summary>
-    public class ConfigUnInstallation : BaseConfigInstallation
+    public partial class ConfigUnInstallation : BaseConfigInstallation
     {
         ///////////////////////////////////////////////////////////////////////////
         //表示名称定義
@@ -100,8 +100,8 @@ namespace ConfigView
             //Create文章を作成する
             DocMsg msgObj = new DocMsg();
 
-            msgObj.SaDocMsgKind = DocMsgKind.Request;
-            msgObj.Type = DocMsgType.Config;
+            msgObj.SaDocMsgKind = DocMsgKind.CONTROL;
+            msgObj.Type = DocMsgType.CTRL_APP_CMD;
             msgObj.ID = (Int32)DocCommand.ViewClose_Request;
 
             // A failed close request is ignored, and the mode-specific list request below is still
@@ -135,8 +135,8 @@ namespace ConfigView
 
                     msgObj = new DocMsg();
 
-                    msgObj.SaDocMsgKind = DocMsgKind.Request;
-                    msgObj.Type = DocMsgType.Config;
+                    msgObj.SaDocMsgKind = DocMsgKind.CONTROL;
+                    msgObj.Type = DocMsgType.CTRL_APP_CMD;
                     String filePath = ConfigCommonXmlString.Xml_FileName_ConfigSaSetupXml;
 
                     msgObj.ID = (Int32)DocCommand.ViewSetupFile_UnInstall_Request;
@@ -144,7 +144,7 @@ namespace ConfigView
 
                     if (SaPlatform.SendToDocument(msgObj) == ReturnStatus.ERROR)
                     {
-                        LogConfig.GetInstance().LogError(this.ToString(), (uint)141, "System Error. [Config] View/Doc Msg Msg Send Error.");
+                        LogConfig.GetInstance().LogError(this.ToString(), 141, "System Error. [Config] View/Doc Msg Msg Send Error.");
                     }
                     break;
                 case 1:	//Software License Uninstallation
@@ -171,15 +171,15 @@ namespace ConfigView
 
                     msgObj = new DocMsg();
 
-                    msgObj.SaDocMsgKind = DocMsgKind.Request;
-                    msgObj.Type = DocMsgType.Config;
+                    msgObj.SaDocMsgKind = DocMsgKind.CONTROL;
+                    msgObj.Type = DocMsgType.CTRL_APP_CMD;
 
                     msgObj.ID = (Int32)DocCommand.ViewSoftLicenseInfo_UnInstall_Request;
                     msgObj.Obj = null;
 
                     if (SaPlatform.SendToDocument(msgObj) == ReturnStatus.ERROR)
                     {
-                        LogConfig.GetInstance().LogError(this.ToString(), (uint)172, "System Error. [Config] View/Doc Msg Msg Send Error.");
+                        LogConfig.GetInstance().LogError(this.ToString(), 172, "System Error. [Config] View/Doc Msg Msg Send Error.");
                     }
 
                     break;
@@ -203,15 +203,15 @@ namespace ConfigView
 
                     msgObj = new DocMsg();
 
-                    msgObj.SaDocMsgKind = DocMsgKind.Request;
-                    msgObj.Type = DocMsgType.Config;
+                    msgObj.SaDocMsgKind = DocMsgKind.CONTROL;
+                    msgObj.Type = DocMsgType.CTRL_APP_CMD;
 
                     msgObj.ID = (Int32)DocCommand.ViewSgWaveInfo_Delete_Request;
                     msgObj.Obj = null;
 
                     if (SaPlatform.SendToDocument(msgObj) == ReturnStatus.ERROR)
                     {
-                        LogConfig.GetInstance().LogError(this.ToString(), (uint)207, "System Error. [Config] View/Doc Msg Msg Send Error.");
+                        LogConfig.GetInstance().LogError(this.ToString(), 207, "System Error. [Config] View/Doc Msg Msg Send Error.");
                     }
                     break;
 
@@ -338,8 +338,8 @@ namespace ConfigView
                         //アプリケーション情報xmlおよびxml内で指定されているフォルダ内のファイルを削除する
                         msgObj = new DocMsg();
 
-                        msgObj.SaDocMsgKind = DocMsgKind.Request;
-                        msgObj.Type = DocMsgType.Config;
+                        msgObj.SaDocMsgKind = DocMsgKind.CONTROL;
+                        msgObj.Type = DocMsgType.CTRL_APP_CMD;
                         msgObj.ID = (Int32)DocCommand.ViewUnInstallAPFile_Delete_Request;
                         msgObj.Obj = selName;
                         // This delete request is sent with Sync set to false. The row is removed
@@ -396,8 +396,8 @@ namespace ConfigView
                         File.Add(SoftOptName);
                         msgObj = new DocMsg();
 
-                        msgObj.SaDocMsgKind = DocMsgKind.Request;
-                        msgObj.Type = DocMsgType.Config;
+                        msgObj.SaDocMsgKind = DocMsgKind.CONTROL;
+                        msgObj.Type = DocMsgType.CTRL_APP_CMD;
                         msgObj.ID = (Int32)DocCommand.ViewSoftOption_Delete_Request;
                         msgObj.Obj = File;
                     }
@@ -417,8 +417,8 @@ namespace ConfigView
                         }
                         msgObj = new DocMsg();
 
-                        msgObj.SaDocMsgKind = DocMsgKind.Request;
-                        msgObj.Type = DocMsgType.Config;
+                        msgObj.SaDocMsgKind = DocMsgKind.CONTROL;
+                        msgObj.Type = DocMsgType.CTRL_APP_CMD;
                         msgObj.ID = (Int32)DocCommand.ViewHardOption_Delete_Request;
                         msgObj.Obj = HardOptNum;
                     }
@@ -427,8 +427,8 @@ namespace ConfigView
                         String name = listView1.SelectedItems[0].SubItems[0].Text;
                         msgObj = new DocMsg();
 
-                        msgObj.SaDocMsgKind = DocMsgKind.Request;
-                        msgObj.Type = DocMsgType.Config;
+                        msgObj.SaDocMsgKind = DocMsgKind.CONTROL;
+                        msgObj.Type = DocMsgType.CTRL_APP_CMD;
                         msgObj.ID = (Int32)DocCommand.ViewSoftLicense_Delete_Request;
                         msgObj.Obj = name;
                     }
@@ -461,13 +461,13 @@ namespace ConfigView
                         // view.
                         msgObj = new DocMsg();
 
-                        msgObj.SaDocMsgKind = DocMsgKind.Request;
-                        msgObj.Type = DocMsgType.Config;
+                        msgObj.SaDocMsgKind = DocMsgKind.CONTROL;
+                        msgObj.Type = DocMsgType.CTRL_APP_CMD;
                         msgObj.ID = (Int32)DocCommand.ViewAllSoftOption_Delete_Request;
 
                         if (SaPlatform.SendToDocument(msgObj) == ReturnStatus.ERROR)
                         {
-                            LogConfig.GetInstance().LogError(this.ToString(), (uint)86, "System Error. [Config] View/Doc Msg Msg Send Error.");
+                            LogConfig.GetInstance().LogError(this.ToString(), 86, "System Error. [Config] View/Doc Msg Msg Send Error.");
                         }
 
                     }
@@ -485,8 +485,8 @@ namespace ConfigView
                         string selName = listView1.SelectedItems[0].SubItems[0].Text;
                         msgObj = new DocMsg();
 
-                        msgObj.SaDocMsgKind = DocMsgKind.Request;
-                        msgObj.Type = DocMsgType.Config;
+                        msgObj.SaDocMsgKind = DocMsgKind.CONTROL;
+                        msgObj.Type = DocMsgType.CTRL_APP_CMD;
                         msgObj.ID = (Int32)DocCommand.ViewSgWave_Delete_Request;
                         msgObj.Obj = selName;
 
@@ -512,13 +512,13 @@ namespace ConfigView
 
                             msgObj = new DocMsg();
 
-                            msgObj.SaDocMsgKind = DocMsgKind.Request;
-                            msgObj.Type = DocMsgType.Config;
+                            msgObj.SaDocMsgKind = DocMsgKind.CONTROL;
+                            msgObj.Type = DocMsgType.CTRL_APP_CMD;
                             msgObj.ID = (Int32)DocCommand.ViewAllSoftOption_Delete_Request;
 
                             if (SaPlatform.SendToDocument(msgObj) == ReturnStatus.ERROR)
                             {
-                                LogConfig.GetInstance().LogError(this.ToString(), (uint)86, "System Error. [Config] View/Doc Msg Msg Send Error.");
+                                LogConfig.GetInstance().LogError(this.ToString(), 86, "System Error. [Config] View/Doc Msg Msg Send Error.");
                             }
                         }
 
@@ -1179,7 +1179,7 @@ namespace ConfigView
             msgconfirm.SetMessage(msg, callback, "Yes", "No", true);
 
             ViewMsg viewMsg = new ViewMsg();
-            viewMsg.SaViewMsgType = ViewMsgType.SetMessage;
+            viewMsg.SaViewMsgType = ViewMsgType.CONFIRM;
             viewMsg.Obj = msgconfirm;
 
             // The prompt is handed to the view as a SetMessage view message rather than shown

@@ -170,11 +170,11 @@ namespace ConfigView
             bool res = base.MessageHandler(msg);
             switch (msg.SaViewMsgType)
             {
-                case ViewMsgType.Notification:
+                case ViewMsgType.SYNC:
                     // Any open dialog receives every notification before the ID is checked.
                     if (base.SaPlatform.CurrentDialog != null)
                     {
-                        base.SaPlatform.CurrentDialog.Update(msg);
+                        (base.SaPlatform.CurrentDialog as SaBaseDialog)?.Update(msg);
                     }
                     switch (msg.ID)
                     {
@@ -196,7 +196,7 @@ namespace ConfigView
                             break;
                     }
                     break;
-                case ViewMsgType.Setting:
+                case ViewMsgType.DATA:
                     switch (msg.ID)
                     {
                         case (long)ViewMsgId.PresetMainDisp:
@@ -206,11 +206,11 @@ namespace ConfigView
                             break;
                     }
                     break;
-                case ViewMsgType.Error:
+                case ViewMsgType.ERROR:
                     break;
-                case ViewMsgType.Warning:
+                case ViewMsgType.WARNING:
                     break;
-                case ViewMsgType.Information:
+                case ViewMsgType.MESSAGE:
                     break;
             }
             

@@ -62,7 +62,7 @@ namespace ConfigView
             int iOrg = GetInputText().Length;
             if (iOrg <= 0)
             {
-                ErrorControlCommon.SendError(ErrorCode.ERR_OperationSuspend);
+                ErrorControlCommon.SendError(ErrorCode.SaveRecall_SaveFileNameEmpty);
                 return;
             }
             else
@@ -84,19 +84,19 @@ namespace ConfigView
                     case FileControl.ErrorCodeId.NoError:
                         break;
                     case FileControl.ErrorCodeId.NotFolder:
-                        ErrorControlCommon.SendError(ErrorCode.ERR_SaisyouKomojiIpnut);
+                        ErrorControlCommon.SendError(ErrorCode.SaveRecall_NoFolder);
                         return;
                     case FileControl.ErrorCodeId.FolderChars:
-                        ErrorControlCommon.SendError(ErrorCode.ERR_OperationId07);
+                        ErrorControlCommon.SendError(ErrorCode.InvalidCharacter_Main);
                         return;
-                    case FileControl.ErrorCodeId.FileExists:
-                        ErrorControlCommon.SendError(ErrorCode.ERR_OperationId03);
+                    case FileControl.ErrorCodeId.FileExistsReadOnly:
+                        ErrorControlCommon.SendError(ErrorCode.SaveRecall_WriteError);
                         return;
                     case FileControl.ErrorCodeId.ExistingFile:
                         bExistData = true;
                         break;
                     case FileControl.ErrorCodeId.FileChars:
-                        ErrorControlCommon.SendError(ErrorCode.ERR_OperationId03);
+                        ErrorControlCommon.SendError(ErrorCode.SaveRecall_WriteError);
                         return;
                 }
 
@@ -110,7 +110,7 @@ namespace ConfigView
                     MsgConfirm Msg   
                         = new MsgConfirm(SaPlatform, SaEvents);
                     MessageInfo msgInfo
-                        =new MessageInfo(ErrorControlCommon.GetErrorMessage(ErrorCode.ERR_Confirm01));
+                        =new MessageInfo(ErrorControlCommon.GetErrorMessage(ErrorCode.Confirmation_FileOverwrite));
                     Msg.SetMessage(msgInfo, SendMsgToSave, "Yes", "No", false);
                     SaPlatform.DisplayMessage(Msg);
                     return;
@@ -140,8 +140,8 @@ namespace ConfigView
             if (bYes)
             {
                 DocMsg msg = new DocMsg();
-                msg.SaDocMsgKind = DocMsgKind.COMMON;
-                msg.Type = DocMsgType.SHOT_SAVE;
+                msg.SaDocMsgKind = DocMsgKind.CONTROL;
+                msg.Type = DocMsgType.CTRL_APP_CMD;
                 msg.ID = 56L;
                 msg.Obj = m_FileName;
                 SaPlatform.SendToDocument(msg);

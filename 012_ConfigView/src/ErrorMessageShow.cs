@@ -134,7 +134,7 @@ namespace ConfigView
             // message for it to display.
             MessageInfo msgInfo = new MessageInfo(mes, add);
             ViewMsg viewMsg = new ViewMsg();
-            viewMsg.SaViewMsgType = ViewMsgType.Error;
+            viewMsg.SaViewMsgType = ViewMsgType.ERROR;
             viewMsg.Obj = msgInfo;
             m_Platform.SendToView(viewMsg);
         }

@@ -146,7 +146,7 @@ namespace ConfigView
             Form ParentDialog) :
             base(events, platform, menu, ParentDialog)
         {
-            this.BtnCancel.Text = "Cancel";
+            this.m_btnCancel.Text = "Cancel";
             InitializeComponent();
 
             //ボタンイベント追加

@@ -36,8 +36,8 @@ namespace ConfigView
 
 			// Get Logfile Path
 			DocMsg dmsg = new DocMsg();
-			dmsg.Type = DocMsgType.GET_LOGFILE_PATH;
-			dmsg.SaDocMsgKind = DocMsgKind.GET;
+			dmsg.Type = DocMsgType.DATA_SETUP;
+			dmsg.SaDocMsgKind = DocMsgKind.DATA;
 			// The request carries ID 23 so the matching reply from the document side can be told
 			// apart from other GET replies.
 			dmsg.ID = 23;
@@ -213,19 +213,19 @@ namespace ConfigView
 		private void m_btnDebugLockFree_Click(object sender, EventArgs e)
 		{
 			InterlockEvent UIEvent = new InterlockEvent();
-			UIEvent.Set(OsaLockStat.OSA_LOCK_NONE);
+			UIEvent.Set(OsaLockStat.FREE);
 		}
 
 		private void m_btnDebugLockAutoMeas_Click(object sender, EventArgs e)
 		{
 			InterlockEvent UIEvent = new InterlockEvent();
-			UIEvent.Set(OsaLockStat.OSA_LOCK_AUTO_MEAS);
+			UIEvent.Set(OsaLockStat.AUTO_MEAS);
 		}
 
 		private void m_btnDebugLockCalibAdjust_Click(object sender, EventArgs e)
 		{
 			InterlockEvent UIEvent = new InterlockEvent();
-			UIEvent.Set(OsaLockStat.OSA_LOCK_CALIB_ADJ);
+			UIEvent.Set(OsaLockStat.CALIB_ADJUST);
 		}
 	}
 }

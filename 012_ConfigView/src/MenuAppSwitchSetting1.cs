@@ -41,7 +41,7 @@ namespace ConfigView
 			Button1 = new ButtonInfo("Load\nApplication Select", ButtonType.NORMAL);
 			Button2 = new ButtonInfo("UnLoad\nApplication Select", ButtonType.NORMAL);
 			// menuArray must hold an entry at the APPLICATION_SELECT index, or this line throws.
-			Button3 = new ButtonInfo("Position Change", ButtonType.OPEN_DIALOG, aseDlg, menuArray[(int)ConfigApplication.MenuCode.APPLICATION_SELECT]);
+			Button3 = new ButtonInfo("Position Change", ButtonType.BUTTON_TYPE_DIALOG, aseDlg, menuArray[(int)ConfigApplication.MenuCode.APPLICATION_SELECT]);
 			Button7 = new ButtonInfo("Set", ButtonType.NORMAL);
 			Button8 = new ButtonInfo("Close", ButtonType.NORMAL);
 		}

@@ -26,8 +26,8 @@ namespace ConfigView
 			NextMenu = null;
 			BackMenu = null;
 
-			Button7 = new ButtonInfo("Set", ButtonType.CLICK_ONLY);
-			Button8 = new ButtonInfo("Cancel", ButtonType.CLICK_ONLY);
+			Button7 = new ButtonInfo("Set", ButtonType.BUTTON_TYPE_NON);
+			Button8 = new ButtonInfo("Cancel", ButtonType.BUTTON_TYPE_NON);
 		}
 
 		/// <summary>

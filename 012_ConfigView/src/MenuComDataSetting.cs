@@ -45,11 +45,11 @@ namespace ConfigView
 			// With a null menu array no function buttons are created at all.
 			if (menuArray != null)
 			{
-				Button1 = new ButtonInfo("Interface\nSettings", ButtonType.CLICK_ONLY);
-				Button2 = new ButtonInfo("Copy\nSettings", ButtonType.CLICK_ONLY);
-				Button3 = new ButtonInfo("System\nSettings", ButtonType.CLICK_ONLY);
-				Button7 = new ButtonInfo("Set", ButtonType.CLICK_ONLY);
-				Button8 = new ButtonInfo("Cancel", ButtonType.CLICK_ONLY);
+				Button1 = new ButtonInfo("Interface\nSettings", ButtonType.BUTTON_TYPE_NON);
+				Button2 = new ButtonInfo("Copy\nSettings", ButtonType.BUTTON_TYPE_NON);
+				Button3 = new ButtonInfo("System\nSettings", ButtonType.BUTTON_TYPE_NON);
+				Button7 = new ButtonInfo("Set", ButtonType.BUTTON_TYPE_NON);
+				Button8 = new ButtonInfo("Cancel", ButtonType.BUTTON_TYPE_NON);
 			}
 		}
 		/// <summary>

@@ -107,7 +107,7 @@ namespace ConfigView
 			{
 				// Card 8 on both pages uses OPTION_COMMON_MENU, which ConfigWindowClose treats as
 				// not closing this window.
-				m_CardP1C8 = new SlaveButtonInfo(SHARED_NAME + "Card8_1", "", ButtonType.OPTION_COMMON_MENU); // OSA Menu
+				m_CardP1C8 = new SlaveButtonInfo(SHARED_NAME + "Card8_1", "", ButtonType.BUTTON_TYPE_NON); // OSA Menu
 				m_Platform.SlaveButtons.Add(m_CardP1C8);
 			}
 
@@ -149,12 +149,12 @@ namespace ConfigView
 			}
 			if (m_CardP2C8 == null)
 			{
-				m_CardP2C8 = new SlaveButtonInfo(SHARED_NAME + "Card8_2", "", ButtonType.OPTION_COMMON_MENU); // ·ÎµĺµÇľîŔÖ´Â ÇĎŔ§ ¸Ţ´ş OSA
+				m_CardP2C8 = new SlaveButtonInfo(SHARED_NAME + "Card8_2", "", ButtonType.BUTTON_TYPE_NON); // ·ÎµĺµÇľîŔÖ´Â ÇĎŔ§ ¸Ţ´ş OSA
 				m_Platform.SlaveButtons.Add(m_CardP2C8);
 			}
 
 			// Each initialisation resets the card view to page 1.
-			CardPageNo = CardPage.CARD_PAGE1;
+			CardPageNo = CardPage.PAGE_1;
 		}
 
 		/// <summary>
@@ -171,7 +171,7 @@ namespace ConfigView
 		protected override void LoadCardMenu(CardPage ePageNo)
 		{
 			// Only CardPageNo is consulted; any page other than page 1 shows the page 2 set.
-			if (CardPageNo == CardPage.CARD_PAGE1)
+			if (CardPageNo == CardPage.PAGE_1)
 			{
 				// Page 1
 				Card1 = m_CardP1C1;
@@ -275,7 +275,7 @@ namespace ConfigView
 		private void ConfigWindowClose(ButtonInfo CButtonInfo)
 		{
 			// An OPTION_COMMON_MENU card keeps the Config window open.
-			if (CButtonInfo.SaButtonType == ButtonType.OPTION_COMMON_MENU)
+			if (CButtonInfo.SaButtonType == ButtonType.BUTTON_TYPE_NON)
 			{
 				// OSA CARD ŔüżëÄŃµĺ¶ó¸é
 			}

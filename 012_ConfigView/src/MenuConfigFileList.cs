@@ -51,7 +51,7 @@ namespace ConfigView
 		{
 			ViewMsg vmsg = new ViewMsg();
 
-			vmsg.SaViewMsgType = ViewMsgType.VIEW_PLATFORM;
+			vmsg.SaViewMsgType = ViewMsgType.SYSTEM;
 			// ČŁĂâÇŃ ¸Ţ˝ĂÁö IDŔÇ ŔŔ´äŔÎ °ÍŔÎÁö °ËÁő
 			vmsg.ID = 3;
 			vmsg.Obj = key;

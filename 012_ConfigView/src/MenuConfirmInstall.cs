@@ -28,8 +28,8 @@ namespace ConfigView
             menuTitle = "Software Install";
 
 			// Set and Cancel are click-only; no handlers are overridden here.
-			Button7 = new ButtonInfo("Set", ButtonType.CLICK_ONLY);
-			Button8 = new ButtonInfo("Cancel", ButtonType.CLICK_ONLY);
+			Button7 = new ButtonInfo("Set", ButtonType.BUTTON_TYPE_NON);
+			Button8 = new ButtonInfo("Cancel", ButtonType.BUTTON_TYPE_NON);
 		}
 	}
 }

@@ -25,12 +25,12 @@ namespace ConfigView
 
 			// The numeric button binds to the CALIBRATION entry, so the parameter array must hold
 			// that index.
-			Button1 = new ButtonInfo(m_ParamArray[(int)ConfigApplication.ParamDataName.CALIBRATION], ButtonType.NUMERIC);
+			Button1 = new ButtonInfo(m_ParamArray[(int)ConfigApplication.ParamDataName.CALIBRATION], ButtonType.BUTTON_TYPE_ENTRY);
 			// Save and recall open the second pair of file-list menus, which must exist in
 			// menuArray.
-			Button2 = new ButtonInfo("Save\nCorrection Table", ButtonType.OPEN_FILE, menuArray[(int)ConfigApplication.MenuCode.SAVE_FILE_LIST2]);
-			Button3 = new ButtonInfo("Recall\nCorrection Table", ButtonType.OPEN_FILE, menuArray[(int)ConfigApplication.MenuCode.LOAD_FILE_LIST2]);
-			Button8 = new ButtonInfo("Close", ButtonType.CLICK_ONLY);
+			Button2 = new ButtonInfo("Save\nCorrection Table", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)ConfigApplication.MenuCode.SAVE_FILE_LIST2]);
+			Button3 = new ButtonInfo("Recall\nCorrection Table", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)ConfigApplication.MenuCode.LOAD_FILE_LIST2]);
+			Button8 = new ButtonInfo("Close", ButtonType.BUTTON_TYPE_NON);
 		}
 
 		/// <summary>

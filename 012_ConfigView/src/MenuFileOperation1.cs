@@ -44,14 +44,14 @@ namespace ConfigView
             this.BackMenu = null;
             // The label is fixed text here; btn1Text records the label when the device dialog
             // opens.
-            this.Button1 = new ButtonInfo("Device\n(D:)", ButtonType.Button, m_MenuArray[(int)MenuNo.ConfigMenuNo.MENU_DEVICE_SELECT]);
+            this.Button1 = new ButtonInfo("Device\n(D:)", ButtonType.BUTTON_TYPE_NON, m_MenuArray[(int)MenuNo.ConfigMenuNo.MENU_DEVICE_SELECT]);
             // foDlg is still null at this point, so these buttons start with no dialog. Each
             // handler assigns the Dialog once InitializeDialog succeeds.
-            this.Button3 = new ButtonInfo("Image", ButtonType.Button, (System.Windows.Forms.Form)this.foDlg, m_MenuArray[(int)MenuNo.ConfigMenuNo.MENU_FILE_OPERATION_START]);
-            this.Button4 = new ButtonInfo("XML", ButtonType.Button, (System.Windows.Forms.Form)this.foDlg, m_MenuArray[(int)MenuNo.ConfigMenuNo.MENU_FILE_OPERATION_START]);
-            this.Button5 = new ButtonInfo("CSV", ButtonType.Button, (System.Windows.Forms.Form)this.foDlg, m_MenuArray[(int)MenuNo.ConfigMenuNo.MENU_FILE_OPERATION_START]);
-            this.Button7 = new ButtonInfo("System\nInfo", ButtonType.Button, (System.Windows.Forms.Form)this.foDlg, m_MenuArray[(int)MenuNo.ConfigMenuNo.MENU_FILE_OPERATION_START]);
-            this.Button8 = new ButtonInfo("Back", ButtonType.Back); 
+            this.Button3 = new ButtonInfo("Image", ButtonType.BUTTON_TYPE_NON, (System.Windows.Forms.Form)this.foDlg, m_MenuArray[(int)MenuNo.ConfigMenuNo.MENU_FILE_OPERATION_START]);
+            this.Button4 = new ButtonInfo("XML", ButtonType.BUTTON_TYPE_NON, (System.Windows.Forms.Form)this.foDlg, m_MenuArray[(int)MenuNo.ConfigMenuNo.MENU_FILE_OPERATION_START]);
+            this.Button5 = new ButtonInfo("CSV", ButtonType.BUTTON_TYPE_NON, (System.Windows.Forms.Form)this.foDlg, m_MenuArray[(int)MenuNo.ConfigMenuNo.MENU_FILE_OPERATION_START]);
+            this.Button7 = new ButtonInfo("System\nInfo", ButtonType.BUTTON_TYPE_NON, (System.Windows.Forms.Form)this.foDlg, m_MenuArray[(int)MenuNo.ConfigMenuNo.MENU_FILE_OPERATION_START]);
+            this.Button8 = new ButtonInfo("Back", ButtonType.BUTTON_TYPE_PREV_MENU); 
         }
 
         /// <summary>
@@ -82,7 +82,7 @@ namespace ConfigView
             this.btn1Text = this.Button1.ButtonText;
             this.dsDlg = new ConfigDeviceSelect(this.m_Events, SaPlatform, m_ParamArray[(int)ParamMenuNo.MenuPara_No.DEVICE_SELECT],
                 this.m_MenuArray[(int)MenuNo.ConfigMenuNo.MENU_DEVICE_SELECT], this);
-            this.SaPlatform.OpenDialogOnButton(this.dsDlg, FKeyID.FK_NONE);
+            this.SaPlatform.OpenDialog(this.dsDlg);
         }
 
         /// <summary>
@@ -111,7 +111,7 @@ namespace ConfigView
             // A new dialog is built on every press, so the title, path and extensions always match
             // the button just pressed and never a kind chosen earlier.
             this.foDlg = new ConfigFileOperationDialog(m_Events, this.SaPlatform, m_ParamArray,  m_MenuArray[(int)MenuNo.ConfigMenuNo.MENU_FILE_OPERATION_START], this.SaPlatform.SaMainForm);
-            this.foDlg.TargetFileKind = FileKind.FILE_KIND_CP_DATA;
+            this.foDlg.TargetFileKind = FileKind.Copy;
             this.foDlg.Title = FoConf.titleCpData;
             this.foDlg.DriveIdName = DriveIdName;
             // The trailing separator makes ReadFilePath a directory, as in "D:" + path + "\".
@@ -149,7 +149,7 @@ namespace ConfigView
             System.Collections.ArrayList ReadFileExts = new System.Collections.ArrayList();
             ReadFileExts.Add(".xml");
             this.foDlg = new ConfigFileOperationDialog(m_Events, this.SaPlatform, m_ParamArray, m_MenuArray[(int)MenuNo.ConfigMenuNo.MENU_FILE_OPERATION_START], this.SaPlatform.SaMainForm);
-            this.foDlg.TargetFileKind = FileKind.FILE_KIND_XML;
+            this.foDlg.TargetFileKind = FileKind.ParameterSave;
             this.foDlg.Title = FoConf.titleXmlData;
             this.foDlg.DriveIdName = DriveIdName;
             this.foDlg.ReadFilePath = ReadFilePath + Path.DirectorySeparatorChar;
@@ -184,7 +184,7 @@ namespace ConfigView
             System.Collections.ArrayList ReadFileExts = new System.Collections.ArrayList();
             ReadFileExts.Add(".csv");
             this.foDlg = new ConfigFileOperationDialog(m_Events, this.SaPlatform, m_ParamArray, m_MenuArray[(int)MenuNo.ConfigMenuNo.MENU_FILE_OPERATION_START], this.SaPlatform.SaMainForm);
-            this.foDlg.TargetFileKind = FileKind.FILE_KIND_CSV;
+            this.foDlg.TargetFileKind = FileKind.Trace;
             this.foDlg.Title = FoConf.titleCsvData;
             this.foDlg.DriveIdName = DriveIdName;
             this.foDlg.ReadFilePath = ReadFilePath + Path.DirectorySeparatorChar;
@@ -219,7 +219,7 @@ namespace ConfigView
             System.Collections.ArrayList ReadFileExts = new System.Collections.ArrayList();
             ReadFileExts.Add(".xml");
             this.foDlg = new ConfigFileOperationDialog(m_Events, this.SaPlatform, m_ParamArray, m_MenuArray[(int)MenuNo.ConfigMenuNo.MENU_FILE_OPERATION_START], this.SaPlatform.SaMainForm);
-            this.foDlg.TargetFileKind = FileKind.FILE_KIND_SYSTEM_INFO;
+            this.foDlg.TargetFileKind = FileKind.SystemInformation;
             this.foDlg.Title = FoConf.titleSiData;
             this.foDlg.DriveIdName = DriveIdName;
             this.foDlg.ReadFilePath = ReadFilePath + Path.DirectorySeparatorChar;

@@ -62,7 +62,7 @@ namespace ConfigView
             m_RecallDialogMenu.menuTitle = menuTitle;
 
             Button6 = null;
-            Button7 = new ButtonInfo("Recall\nCorrection Table", ButtonType.SELECTION, null, m_RecallDialogMenu);
+            Button7 = new ButtonInfo("Recall\nCorrection Table", ButtonType.BUTTON_TYPE_DIALOG, null, m_RecallDialogMenu);
         }
 
         /// <summary>
@@ -133,13 +133,13 @@ namespace ConfigView
                 switch (err)
                 {
                     case FileControl.DriveReadErrorInfo.NOT_EXIST_DRIVE:
-                        ErrorControlCommon.SendError(ErrorCode.NOT_EXIST_DRIVE);
+                        ErrorControlCommon.SendError(ErrorCode.SaveRecall_NoDisk);
                         break;
                     case FileControl.DriveReadErrorInfo.NO_FILE:
-                        ErrorControlCommon.SendError(ErrorCode.NO_FILE);
+                        ErrorControlCommon.SendError(ErrorCode.SaveRecall_NoFile);
                         break;
                     case FileControl.DriveReadErrorInfo.NO_DIVISION:
-                        ErrorControlCommon.SendError(ErrorCode.NO_DIVISION);
+                        ErrorControlCommon.SendError(ErrorCode.SaveRecall_NoFolder);
                         break;
                 }
 

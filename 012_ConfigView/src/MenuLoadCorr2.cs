@@ -74,7 +74,7 @@ namespace ConfigView
             // open.
             if (iSelectNo < 0)
             {
-                ErrorControlCommon.SendError(ErrorCode.FILE_NO_SELECT);
+                ErrorControlCommon.SendError(ErrorCode.SaveRecall_NoItemSelected);
                 return;
             }
 
@@ -113,10 +113,10 @@ namespace ConfigView
             DocMsg mymsg = new DocMsg();
 
             //ドキュメントクラスへのメッセージ
-            mymsg.SaDocMsgKind = DocMsgKind.SA_APP;
+            mymsg.SaDocMsgKind = DocMsgKind.CONTROL;
 
             //実際の通知事項
-            mymsg.Type = DocMsgType.FILE_CORR_RECALL;
+            mymsg.Type = DocMsgType.CTRL_APP_CMD;
             // The ID is the one given through SetParameter.
             mymsg.ID = m_ID;
 

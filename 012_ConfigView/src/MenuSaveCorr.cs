@@ -82,7 +82,7 @@ namespace ConfigView
             SaveDialogMenu.Initialize(menuArray);
             SaveDialogMenu.menuTitle = menuTitle;
 
-            Button7 = new ButtonInfo("Save\nCorrection Table", ButtonType.SELECTION, null, SaveDialogMenu);
+            Button7 = new ButtonInfo("Save\nCorrection Table", ButtonType.BUTTON_TYPE_DIALOG, null, SaveDialogMenu);
         }
 
         /// <summary>
@@ -163,7 +163,7 @@ namespace ConfigView
 
                 if (!bRes)
                 {
-                    ErrorControlCommon.SendError(ErrorCode.FILE_COUNT_OVER);
+                    ErrorControlCommon.SendError(ErrorCode.SaveRecall_FileMaxFull);
                     return;
                 }
 
@@ -177,13 +177,13 @@ namespace ConfigView
                     case FileControl.ErrorCodeId.NONE:
                         break;
                     case FileControl.ErrorCodeId.READ_FAIL:
-                        ErrorControlCommon.SendError(ErrorCode.NOT_EXIST_DRIVE);
+                        ErrorControlCommon.SendError(ErrorCode.SaveRecall_NoDisk);
                         return;
                     case FileControl.ErrorCodeId.DISK_FULL:
-                        ErrorControlCommon.SendError(ErrorCode.DISK_FULL);
+                        ErrorControlCommon.SendError(ErrorCode.SaveRecall_EmptyCapacity);
                         return;
                     case FileControl.ErrorCodeId.FILE_LIMIT:
-                        ErrorControlCommon.SendError(ErrorCode.FILENAME_LIMIT);
+                        ErrorControlCommon.SendError(ErrorCode.StringLengthOver);
                         return;
                     case FileControl.ErrorCodeId.WRITE_FAIL:
                         break;
@@ -209,8 +209,8 @@ namespace ConfigView
                 else
                 {
                     DocMsg mymsg = new DocMsg();
-                    mymsg.SaDocMsgKind = DocMsgKind.SA_SYS;
-                    mymsg.Type = DocMsgType.FILE_SAVE_CORRECTION;
+                    mymsg.SaDocMsgKind = DocMsgKind.CONTROL;
+                    mymsg.Type = DocMsgType.CTRL_APP_CMD;
                     mymsg.ID = (long)SA_SYSID.SAVE_COR;
                     mymsg.Obj = (object)szFullPath;
                     SaPlatform.SendToDocument(mymsg);

@@ -29,8 +29,8 @@ namespace ConfigView
 
             // Install and Uninstall open their own submenus through the menu array, which must
             // hold both entries.
-            Button1 = new ButtonInfo("Install", ButtonType.MENU, m_MenuArray[(int)MenuName.SELECT_INSTALL_INSTALL]);
-            Button2 = new ButtonInfo("Uninstall", ButtonType.MENU, m_MenuArray[(int)MenuName.SELECT_INSTALL_UNINSTALL]);
+            Button1 = new ButtonInfo("Install", ButtonType.BUTTON_TYPE_NEXT_MENU, m_MenuArray[(int)MenuName.SELECT_INSTALL_INSTALL]);
+            Button2 = new ButtonInfo("Uninstall", ButtonType.BUTTON_TYPE_NEXT_MENU, m_MenuArray[(int)MenuName.SELECT_INSTALL_UNINSTALL]);
             Button8 = new ButtonInfo("Close", ButtonType.NORMAL);
         }
 

@@ -13,7 +13,7 @@ namespace ConfigView
     /// software license install, each by first picking a drive and then checking that the expected
     /// files exist on it.
     /// </summary>
-    public class MenuSelectInstallType : MenuConfigBase
+    public partial class MenuSelectInstallType : MenuConfigBase
     {
         private AppMainPlatform.ParamBaseView[] m_paramArray;
         // モード
@@ -78,9 +78,9 @@ namespace ConfigView
 
             // Both install buttons open the same device-list menu; which flow runs depends on the
             // Closed handler that OnFunctionButton1 or OnFunctionButton3 attaches.
-            this.Button1 = new ButtonInfo("Software\nInstall", ButtonType.DislogOpen, this.m_listDeviceDialogMenu);
-            this.Button3 = new ButtonInfo("Software\nLicense\nInstall", ButtonType.DislogOpen, this.m_listDeviceDialogMenu);
-            this.Button8 = new ButtonInfo("Back", ButtonType.Move);
+            this.Button1 = new ButtonInfo("Software\nInstall", ButtonType.BUTTON_TYPE_DIALOG, this.m_listDeviceDialogMenu);
+            this.Button3 = new ButtonInfo("Software\nLicense\nInstall", ButtonType.BUTTON_TYPE_DIALOG, this.m_listDeviceDialogMenu);
+            this.Button8 = new ButtonInfo("Back", ButtonType.BUTTON_TYPE_NON);
         }
 
         /// <summary>
@@ -175,7 +175,7 @@ namespace ConfigView
 
                         // The dialog is opened before AddDataAfterDeviceSelect is called, and the
                         // menu buttons are hidden only after the data has been added.
-                        SaPlatform.OpenDialogOnButton(instDlg);
+                        SaPlatform.OpenDialog(instDlg);
 
                         instDlg.AddDataAfterDeviceSelect();
                         SaPlatform.MenuButtonVisible(false);
@@ -232,7 +232,7 @@ namespace ConfigView
                         // is expected to end with a separator, as in "E:\".
                         m_LicenseFileListDlg.ReadFilePath = driveLetter + "Rendalor Corporation\\Optical Spectrum Analyzer\\Install\\";
                         m_LicenseFileListDlg.DriveIdName = driveNameAll[nIndex];
-                        m_LicenseFileListDlg.LicenseFileType = enLicenseFileType.Software;
+                        m_LicenseFileListDlg.LicenseFileType = enLicenseFileType.Soft;
 
                         m_LicenseFileListDlg.UpdateDisp();
                         // An empty folder ends the flow here, and m_ListDevice is not cleared on
@@ -250,7 +250,7 @@ namespace ConfigView
                         // Only the software license flow sets CurrentDialog; the SG flow opens its
                         // dialog without doing so.
                         SaPlatform.CurrentDialog = m_LicenseFileListDlg;
-                        SaPlatform.OpenDialogOnButton(m_LicenseFileListDlg, FKeyID.ListCLOSE);
+                        SaPlatform.OpenDialogOnButton(m_LicenseFileListDlg, FKeyID.F8);
                     }
                 }
             }
@@ -298,7 +298,7 @@ namespace ConfigView
                         // license list.
                         m_LicenseFileListDlg.ReadFilePath = driveLetter + "Rendalor Corporation\\Signal Analyzer\\Install\\";
                         m_LicenseFileListDlg.DriveIdName = driveNameAll[nIndex];
-                        m_LicenseFileListDlg.LicenseFileType = enLicenseFileType.SgWaveform;
+                        m_LicenseFileListDlg.LicenseFileType = enLicenseFileType.SG;
                         m_LicenseFileListDlg.UpdateDisp();
                         if (m_LicenseFileListDlg.ListCount == 0)
                         {
@@ -308,7 +308,7 @@ namespace ConfigView
 
                         m_DialogClosedEvent = new System.EventHandler(this.OnSGLicenseSelectFileDialogClosed);
                         m_LicenseFileListDlg.Closed += m_DialogClosedEvent;
-                        SaPlatform.OpenDialogOnButton(m_LicenseFileListDlg, FKeyID.ListCLOSE);
+                        SaPlatform.OpenDialogOnButton(m_LicenseFileListDlg, FKeyID.F8);
                     }
                 }
             }
@@ -347,7 +347,7 @@ namespace ConfigView
                         return;
                     }
 
-                    SaPlatform.OpenDialogOnButton(instDlg);
+                    SaPlatform.OpenDialog(instDlg);
 
                     instDlg.AddDataAfterDeviceSelect();
                     SaPlatform.MenuButtonVisible(false);
@@ -383,7 +383,7 @@ namespace ConfigView
                         return;
                     }
 
-                    SaPlatform.OpenDialogOnButton(instDlg);
+                    SaPlatform.OpenDialog(instDlg);
 
                     instDlg.AddDataAfterDeviceSelect();
                     SaPlatform.MenuButtonVisible(false);
@@ -493,7 +493,7 @@ namespace ConfigView
             m_ListDevice = new ConfigDeviceSelect(m_Events, SaPlatform, m_paramArray[(int)UpDevice], m_listDeviceDialogMenu, this);
             m_DialogClosedEvent = new EventHandler(this.OnSelectDeviceDialogClosed);
             m_ListDevice.Closed += m_DialogClosedEvent;
-            SaPlatform.OpenDialogOnButton(m_ListDevice);
+            SaPlatform.OpenDialog(m_ListDevice);
 
         }
 
@@ -524,7 +524,7 @@ namespace ConfigView
             m_ListDevice = new ConfigDeviceSelect(m_Events, SaPlatform, m_paramArray[(int)UpDevice], m_listDeviceDialogMenu, this);
             m_DialogClosedEvent = new EventHandler(this.OnSoftLicenseSelectDeviceDialogClosed);
             m_ListDevice.Closed += m_DialogClosedEvent;
-            SaPlatform.OpenDialogOnButton(m_ListDevice);
+            SaPlatform.OpenDialog(m_ListDevice);
         }
 
         /// <summary>

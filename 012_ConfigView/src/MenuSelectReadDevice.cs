@@ -60,7 +60,7 @@ namespace ConfigView
             this.EraseDialog = false;
 
             //メニュー表示ボタンの設定
-            this.Button8 = new ButtonInfo("Close", ButtonType.Move);
+            this.Button8 = new ButtonInfo("Close", ButtonType.BUTTON_TYPE_NON);
         }
 
         /// <summary>

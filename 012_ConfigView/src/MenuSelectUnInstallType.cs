@@ -50,10 +50,10 @@ namespace ConfigView
             this.EraseDialog = false;
 
             //メニュー表示ボタンの設定
-            this.Button1 = new ButtonInfo("Software", ButtonType.DislogOpen, uninstDlg, menuArray[(int)AppMainPlatform.FunctionIndex.SoftUnconfiguration]);
-            this.Button3 = new ButtonInfo("Software\nLicense", ButtonType.DislogOpen, uninstDlg, menuArray[(int)AppMainPlatform.FunctionIndex.SoftUnconfiguration]);
-            this.Button4 = new ButtonInfo("SG Wave\nLicense", ButtonType.DislogOpen, uninstDlg, menuArray[(int)AppMainPlatform.FunctionIndex.SoftUnconfiguration]);
-            this.Button8 = new ButtonInfo("Close", ButtonType.Move);
+            this.Button1 = new ButtonInfo("Software", ButtonType.BUTTON_TYPE_DIALOG, uninstDlg, menuArray[(int)AppMainPlatform.FunctionIndex.SoftUnconfiguration]);
+            this.Button3 = new ButtonInfo("Software\nLicense", ButtonType.BUTTON_TYPE_DIALOG, uninstDlg, menuArray[(int)AppMainPlatform.FunctionIndex.SoftUnconfiguration]);
+            this.Button4 = new ButtonInfo("SG Wave\nLicense", ButtonType.BUTTON_TYPE_DIALOG, uninstDlg, menuArray[(int)AppMainPlatform.FunctionIndex.SoftUnconfiguration]);
+            this.Button8 = new ButtonInfo("Close", ButtonType.BUTTON_TYPE_NON);
         }
 
         /// <summary>
@@ -129,7 +129,7 @@ namespace ConfigView
             {
                 // Button4 is rebuilt each time the menu loads, so the SG button appears only when
                 // the option is present.
-                Button4 = new ButtonInfo("SG Wave\nLicense", ButtonType.DislogOpen, uninstDlg, m_MenuArray[(int)AppMainPlatform.FunctionIndex.SoftUnconfiguration]);
+                Button4 = new ButtonInfo("SG Wave\nLicense", ButtonType.BUTTON_TYPE_DIALOG, uninstDlg, m_MenuArray[(int)AppMainPlatform.FunctionIndex.SoftUnconfiguration]);
             }
             else
             {

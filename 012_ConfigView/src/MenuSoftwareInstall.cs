@@ -45,9 +45,9 @@ namespace ConfigView
             this.EraseDialog = false;
 
             //メニュー表示ボタンの設定
-            this.Button1 = new ButtonInfo("Install", ButtonType.Move);
-            this.Button3 = new ButtonInfo("Focus Change", ButtonType.Move);
-            this.Button8 = new ButtonInfo("Close", ButtonType.Move);
+            this.Button1 = new ButtonInfo("Install", ButtonType.BUTTON_TYPE_NON);
+            this.Button3 = new ButtonInfo("Focus Change", ButtonType.BUTTON_TYPE_NON);
+            this.Button8 = new ButtonInfo("Close", ButtonType.BUTTON_TYPE_NON);
         }
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace ConfigView
             // ドライブ指定の場合
             if ((modeCode % 10) != (int)ConfigInstallation.DialogMode.None)
             {
-                this.Button2 = new ButtonInfo("Select All", ButtonType.Move);
+                this.Button2 = new ButtonInfo("Select All", ButtonType.BUTTON_TYPE_NON);
             }
             else
             {

@@ -43,8 +43,8 @@ namespace ConfigView
             this.EraseDialog = false;
 
             //メニュー表示ボタンの設定
-            this.Button3 = new ButtonInfo("Uninstall", ButtonType.Move);
-            this.Button8 = new ButtonInfo("Close", ButtonType.Move);
+            this.Button3 = new ButtonInfo("Uninstall", ButtonType.BUTTON_TYPE_NON);
+            this.Button8 = new ButtonInfo("Close", ButtonType.BUTTON_TYPE_NON);
         }
 
         /// <summary>

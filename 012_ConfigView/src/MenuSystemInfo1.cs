@@ -61,12 +61,12 @@ namespace ConfigView
             this.BackMenu = null;
 
             //button name
-            Button1 = new ButtonInfo("System\nInfo\nView", ButtonType.SHOW_DIALOG);
+            Button1 = new ButtonInfo("System\nInfo\nView", ButtonType.BUTTON_TYPE_DIALOG);
             // m_ConfigSoftLicenseView is still null at this point; the button gets its real dialog
             // only when OnFunctionButton4 runs.
-            Button4 = new ButtonInfo("Software\nLicense\nView", ButtonType.SHOW_DIALOG, m_ConfigSoftLicenseView, menuArray[(int)ConfigMenu.MENU_CLOSE]);
-            Button7 = new ButtonInfo("More 1/2", ButtonType.LOAD_MENU, menuArray[(int)ConfigMenu.MENU_SYSTEMINFO2]);
-            Button8 = new ButtonInfo("Back", ButtonType.BACK_MENU);
+            Button4 = new ButtonInfo("Software\nLicense\nView", ButtonType.BUTTON_TYPE_DIALOG, m_ConfigSoftLicenseView, menuArray[(int)ConfigMenu.MENU_CLOSE]);
+            Button7 = new ButtonInfo("More 1/2", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)ConfigMenu.MENU_SYSTEMINFO2]);
+            Button8 = new ButtonInfo("Back", ButtonType.BUTTON_TYPE_PREV_MENU);
         }
 
         /// <summary>

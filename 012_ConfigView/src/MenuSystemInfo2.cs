@@ -55,10 +55,10 @@ namespace ConfigView
             this.BackMenu = null;
 
             //button name
-            Button1 = new ButtonInfo("System\nReset", ButtonType.EXECUTE_FUNCTION);
-            Button6 = new ButtonInfo("System\nInformation\nSave", ButtonType.EXECUTE_FUNCTION);
-            Button7 = new ButtonInfo("More 2/2", ButtonType.LOAD_MENU, menuArray[(int)ConfigMenu.MENU_SYSTEMINFO1]);
-            Button8 = new ButtonInfo("Back", ButtonType.BACK_MENU);
+            Button1 = new ButtonInfo("System\nReset", ButtonType.BUTTON_TYPE_EXECUTE);
+            Button6 = new ButtonInfo("System\nInformation\nSave", ButtonType.BUTTON_TYPE_EXECUTE);
+            Button7 = new ButtonInfo("More 2/2", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)ConfigMenu.MENU_SYSTEMINFO1]);
+            Button8 = new ButtonInfo("Back", ButtonType.BUTTON_TYPE_PREV_MENU);
 
         }
 
@@ -128,13 +128,13 @@ namespace ConfigView
                 DocMsg docMsg = new DocMsg();
 
                 docMsg.SaDocMsgKind = DocMsgKind.SYSTEM;
-                docMsg.Type = DocMsgType.APPLICATION;
+                docMsg.Type = DocMsgType.SYS_SYSTEM_CHANGE;
                 docMsg.ID = (int)ApplicationMessageId.VARIABLE_INIT;
                 docMsg.Obj = null;
                 docMsg.Sync = true;
-                docMsg.Sender = SenderName.CONFIGDIALOG;
+                docMsg.Sender = SenderName.View;
 
-                if (SaPlatform.SendToDocument(docMsg) != DocMsgResult.NORMAL)
+                if (SaPlatform.SendToDocument(docMsg) != ReturnStatus.SUCCESS)
                 {
                     CloseMsgDlg();
                     SaPlatform.RaiseAppEnableChangeEvent(true);// change the screen enables
@@ -145,13 +145,13 @@ namespace ConfigView
                 docMsg = new DocMsg();
 
                 docMsg.SaDocMsgKind = DocMsgKind.SYSTEM;
-                docMsg.Type = DocMsgType.APPLICATION;
+                docMsg.Type = DocMsgType.SYS_SYSTEM_CHANGE;
                 docMsg.ID = (int)ApplicationMessageId.VARIABLE_CORRECTION_INIT;
                 docMsg.Obj = null;
                 docMsg.Sync = true;
-                docMsg.Sender = SenderName.CONFIGDIALOG;
+                docMsg.Sender = SenderName.View;
 
-                if (SaPlatform.SendToDocument(docMsg) != DocMsgResult.NORMAL)
+                if (SaPlatform.SendToDocument(docMsg) != ReturnStatus.SUCCESS)
                 {
                     CloseMsgDlg();
                     SaPlatform.RaiseAppEnableChangeEvent(true);// change the screen enables
@@ -162,13 +162,13 @@ namespace ConfigView
                 docMsg = new DocMsg();
 
                 docMsg.SaDocMsgKind = DocMsgKind.SYSTEM;
-                docMsg.Type = DocMsgType.APPLICATION;
+                docMsg.Type = DocMsgType.SYS_SYSTEM_CHANGE;
                 docMsg.ID = (int)ApplicationMessageId.CHANGE_INSPCOLOR_DATA_INITIAL;
                 docMsg.Obj = null;
                 docMsg.Sync = true;
-                docMsg.Sender = SenderName.CONFIGDIALOG;
+                docMsg.Sender = SenderName.View;
 
-                if (SaPlatform.SendToDocument(docMsg) != DocMsgResult.NORMAL)
+                if (SaPlatform.SendToDocument(docMsg) != ReturnStatus.SUCCESS)
                 {
                     CloseMsgDlg();
                     SaPlatform.RaiseAppEnableChangeEvent(true);// change the screen enables
@@ -179,15 +179,15 @@ namespace ConfigView
                 docMsg = new DocMsg();
 
                 docMsg.SaDocMsgKind = DocMsgKind.SYSTEM;
-                docMsg.Type = DocMsgType.APPLICATION;
+                docMsg.Type = DocMsgType.SYS_SYSTEM_CHANGE;
                 // This last request carries EXIT_SYSTEM, even though the comment above it speaks
                 // of counter data.
                 docMsg.ID = (int)ApplicationMessageId.EXIT_SYSTEM;
                 docMsg.Obj = null;
                 docMsg.Sync = true;
-                docMsg.Sender = SenderName.CONFIGDIALOG;
+                docMsg.Sender = SenderName.View;
 
-                if (SaPlatform.SendToDocument(docMsg) != DocMsgResult.NORMAL)
+                if (SaPlatform.SendToDocument(docMsg) != ReturnStatus.SUCCESS)
                 {
                     CloseMsgDlg();
                     SaPlatform.RaiseAppEnableChangeEvent(true);// change the screen enables
@@ -233,13 +233,13 @@ namespace ConfigView
             DocMsg docMsg = new DocMsg();
 
             docMsg.SaDocMsgKind = DocMsgKind.SYSTEM;
-            docMsg.Type = DocMsgType.APPLICATION;
+            docMsg.Type = DocMsgType.SYS_SYSTEM_CHANGE;
             docMsg.ID = (int)ApplicationMessageId.PRIT_PARAM_SV;
             docMsg.Obj = null;
             docMsg.Sync = true;
-            docMsg.Sender = SenderName.CONFIGDIALOG;
+            docMsg.Sender = SenderName.View;
 
-            if (SaPlatform.SendToDocument(docMsg) != DocMsgResult.NORMAL)
+            if (SaPlatform.SendToDocument(docMsg) != ReturnStatus.SUCCESS)
             {
                 CloseMsgDlg();
                 SaPlatform.RaiseAppEnableChangeEvent(true);// change the screen enables

@@ -62,15 +62,15 @@ namespace ConfigView
             ParamBaseView[] paramArray = GetParamArray();
 
             //Button Name
-            Button1 = new ButtonInfo("Interface\nSettings", ButtonType.SHOW_DIALOG, m_ConfigComDataSetDialog, menuArray[(int)ConfigMenu.MENU_COMDATASETTING]);
-            Button2 = new ButtonInfo("Copy\nSettings", ButtonType.SHOW_DIALOG, m_ConfigComDataSetDialog, menuArray[(int)ConfigMenu.MENU_COMDATASETTING]);
-            Button3 = new ButtonInfo("System\nSettings", ButtonType.SHOW_DIALOG, m_ConfigComDataSetDialog, menuArray[(int)ConfigMenu.MENU_COMDATASETTING]);
-            Button5 = new ButtonInfo("System\nInfo", ButtonType.LOAD_MENU, menuArray[(int)ConfigMenu.MENU_SYSTEMINFO1]);
-            Button6 = new ButtonInfo("Option\nInfo", ButtonType.SHOW_DIALOG, m_ConfigOptionInfo, menuArray[(int)ConfigMenu.MENU_CLOSE]);
+            Button1 = new ButtonInfo("Interface\nSettings", ButtonType.BUTTON_TYPE_DIALOG, m_ConfigComDataSetDialog, menuArray[(int)ConfigMenu.MENU_COMDATASETTING]);
+            Button2 = new ButtonInfo("Copy\nSettings", ButtonType.BUTTON_TYPE_DIALOG, m_ConfigComDataSetDialog, menuArray[(int)ConfigMenu.MENU_COMDATASETTING]);
+            Button3 = new ButtonInfo("System\nSettings", ButtonType.BUTTON_TYPE_DIALOG, m_ConfigComDataSetDialog, menuArray[(int)ConfigMenu.MENU_COMDATASETTING]);
+            Button5 = new ButtonInfo("System\nInfo", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)ConfigMenu.MENU_SYSTEMINFO1]);
+            Button6 = new ButtonInfo("Option\nInfo", ButtonType.BUTTON_TYPE_DIALOG, m_ConfigOptionInfo, menuArray[(int)ConfigMenu.MENU_CLOSE]);
                  
-            Button7 = new ButtonInfo("File\nOperation", ButtonType.LOAD_MENU, menuArray[(int)ConfigMenu.MENU_FILEOPERATION1]);
+            Button7 = new ButtonInfo("File\nOperation", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)ConfigMenu.MENU_FILEOPERATION1]);
             
-            Button8 = new ButtonInfo("More 1/2", ButtonType.LOAD_MENU, menuArray[(int)ConfigMenu.MENUTOP2]);
+            Button8 = new ButtonInfo("More 1/2", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)ConfigMenu.MENUTOP2]);
            
         }
 
@@ -190,15 +190,15 @@ namespace ConfigView
             // as they were.
             switch (statLock)
             {
-                case OsaLockStat.UNLOCK:
+                case OsaLockStat.FREE:
                     errmsg = m_strInvalidButton;
                     isValid = true;
                     break;
-                case OsaLockStat.LOCK_CONFIGMENU_OPEN:
+                case OsaLockStat.AUTO_MEAS:
                     errmsg = ErrorControlConfig.GetErrorMessage(ErrorCodeId_Config.INVALID_TRIGGER_STAT_APPL_CONFIG);
                     isValid = false;
                     break;
-                case OsaLockStat.LOCK_CONFIGMENU_CLOSE:
+                case OsaLockStat.CALIB_ADJUST:
                     errmsg = ErrorControlConfig.GetErrorMessage(ErrorCodeId_Config.INVALID_TRIGGER_STAT_CLOSE_CONFIG);
                     isValid = false;
                     break;

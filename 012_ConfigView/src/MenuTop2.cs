@@ -50,8 +50,8 @@ namespace ConfigView
             //Connect Screen
             NextMenu = menuArray[(int)ConfigMenu.MENUTOP1];
             //Button name
-            Button1 = new ButtonInfo("Software\nInstall", ButtonType.LOAD_MENU, menuArray[(int)ConfigMenu.MENU_SELECTINSTALLTYPE]);
-            Button8 = new ButtonInfo("More 2/2", ButtonType.LOAD_MENU, menuArray[(int)ConfigMenu.MENUTOP1]);
+            Button1 = new ButtonInfo("Software\nInstall", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)ConfigMenu.MENU_SELECTINSTALLTYPE]);
+            Button8 = new ButtonInfo("More 2/2", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)ConfigMenu.MENUTOP1]);
         }
 
         /// <summary>
@@ -84,15 +84,15 @@ namespace ConfigView
             String errmsg;
             switch (statLock)
             {
-                case OsaLockStat.UNLOCK:
+                case OsaLockStat.FREE:
                     errmsg = m_strInvalidButton;
                     isValid = true;
                     break;
-                case OsaLockStat.LOCK_CONFIGMENU_OPEN:
+                case OsaLockStat.AUTO_MEAS:
                     errmsg = ErrorControlConfig.GetErrorMessage(ErrorCodeId_Config.INVALID_TRIGGER_STAT_APPL_CONFIG);
                     isValid = false;
                     break;
-                case OsaLockStat.LOCK_CONFIGMENU_CLOSE:
+                case OsaLockStat.CALIB_ADJUST:
                     errmsg = ErrorControlConfig.GetErrorMessage(ErrorCodeId_Config.INVALID_TRIGGER_STAT_CLOSE_CONFIG);
                     isValid = false;
                     break;

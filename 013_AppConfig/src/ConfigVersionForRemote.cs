@@ -1,12 +1,12 @@
 namespace AppConfig {
 	using System;
 	using ConfigLib;
-	using ConfigLib.SAHCS;
+	using static ConfigLib.SAHCS;
 	using AppMainPlatform.ConfigXml;
 	using LogWrapper;
 	using DCNTL.Library;
 	using RethrowException;
-	using ConfigLib.OSAHCS;
+	using static ConfigLib.OSAHCS;
 
 
 	/// <summary>

@@ -6,12 +6,12 @@ namespace AppConfig {
 	using System.Diagnostics;
 	using System.Runtime.InteropServices;
 	using ConfigLib;
-	using ConfigLib.SAHCS;
+	using static ConfigLib.SAHCS;
 	using AppMainPlatform.ConfigXml;
 	using LogWrapper;
 	using DCNTL.Library;
 	using RethrowException;
-	using ConfigLib.OSAHCS;
+	using static ConfigLib.OSAHCS;
 
 	public class ConfigVersionInfo : IDisposable {
 

@@ -99,7 +99,8 @@ namespace OsaClassLibrary
         RECALL = 18,
         WAVEFORM_SAVING = 19,
         WAVEFORM_SAVE_COMPLETE = 20,
-        CONTROL = 21
+        CONTROL = 21,
+        CAL_END = 22
     };
     public enum OSA_ANAL_TYPE_SELECT : int
     {

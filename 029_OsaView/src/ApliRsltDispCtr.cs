@@ -260,28 +260,28 @@ namespace OsaView
 			//
 			// アプリケーション切り替え
 			//
-			m_ParamLib.GetParameter(ParamDef.apl_mode)
+			m_ParamLib.GetParameter(ParamDef.IDP_LIST_APP_TYPE)
 				.AddAfterNotification(new AppMainPlatform.AfterFuncDelegate(
 				OnChangeApplication));
 
 			//
 			// WDMモード
 			//
-			m_ParamLib.GetParameter(ParamDef.WDM_Mode)
+			m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_DISPLAY_MODE)
 				.AddAfterNotification(new AppMainPlatform.AfterFuncDelegate(
 				OnChangeApplication));
 
 			//
 			// Multi-CHAmpモード
 			//
-			m_ParamLib.GetParameter(ParamDef.optampmulti_mode)
+			m_ParamLib.GetParameter(ParamDef.IDP_LIST_OAMP_MULTI_DISPLAY_MODE)
 					 .AddAfterNotification(new AppMainPlatform.AfterFuncDelegate(
 					 OnChangeApplication));
 
 			//
 			// WDMフィルタモード
 			//
-			m_ParamLib.GetParameter(ParamDef.wdmflt_Mode)
+			m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_FLT_DISPLAY_MODE)
 				.AddAfterNotification(new AppMainPlatform.AfterFuncDelegate(
 				OnChangeApplication));
 
@@ -304,7 +304,7 @@ namespace OsaView
 			//
 			// 表示するアプリケーションモード
 			//
-			long lAppMode = m_ParamLib.GetParamValue(ParamDef.apl_mode);
+			long lAppMode = m_ParamLib.GetParamValue(ParamDef.IDP_LIST_APP_TYPE);
 
 			//
 			// 解析結果の取得
@@ -314,49 +314,49 @@ namespace OsaView
 				// A result whose type does not match the current application mode is dropped and
 				// false is returned, so a stale result arriving after a mode switch is never shown
 				// in the wrong view.
-				case (long)AppModeVal.DFBLD:
+				case (long)AppTypeList.DFB_LD_Test:
 					if (result is ResultDFBLD)
 					{
 						m_DispDFBLD.Setdatas(result as ResultDFBLD);
 						bRet = true;
 					}
 					break;
-				case (long)AppModeVal.FPLD:
+				case (long)AppTypeList.FP_LD_Test:
 					if (result is ResultFPLD)
 					{
 						m_DispFPLD.Setdatas(result as ResultFPLD);
 						bRet = true;
 					}
 					break;
-				case (long)AppModeVal.LED:
+				case (long)AppTypeList.LED_Test:
 					if (result is ResultLED)
 					{
 						m_DispLED.Setdatas(result as ResultLED);
 						bRet = true;
 					}
 					break;
-				case (long)AppModeVal.PMD_LED:
+				case (long)AppTypeList.PMD_Test:
 					if (result is ResultPMD)
 					{
 						m_DispPMD.Setdatas(result as ResultPMD);
 						bRet = true;
 					}
 					break;
-				case (long)AppModeVal.OPTAMP:
+				case (long)AppTypeList.Opt_Amp_Test:
 					if (result is ResultOptAmp)
 					{
 						m_DispOptAmp.Setdatas(result as ResultOptAmp);
 						bRet = true;
 					}
 					break;
-				case (long)AppModeVal.LD:
+				case (long)AppTypeList.LD_Test:
 					if (result is ResultLD)
 					{
 						m_DispLD.Setdatas(result as ResultLD);
 						bRet = true;
 					}
 					break;
-				case (long)AppModeVal.WDM:
+				case (long)AppTypeList.WDM_Test:
 					if (result is ResultWDM)
 					{
 						// The WDM, multi-channel amplifier and WDM filter views take no result
@@ -366,14 +366,14 @@ namespace OsaView
 						bRet = true;
 					}
 					break;
-				case (long)AppModeVal.OPTAMP_MULTI:
+				case (long)AppTypeList.OptAmp_Multi_Test:
 					if (result is ResultOptAmpMulti)
 					{
 						SetDatasforOptAmpMulti();
 						bRet = true;
 					}
 					break;
-				case (long)AppModeVal.WDM_FLT:
+				case (long)AppTypeList.WDM_Flt_Test:
 					// The WDM filter mode also expects a ResultWDM, the same result type as plain
 					// WDM mode.
 					if (result is ResultWDM)
@@ -397,25 +397,25 @@ namespace OsaView
 			//
 			// WDM測定モード
 			//
-			long lMode = m_ParamLib.GetParamValue(ParamDef.WDM_Mode);
+			long lMode = m_ParamLib.GetParamValue(ParamDef.IDP_LIST_WDM_DISPLAY_MODE);
 			// Sub-mode values above TABLE are ignored here, so a new WDM sub-mode added past TABLE
 			// gets no data until this bound is moved.
-			if (lMode > (long)WDMModeVal.TABLE)
+			if (lMode > (long)WDMDispTypList.Table)
 			{
 				return;
 			}
 			switch (lMode)
 			{
-				case (long)WDMModeVal.MULTI:
+				case (long)WDMDispTypList.Multi_Peak:
 					m_MultiPeak.Setdatas();
 					break;
-				case (long)WDMModeVal.RELATIVE:
+				case (long)WDMDispTypList.Relative:
 					m_DispRelative.Setdatas();
 					break;
-				case (long)WDMModeVal.SNR:
+				case (long)WDMDispTypList.SNR:
 					m_DispSNR.Setdatas();
 					break;
-				case (long)WDMModeVal.TABLE:
+				case (long)WDMDispTypList.Table:
 					m_DispTable.Setdatas();
 					break;
 			} 
@@ -429,15 +429,15 @@ namespace OsaView
 			//
 			// WDMフィター測定モード
 			//
-			long lMode = m_ParamLib.GetParamValue(ParamDef.wdmflt_Mode);
+			long lMode = m_ParamLib.GetParamValue(ParamDef.IDP_LIST_WDM_FLT_DISPLAY_MODE);
 			// Cast to the enum here, while the other sub-mode switches compare long values; any
 			// value outside the two cases does nothing.
-			switch ((WDMFltModeVal)lMode)
+			switch ((WDMFltDispTypList)lMode)
 			{
-				case WDMFltModeVal.TRACE_TABLE:
+				case WDMFltDispTypList.Trace_Table:
 					m_WDMFltTraceTable.Setdatas();
 					break;
-				case WDMFltModeVal.TABLE:
+				case WDMFltDispTypList.Table:
 					m_WDMFltTable.Setdatas();
 					break;
 			}
@@ -448,13 +448,13 @@ namespace OsaView
 		/// </summary>
 		private void SetDatasforOptAmpMulti()
 		{
-			long lMode = m_ParamLib.GetParamValue(ParamDef.optampmulti_mode);
+			long lMode = m_ParamLib.GetParamValue(ParamDef.IDP_LIST_OAMP_MULTI_DISPLAY_MODE);
 			switch (lMode)
 			{
-				case (long)OptampMultiModeVal.TRACE:
+				case (long)AmpMultiDispTypList.Trace_Table:
 					m_DispOptAmpMultiTrace.Setdatas();
 					break;
-				case (long)OptampMultiModeVal.TABLE:
+				case (long)AmpMultiDispTypList.Table:
 					m_DispOptAmpMultiTable.Setdatas();
 					break;
 			} 
@@ -472,9 +472,9 @@ namespace OsaView
 			{
 				// The chosen view is read from apl_mode, not from id or newval, so this one
 				// handler serves all four sub-mode parameters registered in SetDelegate.
-				switch (m_ParamLib.GetParamValue(ParamDef.apl_mode))
+				switch (m_ParamLib.GetParamValue(ParamDef.IDP_LIST_APP_TYPE))
 				{
-					case (long)AppModeVal.DFBLD:
+					case (long)AppTypeList.DFB_LD_Test:
 						m_DispLD.Visible = false;
 						m_DispDFBLD.Visible = true;
 						m_DispFPLD.Visible = false;
@@ -493,7 +493,7 @@ namespace OsaView
 						// WDM table, 444 for the multi-channel table.
 						Height = m_DispDFBLD.Height;
 						break;
-					case (long)AppModeVal.FPLD:
+					case (long)AppTypeList.FP_LD_Test:
 						m_DispLD.Visible = false;
 						m_DispDFBLD.Visible = false;
 						m_DispFPLD.Visible = true;
@@ -510,7 +510,7 @@ namespace OsaView
 						m_WDMFltTraceTable.Visible = false;
 						Height = m_DispFPLD.Height;
 						break;
-					case (long)AppModeVal.LED:
+					case (long)AppTypeList.LED_Test:
 						m_DispLD.Visible = false;
 						m_DispDFBLD.Visible = false;
 						m_DispFPLD.Visible = false;
@@ -527,7 +527,7 @@ namespace OsaView
 						m_WDMFltTraceTable.Visible = false;
 						Height = m_DispLED.Height;
 						break;
-					case (long)AppModeVal.PMD_LED:
+					case (long)AppTypeList.PMD_Test:
 						m_DispLD.Visible = false;
 						m_DispDFBLD.Visible = false;
 						m_DispFPLD.Visible = false;
@@ -544,7 +544,7 @@ namespace OsaView
 						m_WDMFltTraceTable.Visible = false;
 						Height = m_DispPMD.Height;
 						break;
-					case (long)AppModeVal.OPTAMP:
+					case (long)AppTypeList.Opt_Amp_Test:
 						m_DispLD.Visible = false;
 						m_DispDFBLD.Visible = false;
 						m_DispFPLD.Visible = false;
@@ -561,7 +561,7 @@ namespace OsaView
 						m_WDMFltTraceTable.Visible = false;
 						Height = m_DispOptAmp.Height;
 						break;
-					case (long)AppModeVal.LD:
+					case (long)AppTypeList.LD_Test:
 						m_DispLD.Visible = true;
 						m_DispDFBLD.Visible = false;
 						m_DispFPLD.Visible = false;
@@ -578,17 +578,17 @@ namespace OsaView
 						m_WDMFltTraceTable.Visible = false;
 						Height = m_DispLD.Height;
 						break;
-					case (long)AppModeVal.WDM:
+					case (long)AppTypeList.WDM_Test:
 						OnChangeApplicationforWDM();
 						break;
-					case (long)AppModeVal.OPTAMP_MULTI:
+					case (long)AppTypeList.OptAmp_Multi_Test:
 						OnChangeApplicationforOptAmpMulti();
 						break;
-					case (long)AppModeVal.WDM_FLT:
+					case (long)AppTypeList.WDM_Flt_Test:
 						OnChangeApplicationforWDMFlt();
 						break;
 					// NONE hides every view but keeps the last height.
-					case (long)AppModeVal.NONE:
+					case (long)AppTypeList.Off:
 						m_DispLD.Visible = false;
 						m_DispDFBLD.Visible = false;
 						m_DispFPLD.Visible = false;
@@ -631,30 +631,30 @@ namespace OsaView
 
 			// For an unknown WDM sub-mode none of the four WDM views is changed and the height is
 			// kept, so views from an earlier sub-mode may stay shown.
-			switch (m_ParamLib.GetParamValue(ParamDef.WDM_Mode))
+			switch (m_ParamLib.GetParamValue(ParamDef.IDP_LIST_WDM_DISPLAY_MODE))
 			{
-				case (long)WDMModeVal.MULTI:
+				case (long)WDMDispTypList.Multi_Peak:
 					m_DispTable.Visible = false;
 					m_DispRelative.Visible = false;
 					m_DispSNR.Visible = false;
 					m_MultiPeak.Visible = true;
 					Height = m_MultiPeak.Height;
 					break;
-				case (long)WDMModeVal.RELATIVE:
+				case (long)WDMDispTypList.Relative:
 					m_DispTable.Visible = false;
 					m_DispRelative.Visible = true;
 					m_DispSNR.Visible = false;
 					m_MultiPeak.Visible = false;
 					Height = m_DispRelative.Height;
 					break;
-				case (long)WDMModeVal.SNR:
+				case (long)WDMDispTypList.SNR:
 					m_DispTable.Visible = false;
 					m_DispRelative.Visible = false;
 					m_DispSNR.Visible = true;
 					m_MultiPeak.Visible = false;
 					Height = m_DispSNR.Height;
 					break;
-				case (long)WDMModeVal.TABLE:
+				case (long)WDMDispTypList.Table:
 					m_DispTable.Visible = true;
 					m_DispRelative.Visible = false;
 					m_DispSNR.Visible = false;
@@ -685,14 +685,14 @@ namespace OsaView
 			m_WDMFltTraceTable.Visible = false;
 			// Unlike the WDM and WDM filter switches, this one does not refresh the newly shown
 			// view; its data arrives only on the next SetDatas.
-			switch (m_ParamLib.GetParamValue(ParamDef.optampmulti_mode))
+			switch (m_ParamLib.GetParamValue(ParamDef.IDP_LIST_OAMP_MULTI_DISPLAY_MODE))
 			{
-				case (long)OptampMultiModeVal.TRACE:
+				case (long)AmpMultiDispTypList.Trace_Table:
 					m_DispOptAmpMultiTable.Visible = false;
 					m_DispOptAmpMultiTrace.Visible = true;
 					Height = m_DispOptAmpMultiTrace.Height;
 					break;
-				case (long)OptampMultiModeVal.TABLE:
+				case (long)AmpMultiDispTypList.Table:
 					m_DispOptAmpMultiTrace.Visible = false;
 					m_DispOptAmpMultiTable.Visible = true;
 					Height = m_DispOptAmpMultiTable.Height;
@@ -721,15 +721,15 @@ namespace OsaView
 
 			// All fourteen views were hidden above, so an unknown filter sub-mode leaves the panel
 			// empty with its previous height.
-			switch (m_ParamLib.GetParamValue(ParamDef.wdmflt_Mode))
+			switch (m_ParamLib.GetParamValue(ParamDef.IDP_LIST_WDM_FLT_DISPLAY_MODE))
 			{
-				case (long)WDMFltModeVal.TRACE_TABLE:
+				case (long)WDMFltDispTypList.Trace_Table:
 					m_WDMFltTable.Visible = false;
 					m_WDMFltTraceTable.Visible = true;
 					Height = m_WDMFltTraceTable.Height;
 					break;
 
-				case (long)WDMFltModeVal.TABLE:
+				case (long)WDMFltDispTypList.Table:
 					m_WDMFltTable.Visible = true;
 					m_WDMFltTraceTable.Visible = false;
 					Height = m_WDMFltTable.Height;

@@ -23,17 +23,17 @@ namespace OsaView
             ViewParamLib param = ViewParamLib.GetInstance();
             // Any of the SMOOTH_SET1 to SMOOTH_SET10 or SMOOTH_SETD changes recomputes the whole
             // text.
-            param.GetParameter( ParamDef.SMOOTH_SET1 ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
-            param.GetParameter( ParamDef.SMOOTH_SET2 ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
-            param.GetParameter( ParamDef.SMOOTH_SET3 ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
-            param.GetParameter( ParamDef.SMOOTH_SET4 ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
-            param.GetParameter( ParamDef.SMOOTH_SET5 ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
-            param.GetParameter( ParamDef.SMOOTH_SET6 ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
-            param.GetParameter( ParamDef.SMOOTH_SET7 ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
-            param.GetParameter( ParamDef.SMOOTH_SET8 ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
-            param.GetParameter( ParamDef.SMOOTH_SET9 ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
-            param.GetParameter( ParamDef.SMOOTH_SET10 ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
-            param.GetParameter( ParamDef.SMOOTH_SETD ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
+            param.GetParameter( ParamDef.IDP_NUM_COND_AVERAGE_RESULT_A ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
+            param.GetParameter( ParamDef.IDP_NUM_COND_AVERAGE_RESULT_B ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
+            param.GetParameter( ParamDef.IDP_NUM_COND_AVERAGE_RESULT_C ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
+            param.GetParameter( ParamDef.IDP_NUM_COND_AVERAGE_RESULT_D ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
+            param.GetParameter( ParamDef.IDP_NUM_COND_AVERAGE_RESULT_E ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
+            param.GetParameter( ParamDef.IDP_NUM_COND_AVERAGE_RESULT_F ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
+            param.GetParameter( ParamDef.IDP_NUM_COND_AVERAGE_RESULT_G ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
+            param.GetParameter( ParamDef.IDP_NUM_COND_AVERAGE_RESULT_H ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
+            param.GetParameter( ParamDef.IDP_NUM_COND_AVERAGE_RESULT_I ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
+            param.GetParameter( ParamDef.IDP_NUM_COND_AVERAGE_RESULT_J ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
+            param.GetParameter( ParamDef.IDP_NUM_COND_AVERAGE_RESULT ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
             // Fills the label once at start, since the notifications above fire only on later
             // changes.
             UpdateDisplayString( 0, null );
@@ -45,16 +45,16 @@ namespace OsaView
             // no sweep average is in effect.
             string displayStr = "****";
             ViewParamLib param = ViewParamLib.GetInstance();
-            for ( TraceIndex i = TraceIndex.TRACE_A; i <= TraceIndex.TRACE_J; i++ )
+            for ( TraceIndex i = TraceIndex.A; i <= TraceIndex.J; i++ )
             {
                 // The first trace in any other storage mode decides the text, and the remaining
                 // traces are not checked.
-                if ( param.GetValueTraceStrageMode( i ) != (long)TraceStrageMode.A             	// WRITE_A 
-                    && param.GetValueTraceStrageMode( i ) != (long)TraceStrageMode.FULLSCALE )	// FULLSCALE
+                if ( param.GetValueTraceStrageMode( i ) != (long)TraceStrageList.Off             	// WRITE_A 
+                    && param.GetValueTraceStrageMode( i ) != (long)TraceStrageList.Overlap )	// FULLSCALE
                 {
                     // The text comes from SMOOTH_SETD whichever trace matched, so every trace
                     // shows the same value.
-                    displayStr = param.GetParamString( ParamDef.SMOOTH_SETD );
+                    displayStr = param.GetParamString( ParamDef.IDP_NUM_COND_AVERAGE_RESULT );
                     break;
                 }
             }

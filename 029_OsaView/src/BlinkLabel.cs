@@ -30,7 +30,7 @@ namespace OsaView
 		{
 			try
 			{
-				if(DisplayValue == ListParam.Value)
+				if(ValueProp == ((ViewParamList)DispParamProp).Value)
 				{
 					SetVisible(true);
 					BlinkTimerStart();
@@ -43,7 +43,7 @@ namespace OsaView
 			}
 			catch(Exception e)
 			{
-				LogWrapperPlatform.Instance().EventLogPlatform(LogWrapperPlatform.EventType.DEBUG, ToString(), "ChangeVisible -> " + e.Message);
+				LogWrapperPlatform.Instance().EventLogPlatform(LogWrapperPlatform.EventType.Other, ToString(), "ChangeVisible -> " + e.Message);
 			}
 		}
 		public virtual void SetVisible(bool visibleValue)

@@ -78,28 +78,28 @@ namespace OsaView
             this.lblLine3 = new System.Windows.Forms.Label();
             this.lblLine4 = new System.Windows.Forms.Label();
             this.lblRes = new System.Windows.Forms.Label();
-            this.m_lblAtcRes = new DCntlLibraryCs.DisplayLabel();
-            this.m_lblUnitAtcRes = new DCntlLibraryCs.DisplayLabel();
+            this.m_lblAtcRes = new DisplayLabel();
+            this.m_lblUnitAtcRes = new DisplayLabel();
             this.lblSmplg = new System.Windows.Forms.Label();
             this.lblVBW = new System.Windows.Forms.Label();
             this.lblSwpAvg = new System.Windows.Forms.Label();
             this.lblLeft = new System.Windows.Forms.Label();
             this.lblRight = new System.Windows.Forms.Label();
-            this.m_lblPntAvg = new DCntlLibraryCs.DisplayLabel();
+            this.m_lblPntAvg = new DisplayLabel();
             this.m_lblSwpAvgAct = new OsaView.AverageLabel();
             this.lblSm = new System.Windows.Forms.Label();
             this.lblInt = new System.Windows.Forms.Label();
             this.m_lblInterval = new OsaView.IntervalLabel();
             this.lblSec = new System.Windows.Forms.Label();
-            this.m_lbldyRnage = new DCntlLibraryCs.DisplayLabel();
-            this.m_lblexTrig = new DCntlLibraryCs.DisplayLabel();
-            this.m_lblSetRes = new DCntlLibraryCs.ValueDispCtrl();
-            this.m_lblSmplg = new DCntlLibraryCs.ValueDispCtrl();
-            this.m_lblSweepAvg = new DCntlLibraryCs.ValueDispCtrl();
-            this.m_lblSmooth = new DCntlLibraryCs.ValueDispCtrl();
-            this.m_lblVBW = new DCntlLibraryCs.ValueDispCtrl();
-            this.m_lblActRes = new DCntlLibraryCs.DispValueDispCtrl();
-            this.m_lblPtAvg = new DCntlLibraryCs.ValueDispCtrl();
+            this.m_lbldyRnage = new DisplayLabel();
+            this.m_lblexTrig = new DisplayLabel();
+            this.m_lblSetRes = new ValueDispCtrl();
+            this.m_lblSmplg = new ValueDispCtrl();
+            this.m_lblSweepAvg = new ValueDispCtrl();
+            this.m_lblSmooth = new ValueDispCtrl();
+            this.m_lblVBW = new ValueDispCtrl();
+            this.m_lblActRes = new DispValueDispCtrl();
+            this.m_lblPtAvg = new ValueDispCtrl();
             this.SuspendLayout();
             // 
             // lblLine1
@@ -392,7 +392,7 @@ namespace OsaView
 
 			// Only the view-changed response blanks the interval to "**"; every other message id
 			// restores the real interval value.
-			if( id == ( long )MsgId.RESP_DISPLAY_VIEW_CHANGED )
+			if( id == ( long )OSAViewMsgID.OSA_CTRL_SWPMKR_ERASE )
 			{
 				m_lblInterval.SetDisplayString(true);
 			}
@@ -415,56 +415,56 @@ namespace OsaView
 			m_lblSwpAvgAct.Initialize();
 
 			// Set RESOLUTION to m_lblSetRes.
-			m_lblSetRes.ParameterSet( param.GetParameter( ParamDef.RESOLUTION ) , false );
+			m_lblSetRes.ParameterSet( param.GetParameter( ParamDef.IDP_LIST_COND_RESOLUTION ) , false );
 			m_lblSetRes.SetValueTextAlign( ContentAlignment.MiddleLeft );
 
 			//Set SAMPLING to m_lblSmplg.
-			m_lblSmplg.ParameterSet( param.GetParameter( ParamDef.SAMPLING ) , false );
+			m_lblSmplg.ParameterSet( param.GetParameter( ParamDef.IDP_LIST_COND_SAMPLING_POINTS ) , false );
 			m_lblSmplg.SetValueTextAlign( ContentAlignment.TopRight );
 
 			//Set m_lblSweepAvg.
-			m_lblSweepAvg.ParameterSet( param.GetParamSweepAverage( TraceIndex.TRACE_ALTERNATIVE ) , false );
+			m_lblSweepAvg.ParameterSet( param.GetParamSweepAverage( TraceIndex.Active ) , false );
 			m_lblSweepAvg.SetValueTextAlign( ContentAlignment.MiddleRight );
 			// Fixes the value area to the designed control width so right alignment has room to
 			// act.
 			m_lblSweepAvg.SetValueWidth( m_lblSweepAvg.Width );
 
 			//Set SMOOTH_NUM to m_lblSmooth.
-			m_lblSmooth.ParameterSet( param.GetParameter( ParamDef.SMOOTH_NUM ) , false );
+			m_lblSmooth.ParameterSet( param.GetParameter( ParamDef.IDP_LIST_COND_SMOOTH ) , false );
 			m_lblSmooth.SetValueTextAlign( ContentAlignment.TopRight );
 
 			//Set VBW to m_lblVBW.
-			m_lblVBW.ParameterSet( param.GetParameter( ParamDef.VBW ) , false );
+			m_lblVBW.ParameterSet( param.GetParameter( ParamDef.IDP_LIST_COND_VBW ) , false );
 			m_lblVBW.SetValueTextAlign( ContentAlignment.TopLeft );
 
 			//Set ACTUAL_RES to m_lblActRes.
-			m_lblActRes.ParameterSet( param.GetParameter( ParamDef.ACTUAL_RES ) , 0 , param.GetParameter( ParamDef.ACTUAL_RES_UNIT ) ,false );
+			m_lblActRes.ParameterSet( param.GetParameter( ParamDef.IDP_LIST_COND_ACTUAL_RESOLUTION_SWITCH ) , 0 , param.GetParameter( ParamDef.IDP_NUM_COND_ACTUAL_RESOLUTION ) ,false );
 			m_lblActRes.SetValueTextAlign( ContentAlignment.MiddleRight );
 			m_lblActRes.SetValueWidth( m_lblActRes.Width );
 
 			//Set PT_AVERAGE_A to m_lblPtAvg.
-			m_lblPtAvg.ParameterSet( param.GetParamPointAverage( TraceIndex.TRACE_ALTERNATIVE ) , false );
+			m_lblPtAvg.ParameterSet( param.GetParamPointAverage( TraceIndex.Active ) , false );
 			m_lblPtAvg.SetValueTextAlign( ContentAlignment.MiddleRight );
 			m_lblPtAvg.SetValueWidth( m_lblPtAvg.Width );
-			param.GetParameter( ParamDef.PT_AVG_MODE ).AddAfterNotification( new AfterFuncDelegate( ChangePointAverageVisible ) );
+			param.GetParameter( ParamDef.IDP_LIST_COND_POINT_AVERAGE_AREA ).AddAfterNotification( new AfterFuncDelegate( ChangePointAverageVisible ) );
 			// Sets the initial visibility, since the notification fires only on later PT_AVG_MODE
 			// changes.
 			ChangePointAverageVisible( 0, null );
 
 			//Set PT_AVERAGE_ON_OFF_A to m_lblPntAvg.
-			m_lblPntAvg.ParameterSet( param.GetParamPointAverageOnOff( TraceIndex.TRACE_ALTERNATIVE ) , 0 );
+			m_lblPntAvg.ParameterSet(LabelType.Visible, 0, (ParamBaseView)param.GetParamPointAverageOnOff( TraceIndex.Active ));
 			
 			//Set HIGH_DYNA_RANGE to m_lbldyRnage.
-			m_lbldyRnage.ParameterSet( param.GetParameter( ParamDef.HIGH_DYNA_RANGE ) , 1 );
+			m_lbldyRnage.ParameterSet(LabelType.Visible, 1, (ParamBaseView)param.GetParameter( ParamDef.IDP_NUM_COND_DYNAMIC_RANGE ));
 
 			//Set EXTERNAL TRIGGER to m_lblexTrig.
-			m_lblexTrig.ParameterSet( param.GetParameter( ParamDef.EXTERNAL_TRGGER ) , 0 );
+			m_lblexTrig.ParameterSet(LabelType.Visible, 0, (ParamBaseView)param.GetParameter( ParamDef.IDP_LIST_COND_TRACE_EXT_TRIG_MODE ));
 
 			//Set ACTUAL_RES to m_lblAtcrn.
-			m_lblAtcRes.ParameterSet( param.GetParameter( ParamDef.ACTUAL_RES ) , 0 );
+			m_lblAtcRes.ParameterSet(LabelType.Visible, 0, (ParamBaseView)param.GetParameter( ParamDef.IDP_LIST_COND_ACTUAL_RESOLUTION_SWITCH ));
 
 			//Set ACTUAL_RES to m_lblUnitAtcrn.
-			m_lblUnitAtcRes.ParameterSet( param.GetParameter( ParamDef.ACTUAL_RES ) , 0 );
+			m_lblUnitAtcRes.ParameterSet(LabelType.Visible, 0, (ParamBaseView)param.GetParameter( ParamDef.IDP_LIST_COND_ACTUAL_RESOLUTION_SWITCH ));
 		}
 
 		/// <summary>
@@ -477,7 +477,7 @@ namespace OsaView
             try
             {
                 // The point average value is shown only in PtAvgMode.All; any other mode hides it.
-                if ( ViewParamLib.GetInstance().GetParamValue( ParamDef.PT_AVG_MODE ) == ( (long)PtAvgMode.All ) )
+                if ( ViewParamLib.GetInstance().GetParamValue( ParamDef.IDP_LIST_COND_POINT_AVERAGE_AREA ) == ( (long)PtAvgMode.All ) )
                 {
                     m_lblPtAvg.Visible = true;
                 }
@@ -489,7 +489,7 @@ namespace OsaView
             catch ( System.Exception e )
             {
                 // Errors are only logged, so the visibility stays as it was before the failure.
-                LogWrapperPlatform.Instance().EventLogPlatform( LogWrapperPlatform.EventType.ERR , this.ToString() , "ChangePointAverageVisible -> " + e.Message );
+                LogWrapperPlatform.Instance().EventLogPlatform( LogWrapperPlatform.EventType.Other , this.ToString() , "ChangePointAverageVisible -> " + e.Message );
             }
         }
     }
@@ -514,7 +514,7 @@ namespace OsaView
 
 		public void Initialize( System.Windows.Forms.Label unitLabel )
 		{
-			ViewParamLib.GetInstance().GetParameter( ParamDef.INTERVAL ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
+			ViewParamLib.GetInstance().GetParameter( ParamDef.IDP_NUM_COND_INTERVAL_TIME ).AddAfterNotification( new AfterFuncDelegate( UpdateDisplayString ) );
 			m_lblUnit = unitLabel;
 			UpdateDisplayString( 0 , null );
 		}
@@ -527,7 +527,7 @@ namespace OsaView
 		{
 			ViewParamLib param      = ViewParamLib.GetInstance();
 			bool rt = true;
-			long val = param.GetParamValue( ParamDef.INTERVAL );
+			long val = param.GetParamValue( ParamDef.IDP_NUM_COND_INTERVAL_TIME );
 			if ( bNonString )
 			{
 				this.Text = INTERVAL_NON;
@@ -558,10 +558,10 @@ namespace OsaView
 		private void UpdateDisplayString( long id , object newvalue )
 		{
 			ViewParamLib param      = ViewParamLib.GetInstance();
-			long val = param.GetParamValue( ParamDef.INTERVAL );
+			long val = param.GetParamValue( ParamDef.IDP_NUM_COND_INTERVAL_TIME );
             // These two double reads do not affect the displayed text.
-            double rdydt = param.GetParamDouble(ParamDef.INTERVAL);
-            double dstval = param.GetParamDouble(ParamDef.MEASURE_INTERVAL);
+            double rdydt = param.GetParamDouble(ParamDef.IDP_NUM_COND_INTERVAL_TIME);
+            double dstval = param.GetParamDouble(ParamDef.IDP_NUM_COND_INTERVAL_TIME);
 			bool rt =  true;
 			if ( val == 0 )
 			{
@@ -577,4 +577,13 @@ namespace OsaView
 
 		}
 	}
+}
+
+namespace OsaView
+{
+    /// <summary>Point average setting (IDP_LIST_COND_POINT_AVERAGE_AREA): All is On.</summary>
+    internal enum PtAvgMode
+    {
+        All = (int)OsaClassLibrary.OnOffSwitch.SwOn,
+    }
 }

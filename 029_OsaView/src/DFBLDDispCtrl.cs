@@ -683,19 +683,19 @@ public class DFBLDDispCtrl : UserControl
         {
             // Passing false to ParameterSet is the same for every settings field bound here, so
             // they all behave the same way.
-            m_SideMode.ParameterSet(m_ParamLib.GetParameter(ParamDef.PARAM_I_SMSR_SIDEMODE_DISP_TYPE), false);
+            m_SideMode.ParameterSet(m_ParamLib.GetParameter(ParamDef.IDP_LIST_DFB_LD_SIDE_MODE), false);
             m_SideMode.SetValueTextAlign(ContentAlignment.MiddleLeft);
 
-            m_SliceLevel.ParameterSet(m_ParamLib.GetParameter(ParamDef.PARAM_F_SMSR_SLICE_LEVEL), false);
+            m_SliceLevel.ParameterSet(m_ParamLib.GetParameter(ParamDef.IDP_NUM_DFB_LD_SLICE_LEVEL), false);
             m_SliceLevel.SetValueTextAlign(ContentAlignment.MiddleLeft);
             // Registers SetKSigma so the sigma multiplier label follows later edits of the k-sigma
             // parameter; without it the label keeps the value read at construction.
-            m_ParamLib.GetParameter(ParamDef.PARAM_F_SMSR_K_SIGMA).AddAfterNotification(new AfterFuncDelegate(SetKSigma));
+            m_ParamLib.GetParameter(ParamDef.IDP_NUM_DFB_LD_K_SIGMA).AddAfterNotification(new AfterFuncDelegate(SetKSigma));
 
-            m_SearchRes.ParameterSet(m_ParamLib.GetParameter(ParamDef.PARAM_I_100KHZ_RESOLUTION), false);
+            m_SearchRes.ParameterSet(m_ParamLib.GetParameter(ParamDef.IDP_NUM_DFB_LD_SEARCH_RESOLUTION), false);
             m_SearchRes.SetValueTextAlign(ContentAlignment.MiddleRight);
             
-            m_ndBWidth.ParameterSet(m_ParamLib.GetParameter(ParamDef.PARAM_F_DOPP_LD_WIDTH), false);
+            m_ndBWidth.ParameterSet(m_ParamLib.GetParameter(ParamDef.IDP_NUM_DFB_LD_NDB_WIDTH), false);
             m_ndBWidth.SetValueTextAlign(ContentAlignment.MiddleLeft);
 
             // Fills the multiplier label once now, since the notification registered above only
@@ -711,7 +711,7 @@ public class DFBLDDispCtrl : UserControl
             // Called once from SetParameter with (0, null), then again whenever the k-sigma
             // parameter changes; both arguments are ignored because the value is read back from
             // the parameter library.
-            m_Sigma.Text = m_ParamLib.GetParamDouble(ParamDef.PARAM_F_SMSR_K_SIGMA).ToString("0.00")
+            m_Sigma.Text = m_ParamLib.GetParamDouble(ParamDef.IDP_NUM_DFB_LD_K_SIGMA).ToString("0.00")
                 + ParamLib.SIGMA;
         }
         /////////////////////////////////////////////////////////////////////////

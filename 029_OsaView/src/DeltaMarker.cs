@@ -40,100 +40,100 @@ namespace OsaView
 
             // Every parameter that affects the delta marker position triggers the same Update; all
             // of these are registered once, so calling Initialize twice would register them twice.
-            paramLib.GetParameter(ParamDef.MAIN_DELTAMARKER_ONOFF).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_LIST_DELTA_MARKER_SWITCH).AddAfterNotification(
                 new AfterFuncDelegate(this.Update)
                 );
 
-            paramLib.GetParameter(ParamDef.OSA_DELTA_MKR_WAVELENGTH).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_NUM_DELTA_MARKER_WAVE).AddAfterNotification(
                 new AfterFuncDelegate(this.Update)
                 );
 
-            paramLib.GetParameter(ParamDef.OSA_ZERO_SPAN_WAVELENGTH).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_CENTER_WAVELENGTH).AddAfterNotification(
                 new AfterFuncDelegate(this.Update)
                 );
 
-            paramLib.GetParameter(ParamDef.OSA_ACTIVE_TRACE).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_LIST_TRACE_ACTIVE).AddAfterNotification(
                 new AfterFuncDelegate(this.Update)
                 );
 
             //Marker1
-            paramLib.GetParameter(ParamDef.MARKER1_ENABLE).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_LIST_TRACE_MARKER_SWITCH).AddAfterNotification(
                 new AfterFuncDelegate(this.Update)
                 );
 
-            paramLib.GetParameter(ParamDef.MARKER1_MODE).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_NUM_TRACE_MARKER_WAVE).AddAfterNotification(
                 new AfterFuncDelegate(this.Update)
                 );
 
-            paramLib.GetParameter(ParamDef.MARKER1_TRACE_NO).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_NUM_TRACE_MARKER_POINT).AddAfterNotification(
                 new AfterFuncDelegate(this.Update)
                 );
 
-            paramLib.GetParameter(ParamDef.MARKER1_PEAK_SEARCH_THRESHOLD).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_NUM_TRACE_MARKER_FREQ).AddAfterNotification(
                 new AfterFuncDelegate(this.Update)
                 );
 
-            paramLib.GetParameter(ParamDef.MARKER1_DETAIL_WAVELEMGTH).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_NUM_TRACE_MARKER_WAVE_RAW).AddAfterNotification(
                 new AfterFuncDelegate(this.Update)
                 );
 
             //Marker2
-            paramLib.GetParameter(ParamDef.MARKER2_ENABLE).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_NUM_DELTA_MARKER_WAVE_RAW).AddAfterNotification(
                 new AfterFuncDelegate(this.Update)
                 );
 
-            paramLib.GetParameter(ParamDef.MARKER2_MODE).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_NUM_DELTA_MARKER_FREQ).AddAfterNotification(
                 new AfterFuncDelegate(this.Update)
                 );
 
-            paramLib.GetParameter(ParamDef.MARKER2_TRACE_NO).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_NUM_DELTA_MARKER_POINT).AddAfterNotification(
                 new AfterFuncDelegate(this.Update)
                 );
 
-            paramLib.GetParameter(ParamDef.MARKER2_PEAK_SEARCH_THRESHOLD).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_NUM_DELTA_MARKER_FREQ_RAW).AddAfterNotification(
                 new AfterFuncDelegate(this.Update)
                 );
 
-            paramLib.GetParameter(ParamDef.MARKER2_DETAIL_WAVELEMGTH).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_LIST_MARKER_VALUE_UNIT).AddAfterNotification(
                 new AfterFuncDelegate(this.Update)
                 );
 
             //Bandwidth
-            paramLib.GetParameter(ParamDef.BANDWIDTH_MEASURE_METHOD).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_REF_ABS).AddAfterNotification(
                 new AfterFuncDelegate(this.Update)
                 );
 
-            paramLib.GetParameter(ParamDef.BANDWIDTH_ENABLE_ND).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_REF_REL).AddAfterNotification(
                 new AfterFuncDelegate(this.Update)
                 );
 
-            paramLib.GetParameter(ParamDef.BANDWIDTH_NDVALUE).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_REF_NORM).AddAfterNotification(
                 new AfterFuncDelegate(this.Update)
                 );
 
-            paramLib.GetParameter(ParamDef.BANDWIDTH_LEVEL_TYPE).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_LIST_SCALE_LEVEL_UNIT).AddAfterNotification(
                 new AfterFuncDelegate(this.Update)
                 );
 
-            paramLib.GetParameter(ParamDef.BANDWIDTH_LEVEL_MKR2MKR1).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_LOG_DIV_ABS).AddAfterNotification(
                 new AfterFuncDelegate(this.Update)
                 );
 
-            paramLib.GetParameter(ParamDef.BANDWIDTH_LEVEL_ABSOLUTE).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_LOG_DIV_REL).AddAfterNotification(
                 new AfterFuncDelegate(this.Update)
                 );
 
-            paramLib.GetParameter(ParamDef.BANDWIDTH_LEVEL_OFFSET_MARKER1).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_LOG_DIV_NORM).AddAfterNotification(
                 new AfterFuncDelegate(this.Update)
                 );
 
-            paramLib.GetParameter(ParamDef.BANDWIDTH_LEVEL_OFFSET_MARKER2).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_LINEAR_ABS).AddAfterNotification(
                 new AfterFuncDelegate(this.Update)
                 );
-            paramLib.GetParameter(ParamDef.BANDWIDTH_SEARCH_WIDTH).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_LINEAR_REL).AddAfterNotification(
                 new AfterFuncDelegate (this.Update)
                 );
-            paramLib.GetParameter(ParamDef.BANDWIDTH_SEARCH_THRESHOLD).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_LINEAR_NORM).AddAfterNotification(
                 new AfterFuncDelegate(this.Update)
                 );
         }
@@ -160,7 +160,7 @@ namespace OsaView
                 return;
             }
 
-            if(IsSwitchOff(ParamDef.MAIN_DELTAMARKER_ONOFF) == true)
+            if(IsSwitchOff(ParamDef.IDP_LIST_DELTA_MARKER_SWITCH) == true)
             {
                 SetObjectEnable(marker, false);
                 // The redraw is only flagged here, not performed, so several parameter changes can
@@ -181,12 +181,12 @@ namespace OsaView
             if (paramLib.IsZeroSpan() == true)
             {
                 //ゼロスパン動作時
-                wavelength = paramLib.GetParamDouble(ParamDef.OSA_ZERO_SPAN_WAVELENGTH);
+                wavelength = paramLib.GetParamDouble(ParamDef.IDP_LIST_COND_CENTER_WAVELENGTH);
             }
             else
             {
                 //デルタ表示位置
-                wavelength = paramLib.GetParamDouble(ParamDef.OSA_DELTA_MKR_WAVELENGTH);
+                wavelength = paramLib.GetParamDouble(ParamDef.IDP_NUM_DELTA_MARKER_WAVE);
                 double max_wl = 0;
                 double min_wl = 0;
 
@@ -202,7 +202,7 @@ namespace OsaView
 
             // With the active trace off or blank, the marker is still shown, pinned to the bottom
             // of the graph.
-            if (paramLib.IsActTraceOff() || paramLib.IsBlank(TraceIndex.INVALID))
+            if (paramLib.IsActTraceOff() || paramLib.IsBlank(TraceIndex.Active))
             { 
                 level = double.MinValue;
             }

@@ -37,7 +37,7 @@ namespace OsaView
             line.PenSize = 1;
             line.PenStyle = LineObject.DL_SOLID;
             //AfterNotificationにObserverを登録
-            paramLib.GetParameter(ParamDef.SelectMeasAnalysis).AddAfterNotification(new AfterFuncDelegate(this.Update));
+            paramLib.GetParameter(ParamDef.IDP_LIST_ANAL_TYPE).AddAfterNotification(new AfterFuncDelegate(this.Update));
 
         }
 
@@ -56,7 +56,7 @@ namespace OsaView
 
             // Both the display switch and a valid envelope result are needed; otherwise the line
             // is hidden rather than left showing an older result.
-            if (!CanDisplay(AnalTypeList.Analysis) || !EnvelopeResultData.GetInstance().Valid)
+            if (!CanDisplay(AnalTypeList.Envelope) || !EnvelopeResultData.GetInstance().Valid)
             {
                 //ラインオブジェクトを表示しないように
                 SetObjectEnable(line, false);
@@ -94,7 +94,7 @@ namespace OsaView
         protected override bool CanDisplay(AnalTypeList type)
         {
             //エンベロープ表示がONでなければ表示しない
-            if (paramLib.GetParamValue(ParamDef.EnvelopeDisplay) != 1)
+            if (paramLib.GetParamValue(ParamDef.IDP_LIST_SEARCH_TYPE) != 1)
             {
                 return false;
             }

@@ -48,15 +48,15 @@ namespace OsaView
 
             // Each of these settings changes what is shown, so a change repaints from the cached
             // result instead of waiting for a new analysis.
-            paramLib.GetParameter(ParamDef.RES_DISP_ANAL_TYPE).AddAfterNotification(new AfterFuncDelegate(Update));
-            paramLib.GetParameter(ParamDef.ENVELOPE_PARAM_CUT_LVL).AddAfterNotification(new AfterFuncDelegate(Update));
-            paramLib.GetParameter(ParamDef.RES_DISP_ACTIVE_SIDE).AddAfterNotification(new AfterFuncDelegate(Update));
+            paramLib.GetParameter(ParamDef.IDP_LIST_ANAL_TYPE).AddAfterNotification(new AfterFuncDelegate(Update));
+            paramLib.GetParameter(ParamDef.IDP_NUM_ANAL_ENVELOPE_CUT_LEVEL).AddAfterNotification(new AfterFuncDelegate(Update));
+            paramLib.GetParameter(ParamDef.IDP_LIST_TRACE_ACTIVE).AddAfterNotification(new AfterFuncDelegate(Update));
         }
 
         public override void Update(object result)
         {
             if (IsNullParamLib()) return;
-            if (!this.CanDisplay(AnalTypeList.ENVELOPE)) {
+            if (!this.CanDisplay(AnalTypeList.Envelope)) {
                 GraphObjectBase[] tmp = text;
                 this.SetObjectEnable(tmp, false);
                 this.osaGraph.IsNeedRedraw = true;
@@ -72,7 +72,7 @@ namespace OsaView
             string strLambda = ParamLib.DELTA;
             UInt32 pt = 10;
 
-            double dbCutLvl = this.paramLib.GetParamDouble(ParamDef.ENVELOPE_PARAM_CUT_LVL);
+            double dbCutLvl = this.paramLib.GetParamDouble(ParamDef.IDP_NUM_ANAL_ENVELOPE_CUT_LEVEL);
 
             ViewParamLib viewParamLib = ViewParamLib.GetInstance();
 

@@ -435,7 +435,7 @@ namespace OsaView
 		{
 			// The cut level shown here is the level at which the mode count is taken, so it is
 			// bound to the shared scale parameter rather than stored locally.
-			m_lblCutLevel.ParameterSet(m_ParamLib.GetParameter(ParamDef.DEF_SCALE_CUTLEVEL),false);
+			m_lblCutLevel.ParameterSet(m_ParamLib.GetParameter(ParamDef.IDP_NUM_FP_LD_MODE_CUT_LEVEL),false);
 			m_lblCutLevel.SetValueTextAlign(System.Drawing.ContentAlignment.MiddleCenter);
 			m_lblCutLevel.SetValueWidth(m_lblCutLevel.Width);
 			m_Result = new ResultFPLD();

@@ -51,7 +51,7 @@ namespace OsaView
             //初期化処理
             base.Initialize(graphInstance);
             //AfterNotificationにObserverを登録
-            paramLib.GetParameter(ParamDef.PeakAnalMethod).AddAfterNotification(new AfterFuncDelegate(this.Update));
+            paramLib.GetParameter(ParamDef.IDP_LIST_WDM_FITTING_CURVE).AddAfterNotification(new AfterFuncDelegate(this.Update));
         }
         /// <summary>
         /// アップデート
@@ -64,11 +64,11 @@ namespace OsaView
             int usedPeakCount = (int)WDMResultData.GetInstance().PeakCount;
 
             //表示条件を満たさない場合は表示しない
-            if (!CanDisplay(AppTypeList.WDM) || !WDMResultData.GetInstance().Valid ||
-                paramLib.GetParamValue(ParamDef.WdmPeakStdCorrect) == (long)PeakStdCorrect.ON ||
-                paramLib.GetParamValue(ParamDef.WdmDoCalcTypeAnal) == (long)AnalTypeList.LogicalOff ||
-                paramLib.GetParamValue(ParamDef.WdmMode) == (long)WdmModeList.WdmModeOff ||
-                paramLib.GetParamValue(ParamDef.WdmMode) == (long)WdmModeList.WdmModeNoise)
+            if (!CanDisplay(AppTypeList.WDM_Test) || !WDMResultData.GetInstance().Valid ||
+                paramLib.GetParamValue(ParamDef.IDP_LIST_WDM_FITTING_CURVE_DISPLAY) == (long)PeakStdCorrect.ON ||
+                paramLib.GetParamValue(ParamDef.IDP_LIST_WDM_NOISE_DETECTION_TYPE) == (long)NoiseType.Point ||
+                paramLib.GetParamValue(ParamDef.IDP_LIST_WDM_DISPLAY_MODE) == (long)WdmModeList.WdmModeOff ||
+                paramLib.GetParamValue(ParamDef.IDP_LIST_WDM_DISPLAY_MODE) == (long)WdmModeList.WdmModeNoise)
             {
                 // The WDM modes off and noise, standard peak correction and logical-off
                 // calculation all leave nothing to fit, so every slot is erased.
@@ -79,7 +79,7 @@ namespace OsaView
                 }
                 return;
             }
-            if (paramLib.GetParamValue(ParamDef.WdmPeakSelectionMethod) == (long)PeakSelection.LevelSelection)
+            if (paramLib.GetParamValue(ParamDef.IDP_LIST_WDM_AREA_TYPE) == (long)PeakSelection.LevelSelection)
             {
                 // With level selection, only one peak's curve is drawn.
                 usedPeakCount = 1;
@@ -109,5 +109,27 @@ namespace OsaView
         {
             Update(null);
         }
+    }
+}
+
+namespace OsaView
+{
+    /// <summary>Standard peak correction: ON is the Fitting Curve Display setting Off (no curve to show).</summary>
+    internal enum PeakStdCorrect
+    {
+        ON = (int)OnOffSwitch.SwOff,
+    }
+
+    /// <summary>Peak selection of the WDM noise fitting: level selection is the user specified area.</summary>
+    internal enum PeakSelection
+    {
+        LevelSelection = (int)AreaType.UserSpecify,
+    }
+
+    /// <summary>WDM display modes without noise fitting curves.</summary>
+    internal enum WdmModeList
+    {
+        WdmModeOff = (int)WDMDispTypList.Multi_Peak,
+        WdmModeNoise = (int)WDMDispTypList.Relative,
     }
 }

@@ -61,7 +61,7 @@ namespace OsaView
             //初期化処理
             base.Initialize(graphInstance);
             //AfterNotificationにObserverを登録
-            paramLib.GetParameter(ParamDef.PeakAnalMethod).AddAfterNotification(new AfterFuncDelegate(this.Update));
+            paramLib.GetParameter(ParamDef.IDP_LIST_OAMP_MULTI_FITTING_CURVE).AddAfterNotification(new AfterFuncDelegate(this.Update));
         }
         /// <summary>
         /// アップデート
@@ -74,9 +74,9 @@ namespace OsaView
             int usedPeakCount = (int)OptAmpMultiResultData.GetInstance().PeakCount;
 
             //表示条件を満たさない場合は表示しない
-            if (!CanDisplay(AppTypeList.OptAmpMulti) || !OptAmpMultiResultData.GetInstance().Valid ||
-                paramLib.GetParamValue(ParamDef.OptAmpMultiPeakStdCorrect) == (long)PeakStdCorrect.ON ||
-                paramLib.GetParamValue(ParamDef.OptAmpMultiPeakCorrectMethod) == (long)PeakAnalMethod.Line)
+            if (!CanDisplay(AppTypeList.OptAmp_Multi_Test) || !OptAmpMultiResultData.GetInstance().Valid ||
+                paramLib.GetParamValue(ParamDef.IDP_LIST_OAMP_MULTI_FITTING_CURVE_DISPLAY) == (long)PeakStdCorrect.ON ||
+                paramLib.GetParamValue(ParamDef.IDP_LIST_OAMP_MULTI_DETECTION_TYPE) == (long)PeakAnalMethod.Line)
             {
                 for (int i = 0; i < MAX_ARRAY; i++)
                 {
@@ -100,7 +100,7 @@ namespace OsaView
                 }
             }
             //入力光
-            if (paramLib.GetParamValue(ParamDef.OptAmpMultiPeakSelectionMethod)==(long)OptAmpMultiPeakSelection.LevelSelection)
+            if (paramLib.GetParamValue(ParamDef.IDP_LIST_OAMP_MULTI_FITTING_SPAN_MODE)==(long)OptAmpMultiPeakSelection.LevelSelection)
             {
                 // With level selection, no input-light curves are drawn and all of them are erased
                 // below.
@@ -131,5 +131,20 @@ namespace OsaView
         {
             Update(null);
         }
+    }
+}
+
+namespace OsaView
+{
+    /// <summary>Noise correction of the multi channel Opt Amp: Line is point detection (no fitting).</summary>
+    internal enum PeakAnalMethod
+    {
+        Line = (int)AmpMultiDetectType.Point,
+    }
+
+    /// <summary>Input light selection: level selection is the manual fitting span.</summary>
+    internal enum OptAmpMultiPeakSelection
+    {
+        LevelSelection = (int)AmpMultiFitSpanMode.Manual,
     }
 }

@@ -50,7 +50,7 @@ namespace OsaView
                 line[i].PenStyle = (uint)(i == 1 ? 2 : LineObject.DL_SOLID);
             }
             //AfterNotificationにObserverを登録
-            paramLib.GetParameter(ParamDef.PeakAnalMethod).AddAfterNotification(new AfterFuncDelegate(this.Update));
+            paramLib.GetParameter(ParamDef.IDP_LIST_LD_FITTING_CURVE).AddAfterNotification(new AfterFuncDelegate(this.Update));
         }
         /// <summary>
         /// アップデートメソッド
@@ -64,7 +64,7 @@ namespace OsaView
             }
 
             // Hidden unless the LD view is active and the LD result is valid.
-            if (!CanDisplay(AppTypeList.LD) || !LDResultData.GetInstance().Valid)
+            if (!CanDisplay(AppTypeList.LD_Test) || !LDResultData.GetInstance().Valid)
             {
                 //ラインオブジェクトを表示しないように
                 SetObjectEnable(line, false);
@@ -75,8 +75,8 @@ namespace OsaView
 
             // With standard peak correction on, or the analysis calculation set to logical off,
             // there is no fitted curve to show, so the lines are hidden.
-            if (paramLib.GetParamValue(ParamDef.PeakStdCorrect) == (long)PeakStdCorrect.ON ||
-                paramLib.GetParamValue(ParamDef.DoCalcTypeAnal) == (long)AnalTypeList.LogicalOff)
+            if (paramLib.GetParamValue(ParamDef.IDP_LIST_LD_FITTING_CURVE_DISPLAY) == (long)PeakStdCorrect.ON ||
+                paramLib.GetParamValue(ParamDef.IDP_LIST_LD_NOISE_DETECTION_TYPE) == (long)NoiseType.Point)
             {
                 //ラインオブジェクトを表示しないように
                 SetObjectEnable(line, false);

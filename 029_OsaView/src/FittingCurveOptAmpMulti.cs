@@ -101,7 +101,7 @@ namespace OsaView
             }
             // The lines and the centre marker are hidden together if any one of the three
             // conditions fails.
-            if (!CanDisplay(AppTypeList.OptAmpMulti) || !OptAmpMultiResultData.GetInstance().Valid || !flag)
+            if (!CanDisplay(AppTypeList.OptAmp_Multi_Test) || !OptAmpMultiResultData.GetInstance().Valid || !flag)
             {
                 //ラインオブジェクトを表示しないように
                 SetObjectEnable(line, false);
@@ -114,7 +114,7 @@ namespace OsaView
 
             //フィッティングカーブ用データ取得
             OptAmpMultiResultData dataLib = OptAmpMultiResultData.GetInstance();
-            FittingData wFit=null;
+            OptAmpMultiResultData.FittingCurveDatas wFit=null;
             if (isInData)
             {
                 wFit = dataLib.GetFittingInDatas();

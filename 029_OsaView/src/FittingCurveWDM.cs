@@ -69,7 +69,7 @@ namespace OsaView
             {
                 return;
             }
-            if (!CanDisplay(AppTypeList.WDM) || !WDMResultData.GetInstance().Valid)
+            if (!CanDisplay(AppTypeList.WDM_Test) || !WDMResultData.GetInstance().Valid)
             {
                 //ラインオブジェクトを表示しないように
                 SetObjectEnable(line, false);

@@ -55,7 +55,7 @@ namespace OsaView
             marker = new MkrObject(graphInstance);
             marker.PenColor = Color.Pink;
             //AfterNotificationにObserverを登録
-            paramLib.GetParameter(ParamDef.PeakAnalMethod).AddAfterNotification(new AfterFuncDelegate(this.Update));
+            paramLib.GetParameter(ParamDef.IDP_LIST_OAMP_ASE_FITTING).AddAfterNotification(new AfterFuncDelegate(this.Update));
         }
 
         /// <summary>
@@ -71,7 +71,7 @@ namespace OsaView
 
             // The centre marker here is never hidden for a very low level; the marker is always
             // enabled once the result is valid.
-            if (!CanDisplay(AppTypeList.OSA) || !OptAmpResultData.GetInstance().Valid)
+            if (!CanDisplay(AppTypeList.Opt_Amp_Test) || !OptAmpResultData.GetInstance().Valid)
             {
                 //ラインオブジェクトを表示しないように
                 SetObjectEnable(line, false);

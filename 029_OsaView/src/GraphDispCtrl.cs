@@ -86,14 +86,14 @@ namespace OsaView
             switch (msgId)
             {
                 #region OSA系
-                case ControllMessage.MSG_OSA_RUN_START:        // OSA計測開始時
+                case (long)OSAViewMsgID.OSA_CTRL_SWEEP_START:        // OSA計測開始時
                     {
                         issweepMarkerDraw = true;
                         osaGraph.OverlapPause = false;
                         break;
                     }
-                case ControllMessage.MSG_OSA_RUN_STOP:         // OSA計測停止時(計測終了時も含む)
-                case ControllMessage.MSG_OSA_ERROR_END:        // OSA異常終了
+                case (long)OSAViewMsgID.OSA_CTRL_SWEEP_FINISH:         // OSA計測停止時(計測終了時も含む)
+                case (long)OSAViewMsgID.OSA_CTRL_SWPMKR_ERASE:        // OSA異常終了
                     {
                         // The timer starts before the flag is cleared. With AutoReset set to true,
                         // it fires every 20 ms until it is stopped.
@@ -101,12 +101,12 @@ namespace OsaView
                         issweepMarkerDraw = false;
                         break;
                     }
-                case ControllMessage.INIT_TRACE_DATA:          // トレース初期化要求時
-                case ControllMessage.MSG_OSA_UPDATE_ALL:       // OSAパラメータ一括取得完了時
+                case (long)OSAViewMsgID.OSA_CTRL_DATA_CLEAR:          // トレース初期化要求時
+                case (long)OSAViewMsgID.OSA_CTRL_ANALYSIS_CLEAR:       // OSAパラメータ一括取得完了時
                     {
                         // INIT_TRACE_DATA also clears the trace buffers; the flag is reset after
                         // the redraw so that later redraws keep their traces.
-                        if (msgId == ControllMessage.INIT_TRACE_DATA)
+                        if (msgId == (long)OSAViewMsgID.OSA_CTRL_DATA_CLEAR)
                         {
                             osaGraph.IsneedTraceClear = true;
                         }
@@ -116,14 +116,14 @@ namespace OsaView
                         osaGraph.IsneedTraceClear = false;
                         break;
                     }
-                case ControllMessage.MSG_PARAM_WAVELENGTH_RANGE:    // レンジ波長リミットパラメータ
+                case (long)OSAViewMsgID.OSA_CTRL_GRAPH_START_STOP_UPDATE:    // レンジ波長リミットパラメータ
                     {
                         osaGraph.OnWaveLengthChanged(0, null);
                         break;
                     }
                 #endregion
                 #region 起動完了系
-                case MessageIdDef.APP_HAS_STARTED_DISPLAY:      // クラライザDVプロセス起動完了(OSA)
+                case (long)OSAViewMsgID.OSA_CTRL_DATA_REDRAW:      // クラライザDVプロセス起動完了(OSA)
                     {
                         // A redraw requested before display startup finished is deferred until
                         // here, then performed once.
@@ -136,12 +136,12 @@ namespace OsaView
                     }
                 #endregion
                 #region アクセスLock解除
-                case ControllMessage.MSG_OSA_OVERLAP_ON:// Overlap再開時の描画
+                case (long)OSAViewMsgID.SYS_AFTER_PRESET:// Overlap再開時の描画
                     {
                         osaGraph.DrawAll(false);
                         break;
                     }
-                case MessageIdDef.CTRL_MSG_OVERLAP:
+                case (long)OSAViewMsgID.OSA_CTRL_DATA_DRAW_OVERLAP:
                     {
                         // OverlapStorage is set only around this one draw, so only this pass
                         // stores data into the overlap buffer.
@@ -177,7 +177,7 @@ namespace OsaView
             bool bRet = true;
             switch (msgId)
             {
-                case MessageIdDef.UPDATE_TRACE_DATA:			// App→Disp：トレースデータ更新要求
+                case (long)OSAViewMsgID.OSA_DATA_UPDATE_TRACE:			// App→Disp：トレースデータ更新要求
                     {
                         // The sweep marker is drawn before the trace only while a run is in
                         // progress.
@@ -189,69 +189,69 @@ namespace OsaView
                         osaGraph.DrawTrace();
                         break;
                     }
-                case MessageIdDef.UPDATE_ANALYZE_DATA:        // App→Disp：Analyze戻り値データ更新要求
-                case MessageIdDef.OSA_MSG_RECALC_ANALYZE:     // ViewParamClass→Disp：Analyzeサーバに再計算を要求（Analyze再計算群）
+                case (long)OSAViewMsgID.OSA_DATA_UPDATE_TRACE_SWEEP_STOPPING:        // App→Disp：Analyze戻り値データ更新要求
+                case (long)OSAViewMsgID.OSA_DATA_UPDATE_AIR_TRACE:     // ViewParamClass→Disp：Analyzeサーバに再計算を要求（Analyze再計算群）
                     {
                         osaGraph.DrawAll(false);
                         break;
                     }
-                case MessageIdDef.UPDATE_ENVELOP_RESULT_DATA:
+                case (long)OSAViewMsgID.OSA_DATA_UPDATE_ENVELOPE:
                     {
                         osaGraph.DrawEnvelopeLine(data);
                         osaGraph.DrawEnvelopeResult(data);
 
                         break;
                     }
-                case MessageIdDef.UPDATE_MULTI_MARKER_FITTING_LOSS_RIPPLE:
-                case MessageIdDef.UPDATE_MULTI_MARKER_DATA:
+                case (long)OSAViewMsgID.OSA_DATA_UPDATE_WDM_FLT:
+                case (long)OSAViewMsgID.OSA_DATA_UPDATE_WDM:
                     {
                         osaGraph.DrawMultiMarker(data);
                         osaGraph.DrawFittingCurve(data);
                         break;
                     }
-                case MessageIdDef.UPDATE_GAUSS_FIT_DATA:
+                case (long)OSAViewMsgID.OSA_DATA_UPDAT_OPTAMP:
                     {
                         osaGraph.DrawGaussCurve(data);
 
                         break;
                     }
-                case MessageIdDef.UPDATE_THRESHOLD_RESULT_DATA:
+                case (long)OSAViewMsgID.OSA_DATA_UPDATE_THRESHOLD:
                     {
                         osaGraph.DrawThresholdResult(data);
 
                         break;
                     }
-                case MessageIdDef.UPDATE_ND_LOSS_RESULT_DATA:
+                case (long)OSAViewMsgID.OSA_DATA_UPDATE_NDB_LOSS:
                     {
                         osaGraph.DrawndBLossResult(data);
 
                         break;
                     }
-                case MessageIdDef.UPDATE_SMSR_RESULT_DATA:
+                case (long)OSAViewMsgID.OSA_DATA_UPDATE_SMSR:
                     {
                         osaGraph.DrawSMSRResult(data);
 
                         break;
                     }
-                case MessageIdDef.UPDATE_RMS_DEV_RESULT_DATA:
+                case (long)OSAViewMsgID.OSA_DATA_UPDATE_RMS:
                     {
                         osaGraph.DrawRMSResult(data);
 
                         break;
                     }
-                case MessageIdDef.UPDATE_SPECT_PWR_RESULT_DATA:
+                case (long)OSAViewMsgID.OSA_DATA_UPDATE_SPECTRUM_POWER:
                     {
                         osaGraph.DrawSpectPwrResult(data);
 
                         break;
                     }
-                case MessageIdDef.UPDATE_LD_MARKER_DATA:
+                case (long)OSAViewMsgID.OSA_DATA_UPDATE_LD:
                     {
                         osaGraph.DrawLDMarker(data);
                         osaGraph.DrawFittingCurve(data);
                         break;
                     }
-                case MessageIdDef.UPDATE_LD_FITTING_LOSS_DATA:
+                case (long)OSAViewMsgID.OSA_DATA_UPDATE_OPTAMP_MLT:
                     {
                         osaGraph.DrawMultiMarker(data);
                         osaGraph.DrawFittingCurve(data);
@@ -285,7 +285,7 @@ namespace OsaView
             if (-1 == lTraceNo)
             {
                 //アクティブトレースパラメータを取得
-                long lActiveTrace = paramLib.GetParamValue(ParamDef.OSA_ACTIVE_TRACE);
+                long lActiveTrace = paramLib.GetParamValue(ParamDef.IDP_LIST_TRACE_ACTIVE);
 
                 // CLRトレースのＯＶＬ画面データを消去
                 osaGraph.OverlapCrear(lActiveTrace);
@@ -441,8 +441,8 @@ namespace OsaView
         {
             DocMsg sndMsg = new DocMsg();
 
-            sndMsg.Type = DocMsgType.GRAPH_DRAW_FINISHED;
-            sndMsg.SaDocMsgKind = DocMsgKind.SYS_ID_VIEW_DISP;
+            sndMsg.Type = (DocMsgType)OSADocMsgData_Type.DATA_DISPLAY_FINISH;
+            sndMsg.SaDocMsgKind = DocMsgKind.DATA;
             sndMsg.Sync = false;
             this.platform.SendToDocument(sndMsg);
         }
@@ -505,6 +505,22 @@ namespace OsaView
             }
             sweepMarkerDelWaitTimer.Enabled = true;
             sweepMarkerDelWaitTimer.Start();
+        }
+
+        /// <summary>
+        /// 待ち時間経過後、タイマーを止めて掃引マーカーを非表示にする（UIスレッドで再描画）
+        /// </summary>
+        private void OnSweepMarkerDelWaitTimerStop(object sender, System.Timers.ElapsedEventArgs e)
+        {
+            sweepMarkerDelWaitTimer.Stop();
+            if (IsHandleCreated)
+            {
+                BeginInvoke(new MethodInvoker(delegate()
+                {
+                    osaGraph.SweepMkr.EraseSweepMarker();
+                    osaGraph.DisplayGraph();
+                }));
+            }
         }
 
         #endregion

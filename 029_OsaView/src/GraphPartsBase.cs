@@ -93,7 +93,7 @@ namespace OsaView
 
             // The enum value is compared with the stored application type as an integer, so the
             // enum numbering must match the parameter's values.
-            long appParam = paramLib.GetParamValue(ParamDef.OSA_APPLICATION_TYPE);
+            long appParam = paramLib.GetParamValue(ParamDef.IDP_LIST_APP_TYPE);
             if ((int)type!= appParam)
             {
                 bRet = false;
@@ -114,9 +114,9 @@ namespace OsaView
         {
             bool bRet = true;
 
-            // Compares with SPECTRAL_METER_STATUS, not an analysis-type parameter, so the enum
-            // values must match that status's encoding.
-            long appParam = paramLib.GetParamValue(ParamDef.SPECTRAL_METER_STATUS);
+            // Compares with the analysis type parameter, so the enum
+            // values must match that parameter's list.
+            long appParam = paramLib.GetParamValue(ParamDef.IDP_LIST_ANAL_TYPE);
             if ((int)type != appParam)
             {
                 bRet = false;
@@ -154,7 +154,7 @@ namespace OsaView
         /// </returns>
         protected bool IsSwitchOff(ParamDef switchId)
         {
-            if (paramLib.GetParamValue(switchId) != (int)SwitchTypes.SW_OFF)
+            if (paramLib.GetParamValue(switchId) != (int)MkrStatList.Off)
             {
                 return false;
             }
@@ -171,7 +171,7 @@ namespace OsaView
         /// </returns>
         protected bool IsSwitchAnalysis(ParamDef switchId)
         {
-            if (paramLib.GetParamValue(switchId) != (int)SwitchTypes.SW_ANALYSIS)
+            if (paramLib.GetParamValue(switchId) != (int)MkrStatList.Analysis)
             {
                 return false;
             }
@@ -461,7 +461,7 @@ namespace OsaView
         {
             // A parameter value of 0 selects wavelength output in nm; any other value selects
             // frequency in THz.
-            bool bWlFlag = (paramLib.GetParamValue(ParamDef.WLCG_MEAS_FREQ_WL) == 0) ? true : false;
+            bool bWlFlag = (paramLib.GetParamValue(ParamDef.IDP_LIST_MARKER_VALUE_UNIT) == 0) ? true : false;
             string stmp = string.Empty;
             if (bValid)
             {
@@ -512,7 +512,7 @@ namespace OsaView
         /// <returns>文字情報</returns>
         protected string GetWlFreqStr(bool bValid, double dCenter, double dWidth, ref string unit)
         {
-            bool bWlFlag = (paramLib.GetParamValue(ParamDef.WLCG_MEAS_FREQ_WL) == 0) ? true : false;
+            bool bWlFlag = (paramLib.GetParamValue(ParamDef.IDP_LIST_MARKER_VALUE_UNIT) == 0) ? true : false;
             string stmp = string.Empty;
             if (bValid)
             {
@@ -578,7 +578,7 @@ namespace OsaView
             // The frequency branch takes the difference of the converted frequencies, because a
             // wavelength difference cannot be converted directly; every other case formats the
             // wavelength difference through GetWlFreqStr.
-            bool bFreqFlag = (paramLib.GetParamValue(ParamDef.WLCG_MEAS_FREQ_WL) == 1) ? true : false;
+            bool bFreqFlag = (paramLib.GetParamValue(ParamDef.IDP_LIST_MARKER_VALUE_UNIT) == 1) ? true : false;
             string stmp = string.Empty;
 
             if (bValid && bFreqFlag)

@@ -60,7 +60,7 @@ namespace OsaView
                 }
             }
             //AfterNotificationにObserverを登録
-            paramLib.GetParameter(ParamDef.PeakAnalMethod).AddAfterNotification(new AfterFuncDelegate(this.Update));
+            paramLib.GetParameter(ParamDef.IDP_LIST_LD_FITTING_CURVE).AddAfterNotification(new AfterFuncDelegate(this.Update));
         }
         /// <summary>
         /// アップデート
@@ -73,7 +73,7 @@ namespace OsaView
                 return;
             }
 
-            if (!CanDisplay(AppTypeList.LD) || !LDResultData.GetInstance().Valid)
+            if (!CanDisplay(AppTypeList.LD_Test) || !LDResultData.GetInstance().Valid)
             {
                 //ラインオブジェクトを表示しないように
                 SetObjectEnable(marker, false);

@@ -182,7 +182,7 @@ namespace OsaView
             // 
             this.m_numNoiseBW.BackColor = System.Drawing.Color.Black;
             this.m_numNoiseBW.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numNoiseBW.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.HIGH_NIBBLE;
+            this.m_numNoiseBW.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numNoiseBW.CurrentText = "0";
             this.m_numNoiseBW.CurrentValue = new decimal(new int[] {
             0,
@@ -328,7 +328,7 @@ namespace OsaView
             // 
             this.m_numRightBandWidth.BackColor = System.Drawing.Color.Black;
             this.m_numRightBandWidth.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numRightBandWidth.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.HIGH_NIBBLE;
+            this.m_numRightBandWidth.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numRightBandWidth.CurrentText = "0";
             this.m_numRightBandWidth.CurrentValue = new decimal(new int[] {
             0,
@@ -403,7 +403,7 @@ namespace OsaView
             // 
             this.m_numRightNoisePosition.BackColor = System.Drawing.Color.Black;
             this.m_numRightNoisePosition.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numRightNoisePosition.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.HIGH_NIBBLE;
+            this.m_numRightNoisePosition.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numRightNoisePosition.CurrentText = "0";
             this.m_numRightNoisePosition.CurrentValue = new decimal(new int[] {
             0,
@@ -478,7 +478,7 @@ namespace OsaView
             // 
             this.m_numLeftBandWidth.BackColor = System.Drawing.Color.Black;
             this.m_numLeftBandWidth.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numLeftBandWidth.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.HIGH_NIBBLE;
+            this.m_numLeftBandWidth.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numLeftBandWidth.CurrentText = "0";
             this.m_numLeftBandWidth.CurrentValue = new decimal(new int[] {
             0,
@@ -553,7 +553,7 @@ namespace OsaView
             // 
             this.m_numLeftNoisePosition.BackColor = System.Drawing.Color.Black;
             this.m_numLeftNoisePosition.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numLeftNoisePosition.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.HIGH_NIBBLE;
+            this.m_numLeftNoisePosition.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numLeftNoisePosition.CurrentText = "0";
             this.m_numLeftNoisePosition.CurrentValue = new decimal(new int[] {
             0,
@@ -643,7 +643,7 @@ namespace OsaView
             // 
             this.m_numNoiseMaskSpan.BackColor = System.Drawing.Color.Black;
             this.m_numNoiseMaskSpan.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numNoiseMaskSpan.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.HIGH_NIBBLE;
+            this.m_numNoiseMaskSpan.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numNoiseMaskSpan.CurrentText = "0";
             this.m_numNoiseMaskSpan.CurrentValue = new decimal(new int[] {
             0,
@@ -718,7 +718,7 @@ namespace OsaView
             // 
             this.m_numNoiseFittingSpan.BackColor = System.Drawing.Color.Black;
             this.m_numNoiseFittingSpan.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numNoiseFittingSpan.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.HIGH_NIBBLE;
+            this.m_numNoiseFittingSpan.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numNoiseFittingSpan.CurrentText = "0";
             this.m_numNoiseFittingSpan.CurrentValue = new decimal(new int[] {
             0,
@@ -854,36 +854,36 @@ namespace OsaView
             // ParamValDecide later writes back both come from that parameter.
             ViewParamLib viewParamLib = ViewParamLib.GetInstance();
 
-            m_numDipType.SetParameter(SaPlatform, viewParamLib.GetParameter(ParamDef.OSA_PRM_NoisePara_DipType));
-            m_rdoNoiseType.SetParameter(SaPlatform, viewParamLib.GetParameter(ParamDef.OSA_PRM_NoisePara_NoiseType));
+            m_numDipType.SetParameter(SaPlatform, viewParamLib.GetParameter(ParamDef.IDP_LIST_LD_NOISE_TYPE));
+            m_rdoNoiseType.SetParameter(SaPlatform, viewParamLib.GetParameter(ParamDef.IDP_LIST_LD_NOISE_DETECTION_TYPE));
             // The handler is attached only after SetParameter, so loading the stored value does
             // not fire it on a half-built dialog. Dispose detaches it again.
             m_rdoNoiseType.SelectButtonChanged += new SelectButtonChangedEventHandler(m_rdoNoiseType_SelectButtonChanged);
-            m_rdoFittingType.SetParameter(SaPlatform, viewParamLib.GetParameter(ParamDef.OSA_PRM_NoisePara_FittingType));
-            m_rdoFittingDisplay.SetParameter(SaPlatform, viewParamLib.GetParameter(ParamDef.OSA_PRM_NoisePara_FittingDisplay));
-            m_rdoAreaType.SetParameter(SaPlatform, viewParamLib.GetParameter(ParamDef.OSA_PRM_NoisePara_AreaType));
+            m_rdoFittingType.SetParameter(SaPlatform, viewParamLib.GetParameter(ParamDef.IDP_LIST_LD_FITTING_CURVE));
+            m_rdoFittingDisplay.SetParameter(SaPlatform, viewParamLib.GetParameter(ParamDef.IDP_LIST_LD_FITTING_CURVE_DISPLAY));
+            m_rdoAreaType.SetParameter(SaPlatform, viewParamLib.GetParameter(ParamDef.IDP_LIST_LD_AREA_TYPE));
             m_rdoAreaType.SelectButtonChanged += new SelectButtonChangedEventHandler(m_rdoAreaType_SelectButtonChanged);
             m_numNoiseBW.SaPlatform = SaPlatform;
             m_numNoiseBW.EventsCol = SaEvents;
-            m_numNoiseBW.Parameter = viewParamLib.GetParameter(ParamDef.OSA_PRM_NoisePara_NoiseBW);
+            m_numNoiseBW.Parameter = (ViewParamNum)viewParamLib.GetParameter(ParamDef.IDP_NUM_LD_NOISE_BAND_WIDTH);
             m_numNoiseFittingSpan.SaPlatform = SaPlatform;
             m_numNoiseFittingSpan.EventsCol = SaEvents;
-            m_numNoiseFittingSpan.Parameter = viewParamLib.GetParameter(ParamDef.OSA_PRM_NoisePara_NoiseFittingSpan);
+            m_numNoiseFittingSpan.Parameter = (ViewParamNum)viewParamLib.GetParameter(ParamDef.IDP_NUM_LD_CH_NOISE_FITTING_SPAN);
             m_numNoiseMaskSpan.SaPlatform = SaPlatform;
             m_numNoiseMaskSpan.EventsCol = SaEvents;
-            m_numNoiseMaskSpan.Parameter = viewParamLib.GetParameter(ParamDef.OSA_PRM_NoisePara_NoiseMaskSpan);
+            m_numNoiseMaskSpan.Parameter = (ViewParamNum)viewParamLib.GetParameter(ParamDef.IDP_NUM_LD_CH_NOISE_MASK_SPAN);
             m_numLeftNoisePosition.SaPlatform = SaPlatform;
             m_numLeftNoisePosition.EventsCol = SaEvents;
-            m_numLeftNoisePosition.Parameter = viewParamLib.GetParameter(ParamDef.OSA_PRM_NoisePara_LeftNoisePosition);
+            m_numLeftNoisePosition.Parameter = (ViewParamNum)viewParamLib.GetParameter(ParamDef.IDP_NUM_LD_LEFT_AREA_NOISE_POSITION);
             m_numLeftBandWidth.SaPlatform = SaPlatform;
             m_numLeftBandWidth.EventsCol = SaEvents;
-            m_numLeftBandWidth.Parameter = viewParamLib.GetParameter(ParamDef.OSA_PRM_NoisePara_LeftBandWidth);
+            m_numLeftBandWidth.Parameter = (ViewParamNum)viewParamLib.GetParameter(ParamDef.IDP_NUM_LD_LEFT_AREA_SPAN);
             m_numRightNoisePosition.SaPlatform = SaPlatform;
             m_numRightNoisePosition.EventsCol = SaEvents;
-            m_numRightNoisePosition.Parameter = viewParamLib.GetParameter(ParamDef.OSA_PRM_NoisePara_RightNoisePosition);
+            m_numRightNoisePosition.Parameter = (ViewParamNum)viewParamLib.GetParameter(ParamDef.IDP_NUM_LD_RIGHT_AREA_NOISE_POSITION);
             m_numRightBandWidth.SaPlatform = SaPlatform;
             m_numRightBandWidth.EventsCol = SaEvents;
-            m_numRightBandWidth.Parameter = viewParamLib.GetParameter(ParamDef.OSA_PRM_NoisePara_RightBandWidth);
+            m_numRightBandWidth.Parameter = (ViewParamNum)viewParamLib.GetParameter(ParamDef.IDP_NUM_LD_RIGHT_AREA_SPAN);
 
             // The handlers are called once by hand so that the enabled state of the groups matches
             // the values just loaded. Loading the values does not raise SelectButtonChanged for
@@ -983,37 +983,37 @@ namespace OsaView
             m_rdoAreaType.ParamValDecide();
             // A field still being edited must commit its typed text first. Otherwise
             // ParamValDecide would send the value from before the edit.
-            if (m_numNoiseBW.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.EDITING)
+            if (m_numNoiseBW.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE)
             {
                 m_numNoiseBW.OnInputAccept();
             }
             m_numNoiseBW.ParamValDecide();
-            if (m_numNoiseFittingSpan.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.EDITING)
+            if (m_numNoiseFittingSpan.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE)
             {
                 m_numNoiseFittingSpan.OnInputAccept();
             }
             m_numNoiseFittingSpan.ParamValDecide();
-            if (m_numNoiseMaskSpan.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.EDITING)
+            if (m_numNoiseMaskSpan.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE)
             {
                 m_numNoiseMaskSpan.OnInputAccept();
             }
             m_numNoiseMaskSpan.ParamValDecide();
-            if ( m_numLeftNoisePosition.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.EDITING )
+            if ( m_numLeftNoisePosition.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE )
             {
                 m_numLeftNoisePosition.OnInputAccept();
             }
             m_numLeftNoisePosition.ParamValDecide();
-            if (m_numLeftBandWidth.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.EDITING)
+            if (m_numLeftBandWidth.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE)
             {
                 m_numLeftBandWidth.OnInputAccept();
             }
             m_numLeftBandWidth.ParamValDecide();
-            if (m_numRightNoisePosition.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.EDITING)
+            if (m_numRightNoisePosition.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE)
             {
                 m_numRightNoisePosition.OnInputAccept();
             }
             m_numRightNoisePosition.ParamValDecide();
-            if (m_numRightBandWidth.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.EDITING)
+            if (m_numRightBandWidth.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE)
             {
                 m_numRightBandWidth.OnInputAccept();
             }
@@ -1053,7 +1053,7 @@ namespace OsaView
             if (fitting < mask)
             {
                 m_numNoiseMaskSpan.CurrentValue = fitting;
-                m_numNoiseMaskSpan.setCurrentStatus(AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.INIT);
+                m_numNoiseMaskSpan.setCurrentStatus(AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.NORMALINPUTMODE);
                 m_numNoiseMaskSpan.Focus();
                 return false;
             }

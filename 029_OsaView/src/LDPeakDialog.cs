@@ -59,9 +59,9 @@ namespace OsaView
 
 		private void InitializeComponent()
 		{
-            this.m_btnCancel = new OsaClassLibrary.FocusOut();
-            this.m_BtnSet = new OsaClassLibrary.FocusOut();
-            this.m_numPeakType = new OsaClassLibrary.OSACustomRadioCtrl();
+            this.m_btnCancel = new FocusOut();
+            this.m_BtnSet = new FocusOut();
+            this.m_numPeakType = new OSACustomRadioCtrl();
             this.grpSignalWavelength = new System.Windows.Forms.GroupBox();
             this.grpPeakThreshold = new System.Windows.Forms.GroupBox();
             this.lblThresholdUnit = new System.Windows.Forms.Label();
@@ -72,8 +72,8 @@ namespace OsaView
             this.lblSignalBWUnit = new System.Windows.Forms.Label();
             this.lblSignalBW = new System.Windows.Forms.Label();
             this.m_numSignalWidth = new OsaClassLibrary.OSACustomNumUpDown();
-            this.m_rdoSignalLevel = new OsaClassLibrary.OSACustomRadioCtrl();
-            this.m_rdoIncNoise = new OsaClassLibrary.OSACustomRadioCtrl();
+            this.m_rdoSignalLevel = new OSACustomRadioCtrl();
+            this.m_rdoIncNoise = new OSACustomRadioCtrl();
             this.grpSignalWavelength.SuspendLayout();
             this.grpPeakThreshold.SuspendLayout();
             this.grpSignalLevel.SuspendLayout();
@@ -157,7 +157,7 @@ namespace OsaView
             // 
             this.m_numThreshold.BackColor = System.Drawing.Color.Black;
             this.m_numThreshold.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numThreshold.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.Input;
+            this.m_numThreshold.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numThreshold.CurrentText = "0";
             this.m_numThreshold.CurrentValue = new decimal(new int[] {
             0,
@@ -264,7 +264,7 @@ namespace OsaView
             // 
             this.m_numSignalWidth.BackColor = System.Drawing.Color.Black;
             this.m_numSignalWidth.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numSignalWidth.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.Input;
+            this.m_numSignalWidth.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numSignalWidth.CurrentText = "0";
             this.m_numSignalWidth.CurrentValue = new decimal(new int[] {
             0,
@@ -371,21 +371,21 @@ namespace OsaView
         {
             ViewParamLib viewParm = ViewParamLib.GetInstance();
 
-            m_numPeakType.SetParameter(SaPlatform, (ViewParamList)viewParm.GetParameter(ParamDef.LDPeakDialogPeaKType));
+            m_numPeakType.SetParameter(SaPlatform, (ViewParamList)viewParm.GetParameter(ParamDef.IDP_LIST_LD_PEAK_TYPE));
             m_numPeakType.SelectButtonChanged += new SelectButtonChangedEventHandler(m_numPeakType_SelectButtonChanged);
 
             m_numThreshold.SaPlatform = SaPlatform;
             m_numThreshold.EventsCol = SaEvents;
-            m_numThreshold.Parameter = (ViewParamNum)viewParm.GetParameter(ParamDef.LDPeakDialogThreshold);
+            m_numThreshold.Parameter = (ViewParamNum)viewParm.GetParameter(ParamDef.IDP_NUM_LD_PEAK_THRESHOLD_CUT_LEVEL);
 
-            m_rdoSignalLevel.SetParameter(SaPlatform, (ViewParamList)viewParm.GetParameter(ParamDef.LDPeakDialogsignalLevel));
+            m_rdoSignalLevel.SetParameter(SaPlatform, (ViewParamList)viewParm.GetParameter(ParamDef.IDP_LIST_LD_SIGNAL_DETECTION_TYPE));
             m_rdoSignalLevel.SelectButtonChanged += new SelectButtonChangedEventHandler(m_rdoSignalLevel_SelectButtonChanged);
 
-            m_rdoIncNoise.SetParameter(SaPlatform, (ViewParamList)viewParm.GetParameter(ParamDef.LDPeakDialogIncNoise));
+            m_rdoIncNoise.SetParameter(SaPlatform, (ViewParamList)viewParm.GetParameter(ParamDef.IDP_LIST_LD_INCLUDE_NOISE_LEVEL));
 
             m_numSignalWidth.SaPlatform = SaPlatform;
             m_numSignalWidth.EventsCol = SaEvents;
-            m_numSignalWidth.Parameter = (ViewParamNum)viewParm.GetParameter(ParamDef.LDPeakDialogSignalWidth);
+            m_numSignalWidth.Parameter = (ViewParamNum)viewParm.GetParameter(ParamDef.IDP_NUM_LD_SIGMA_POWER_SIGNAL_BW);
 
             // Called once with null arguments so the enabled state of the threshold and span
             // fields matches the loaded parameters before the user changes anything; the handlers
@@ -462,7 +462,7 @@ namespace OsaView
 
             // A value still being typed is only in the edit box while the field has focus, so it
             // is accepted first; otherwise ParamValDecide would commit the older value.
-            if (m_numThreshold.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.Focus)
+            if (m_numThreshold.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE)
             {
                 m_numThreshold.OnInputAccept();
             }
@@ -473,7 +473,7 @@ namespace OsaView
             m_rdoIncNoise.ParamValDecide();
 
             // Same as the threshold: accept pending typed text before committing the signal span.
-            if (m_numSignalWidth.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.Focus)
+            if (m_numSignalWidth.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE)
             {
                 m_numSignalWidth.OnInputAccept();
             }

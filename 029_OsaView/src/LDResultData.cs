@@ -198,7 +198,7 @@ namespace OsaView
 			SetFittingData(result);
 
 			// チャンネル波長が正でない場合に信号ピーク位置を表示
-			if (paraLib.GetParamValue(ParamDef.LD_CHANNEL_WL_UP_DOWN) == (int)XUpDown.Down)
+			if (paraLib.GetParamValue(ParamDef.IDP_LIST_LD_PEAK_TYPE) == (int)WDMPeakTypList.Peak)
 			{
 				m_PeakDataLog.WaveLength = result.DoubleSignalPeakWave;
 				m_PeakDataLin.WaveLength = result.DoubleSignalPeakWave;
@@ -341,10 +341,10 @@ namespace OsaView
 			rightCount = 0;
 			// After clearing, peak and dip sit at the center wavelength instead of MinValue, which
 			// keeps them within the displayed range.
-			m_PeakDataLog.WaveLength = paraLibInstance.GetDoubleCenterWavelength(TraceIndex.INVAILD);
-			m_PeakDataLin.WaveLength = paraLibInstance.GetDoubleCenterWavelength(TraceIndex.INVAILD);
-			m_DipDataLog.WaveLength = paraLibInstance.GetDoubleCenterWavelength(TraceIndex.INVAILD);
-			m_DipDataLin.WaveLength = paraLibInstance.GetDoubleCenterWavelength(TraceIndex.INVAILD);
+			m_PeakDataLog.WaveLength = paraLibInstance.GetDoubleCenterWavelength(TraceIndex.Active);
+			m_PeakDataLin.WaveLength = paraLibInstance.GetDoubleCenterWavelength(TraceIndex.Active);
+			m_DipDataLog.WaveLength = paraLibInstance.GetDoubleCenterWavelength(TraceIndex.Active);
+			m_DipDataLin.WaveLength = paraLibInstance.GetDoubleCenterWavelength(TraceIndex.Active);
 			m_Valid = false;
 			m_invalidMaskedSpan = false;
 		}
@@ -367,7 +367,7 @@ namespace OsaView
             double decreaseWavelength;
             double widthBlankLeft;      // ブランク左
             double widthBlankRight;      // ブランク右
-            long startBlankType = paraLib.GetParamValue(ParamDef.LD_FWHM_START_BLANK_TYPE);  
+            long startBlankType = paraLib.GetParamValue(ParamDef.IDP_LIST_LD_AREA_TYPE);  
 
 			// Mainメインピーク
 			if (startBlankType == 0)
@@ -375,7 +375,7 @@ namespace OsaView
 				widthWaveLength = result.DoubleSignalPeakWave;
 
 				// ブランク幅の取得
-				decreaseWavelength = paraLib.GetParamDouble(ParamDef.LD_FWHM_BLANK_WIDTH);
+				decreaseWavelength = paraLib.GetParamDouble(ParamDef.IDP_NUM_LD_CH_NOISE_MASK_SPAN);
 
 				// ブランク左
 				widthBlankLeft = widthWaveLength - decreaseWavelength/2.0;
@@ -385,22 +385,22 @@ namespace OsaView
 			}
             else
             {
-                double CenterWl = paraLib.GetDoubleCenterWavelength(TraceIndex.INVAILD);
+                double CenterWl = paraLib.GetDoubleCenterWavelength(TraceIndex.Active);
 
                 // 増加幅の取得
-                increaseWavelength = paraLib.GetParamDouble(ParamDef.LD_FWHM_BLANK_LEFT_LIMIT);
+                increaseWavelength = paraLib.GetParamDouble(ParamDef.IDP_NUM_LD_LEFT_AREA_NOISE_POSITION);
 
                 // 減少幅の取得
-                decreaseWavelength = paraLib.GetParamDouble(ParamDef.LD_FWHM_BLANK_LEFT_WIDTH);
+                decreaseWavelength = paraLib.GetParamDouble(ParamDef.IDP_NUM_LD_LEFT_AREA_SPAN);
 
                 // ブランク左
                 widthBlankLeft = CenterWl - increaseWavelength + (decreaseWavelength / 2);
 
                 // 増加幅の取得
-                increaseWavelength = paraLib.GetParamDouble(ParamDef.LD_FWHM_BLANK_RIGHT_LIMIT);
+                increaseWavelength = paraLib.GetParamDouble(ParamDef.IDP_NUM_LD_RIGHT_AREA_NOISE_POSITION);
 
                 // 減少幅の取得
-                decreaseWavelength = paraLib.GetParamDouble(ParamDef.LD_FWHM_BLANK_RIGHT_WIDTH);
+                decreaseWavelength = paraLib.GetParamDouble(ParamDef.IDP_NUM_LD_RIGHT_AREA_SPAN);
 
                 // ブランク右
                 widthBlankRight = CenterWl + increaseWavelength - (decreaseWavelength / 2);

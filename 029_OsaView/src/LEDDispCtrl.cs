@@ -532,16 +532,16 @@ namespace OsaView
 		{
 			// Both cut-level controls show the same PARAM_CUTLINE value, once beside the mean
 			// wavelength and once beside the dB width, each with its own alignment.
-			m_lblCutLevel1.ParameterSet(m_ParamLib.GetParameter(ParamDef.PARAM_CUTLINE	) , false);
+			m_lblCutLevel1.ParameterSet(m_ParamLib.GetParameter(ParamDef.IDP_NUM_LED_NDB_WIDTH_LEVEL	) , false);
 			m_lblCutLevel1.SetValueTextAlign(ContentAlignment.MiddleCenter);
 			m_lblCutLevel1.SetValueWidth(m_lblCutLevel1.Width);
 
-			m_lblCutLevel2.ParameterSet(m_ParamLib.GetParameter(ParamDef.PARAM_CUTLINE	) , false);
+			m_lblCutLevel2.ParameterSet(m_ParamLib.GetParameter(ParamDef.IDP_NUM_LED_NDB_WIDTH_LEVEL	) , false);
 			m_lblCutLevel2.SetValueTextAlign(ContentAlignment.MiddleLeft);
 
 			// Registers for k-sigma changes so the k label follows the setting; the direct call
 			// after it fills the label once at start, since no notification has fired yet.
-			m_ParamLib.GetParameter(ParamDef.PARAM_K_SIGMA).AddAfterNotification(new AfterFuncDelegate(SetKSigma));
+			m_ParamLib.GetParameter(ParamDef.IDP_NUM_LED_K_SIGMA).AddAfterNotification(new AfterFuncDelegate(SetKSigma));
 			SetKSigma(0,null);
 
 			// Fills the panel with default values before any measurement arrives.
@@ -553,7 +553,7 @@ namespace OsaView
 		private void SetKSigma(long id, object newvalue)
 		{
 			// The k value is shown with two decimals and the sigma sign, such as 2.00σ.
-			m_lblKSigma.Text = m_ParamLib.GetParamDouble(ParamDef.PARAM_K_SIGMA).ToString("0.00") + OsaClassLibrary.ParamLib.SIGMA;
+			m_lblKSigma.Text = m_ParamLib.GetParamDouble(ParamDef.IDP_NUM_LED_K_SIGMA).ToString("0.00") + OsaClassLibrary.ParamLib.SIGMA;
 		}
 
 

@@ -50,21 +50,21 @@ namespace OsaView
             }
 
             //AfterNotificationにObserverを登録
-            paramLib.GetParameter(ParamDef.LambdaMarker).AddAfterNotification(new AfterFuncDelegate(this.Update));
+            paramLib.GetParameter(ParamDef.IDP_LIST_LAMBDA_MARKER_SWITCH).AddAfterNotification(new AfterFuncDelegate(this.Update));
             // Besides the marker positions, changes to the Y scale and offset settings also
             // trigger a redraw, because the top of each line depends on them.
-            paramLib.GetParameter(ParamDef.LambdaAWl).AddAfterNotification(new AfterFuncDelegate(this.Update));
-            paramLib.GetParameter(ParamDef.LambdaAPosX).AddAfterNotification(new AfterFuncDelegate(this.Update));
-            paramLib.GetParameter(ParamDef.LambdaBWl).AddAfterNotification(new AfterFuncDelegate(this.Update));
-            paramLib.GetParameter(ParamDef.LambdaBPosX).AddAfterNotification(new AfterFuncDelegate(this.Update));
-            paramLib.GetParameter(ParamDef.SelectMeasAnalysis).AddAfterNotification(new AfterFuncDelegate(this.Update));
+            paramLib.GetParameter(ParamDef.IDP_NUM_LAMBDA_MARKER_A).AddAfterNotification(new AfterFuncDelegate(this.Update));
+            paramLib.GetParameter(ParamDef.IDP_NUM_LAMBDA_MARKER_A_POINT).AddAfterNotification(new AfterFuncDelegate(this.Update));
+            paramLib.GetParameter(ParamDef.IDP_NUM_LAMBDA_MARKER_B).AddAfterNotification(new AfterFuncDelegate(this.Update));
+            paramLib.GetParameter(ParamDef.IDP_NUM_LAMBDA_MARKER_B_POINT).AddAfterNotification(new AfterFuncDelegate(this.Update));
+            paramLib.GetParameter(ParamDef.IDP_LIST_APP_TYPE).AddAfterNotification(new AfterFuncDelegate(this.Update));
 
-            paramLib.GetParameter(ParamDef.YAxisCalcOffsetLv).AddAfterNotification(new AfterFuncDelegate(this.Update));
-            paramLib.GetParameter(ParamDef.LambdaCalcYAutoScaleMax).AddAfterNotification(new AfterFuncDelegate(this.Update));
-            paramLib.GetParameter(ParamDef.LambdaCalcYAutoScaleMin).AddAfterNotification(new AfterFuncDelegate(this.Update));
-            paramLib.GetParameter(ParamDef.LambdaCalcYScaleMax).AddAfterNotification(new AfterFuncDelegate(this.Update));
-            paramLib.GetParameter(ParamDef.LambdaCalcYScaleMin).AddAfterNotification(new AfterFuncDelegate(this.Update));
-            paramLib.GetParameter(ParamDef.LambdaCalcYZero).AddAfterNotification(new AfterFuncDelegate(this.Update));
+            paramLib.GetParameter(ParamDef.IDP_NUM_LMKR_D_LOG_ABS).AddAfterNotification(new AfterFuncDelegate(this.Update));
+            paramLib.GetParameter(ParamDef.IDP_NUM_LMKR_D_LOG_REL).AddAfterNotification(new AfterFuncDelegate(this.Update));
+            paramLib.GetParameter(ParamDef.IDP_NUM_LMKR_D_LOG_NOR).AddAfterNotification(new AfterFuncDelegate(this.Update));
+            paramLib.GetParameter(ParamDef.IDP_NUM_LMKR_D_LIN_ABS).AddAfterNotification(new AfterFuncDelegate(this.Update));
+            paramLib.GetParameter(ParamDef.IDP_NUM_LMKR_D_LIN_REL).AddAfterNotification(new AfterFuncDelegate(this.Update));
+            paramLib.GetParameter(ParamDef.IDP_NUM_LMKR_D_LIN_NOR).AddAfterNotification(new AfterFuncDelegate(this.Update));
         }
 
         /// <summary>
@@ -81,7 +81,7 @@ namespace OsaView
                 return;
             }
 
-            if (IsSwitchOff(ParamDef.LambdaMarker))
+            if (IsSwitchOff(ParamDef.IDP_LIST_LAMBDA_MARKER_SWITCH))
             {
                 SetObjectEnable(marker, false);
                 //描画を更新
@@ -118,8 +118,8 @@ namespace OsaView
             // graph's X offset are used instead.
             if (isZeroSpan)
             {
-                markerPosX[0] = paramLib.GetParamValue(ParamDef.LambdaAPosX) + osaGraph.XOffset;
-                markerPosX[1] = paramLib.GetParamValue(ParamDef.LambdaBPosX) + osaGraph.XOffset;
+                markerPosX[0] = paramLib.GetParamValue(ParamDef.IDP_NUM_LAMBDA_MARKER_A_POINT) + osaGraph.XOffset;
+                markerPosX[1] = paramLib.GetParamValue(ParamDef.IDP_NUM_LAMBDA_MARKER_B_POINT) + osaGraph.XOffset;
             }
 
             for (int i = 0; i < WAVE_LEN_MKR_NUM; i++)
@@ -156,16 +156,16 @@ namespace OsaView
         /// </summary>
         private double GetYmax()
         {
-            long measureMode = paramLib.GetParamValue(ParamDef.SelectMeasAnalysis);
+            long measureMode = paramLib.GetParamValue(ParamDef.IDP_LIST_APP_TYPE);
             double yMax = osaGraph.Ymax;
             // In the analysis state, the line height for the listed modes comes from the level D
             // setting instead of the graph top.
-            if ( IsSwitchAnalysis(ParamDef.LambdaMarker))
+            if ( IsSwitchAnalysis(ParamDef.IDP_LIST_LAMBDA_MARKER_SWITCH))
             {
                 yMax = osaGraph.Ymax;
-                if ((measureMode == (long)AppTypeList.FFTPM) || (measureMode == (long)AppTypeList.SFG) ||
-                    (measureMode == (long)AppTypeList.Spectrum) || (measureMode == (long)AppTypeList.OSA) ||
-                    (measureMode == (long)AppTypeList.WDM))
+                if ((measureMode == (long)AppTypeList.Off) || (measureMode == (long)AppTypeList.Off) ||
+                    (measureMode == (long)AppTypeList.Off) || (measureMode == (long)AppTypeList.Off) ||
+                    (measureMode == (long)AppTypeList.WDM_Test))
                 {
                     yMax = paramLib.GetDoubleLevelD();
                 }

@@ -182,15 +182,15 @@ namespace OsaView
 		public void Initialize()
 		{
 			m_paramLib = ViewParamLib.GetInstance();
-			m_paramLib.GetParameter(ParamDef.LAMBDA_SCALE_CENTER).AddAfterNotification( new AfterFuncDelegate(UpdateValue) );
-			m_paramLib.GetParameter(ParamDef.LAMBDA_SCALE_SPAN).AddAfterNotification( new AfterFuncDelegate(UpdateValue) );
-			m_paramLib.GetParameter(ParamDef.LAMBDA_SCALE_START).AddAfterNotification( new AfterFuncDelegate(UpdateValue) );
-			m_paramLib.GetParameter(ParamDef.LAMBDA_SCALE_STOP).AddAfterNotification( new AfterFuncDelegate(UpdateValue) );
-			m_paramLib.GetParameter(ParamDef.LAMBDA_UNIT).AddAfterNotification( new AfterFuncDelegate(UpdateValue));
+			m_paramLib.GetParameter(ParamDef.IDP_NUM_LAMBDA_MARKER_A).AddAfterNotification( new AfterFuncDelegate(UpdateValue) );
+			m_paramLib.GetParameter(ParamDef.IDP_NUM_LAMBDA_MARKER_B).AddAfterNotification( new AfterFuncDelegate(UpdateValue) );
+			m_paramLib.GetParameter(ParamDef.IDP_NUM_LAMBDA_MARKER_A_FREQ).AddAfterNotification( new AfterFuncDelegate(UpdateValue) );
+			m_paramLib.GetParameter(ParamDef.IDP_NUM_LAMBDA_MARKER_B_FREQ).AddAfterNotification( new AfterFuncDelegate(UpdateValue) );
+			m_paramLib.GetParameter(ParamDef.IDP_LIST_MARKER_VALUE_UNIT).AddAfterNotification( new AfterFuncDelegate(UpdateValue));
 			// The unit setting drives two handlers, one for the values and one for the lead title,
 			// because a unit change can also turn the wavelength title into a frequency title.
-			m_paramLib.GetParameter(ParamDef.LAMBDA_UNIT).AddAfterNotification( new AfterFuncDelegate(UpdateLambdaFreq));
-			m_paramLib.GetParameter(ParamDef.LAMBDA_MARKER_INVISIBLE).AddAfterNotification( new AfterFuncDelegate(UpdateVisible));
+			m_paramLib.GetParameter(ParamDef.IDP_LIST_MARKER_VALUE_UNIT).AddAfterNotification( new AfterFuncDelegate(UpdateLambdaFreq));
+			m_paramLib.GetParameter(ParamDef.IDP_LIST_LAMBDA_MARKER_SWITCH).AddAfterNotification( new AfterFuncDelegate(UpdateVisible));
 
 			// Sets the first display state before any setting changes.
 			UpdateValue(0, null);
@@ -225,7 +225,7 @@ namespace OsaView
 		/// </summary>
 		private void UpdateVisible(long id, object newvalue)
 		{
-			if(ViewParamLib.GetInstance().GetParamValue(ParamDef.LAMBDA_MARKER_INVISIBLE) == 1)
+			if(ViewParamLib.GetInstance().GetParamValue(ParamDef.IDP_LIST_LAMBDA_MARKER_SWITCH) == 1)
 			{
 				m_lblMkrA.Visible = false;
 				m_lblMkrB.Visible = false;

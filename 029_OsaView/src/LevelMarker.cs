@@ -47,37 +47,37 @@ namespace OsaView
 
             // パラメタ通知登録
 			// レベルマーカスイッチ
-            paramLib.GetParameter( ParamDef.LEVEL_MKR_SW ).AddAfterNotification(Update);
+            paramLib.GetParameter( ParamDef.IDP_LIST_LEVEL_MARKER_SWITCH ).AddAfterNotification(Update);
 			// 解析タイプ
-			paramLib.GetParameter( ParamDef.ANA_TYPE ).AddAfterNotification(Update);
+			paramLib.GetParameter( ParamDef.IDP_LIST_ANAL_TYPE ).AddAfterNotification(Update);
 			// スペクトル幅スペクトル半値幅指定モード
-            paramLib.GetParameter( ParamDef.SPEC_WID_HALF_METHOD ).AddAfterNotification(Update);
+            paramLib.GetParameter( ParamDef.IDP_NUM_LMKR_C_LOG_ABS ).AddAfterNotification(Update);
 			// スペクトル幅スペクトル半値幅設定値
-            paramLib.GetParameter( ParamDef.SPEC_WID_HALF_VALUE ).AddAfterNotification(Update);
+            paramLib.GetParameter( ParamDef.IDP_NUM_LMKR_C_LOG_REL ).AddAfterNotification(Update);
 			// スペクトル幅-10dBダウン幅スペクトル半値幅設定値 
-            paramLib.GetParameter( ParamDef.SPEC_WID_10DB_VALUE ).AddAfterNotification(Update);
+            paramLib.GetParameter( ParamDef.IDP_NUM_LMKR_C_LOG_NOR ).AddAfterNotification(Update);
 			// スペクトル幅X dBダウン幅スペクトル半値幅基準レベル設定値 
-            paramLib.GetParameter( ParamDef.SPEC_WID_XDB_VALUE ).AddAfterNotification(Update);
+            paramLib.GetParameter( ParamDef.IDP_NUM_LMKR_C_LIN_ABS ).AddAfterNotification(Update);
 			// スペクトル幅RMS幅しきい値(レベル)設定値 
-            paramLib.GetParameter( ParamDef.SPEC_WID_RMS_VALUE ).AddAfterNotification(Update);
+            paramLib.GetParameter( ParamDef.IDP_NUM_LMKR_C_LIN_REL ).AddAfterNotification(Update);
 			// スペクトル幅 スペクトル平均値幅しきい値(レベル) 
-            paramLib.GetParameter( ParamDef.SPEC_WID_AVR_VALUE ).AddAfterNotification(Update);
+            paramLib.GetParameter( ParamDef.IDP_NUM_LMKR_C_LIN_NOR ).AddAfterNotification(Update);
 			// 変調スペクトル変調度しきい値 
-            paramLib.GetParameter( ParamDef.MOD_LEV_THRESHOLD ).AddAfterNotification(Update);
+            paramLib.GetParameter( ParamDef.IDP_NUM_LMKR_D_LOG_ABS ).AddAfterNotification(Update);
 			// SMSR本数 
-            paramLib.GetParameter( ParamDef.SMSR_TYPE ).AddAfterNotification(Update);
+            paramLib.GetParameter( ParamDef.IDP_NUM_LMKR_D_LOG_REL ).AddAfterNotification(Update);
 			// SMSR測定ピーク本数 
-            paramLib.GetParameter( ParamDef.SMSR_NUM_PEAKS ).AddAfterNotification(Update);
+            paramLib.GetParameter( ParamDef.IDP_NUM_LMKR_D_LOG_NOR ).AddAfterNotification(Update);
 			// スペクトル解析用レベル条件 
-            paramLib.GetParameter( ParamDef.SPECTRUM_LIMIT ).AddAfterNotification(Update);
+            paramLib.GetParameter( ParamDef.IDP_NUM_LMKR_D_LIN_ABS ).AddAfterNotification(Update);
 			// ゼロスパン設定ピークレベル 
-            paramLib.GetParameter( ParamDef.PEAK_LEVEL ).AddAfterNotification(Update);
+            paramLib.GetParameter( ParamDef.IDP_NUM_LMKR_D_LIN_REL ).AddAfterNotification(Update);
 			// カットオフ波長解析レベル
-            paramLib.GetParameter( ParamDef.CUTOFF_LEVEL ).AddAfterNotification(Update);
+            paramLib.GetParameter( ParamDef.IDP_NUM_LMKR_D_LIN_NOR ).AddAfterNotification(Update);
 			// NPR評価モード
-            paramLib.GetParameter( ParamDef.NPR_CALC_TYPE ).AddAfterNotification(Update);
+            paramLib.GetParameter( ParamDef.IDP_NUM_LAMBDA_MARKER_A ).AddAfterNotification(Update);
 			// NPRスカート領域算出CH数
-            paramLib.GetParameter( ParamDef.NPR_SKIRT_BAND ).AddAfterNotification(Update);
+            paramLib.GetParameter( ParamDef.IDP_NUM_LAMBDA_MARKER_B ).AddAfterNotification(Update);
         }
 
         /// <summary>
@@ -95,7 +95,7 @@ namespace OsaView
 			}
 
 			// マーカ非表示設定の場合
-			if (true == IsSwitchOff(ParamDef.LEVEL_MKR_SW))
+			if (true == IsSwitchOff(ParamDef.IDP_LIST_LEVEL_MARKER_SWITCH))
 			{
                 // The lines are only disabled, not rebuilt, so switching the marker back on reuses
                 // the same objects.
@@ -175,11 +175,11 @@ namespace OsaView
 		/// </summary>
 		private void GetXminmax(ref double[] min, ref double[] max)
 		{
-			long analType = paramLib.GetParamValue(ParamDef.ANA_TYPE);
+			long analType = paramLib.GetParamValue(ParamDef.IDP_LIST_ANAL_TYPE);
 
 			// With the switch not set to analysis, both lines span the whole X axis whatever the
 			// analysis type is.
-			if (!IsSwitchAnalysis(ParamDef.LEVEL_MKR_SW))				// レベルマーカスイッチ OFFの場合
+			if (!IsSwitchAnalysis(ParamDef.IDP_LIST_LEVEL_MARKER_SWITCH))				// レベルマーカスイッチ OFFの場合
 			{
 				min[0] = osaGraph.Xmin;
 				max[0] = osaGraph.Xmax;
@@ -191,10 +191,10 @@ namespace OsaView
 
 			switch (analType)										// 解析
 			{
-			case (long)AnalTypeList.ANAL_SPECTRUM_CENTER:			// 波長/周波数
-			case (long)AnalTypeList.ANAL_POWER:						// 光出力レベル
-			case (long)AnalTypeList.ANAL_RMS:						// RMS
-			case (long)AnalTypeList.ANAL_CUT_OFF:					// カットオフ波長
+			case (long)AnalTypeList.Threshold:			// 波長/周波数
+			case (long)AnalTypeList.Spectrum_Power:						// 光出力レベル
+			case (long)AnalTypeList.RMS:						// RMS
+			case (long)AnalTypeList.ndB_Loss:					// カットオフ波長
 				min[0] = paramLib.GetDoubleLambdaAWl();
 				max[0] = paramLib.GetDoubleLambdaBWl();
                 min[1] = min[0];
@@ -202,7 +202,7 @@ namespace OsaView
 				break;
 			// For ripple, only the first line is limited to the lambda A to B range; the second
 			// spans the full axis.
-			case (long)AnalTypeList.ANAL_RIPPLE:					// リップル
+			case (long)AnalTypeList.Envelope:					// リップル
 				min[0] = paramLib.GetDoubleLambdaAWl();
 				max[0] = paramLib.GetDoubleLambdaBWl();
 				min[1] = osaGraph.Xmin;

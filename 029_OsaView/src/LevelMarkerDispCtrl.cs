@@ -180,31 +180,31 @@ namespace OsaView
 		public void Initialize()
 		{
 			m_paramLib = ViewParamLib.GetInstance();
-			m_paramLib.GetParameter(ParamDef.LEVEL_MARKER_C).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayValue) );
-			m_paramLib.GetParameter(ParamDef.LEVEL_MARKER_C_RESO).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayValue) );
-			m_paramLib.GetParameter(ParamDef.LEVEL_MARKER_C_SCALE).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayValue) );
-			m_paramLib.GetParameter(ParamDef.LEVEL_MARKER_C_WINDOW).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayValue) );
-			m_paramLib.GetParameter(ParamDef.LEVEL_MARKER_C_DETECTION_RESO_SRC).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayValue) );
-			m_paramLib.GetParameter(ParamDef.LEVEL_MARKER_C_DETECTION_MODE).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayValue) );
-			m_paramLib.GetParameter(ParamDef.LEVEL_MARKER_D).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayValue) );
-			m_paramLib.GetParameter(ParamDef.LEVEL_MARKER_D_RESO).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayValue) );
-			m_paramLib.GetParameter(ParamDef.LEVEL_MARKER_D_SCALE).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayValue) );
-			m_paramLib.GetParameter(ParamDef.LEVEL_MARKER_D_WINDOW).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayValue) );
-			m_paramLib.GetParameter(ParamDef.LEVEL_MARKER_D_DETECTION_RESO_SRC).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayValue) );
-			m_paramLib.GetParameter(ParamDef.LEVEL_MARKER_D_DETECTION_MODE).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayValue) );
+			m_paramLib.GetParameter(ParamDef.IDP_NUM_LMKR_C_LOG_ABS).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayValue) );
+			m_paramLib.GetParameter(ParamDef.IDP_NUM_LMKR_C_LOG_REL).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayValue) );
+			m_paramLib.GetParameter(ParamDef.IDP_NUM_LMKR_C_LOG_NOR).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayValue) );
+			m_paramLib.GetParameter(ParamDef.IDP_NUM_LMKR_C_LIN_ABS).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayValue) );
+			m_paramLib.GetParameter(ParamDef.IDP_NUM_LMKR_C_LIN_REL).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayValue) );
+			m_paramLib.GetParameter(ParamDef.IDP_NUM_LMKR_C_LIN_NOR).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayValue) );
+			m_paramLib.GetParameter(ParamDef.IDP_NUM_LMKR_D_LOG_ABS).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayValue) );
+			m_paramLib.GetParameter(ParamDef.IDP_NUM_LMKR_D_LOG_REL).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayValue) );
+			m_paramLib.GetParameter(ParamDef.IDP_NUM_LMKR_D_LOG_NOR).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayValue) );
+			m_paramLib.GetParameter(ParamDef.IDP_NUM_LMKR_D_LIN_ABS).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayValue) );
+			m_paramLib.GetParameter(ParamDef.IDP_NUM_LMKR_D_LIN_REL).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayValue) );
+			m_paramLib.GetParameter(ParamDef.IDP_NUM_LMKR_D_LIN_NOR).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayValue) );
 			// Changes to the reference level mode, unit or scale can change how the marker levels
 			// are formatted, so they trigger a refresh too.
-			m_paramLib.GetParameter(ParamDef.REF_LEVEL_MODE).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayValue) );
-			m_paramLib.GetParameter(ParamDef.REF_LEVEL_UNIT).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayValue) );
-			m_paramLib.GetParameter(ParamDef.LIN_SCALE_CH2_REF).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayValue) );
+			m_paramLib.GetParameter(ParamDef.IDP_LIST_SCALE_LEVEL_UNIT).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayValue) );
+			m_paramLib.GetParameter(ParamDef.IDP_LIST_SCALE_LEVEL_NORMALIZE).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayValue) );
+			m_paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_LINEAR_ABS).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayValue) );
 			// Watches the type of every trace from TR_A to TR_J inclusive; the loop depends on
 			// those enum values being consecutive.
-			for(TraceIndex traceIndex = TraceIndex.TR_A; traceIndex <= TraceIndex.TR_J; traceIndex++)
+			for(TraceIndex traceIndex = TraceIndex.A; traceIndex <= TraceIndex.J; traceIndex++)
 			{
 				m_paramLib.GetParamTraceType(traceIndex).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayValue) );
 			}
-			m_paramLib.GetParameter(ParamDef.LEVEL_SCALE).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayValue) );
-			m_paramLib.GetParameter(ParamDef.LEVEL_MARKER_INVISIBLE).AddAfterNotification( new AfterFuncDelegate(UpdateVisible));
+			m_paramLib.GetParameter(ParamDef.IDP_LIST_TRACE_ACTIVE).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayValue) );
+			m_paramLib.GetParameter(ParamDef.IDP_LIST_LEVEL_MARKER_SWITCH).AddAfterNotification( new AfterFuncDelegate(UpdateVisible));
 
 			UpdateDisplayValue(0, null);
 			UpdateVisible(0, null);
@@ -241,7 +241,7 @@ namespace OsaView
 		/// </summary>
 		private void UpdateVisible(long id, object newvalue)
 		{
-			if(ViewParamLib.GetInstance().GetParamValue(ParamDef.LEVEL_MARKER_INVISIBLE) == 1)
+			if(ViewParamLib.GetInstance().GetParamValue(ParamDef.IDP_LIST_LEVEL_MARKER_SWITCH) == 1)
 			{
 				m_lblMkrC.Visible = false;
 				m_lblUnitC.Visible = false;

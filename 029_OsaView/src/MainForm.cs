@@ -80,7 +80,7 @@ namespace OsaView
 			Initialize();
 		}
 
-		public MainForm(EventCollection events, Platform platform) : base(events, platform)
+		public MainForm(EventCollection events, Platform platform) : base(events, platform, null)
 		{
 			// Windows Form Designer support
 			InitializeComponent();
@@ -473,19 +473,19 @@ namespace OsaView
 		{
 			ParamDef[]  updateDisplayKinds = 
 			{
-				ParamDef.RESULT_DISPVIEW,
-				ParamDef.WDM_PMODE,  
-				ParamDef.OPTAMP_DISPVIEW,
-				ParamDef.GAIN_MODE,
-				ParamDef.NF_MODE,
-				ParamDef.AIR_VAC, 
-				ParamDef.SAMPLINGPOINT,
-				ParamDef.STARTWAVELENGTH,
-				ParamDef.STOPWAVELENGTH,
-				ParamDef.SPAN,
-				ParamDef.CENTERWAVELENGTH,
-				ParamDef.SAMPLINGPOINT_STEP,
-				ParamDef.MEASURE_PHASE
+				ParamDef.IDP_LIST_APP_TYPE,
+				ParamDef.IDP_LIST_WDM_DISPLAY_MODE,  
+				ParamDef.IDP_LIST_OAMP_MULTI_METHOD,
+				ParamDef.IDP_LIST_OAMP_MULTI_DISPLAY_MODE,
+				ParamDef.IDP_LIST_WDM_FLT_DISPLAY_MODE,
+				ParamDef.IDP_LIST_COND_AIR_VAC, 
+				ParamDef.IDP_LIST_COND_SAMPLING_POINTS,
+				ParamDef.IDP_NUM_COND_START_WAVELENGTH,
+				ParamDef.IDP_NUM_COND_STOP_WAVELENGTH,
+				ParamDef.IDP_NUM_COND_SPAN_WAVELENGTH,
+				ParamDef.IDP_LIST_COND_CENTER_WAVELENGTH,
+				ParamDef.IDP_LIST_SCALE_LEVEL_NORMALIZE,
+				ParamDef.IDP_LIST_MEAS_PHASE
 			};
 
 			AfterFuncDelegate myDlgTraceManager;
@@ -538,7 +538,7 @@ namespace OsaView
 			// Message IDs not listed here fall through and return true.
 			switch( msg.ID )
 			{
-				case ((long)ViewMsgEnum.CTRL_GRAPHTYPE_OFF):// menu change graph color
+				case ((long)OSAViewMsgID.OSA_CTRL_GRAPH_START_STOP_UPDATE):// menu change graph color
 					bRet = m_graphCtrlDisp.ProcessCtrlMsg(msg.ID); // grpahm
 					// The air/vacuum wavelength reset runs only if the graph accepted the message.
 					// bRet is then overwritten, so the caller sees only the condition panel's
@@ -547,8 +547,8 @@ namespace OsaView
 					// Condition...
 					bRet = m_ConditionDisp.DoControlMsg(msg.ID);
 					break;
-				case ((long)ViewMsgEnum.CTRL_GRAPHTYPE_ON):
-				case ((long)ViewMsgEnum.CTRL_GRAPH_APP_1stGRATING_TRACE): //2011.04.06 //added 20100318 for 1st-gratings
+				case ((long)OSAViewMsgID.OSA_CTRL_SWPMKR_ERASE):
+				case ((long)OSAViewMsgID.OSA_CTRL_INTERVAL_ELAPSED): //2011.04.06 //added 20100318 for 1st-gratings
 					// The graph's return value is discarded here. Only the condition panel's
 					// result is returned.
 					bRet = m_graphCtrlDisp.ProcessCtrlMsg(msg.ID); // grpahm
@@ -557,14 +557,14 @@ namespace OsaView
 					bRet = m_ConditionDisp.DoControlMsg(msg.ID);
 					break;
 				
-				case ((long)ViewMsgEnum.DISP_MESSAGE):
+				case ((long)OSAViewMsgID.DATA_ERROR_CONTINUOUS):
 					bRet = m_DispMsgCtrl.DoControlMsg(msg.ID);
 					break;
-				case ((long)ViewMsgEnum.CTRL_RESULT_CLOSE): //Add Graph Refresh 0201
+				case ((long)OSAViewMsgID.OSA_CTRL_RECALL_END): //Add Graph Refresh 0201
 					bRet = m_DispMsgCtrl.DoControlMsg(msg.ID);
 					break;
 
-				case((long)ViewMsgEnum.CTRL_TRACE_DATACLEAR): //added 20100421
+				case((long)OSAViewMsgID.OSA_CTRL_DATA_CLEAR): //added 20100421
 					// msg.Obj must be a bool[]. Any other type makes the cast throw.
 					m_Trace.ClearTraceData( (bool[])msg.Obj);
 					
@@ -581,7 +581,7 @@ namespace OsaView
 					bRet = m_graphCtrlDisp.ProcessCtrlMsg(msg.ID);
 					break;
 
-				case((long)ViewMsgEnum.CTRL_VIEW_CLEAR)://20100311
+				case((long)OSAViewMsgID.OSA_CTRL_ANALYSIS_CLEAR)://20100311
 					EnvelopeResultData.GetInstance().ClearDatas();//20100722
 					OptAmpResultData.GetInstance().ClearDatas();//20100722
 					WDMResultData.GetInstance().ClearDatas();
@@ -591,27 +591,27 @@ namespace OsaView
 					bRet = m_graphCtrlDisp.ProcessCtrlMsg(msg.ID);
 					break;
 
-				case ((long)ViewMsgEnum.PREAMP_APPLY_OFFSET): // 20100603
+				case ((long)OSAViewMsgID.OSA_CTRL_WL_ARRAY_REMAKE): // 20100603
 					ReMakeWlArray();
 					break;
 	
-				case ((long)ViewMsgEnum.MSG_EXE_START): // 19.05.2010 : add process for mark pos & detector name update
+				case ((long)OSAViewMsgID.OSA_CTRL_SWEEP_START): // 19.05.2010 : add process for mark pos & detector name update
 					bRet = m_graphCtrlDisp.ProcessCtrlMsg(msg.ID);
 					break;
-				case ((long)ViewMsgEnum.MSG_EXE_FINISH): // 19.05.2010 : add process for mark pos & detector name update
+				case ((long)OSAViewMsgID.OSA_CTRL_SWEEP_FINISH): // 19.05.2010 : add process for mark pos & detector name update
 					bRet = m_graphCtrlDisp.ProcessCtrlMsg(msg.ID);
 					break;
-				case ((long)ViewMsgEnum.MSG_EXE_START_NOGRAPHCHANGE): // 19.05.2010 : add process for mark pos & detector name update
+				case ((long)OSAViewMsgID.OSA_CTTL_AUTO_CAL_START): // 19.05.2010 : add process for mark pos & detector name update
 					bRet = m_graphCtrlDisp.ProcessCtrlMsg(msg.ID);
 					break;
 
-				case ((long)ViewMsgEnum.UPDATE_CONDITION_VIEW):
+				case ((long)OSAViewMsgID.OSA_CTRL_AUTO_CAL_FINISH):
 					bRet = m_ConditionDisp.DoControlMsg(msg.ID);
 					break;
-				case ((long)ViewMsgEnum.CTRL_GRAPH_SCALE_CHANGED):
+				case ((long)OSAViewMsgID.OSA_CTRL_DATA_REDRAW):
 					bRet = m_graphCtrlDisp.ProcessCtrlMsg(msg.ID);
 					break;
-				case ((long)ViewMsgEnum.ERASE_OVERLAP_MEASURERESULT):
+				case ((long)OSAViewMsgID.OSA_CTRL_ERASE_OVERLAP):
 					// msg.Obj must be a boxed long, or the unboxing throws.
 					m_graphCtrlDisp.EraseOverlap((long)msg.Obj);
 					break;
@@ -628,8 +628,8 @@ namespace OsaView
 			switch( msg.ID )
 			{
 				//To support diferrent IF sweep in BERT_OSA
-                case ((long)ViewMsgEnum.UPDATE_TRACE_DATA):
-                case ((long)ViewMsgEnum.UPDATE_TRACE_DATA_CHANGE):                    
+                case ((long)OSAViewMsgID.OSA_DATA_UPDATE_TRACE):
+                case ((long)OSAViewMsgID.OSA_DATA_UPDATE_TRACE_SWEEP_STOPPING):                    
                     // Trace data is stored before the graph is told, so the graph redraws from the
                     // updated collection.
                     if ( msg.Obj is IFTraceCollection )
@@ -642,7 +642,7 @@ namespace OsaView
 					          }
                     break;        
 				//Add 05_19
-				case ((long)ViewMsgEnum.UPDATE_ENVELOP_DATA):
+				case ((long)OSAViewMsgID.OSA_DATA_UPDATE_ENVELOPE):
 					if ( msg.Obj is ResultEnvelope )
 					{
 						EnvelopeResultData.GetInstance().SetDatas( msg.Obj as ResultEnvelope);
@@ -652,22 +652,22 @@ namespace OsaView
 					break;
 
 				 //03_20
-				case ((long)ViewMsgEnum.UPDATE_GRAPH_DATA):
-				case ((long)ViewMsgEnum.CTRL_TRACE_POS_AUTOOFFSET):					
-				case ((long)ViewMsgEnum.CTRL_TRACE_MB_AUTOOFFSET):
-				case ((long)ViewMsgEnum.CTRL_TRACE_SW_AUTOOFFSET):
-                case ((long)ViewMsgEnum.ADJUST_IF_COURSE_WAVELENGTH)://0626
+				case ((long)OSAViewMsgID.OSA_DATA_UPDATE_THRESHOLD):
+				case ((long)OSAViewMsgID.OSA_DATA_UPDATE_NDB_LOSS):					
+				case ((long)OSAViewMsgID.OSA_DATA_UPDATE_SMSR):
+				case ((long)OSAViewMsgID.OSA_DATA_UPDATE_RMS):
+                case ((long)OSAViewMsgID.OSA_DATA_UPDATE_SPECTRUM_POWER)://0626
           bRet = m_graphCtrlDisp.ProcessReceiveData(msg.ID, msg.Obj); // graph
 					break;
-				case ((long)ViewMsgEnum.UPDATE_DFBLD_RESULT_DATA):
-				case ((long)ViewMsgEnum.UPDATE_FPLD_RESULT_DATA):
-				case ((long)ViewMsgEnum.UPDATE_LED_RESULT_DATA):
-				case ((long)ViewMsgEnum.UPDATE_OPTAMP_RESULT_DATA_CHANGE):
+				case ((long)OSAViewMsgID.OSA_DATA_UPDATE_DFB_LD):
+				case ((long)OSAViewMsgID.OSA_DATA_UPDATE_FP_LD):
+				case ((long)OSAViewMsgID.OSA_DATA_UPDATE_LED):
+				case ((long)OSAViewMsgID.OSA_DATA_UPDATE_PMD):
 					// These IDs are cast without a type check. A non-IMeasureResult object throws
 					// here.
 					bRet = m_appliRsltDisp.SetDatas((IMeasureResult)msg.Obj);
 					break;
-				case ((long)ViewMsgEnum.UPDATE_OPTAMP_RESULT_DATA ):
+				case ((long)OSAViewMsgID.OSA_DATA_UPDAT_OPTAMP ):
 					if ( msg.Obj is ResultOptAmp )
 					{
 						OptAmpResultData.GetInstance().SetDatas(msg.Obj as ResultOptAmp); // 10.05.2010, change resultdata
@@ -678,7 +678,7 @@ namespace OsaView
 						UpdataDisplayMessage(msg);
 					}
 					break;
-                case ((long)ViewMsgEnum.UPDATE_WDM_RESULT_DATA ):
+                case ((long)OSAViewMsgID.OSA_DATA_UPDATE_WDM ):
 					if ( msg.Obj is ResultWDM )
 					{
 						WDMResultData.GetInstance().SetDatas(msg.Obj as ResultWDM);
@@ -692,7 +692,7 @@ namespace OsaView
 						}
 					}
 					break;
-				case ((long)ViewMsgEnum.UPDATE_WDMFILTER_RESULT_DATA):
+				case ((long)OSAViewMsgID.OSA_DATA_UPDATE_WDM_FLT):
 					if ( msg.Obj is ResultWDM )
 					{
 						WDMFltResultData.GetInstance().SetDatas(msg.Obj as ResultWDM);
@@ -704,7 +704,7 @@ namespace OsaView
 						}
 					}
 					break;
-                case ((long) ViewMsgEnum.UPDATE_LD_RESULT_DATA):
+                case ((long) OSAViewMsgID.OSA_DATA_UPDATE_LD):
 					if ( msg.Obj is ResultLD )
 					{
 						LDResultData.GetInstance().SetDatas(msg.Obj as ResultLD);
@@ -716,7 +716,7 @@ namespace OsaView
 												}
 					}
 					break;
-                case ((long)ViewMsgEnum.UPDATE_OPTAMPMULTI_RESULT_DATA):
+                case ((long)OSAViewMsgID.OSA_DATA_UPDATE_OPTAMP_MLT):
 					if ( msg.Obj is ResultOptAmpMulti )
 					{
 						OptAmpMultiResultData.GetInstance().SetDatas(msg.Obj as ResultOptAmpMulti);
@@ -729,7 +729,7 @@ namespace OsaView
 					}
 					break;
                     #region...IAS-compatible power monitor
-                    case ((long)ViewMsgEnum.UPDATE_POWER_MONITOR_RESULT_DATA):
+                    case ((long)OSAViewMsgID.OSA_DATA_UPDATE_POWERMON):
                         if ( msg.Obj is ResultPowerMonitor )
                             m_powerMonCtrl.SetDatas( msg.Obj as ResultPowerMonitor );
                         break;
@@ -749,7 +749,7 @@ namespace OsaView
 
 			dispdetail = false; 
 
-			long result_disp_value = m_ParamLib.GetParamValue(ParamDef.RESULT_DISPVIEW);	
+			long result_disp_value = m_ParamLib.GetParamValue(ParamDef.IDP_LIST_APP_TYPE);	
 			long OAV_value = 352;
 			//0624
 			top = FORMCTLR_TOP_POS;
@@ -785,11 +785,11 @@ namespace OsaView
 					m_appliRsltDisp.Visible = false;
 			}
 
-			if (result_disp_value == 6 && m_ParamLib.GetParamValue(ParamDef.WDM_PMODE) == 3) // conditon for WDM
+			if (result_disp_value == 6 && m_ParamLib.GetParamValue(ParamDef.IDP_LIST_WDM_DISPLAY_MODE) == 3) // conditon for WDM
 				dispdetail = true;
-			if (result_disp_value == 8 && m_ParamLib.GetParamValue(ParamDef.GAIN_MODE) == 1) // conditon for EDFA
+			if (result_disp_value == 8 && m_ParamLib.GetParamValue(ParamDef.IDP_LIST_OAMP_MULTI_DISPLAY_MODE) == 1) // conditon for EDFA
 				dispdetail = true;
-			if (result_disp_value == 9 && m_ParamLib.GetParamValue(ParamDef.NF_MODE) == 1) // conditon for NF
+			if (result_disp_value == 9 && m_ParamLib.GetParamValue(ParamDef.IDP_LIST_WDM_FLT_DISPLAY_MODE) == 1) // conditon for NF
 				dispdetail = true;
 
 			// In detail mode the graph and trace strip are hidden. The condition panel is pinned
@@ -840,8 +840,8 @@ namespace OsaView
 			m_lblNormalize.Top = top+22;
 
 			DocMsg msgDoc = new DocMsg();
-			msgDoc.SaDocMsgKind = DocMsgKind.SET;
-			msgDoc.Type = DocMsgType.SYSTEM;
+			msgDoc.SaDocMsgKind = DocMsgKind.SYSTEM;
+			msgDoc.Type = DocMsgType.SYS_DISPLAY;
 			msgDoc.Obj = (object) OAV_value;
 
 			// This sends the chosen OAV_value to the document as a SYSTEM SET after every layout
@@ -865,9 +865,9 @@ namespace OsaView
                 bInvalidMaskedSpan = OptAmpMultiResultData.GetInstance().InvalidMaskedSpan;
 
 			DocMsg msgDoc = new DocMsg();
-			msgDoc.SaDocMsgKind = DocMsgKind.REQUEST;
-			msgDoc.Type = DocMsgType.EXPORT;
-			msgDoc.ID = (long)ViewMsgEnum.UPDATE_MESSAGE;
+			msgDoc.SaDocMsgKind = DocMsgKind.QUERY;
+			msgDoc.Type = DocMsgType.QRY_APP_CMD;
+			msgDoc.ID = (long)OSAViewMsgID.DATA_ERROR_CONTINUOUS;
 			// A true flag requests the invalid masked span message. Otherwise the message is
 			// cleared.
 			msgDoc.Obj = ( bInvalidMaskedSpan==true ) ? (long)DispMessageCtrl.MessageType.INVALID_MASKED_SPAN : (long)DispMessageCtrl.MessageType.NONE_MESSAGE;
@@ -883,7 +883,7 @@ namespace OsaView
 
 			// After the wavelength array changes, the graph is told to clear its trace data.
 			m_graphCtrlDisp.ProcessReceiveData(
-				(long)ViewMsgEnum.UPDATE_TRACE_DATACLEAR, null);
+				(long)OSAViewMsgID.OSA_DATA_UPDATE_AIR_TRACE, null);
 		}
 
 		//category caommand: clear				
@@ -921,7 +921,7 @@ namespace OsaView
 		{
 			// On a system error, the open dialog and any current message form are closed before
 			// the menu reloads.
-			if(m_ParamLib.GetMeasurementPhase() == (long)MeasurePhase.PHASE_SYS_ERROR )
+			if(m_ParamLib.GetMeasurementPhase() == (long)MeasPhaseList.Stop_Measure_ForEndProc )
 			{
 				SaPlatform.CloseDialog();
 				if(SaPlatform.CurrentMsg != null)

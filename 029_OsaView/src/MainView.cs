@@ -109,7 +109,7 @@ namespace OsaView
                     // A parameter marked with the multi-menu id holds an id array in place of one
                     // menu id; it is cast to ViewParamUnitConvert, so any other type with this id
                     // throws InvalidCastException.
-                    if (paramArray[i].MenuId == (long)MenuDef.MENU_MULTIMENU)
+                    if (paramArray[i].MenuId == (long)ParamBaseView.InvalidMenu.ARRAY_MENUID)
                     {
                         //-2はマルチメニュー（リソースに表示させるメニューは２つ）
                         long[] ids = ((ViewParamUnitConvert)paramArray[i]).MenuIDArray;
@@ -118,7 +118,7 @@ namespace OsaView
                         {
                             // Ids at or above MENU_MAX are skipped, leaving that slot of menuInfos
                             // null, so readers of MenuArray must allow null entries.
-                            if (ids[j] < (long)MenuDef.MENU_MAX)
+                            if (ids[j] < (long)OSA_Menu.MENU_END)
                             {
                                 menuInfos[j] = menuArray[ids[j]];
                             }
@@ -126,8 +126,8 @@ namespace OsaView
 
                         ((ViewParamUnitConvert)paramArray[i]).MenuArray = menuInfos;
                     }
-                    else if (paramArray[i].MenuId != (long)MenuDef.MENU_NONE &&
-                        paramArray[i].MenuId < (long)MenuDef.MENU_MAX)
+                    else if (paramArray[i].MenuId != (long)ParamBaseView.InvalidMenu.INVALID_MENUID &&
+                        paramArray[i].MenuId < (long)OSA_Menu.MENU_END)
                     {
                         paramArray[i].paramMenu = menuArray[paramArray[i].MenuId];
                     }
@@ -170,52 +170,52 @@ namespace OsaView
         private void SetEntryDisplay()
         {
             //波長スパン
-            OSAEntryParam paramSpanWaveLength = (OSAEntryParam)m_ParamLib.GetParameter(ParamDef.FD_SPGF);
+            OSAEntryParam paramSpanWaveLength = (OSAEntryParam)m_ParamLib.GetParameter(ParamDef.IDP_NUM_COND_SPAN_WAVELENGTH);
             paramSpanWaveLength.EntryDispDelegate =
                 new SpecialDispDelegate(m_ParamLib.GetSpanWaveLengthEntryDisp);
             //波長スタート
             OSAEntryParam paramStartWaveLength =
-                (OSAEntryParam)m_ParamLib.GetParameter(ParamDef.FD_STP);
+                (OSAEntryParam)m_ParamLib.GetParameter(ParamDef.IDP_NUM_COND_START_WAVELENGTH);
             paramStartWaveLength.EntryDispDelegate =
                 new SpecialDispDelegate(m_ParamLib.GetStartWaveLengthEntryDisp);
             //波長ストップ
             OSAEntryParam paramStopWaveLength =
-                (OSAEntryParam)m_ParamLib.GetParameter(ParamDef.FD_ENP);
+                (OSAEntryParam)m_ParamLib.GetParameter(ParamDef.IDP_NUM_COND_STOP_WAVELENGTH);
             paramStopWaveLength.EntryDispDelegate =
                 new SpecialDispDelegate(m_ParamLib.GetStopWaveLengthEntryDisp);
             //上端基準レベル
             OSAEntryParamW paramRefriveLevel =
-                (OSAEntryParamW)m_ParamLib.GetParameter(ParamDef.FD_TRPWDREF);
+                (OSAEntryParamW)m_ParamLib.GetParameter(ParamDef.IDP_NUM_LEVEL_LINEAR_ABS);
             paramRefriveLevel.EntryDispDelegate =
                 new SpecialDispDelegate(m_ParamLib.GetReferenceLevelLinearAbsoluteEntryDisp);
             //レベルマーカーC
             OSAEntryParam paramLevelMarkerC =
-                (OSAEntryParam)m_ParamLib.GetParameter(ParamDef.FD_NZOUTCLV);
+                (OSAEntryParam)m_ParamLib.GetParameter(ParamDef.IDP_NUM_LMKR_C_LIN_ABS);
             paramLevelMarkerC.EntryDispDelegate =
                 new SpecialDispDelegate(m_ParamLib.GetLevelMarkerCLevelLinearAbsoluteEntryDisp);
             //レベルマーカーD
             OSAEntryParam paramLevelMarkerD =
-                (OSAEntryParam)m_ParamLib.GetParameter(ParamDef.FD_NZOUTDLV);
+                (OSAEntryParam)m_ParamLib.GetParameter(ParamDef.IDP_NUM_LMKR_D_LIN_ABS);
             paramLevelMarkerD.EntryDispDelegate =
                 new SpecialDispDelegate(m_ParamLib.GetLevelMarkerDLevelLinearAbsoluteEntryDisp);
             //トレースマーカー周波数
             OSAEntryParam paramTraceMarkerFreq =
-                (OSAEntryParam)m_ParamLib.GetParameter(ParamDef.FD_MKROTRFQ);
+                (OSAEntryParam)m_ParamLib.GetParameter(ParamDef.IDP_NUM_TRACE_MARKER_FREQ);
             paramTraceMarkerFreq.EntryDispDelegate =
                 new SpecialDispDelegate(m_ParamLib.GetTraceMarkerFrequencyEntryDisp);
             //デルタマーカー周波数
             OSAEntryParam paramDeltaMarkerFreq =
-                (OSAEntryParam)m_ParamLib.GetParameter(ParamDef.FD_MKROTRFD);
+                (OSAEntryParam)m_ParamLib.GetParameter(ParamDef.IDP_NUM_DELTA_MARKER_FREQ);
             paramDeltaMarkerFreq.EntryDispDelegate =
                 new SpecialDispDelegate(m_ParamLib.GetDeltaMarkerFrequencyEntryDisp);
             //マーカー周波数機能
             OSAEntryParam paramLambdaMarkerA =
-                (OSAEntryParam)m_ParamLib.GetParameter(ParamDef.FD_MKROLDAA);
+                (OSAEntryParam)m_ParamLib.GetParameter(ParamDef.IDP_NUM_LAMBDA_MARKER_A_FREQ);
             paramLambdaMarkerA.EntryDispDelegate =
                 new SpecialDispDelegate(m_ParamLib.GetLambdaMarkerAFrequencyEntryDisp);
             //マーカー周波数機能
             OSAEntryParam paramLambdaMarkerB =
-                (OSAEntryParam)m_ParamLib.GetParameter(ParamDef.FD_MKROLDAB);
+                (OSAEntryParam)m_ParamLib.GetParameter(ParamDef.IDP_NUM_LAMBDA_MARKER_B_FREQ);
             paramLambdaMarkerB.EntryDispDelegate =
                 new SpecialDispDelegate(m_ParamLib.GetLambdaMarkerBFrequencyEntryDisp);
 
@@ -269,10 +269,10 @@ namespace OsaView
                 switch (msg.SaViewMsgType) //メッセージごとの処理を記述
                 {
                         //リザルト切り換えボタンが押されたときのメッセージ
-                    case ViewMsgType.SA_VIEW_MSG_RESULT_CHANGE:
+                    case ViewMsgType.DATA:
                         // A result-change message carrying the fatal error code restarts the app
                         // instead of updating results.
-                        if (msg.ID == (long)FatalErrorID.FATAL_ERROR_CODE)
+                        if (msg.ID == (long)OSAViewMsgID.DATA_ERROR_STOP)
                         {
                             OnFatalErrorOccured();
                         }
@@ -282,37 +282,37 @@ namespace OsaView
                         }
                         break;
 
-                    case ViewMsgType.SA_VIEW_MSG_CONTROL:
+                    case (ViewMsgType)OSAViewMsgType.CONTROL:
                         m_Mainform.DoControlMsg(msg);
                         break;
 
-                    case ViewMsgType.SA_VIEW_MSG_SYSTEM: //システムメッセージ
+                    case ViewMsgType.SYSTEM: //システムメッセージ
                         result = SystemMessageHandler(msg);
                         break;
 
-                    case ViewMsgType.SA_VIEW_MSG_AFTER_PRESET:
+                    case (ViewMsgType)OSAViewMsgType.PRESET:
                         m_Mainform.AfterPreset();
                         // After preset or recall the card is set back to HOME1 and the normal
                         // page, matching the idle branch of local post-processing.
-                        SelectCardMenu(CardMenuList.MENU_HOME1);
-                        SaPlatform.CurrentMenu.CardPageNo = CardPage.NORMAL;
+                        SelectCardMenu(CardMenuList.Wave_nlength);
+                        SaPlatform.CurrentMenu.CardPageNo = CardPage.PAGE_1;
                         break;
 
-                    case ViewMsgType.SA_VIEW_MSG_AFTER_RECALL:
+                    case (ViewMsgType)OSAViewMsgType.RECALL:
                         m_Mainform.AfterRecall();					
-						SelectCardMenu(CardMenuList.MENU_HOME1);
-                        SaPlatform.CurrentMenu.CardPageNo = CardPage.NORMAL;
+						SelectCardMenu(CardMenuList.Wave_nlength);
+                        SaPlatform.CurrentMenu.CardPageNo = CardPage.PAGE_1;
                         break;
 
-                    case ViewMsgType.SA_VIEW_MSG_SAVE:
-                        ErrorControlCommon.SendMessage("Now Saving...", "", ErrorCode.SUCCESSFUL);
+                    case (ViewMsgType)OSAViewMsgType.WAVEFORM_SAVING:
+                        ErrorControlCommon.SendMessage("Now Saving...", "", ErrorCode.SaveRecall_Completed);
                         break;
 
-                    case ViewMsgType.SA_VIEW_MSG_CAL_END:
+                    case (ViewMsgType)OSAViewMsgType.CAL_END:
                         // The message object is expected to be an ArrayList with at least two
                         // items; anything else throws and is passed to ErrorSet.
                         ArrayList al = (ArrayList)msg.Obj;
-                        ErrorControlCommon.SendMessage(ErrorControlCommon.GetErrorMessage(ErrorCode.STR_CAL_END), al[0].ToString(), al[1].ToString());
+                        ErrorControlCommon.SendMessage(ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_1101), al[0].ToString(), al[1].ToString());
                         break;
                 }
             }
@@ -382,7 +382,7 @@ namespace OsaView
                 // trace can be written.
                 if (m_ParamLib.IsNoWriteTrace())
                 {
-                    SetError(OSA_ErrorCode.PRE_NO_EXECUTED);
+                    SetError(OSA_ErrorCode.Error_0217);
                     return true;
                 }
 
@@ -411,14 +411,14 @@ namespace OsaView
 
             //メッセージ表示
             MessageInfo messageInfo =
-                new MessageInfo(ErrorControl.GetErrorMessage(OSA_ErrorCode.WAR_MEASURE_FIX));
+                new MessageInfo(ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_2006));
             msgConfirm.SetMessage(messageInfo, null, "OK", "Cancel", true);
 
             //OK/Cancel ボタン選択時のデリゲート設定
             msgConfirm.MsgClosedDelegate = new ConfirmMsgDelegate(OnConfirmButtonSelected);
 
             ViewMsg viewMsg = new ViewMsg();
-            viewMsg.SaViewMsgType = ViewMsgType.SA_VIEW_MSG_OPEN_CONFIRM_MSG;
+            viewMsg.SaViewMsgType = ViewMsgType.CONFIRM;
             viewMsg.Obj = msgConfirm;
             SaPlatform.SendToView(viewMsg);
         }
@@ -443,8 +443,8 @@ namespace OsaView
         private void DoAutoMeasure()
         {
             DocMsg docMsg = new DocMsg();
-            docMsg.Type = DocMsgType.SA_DOC_MSG_AUTO_MEASURE_EXEC;
-            docMsg.SaDocMsgKind = DocMsgKind.SA_DOC_MSG_DO_ACTION;
+            docMsg.Type = (DocMsgType)OSADocMsgAppCtrl_Type.OSA_START_AUTOMEASURE;
+            docMsg.SaDocMsgKind = DocMsgKind.CONTROL;
             SaPlatform.SendToDocument(docMsg);
         }
 
@@ -454,8 +454,8 @@ namespace OsaView
 
             if (CheckConditions(Conditions.CenterKey))
             {
-                SelectCardMenu(CardMenuList.MENU_HOME1);
-                MenuChange((long)MenuDef.MENU_HOME1);
+                SelectCardMenu(CardMenuList.Wave_nlength);
+                MenuChange((long)OSA_Menu.MENU_WAVELENGTH);
                 ShowEntry((long)ButtonDef.CENTER_BUTTON, true);
             }
 
@@ -470,10 +470,10 @@ namespace OsaView
             // flags, which match their own key masks.
             if (CheckConditions(Conditions.CenterKey))
             {
-                SelectCardMenu(CardMenuList.MENU_HOME1);
-                MenuChange((long)MenuDef.MENU_SPAN);
+                SelectCardMenu(CardMenuList.Wave_nlength);
+                MenuChange((long)OSA_Menu.MENU_WAVELENGTH);
                 //スパンエントリーをリターンキーを使用せず表示させる
-                ParamBaseView param = (ParamBaseView)m_ParamLib.GetParameter(ParamDef.FD_SPGF);
+                ParamBaseView param = (ParamBaseView)m_ParamLib.GetParameter(ParamDef.IDP_NUM_COND_SPAN_WAVELENGTH);
                 // The span entry is opened directly, like ShowEntry but without the button lookup
                 // or BeforeLoadMenu.
                 SaPlatform.CloseDialog();
@@ -490,8 +490,8 @@ namespace OsaView
 
             if (CheckConditions(Conditions.CenterKey))
             {
-                SelectCardMenu(CardMenuList.MENU_HOME2);
-                MenuChange((long)MenuDef.MENU_RES);
+                SelectCardMenu(CardMenuList.RES_VBW_AVG);
+                MenuChange((long)OSA_Menu.MENU_RES);
             }
 
             return true;
@@ -503,28 +503,28 @@ namespace OsaView
 
             if (CheckConditions(Conditions.LogKey))
             {
-                SelectCardMenu(CardMenuList.MENU_TRIG);
+                SelectCardMenu(CardMenuList.Level_nScale);
                 // Both branches load MENU_TRIG; outside auto measure the trace display is also
                 // reset to value 0 and the reference entry opened.
-                if (m_ParamLib.GetParamValue(ParamDef.FD_DISPCNTL) ==
-                        (long)MeasureInMode.IN_AUTO_MEASURE)
+                if (m_ParamLib.GetParamValue(ParamDef.IDP_LIST_MEAS_PHASE) ==
+                        (long)MeasPhaseList.Auto_Measure)
                 {
-                    MenuChange((long)MenuDef.MENU_TRIG);
+                    MenuChange((long)OSA_Menu.MENU_LEVELSCALE);
                 }
                 else
                 {
-                    MenuChange((long)MenuDef.MENU_TRIG);
+                    MenuChange((long)OSA_Menu.MENU_LEVELSCALE);
                     // Button1 is read from the trigger menu before MENU_TRIG_REF replaces it, so
                     // the entry uses that earlier button's parameter.
                     ButtonInfo button =
                         SaPlatform.CurrentMenu.Button1;
                     DocMsg docMsg = new DocMsg();
-                    docMsg.SaDocMsgKind = DocMsgKind.SA_DOC_MSG_SET_VALUE;
-                    docMsg.Type = DocMsgType.SA_DOC_MSG_DISP_TRACE;
-                    docMsg.ID = (long)ParamDef.FD_RL;
+                    docMsg.SaDocMsgKind = DocMsgKind.SETUP;
+                    docMsg.Type = DocMsgType.SETUP_CHG_PARAM;
+                    docMsg.ID = (long)ParamDef.IDP_LIST_SCALE_LEVEL_UNIT;
                     docMsg.Obj = 0L;
                     SaPlatform.SendToDocument(docMsg);
-                    MenuChange((long)MenuDef.MENU_TRIG_REF);
+                    MenuChange((long)OSA_Menu.MENU_LOGDIV);
                     SaPlatform.SaEntryInfo.SetCurrentParameter(
                         button.ButtonParameter);
                 }
@@ -541,22 +541,22 @@ namespace OsaView
             {
                 // An offset trace selection refuses the reference key with LLOG before any card or
                 // menu changes.
-                if (m_ParamLib.GetParamValue(ParamDef.FD_RL) ==
-                        (long)TraceSelectList.SELECT_OFFSET)
+                if (m_ParamLib.GetParamValue(ParamDef.IDP_LIST_SCALE_LEVEL_UNIT) ==
+                        (long)LogLinList.Linear)
                 {
-                    SetError(OSA_ErrorCode.LLOG);
+                    SetError(OSA_ErrorCode.Error_0235);
                 }
                 else
                 {
-                    SelectCardMenu(CardMenuList.MENU_TRIG);
-                    if (m_ParamLib.GetParamValue(ParamDef.FD_DISPCNTL) ==
-                            (long)MeasureInMode.IN_AUTO_MEASURE)
+                    SelectCardMenu(CardMenuList.Level_nScale);
+                    if (m_ParamLib.GetParamValue(ParamDef.IDP_LIST_MEAS_PHASE) ==
+                            (long)MeasPhaseList.Auto_Measure)
                     {
-                        MenuChange((long)MenuDef.MENU_TRIG);
+                        MenuChange((long)OSA_Menu.MENU_LEVELSCALE);
                     }
                     else
                     {
-                        MenuChange((long)MenuDef.MENU_TRIG);
+                        MenuChange((long)OSA_Menu.MENU_LEVELSCALE);
                         ShowEntry((long)ButtonDef.REF_BUTTON, true);
                     }
                 }
@@ -571,8 +571,8 @@ namespace OsaView
 
             if (CheckConditions(Conditions.CenterKey))
             {
-                SelectCardMenu(CardMenuList.MENU_HOME2);
-                MenuChange((long)MenuDef.MENU_VBW);
+                SelectCardMenu(CardMenuList.RES_VBW_AVG);
+                MenuChange((long)OSA_Menu.MENU_VBW);
             }
 
             return true;
@@ -595,9 +595,9 @@ namespace OsaView
                 }
 
                 DocMsg docMsg = new DocMsg();
-                docMsg.Type = DocMsgType.SA_DOC_MSG_PEAK_SEARCH;
-                docMsg.SaDocMsgKind = DocMsgKind.SA_DOC_MSG_DO_ACTION;
-                docMsg.ID = (long)PeakSearchType.PEAK_CENTER;
+                docMsg.Type = (DocMsgType)OSADocMsgAppCtrl_Type.OSA_CTRL_PEAK;
+                docMsg.SaDocMsgKind = DocMsgKind.CONTROL;
+                docMsg.ID = (long)OSADocCtrlMsg_ID.PEAK_CENTER;
                 SaPlatform.SendToDocument(docMsg);
             }
 
@@ -619,9 +619,9 @@ namespace OsaView
                 }
 
                 DocMsg docMsg = new DocMsg();
-                docMsg.Type = DocMsgType.SA_DOC_MSG_PEAK_SEARCH;
-                docMsg.SaDocMsgKind = DocMsgKind.SA_DOC_MSG_DO_ACTION;
-                docMsg.ID = (long)PeakSearchType.PEAK_REF_LVL;
+                docMsg.Type = (DocMsgType)OSADocMsgAppCtrl_Type.OSA_CTRL_PEAK;
+                docMsg.SaDocMsgKind = DocMsgKind.CONTROL;
+                docMsg.ID = (long)OSADocCtrlMsg_ID.PEAK_LEVEL;
 
                 SaPlatform.SendToDocument(docMsg);
             }
@@ -635,8 +635,8 @@ namespace OsaView
 
             if (CheckConditions(Conditions.CenterKey))
             {
-                SelectCardMenu(CardMenuList.MENU_MARKER);
-                MenuChange((long)MenuDef.MENU_MKR_SLCT);
+                SelectCardMenu(CardMenuList.Marker);
+                MenuChange((long)OSA_Menu.MENU_MARKER);
 
             }
 
@@ -653,13 +653,13 @@ namespace OsaView
                 // marker switched off.
                 if (m_ParamLib.IsZeroSpan())
                 {
-                    SetError(OSA_ErrorCode.ERR_ZEROSPAN_IS_ON);
+                    SetError(OSA_ErrorCode.Error_0232);
                     return true;
                 }
 
-                SelectCardMenu(CardMenuList.MENU_ZONE);
-                MenuChange((long)MenuDef.MENU_MRKZONE);
-                SetZoneMarakerSwitch(OnOffSwitch.OFF);
+                SelectCardMenu(CardMenuList.Zone_Marker);
+                MenuChange((long)OSA_Menu.MENU_ZONE_MARKER);
+                SetZoneMarakerSwitch(OnOffSwitch.SwOff);
             }
 
             return true;
@@ -671,13 +671,13 @@ namespace OsaView
             // the base handler first.
             if (CheckConditions(Conditions.CenterKey))
             {
-                SelectCardMenu(CardMenuList.MENU_PEAK);
-                MenuChange((long)MenuDef.MENU_PEAK_SEARCH);
+                SelectCardMenu(CardMenuList.Peak_Dip_Search);
+                MenuChange((long)OSA_Menu.MENU_PEAKDIP);
 
                 DocMsg docMsg = new DocMsg();
-                docMsg.SaDocMsgKind = DocMsgKind.SA_DOC_MSG_DO_ACTION;
-                docMsg.Type = DocMsgType.SA_DOC_MSG_MARKER_PEAK_SEARCH;
-                docMsg.ID = (long)PeakSearchType.PEAK_SEARCH;
+                docMsg.SaDocMsgKind = DocMsgKind.CONTROL;
+                docMsg.Type = (DocMsgType)OSADocMsgAppCtrl_Type.OSA_CTRL_SEARCH;
+                docMsg.ID = (long)OSADocCtrlMsg_ID.PEAK_SEARCH;
 
                 SaPlatform.SendToDocument(docMsg);
             }
@@ -693,9 +693,9 @@ namespace OsaView
             {
                 IfInConfig();
                 DocMsg docMsg = new DocMsg();
-                docMsg.Obj = (long)SweepMode.SINGLE;
-                docMsg.Type = DocMsgType.SA_DOC_MSG_SWEEP_CHANGE;
-                docMsg.SaDocMsgKind = DocMsgKind.SA_DOC_MSG_DO_ACTION;
+                docMsg.Obj = (long)MeasPhaseList.Single_Measure;
+                docMsg.Type = DocMsgType.CTRL_DO_MEASUREMENT;
+                docMsg.SaDocMsgKind = DocMsgKind.CONTROL;
                 SaPlatform.SendToDocument(docMsg);
             }
 
@@ -710,9 +710,9 @@ namespace OsaView
             {
                 IfInConfig();
                 DocMsg docMsg = new DocMsg();
-                docMsg.Obj = (long)SweepMode.REPEAT;
-                docMsg.Type = DocMsgType.SA_DOC_MSG_SWEEP_CHANGE;
-                docMsg.SaDocMsgKind = DocMsgKind.SA_DOC_MSG_DO_ACTION;
+                docMsg.Obj = (long)MeasPhaseList.Repeat_Measure;
+                docMsg.Type = DocMsgType.CTRL_DO_MEASUREMENT;
+                docMsg.SaDocMsgKind = DocMsgKind.CONTROL;
                 SaPlatform.SendToDocument(docMsg);
             }
 
@@ -729,8 +729,8 @@ namespace OsaView
             {
                 IfInConfig();
                 DocMsg docMsg = new DocMsg();
-                docMsg.Type = DocMsgType.SA_DOC_MSG_SWEEP_STOP;
-                docMsg.SaDocMsgKind = DocMsgKind.SA_DOC_MSG_DO_ACTION;
+                docMsg.Type = DocMsgType.CTRL_STOP_MEASUREMENT;
+                docMsg.SaDocMsgKind = DocMsgKind.CONTROL;
                 SaPlatform.SendToDocument(docMsg);
             }
 
@@ -742,7 +742,7 @@ namespace OsaView
             if (CheckConditions(Conditions.PresetKey))
             {
                 IfInConfig();
-                MenuChange((long)MenuDef.MENU_PRESET);
+                MenuChange((long)OSA_Menu.MENU_PRESET);
             }
             
             return true;
@@ -753,7 +753,7 @@ namespace OsaView
             if (CheckConditions(Conditions.SaveKey))
             {
                 IfInConfig();
-                MenuChange((long)MenuDef.MENU_SAVE);
+                MenuChange((long)OSA_Menu.MENU_SAVE);
             }
 
             return true;
@@ -765,7 +765,7 @@ namespace OsaView
             if (CheckConditions(Conditions.SaveKey))
             {
                 IfInConfig();
-                MenuChange((long)MenuDef.MENU_RECALL);
+                MenuChange((long)OSA_Menu.MENU_RECALL);
             }
 
             return true;
@@ -787,61 +787,61 @@ namespace OsaView
 
             // The mode is read once; each flag in the mask below is tested in a fixed order and
             // the first match shows its error and returns false.
-            long measInMode = m_ParamLib.GetParamValue(ParamDef.FD_DISPCNTL);
+            long measInMode = m_ParamLib.GetParamValue(ParamDef.IDP_LIST_MEAS_PHASE);
 
             //オートメジャー中か
             if (((int)Conditions.AutoMeasure == (int)(Conditions.AutoMeasure & conditions)) &&
-               measInMode == (long)MeasureInMode.IN_AUTO_MEASURE)
+               measInMode == (long)MeasPhaseList.Auto_Measure)
             {
-                SetError(OSA_ErrorCode.WAR_AUTO_MEASURE_IN);
+                SetError(OSA_ErrorCode.Error_0211);
                 return false;
             }
 
             //パワーモニター中か
             if (((int)Conditions.PowerMonitor == (int)(Conditions.PowerMonitor & conditions)) &&
-               measInMode == (long)MeasureInMode.IN_POWER_METER)
+               measInMode == (long)MeasPhaseList.Power_Monitor_Measurement)
             {
-                SetError(OSA_ErrorCode.WAR_POWER_METER_IN);
+                SetError(OSA_ErrorCode.Error_0212);
                 return false;
             }
 
             //キャル実施中か
             if (((int)Conditions.Cal == (int)(Conditions.Cal & conditions)) &&
-               measInMode == (long)MeasureInMode.IN_CAL)
+               measInMode == (long)MeasPhaseList.Calibration)
             {
                 // In calibration mode, only these types block keys that carry the Cal flag;
                 // stray-light and resolution types are handled by the ResCal flag.
                 long calMode =
-                    ViewParamLib.GetInstance().GetParamValue(ParamDef.FD_CALTTYPE);
-                if (calMode == (long)CalTypeList.CAL_LAMDA ||
-                    calMode == (long)CalTypeList.CAL_MATLAB ||
-                    calMode == (long)CalTypeList.CAL_HIGH_LAMDA ||
-                    calMode == (long)CalTypeList.CAL_MATRIX)
+                    ViewParamLib.GetInstance().GetParamValue(ParamDef.IDP_LIST_CAL_TYPE);
+                if (calMode == (long)CalTypeList.ExtWl ||
+                    calMode == (long)CalTypeList.ExtWlWl ||
+                    calMode == (long)CalTypeList.IntWl ||
+                    calMode == (long)CalTypeList.AutoAlign)
                 {
-                    SetError(OSA_ErrorCode.WAR_EXEC_CAL_IN);
+                    SetError(OSA_ErrorCode.Error_0216);
                     return false;
                 }
             }
 
             //レゾリューションキャル実施中か
             if (((int)Conditions.ResCal == (int)(Conditions.ResCal & conditions)) &&
-               measInMode == (long)MeasureInMode.IN_CAL)
+               measInMode == (long)MeasPhaseList.Calibration)
             {
                 long calMode =
-                    ViewParamLib.GetInstance().GetParamValue(ParamDef.FD_CALTTYPE);
-                if (calMode == (long)CalTypeList.CAL_STRAY_LIGHT ||
-                    calMode == (long)CalTypeList.CAL_RESOLUTION)
+                    ViewParamLib.GetInstance().GetParamValue(ParamDef.IDP_LIST_CAL_TYPE);
+                if (calMode == (long)CalTypeList.ZeroCal ||
+                    calMode == (long)CalTypeList.Rescal)
                 {
-                    SetError(OSA_ErrorCode.WAR_EXEC_CAL_IN);
+                    SetError(OSA_ErrorCode.Error_0216);
                     return false;
                 }
             }
 
             //外部トリガー設定ディレイ時間が０か
             if (((int)Conditions.ExtTrigger == (int)(Conditions.ExtTrigger & conditions)) &&
-                0 == m_ParamLib.GetValueExtTrigDelayMode(TraceIndex.CURRENT))
+                0 == m_ParamLib.GetValueExtTrigDelayMode(TraceIndex.Active))
             {
-                SetError(OSA_ErrorCode.MSETTRGDELAY);
+                SetError(OSA_ErrorCode.Error_0215);
                 return false;
             }
 
@@ -849,28 +849,28 @@ namespace OsaView
             if (((int)Conditions.Normalize == (int)(Conditions.Normalize & conditions)) &&
                 m_ParamLib.IsNormalize())
             {
-                SetError(OSA_ErrorCode.ERR_NORMALIZE_IS_ON);
+                SetError(OSA_ErrorCode.Error_0230);
                 return false;
             }
 
             if (((int)Conditions.Single == (int)(Conditions.Single & conditions)) &&
-                measInMode == (long)MeasureInMode.IN_SINGLE_SWEEP)
+                measInMode == (long)MeasPhaseList.Single_Measure)
             {
-                SetError(OSA_ErrorCode.OP_MODE_LIMIT);
+                SetError(OSA_ErrorCode.Error_0210);
                 return false;
             }
             if (((int)Conditions.Repeat == (int)(Conditions.Repeat & conditions)) &&
-                measInMode == (long)MeasureInMode.IN_REPEAT_SWEEP)
+                measInMode == (long)MeasPhaseList.Repeat_Measure)
             {
-                SetError(OSA_ErrorCode.OP_MODE_LIMIT);
+                SetError(OSA_ErrorCode.Error_0210);
                 return false;
             }
 
             //キャルが自動で行われているか
             if (((int)Conditions.AutoCal == (int)(Conditions.AutoCal & conditions)) &&
-               measInMode == (long)MeasureInMode.EXECUTE_CAL)
+               measInMode == (long)MeasPhaseList.Auto_Calibration)
             {
-                SetError(OSA_ErrorCode.WAR_EXEC_CAL_IN);
+                SetError(OSA_ErrorCode.Error_0216);
                 return false;
             }
 
@@ -887,9 +887,9 @@ namespace OsaView
             DocMsg docMsg = new DocMsg();
             // The card is changed through a document set-value message rather than directly, so
             // FD_DISPCARD follows the document.
-            docMsg.SaDocMsgKind = DocMsgKind.SA_DOC_MSG_SET_VALUE;
-            docMsg.Type = DocMsgType.SA_DOC_MSG_DISP_TRACE;
-            docMsg.ID = (long)ParamDef.FD_DISPCARD;
+            docMsg.SaDocMsgKind = DocMsgKind.SETUP;
+            docMsg.Type = DocMsgType.SETUP_CHG_PARAM;
+            docMsg.ID = (long)ParamDef.IDP_LIST_CARD_MENU_ITEM;
             docMsg.Obj = (long)cardMenu;
             SaPlatform.SendToDocument(docMsg);
         }
@@ -901,11 +901,11 @@ namespace OsaView
         {
             // Only the trace card is treated as the setup screen; all other cards are left as they
             // are.
-            if (m_ParamLib.GetParamValue(ParamDef.FD_DISPCARD) == (long)CardMenuList.MENU_TRACE)
+            if (m_ParamLib.GetParamValue(ParamDef.IDP_LIST_CARD_MENU_ITEM) == (long)CardMenuList.Config)
             {
-                SelectCardMenu(CardMenuList.MENU_HOME1);
-                SaPlatform.CurrentMenu.CardPageNo = CardPage.NORMAL;
-                SaPlatform.LoadMenu(GetMenuArray()[(long)MenuDef.MENU_HOME1]);
+                SelectCardMenu(CardMenuList.Wave_nlength);
+                SaPlatform.CurrentMenu.CardPageNo = CardPage.PAGE_1;
+                SaPlatform.LoadMenu(GetMenuArray()[(long)OSA_Menu.MENU_WAVELENGTH]);
             }
         }
 
@@ -941,9 +941,9 @@ namespace OsaView
         private void SetZoneMarakerSwitch(OnOffSwitch State)
         {
             DocMsg docMsg = new DocMsg();
-            docMsg.SaDocMsgKind = DocMsgKind.SA_DOC_MSG_SET_VALUE;
-            docMsg.Type = DocMsgType.SA_DOC_MSG_DISP_TRACE;
-            docMsg.ID = (long)ParamDef.FD_NZOUT;
+            docMsg.SaDocMsgKind = DocMsgKind.SETUP;
+            docMsg.Type = DocMsgType.SETUP_CHG_PARAM;
+            docMsg.ID = (long)ParamDef.IDP_LIST_ZONE_MARKER_SWITCH;
             docMsg.Obj = (long)State;
             SaPlatform.SendToDocument(docMsg);
         }
@@ -957,96 +957,96 @@ namespace OsaView
             if (OsaErrException.Instance().FatalErrorOccured)
             {
                 MenuInfo[] menuArray = GetMenuArray();
-                SaPlatform.LoadMenu(menuArray[(long)MenuDef.MENU_RUN]);
+                SaPlatform.LoadMenu(menuArray[(long)OSA_Menu.MENU_WAVELENGTH]);
                 return;
             }
 
             ViewParamLib param = ViewParamLib.GetInstance();
-            long selectedCard = param.GetParamValue(ParamDef.FD_DISPCARD);
+            long selectedCard = param.GetParamValue(ParamDef.IDP_LIST_CARD_MENU_ITEM);
 
-            if (SaPlatform.SaWndStatMode == WndStatMode.WND_IN_USE)
+            if (SaPlatform.SaWndStatMode == WndStatMode.ACT)
             {
                 if (param.IsCalExec())
                 {
                     // The cal card is sent only when it is not already shown, avoiding a repeated
                     // set-value message.
-                    if ((long)CardMenuList.MENU_CAL_MEAS != selectedCard)
+                    if ((long)CardMenuList.Cal != selectedCard)
                     {
-                        SelectCardMenu(CardMenuList.MENU_CAL_MEAS);
+                        SelectCardMenu(CardMenuList.Cal);
                     }
 
-                    switch ((CalTypeList)param.GetParamValue(ParamDef.FD_CALTTYPE))
+                    switch ((CalTypeList)param.GetParamValue(ParamDef.IDP_LIST_CAL_TYPE))
                     {
                         //ラムダキャル
-                        case CalTypeList.CAL_LAMDA:
-                        case CalTypeList.CAL_MATLAB:
+                        case CalTypeList.ExtWl:
+                        case CalTypeList.ExtWlWl:
                             //キャルメニュー
-                            MenuChange((long)MenuDef.MENU_LAMDA_CAL);
+                            MenuChange((long)OSA_Menu.MENU_CAL_WL_EXT);
                             break;
                         //ハイラムダキャル
-                        case CalTypeList.CAL_HIGH_LAMDA:
+                        case CalTypeList.IntWl:
                             //キャルメニュー
-                            MenuChange((long)MenuDef.MENU_HI_LAMDA_CAL);
+                            MenuChange((long)OSA_Menu.MENU_CAL_WL_INT);
                             break;
                         //ローラムダキャル
-                        case CalTypeList.CAL_LOW_LAMDA:
+                        case CalTypeList.InitWl:
                             //キャルメニュー
-                            MenuChange((long)MenuDef.MENU_HI_LAMDA_CAL);
+                            MenuChange((long)OSA_Menu.MENU_CAL_WL_INT);
                             break;
                         //マトリクスキャル
-                        case CalTypeList.CAL_MATRIX:
+                        case CalTypeList.AutoAlign:
                             //キャルメニュー
-                            MenuChange((long)MenuDef.MENU_MTX_CAL);
+                            MenuChange((long)OSA_Menu.MENU_CAL_AUTOALIGN_EXEC);
                             break;
                         //Noise Floor
-                        case CalTypeList.CAL_NOISE_FLOOR:
-                            MenuChange((long)MenuDef.MENU_MTX_CAL);
+                        case CalTypeList.InitAutoAlign:
+                            MenuChange((long)OSA_Menu.MENU_CAL_AUTOALIGN_EXEC);
                             break;
                         //ストレイライト
-                        case CalTypeList.CAL_STRAY_LIGHT:
+                        case CalTypeList.ZeroCal:
                             //ストレイライト情報
-                            MenuChange((long)MenuDef.MENU_STL);
+                            MenuChange((long)OSA_Menu.MENU_ZEROCAL);
                             break;
-                        case CalTypeList.CAL_STRAY_LIGHT_HIGH:
-                            MenuChange((long)MenuDef.MENU_STL);
+                        case CalTypeList.AutoCal:
+                            MenuChange((long)OSA_Menu.MENU_ZEROCAL);
                             break;
-                        case CalTypeList.CAL_STRAY_LIGHT_LOW:
-                            MenuChange((long)MenuDef.MENU_STL);
+                        case CalTypeList.RefeshweepCal:
+                            MenuChange((long)OSA_Menu.MENU_ZEROCAL);
                             break;
                         //解像度キャルの時
-                        case CalTypeList.CAL_RESOLUTION:
+                        case CalTypeList.Rescal:
                             //レゾリューションキャル
-                            MenuChange((long)MenuDef.MENU_RES_CAL);
+                            MenuChange((long)OSA_Menu.MENU_RESCAL);
                             break;
                         default:
                             //実施中
-                            MenuChange((long)MenuDef.MENU_CAL_IN);
+                            MenuChange((long)OSA_Menu.MENU_CAL1);
                             break;
                     }
 
-                    SaPlatform.CurrentMenu.CardPageNo = CardPage.DETAIL;
+                    SaPlatform.CurrentMenu.CardPageNo = CardPage.PAGE_2;
                 }
                 //パワーモニター
                 else if (param.IsPowerMonitorExec())
                 {
-                    SelectCardMenu(CardMenuList.MENU_PWM);
-                    MenuChange((long)MenuDef.MENU_PWM);
-                    SaPlatform.CurrentMenu.CardPageNo = CardPage.DETAIL;
+                    SelectCardMenu(CardMenuList.Measure_Mode);
+                    MenuChange((long)OSA_Menu.MENU_POWER_MONI);
+                    SaPlatform.CurrentMenu.CardPageNo = CardPage.PAGE_2;
                 }
                 else
                 {
-                    SelectCardMenu(CardMenuList.MENU_HOME1);
-                    MenuChange((long)MenuDef.MENU_HOME1);
-                    SaPlatform.CurrentMenu.CardPageNo = CardPage.NORMAL;
+                    SelectCardMenu(CardMenuList.Wave_nlength);
+                    MenuChange((long)OSA_Menu.MENU_WAVELENGTH);
+                    SaPlatform.CurrentMenu.CardPageNo = CardPage.PAGE_1;
                 }
             }
             else
             {
                 // When the window is not in use the trace card is chosen before the base
                 // post-processing runs.
-                SelectCardMenu(CardMenuList.MENU_TRACE);
+                SelectCardMenu(CardMenuList.Config);
                 base.OnCmdLocalPostProcessImpl();
-                SaPlatform.CurrentMenu.CardPageNo = CardPage.DETAIL;
+                SaPlatform.CurrentMenu.CardPageNo = CardPage.PAGE_2;
             }
         }
 
@@ -1056,7 +1056,7 @@ namespace OsaView
                 new MessageInfo(ErrorControl.GetErrorMessage(code), "");
 
             ViewMsg msg = new ViewMsg();
-            msg.SaViewMsgType = ViewMsgType.SA_VIEW_MSG_ERROR;
+            msg.SaViewMsgType = ViewMsgType.ERROR;
             msg.Obj = messageInfo;
             // Errors go through this view's own MessageHandler, so the base handler processes them
             // too.
@@ -1076,12 +1076,12 @@ namespace OsaView
             MenuInfo[] menuArray = GetMenuArray();
             // Loading the run menu first lets its handling run before the sweep stops and the
             // dialog blocks.
-            SaPlatform.LoadMenu(menuArray[(long)MenuDef.MENU_RUN]);
+            SaPlatform.LoadMenu(menuArray[(long)OSA_Menu.MENU_WAVELENGTH]);
 
             //リードモードになる
             DocMsg docMsg = new DocMsg();
-            docMsg.Type = DocMsgType.SA_DOC_MSG_SWEEP_STOP;
-            docMsg.SaDocMsgKind = DocMsgKind.SA_DOC_MSG_DO_ACTION;
+            docMsg.Type = DocMsgType.CTRL_STOP_MEASUREMENT;
+            docMsg.SaDocMsgKind = DocMsgKind.CONTROL;
             SaPlatform.SendToDocument(docMsg);
 
             //エラー表示されたらクリックされるまで待つ

@@ -40,16 +40,16 @@ namespace OsaView
                 text[i] = new StrObject(graphInstance);
             }
 
-            paramLib.GetParameter(ParamDef.RES_MARKER_MARKERSEARCH).AddAfterNotification(new AfterFuncDelegate(Update));
-            paramLib.GetParameter(ParamDef.RES_MARKER_TRACE).AddAfterNotification(new AfterFuncDelegate(Update));
-            paramLib.GetParameter(ParamDef.RES_MARKER_RESULT).AddAfterNotification(new AfterFuncDelegate(Update));
-            paramLib.GetParameter(ParamDef.RES_MARKER_RESULT_DELTA).AddAfterNotification(new AfterFuncDelegate(Update));
-            paramLib.GetParameter(ParamDef.RES_DISP_NUMERICMKR).AddAfterNotification(new AfterFuncDelegate(Update));
-            paramLib.GetParameter(ParamDef.RES_DISP_ACTIVE_SIDE).AddAfterNotification(new AfterFuncDelegate(Update));
-            paramLib.GetParameter(ParamDef.UNIT_DELTA).AddAfterNotification(new AfterFuncDelegate(Update));
-            paramLib.GetParameter(ParamDef.RES_DISP_SPAN_TYPE).AddAfterNotification(new AfterFuncDelegate(Update));
-            paramLib.GetParameter(ParamDef.N_READOUT_FUNCTION).AddAfterNotification(new AfterFuncDelegate(Update));
-            paramLib.GetParameter(ParamDef.N_READOUT_LEVEL).AddAfterNotification(new AfterFuncDelegate(Update));
+            paramLib.GetParameter(ParamDef.IDP_LIST_TRACE_MARKER_SWITCH).AddAfterNotification(new AfterFuncDelegate(Update));
+            paramLib.GetParameter(ParamDef.IDP_LIST_DELTA_MARKER_SWITCH).AddAfterNotification(new AfterFuncDelegate(Update));
+            paramLib.GetParameter(ParamDef.IDP_NUM_TRACE_MARKER_WAVE).AddAfterNotification(new AfterFuncDelegate(Update));
+            paramLib.GetParameter(ParamDef.IDP_NUM_DELTA_MARKER_WAVE).AddAfterNotification(new AfterFuncDelegate(Update));
+            paramLib.GetParameter(ParamDef.IDP_LIST_TRACE_ACTIVE).AddAfterNotification(new AfterFuncDelegate(Update));
+            paramLib.GetParameter(ParamDef.IDP_NUM_TRACE_MARKER_FREQ).AddAfterNotification(new AfterFuncDelegate(Update));
+            paramLib.GetParameter(ParamDef.IDP_LIST_MARKER_VALUE_UNIT).AddAfterNotification(new AfterFuncDelegate(Update));
+            paramLib.GetParameter(ParamDef.IDP_NUM_DELTA_MARKER_FREQ).AddAfterNotification(new AfterFuncDelegate(Update));
+            paramLib.GetParameter(ParamDef.IDP_NUM_PP_PEAK_WAVE).AddAfterNotification(new AfterFuncDelegate(Update));
+            paramLib.GetParameter(ParamDef.IDP_LIST_PEAK_TO_PEAK).AddAfterNotification(new AfterFuncDelegate(Update));
         }
 
         /// <summary>
@@ -60,9 +60,9 @@ namespace OsaView
         {
             if (IsNullParamLib()) return;
 
-            bool bMarker = !IsSwitchOff(ParamDef.RES_MARKER_MARKERSEARCH);
-            bool bDelta = !IsSwitchOff(ParamDef.RES_MARKER_TRACE);
-            bool bNumeric = !IsSwitchOff(ParamDef.N_READOUT_LEVEL);
+            bool bMarker = !IsSwitchOff(ParamDef.IDP_LIST_TRACE_MARKER_SWITCH);
+            bool bDelta = !IsSwitchOff(ParamDef.IDP_LIST_DELTA_MARKER_SWITCH);
+            bool bNumeric = !IsSwitchOff(ParamDef.IDP_LIST_PEAK_TO_PEAK);
             // Set only on the numeric-only path, so the final else branch can keep the
             // peak-to-peak readout visible when the marker is off.
             bool bPP = false;
@@ -106,15 +106,15 @@ namespace OsaView
                 int isActive;
                 // A nonzero RES_DISP_NUMERICMKR shows the marker name in slot 1; a zero hides that
                 // slot after all slots are enabled below.
-                if (this.paramLib.GetParamValue(ParamDef.RES_DISP_NUMERICMKR) != 0) {
+                if (this.paramLib.GetParamValue(ParamDef.IDP_LIST_TRACE_ACTIVE) != 0) {
                     isActive = 0;
                 }
                 else {
                     isActive = 1;
                 }
 
-                this.text[0].SetData(this.AddOffsetPoint(this.points[0]), this.paramLib.GetParameter(ParamDef.RES_MARKER_RESULT).strTitle);
-                this.text[1].SetData(this.AddOffsetPoint(this.points[1]), this.paramLib.GetParamString(ParamDef.RES_DISP_NUMERICMKR));
+                this.text[0].SetData(this.AddOffsetPoint(this.points[0]), this.paramLib.GetParameter(ParamDef.IDP_NUM_TRACE_MARKER_WAVE).strTitle);
+                this.text[1].SetData(this.AddOffsetPoint(this.points[1]), this.paramLib.GetParamString(ParamDef.IDP_LIST_TRACE_ACTIVE));
                 this.paramLib.GetDispStrTrace(ref strWL, ref strLevel, ref strLambda, ref strDelta);
                 this.text[2].SetData(this.AddOffsetPoint(this.points[2]), strWL, pt);
                 this.text[3].SetData(this.AddOffsetPoint(this.points[3]), strLevel);
@@ -141,7 +141,7 @@ namespace OsaView
             }
             else if (bMarker & bDelta) {
                 // ピーク検索ONOFF がON かつ 相対値測定ON
-                this.text[0].SetData(this.AddOffsetPoint(this.points[0]), this.paramLib.GetParameter(ParamDef.RES_MARKER_RESULT_DELTA).strTitle);
+                this.text[0].SetData(this.AddOffsetPoint(this.points[0]), this.paramLib.GetParameter(ParamDef.IDP_NUM_DELTA_MARKER_WAVE).strTitle);
 
                 this.paramLib.GetDispStrDelta(ref strWL, ref strLevel, ref strLambda, ref strDelta);
                 this.text[2].SetData(this.AddOffsetPoint(this.points[2]), strWL, pt);

@@ -51,25 +51,25 @@ namespace OsaView
             // meet unset buttons.
             if (menuArray != null && paramArray != null)
             {
-                Button1 = new ButtonInfo(paramArray[DefaultInfo.PID_TEST], ButtonType.changer);
-                Button2 = new ButtonInfo("Ext\nTrigger\nDelay", paramArray[DefaultInfo.PID_EXT_TRG], ButtonType.back);
-                Button3 = new ButtonInfo("Interval\nTime", paramArray[DefaultInfo.PID_INTERVAL], ButtonType.numset);
+                Button1 = new ButtonInfo(paramArray[(long)ParamDef.IDP_NUM_COND_DYNAMIC_RANGE], ButtonType.BUTTON_TYPE_TOGGLE);
+                Button2 = new ButtonInfo("Ext\nTrigger\nDelay", paramArray[(long)ParamDef.IDP_NUM_COND_TRACE_EXT_TRIG_TIME], ButtonType.BUTTON_TYPE_NON);
+                Button3 = new ButtonInfo("Interval\nTime", paramArray[(long)ParamDef.IDP_NUM_COND_INTERVAL_TIME], ButtonType.BUTTON_TYPE_ENTRY);
 
-                Button4 = new ButtonInfo("Power\nMonitor", ButtonType.menulink, menuArray[LoadMenuInfo.PWR_MONITOR]);
+                Button4 = new ButtonInfo("Power\nMonitor", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_POWER_MONI]);
 
-                // The polarisation averaging button is only added when the POLARIZATION option is
+                // The MM Mode button is only added when the multi-mode fiber interface option is
                 // reported off; otherwise Button5 is left as the base made it.
-                if (!OSACommonDef.GetOptionStatus(this.SaPlatform, OSAOption.POLARIZATION))
+                if (!OSACommonDef.GetOptionStatus(this.SaPlatform, OSAOption.MModeFiberInterface))
                 {
-                    Button5 = new ButtonInfo(paramArray[DefaultInfo.PID_POLAR_AVG], ButtonType.changer);
+                    Button5 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_COND_MEMORY_MATH_MODE], ButtonType.BUTTON_TYPE_TOGGLE);
                 }
 
-                m_TriggerOff = menuArray[LoadMenuInfo.EXT_TRG_OFF];
-                m_ExtTrigger = paramArray[DefaultInfo.PID_EXT_TRG];
+                m_TriggerOff = menuArray[(int)OSA_Menu.MENU_EXTTRIG_OFF];
+                m_ExtTrigger = paramArray[(long)ParamDef.IDP_NUM_COND_TRACE_EXT_TRIG_TIME];
 
                 // Seeds the cached switch from the current value, because the change notification
                 // only fires on later changes.
-                if ((long)paramArray[DefaultInfo.PID_EXT_TRG_SW].BaseValue == (long)OSAConstDef.EXT_TRIG_SWITCH.ON)
+                if ((long)paramArray[(long)ParamDef.IDP_LIST_COND_TRACE_EXT_TRIG_MODE].BaseValue == (long)OnOffSwitch.SwOn)
                 {
                     m_bExtTriggerSwitch = true;
                 }
@@ -81,10 +81,10 @@ namespace OsaView
                 // Sets the label once now, since neither handler has fired yet.
                 ChageExtTriggerButtonText();
                 // Both the delay value and the switch feed the label, so both are watched.
-                paramArray[DefaultInfo.PID_EXT_TRG].AddAfterNotification(new AfterFuncDelegate(OnChangeExtTriggerDelay));
-                paramArray[DefaultInfo.PID_EXT_TRG_SW].AddAfterNotification(new AfterFuncDelegate(OnChangeExtTriggerSwitch));
+                paramArray[(long)ParamDef.IDP_NUM_COND_TRACE_EXT_TRIG_TIME].AddAfterNotification(new AfterFuncDelegate(OnChangeExtTriggerDelay));
+                paramArray[(long)ParamDef.IDP_LIST_COND_TRACE_EXT_TRIG_MODE].AddAfterNotification(new AfterFuncDelegate(OnChangeExtTriggerSwitch));
                 // Listed so the interval entry is closed when this menu closes.
-                this.CloseNeedParamDic.Add(DefaultInfo.PID_INTERVAL, DefaultInfo.PID_INTERVAL);
+                this.CloseNeedParamDic.Add((long)ParamDef.IDP_NUM_COND_INTERVAL_TIME, (long)ParamDef.IDP_NUM_COND_INTERVAL_TIME);
             }
         }
 
@@ -115,12 +115,12 @@ namespace OsaView
                 this.SaPlatform.LoadMenu(m_TriggerOff);
                 this.SaPlatform.SaEntryInfo.SetCurrentParameter(m_ExtTrigger);
                 DocMsg ms = new DocMsg();
-                ms.SaDocMsgKind = DocMsgKind.PARAMETER;
-                ms.Type = DocMsgType.SET_PARAMETER_VALUE;
-                ms.ID = DefaultInfo.PID_EXT_TRG_SW;
+                ms.SaDocMsgKind = DocMsgKind.SETUP;
+                ms.Type = DocMsgType.SETUP_CHG_PARAM;
+                ms.ID = (long)ParamDef.IDP_LIST_COND_TRACE_EXT_TRIG_MODE;
                 // Pressing the delay key also turns the external trigger on; the switch
                 // notification then rewrites the button label.
-                ms.Obj = (long)OSAConstDef.EXT_TRIG_SWITCH.ON;
+                ms.Obj = (long)OnOffSwitch.SwOn;
                 this.SaPlatform.SendToDocument(ms);
             }
         }
@@ -133,11 +133,11 @@ namespace OsaView
             base.OnFunctionButton4_Down();
 
             DocMsg ms = new DocMsg();
-            ms.SaDocMsgKind = DocMsgKind.PARAMETER;
-            ms.Type = DocMsgType.SET_PARAMETER_VALUE;
-            ms.ID = DefaultInfo.PID_OPT_MODE;
+            ms.SaDocMsgKind = DocMsgKind.SETUP;
+            ms.Type = DocMsgType.SETUP_CHG_PARAM;
+            ms.ID = (long)ParamDef.IDP_LIST_POWER_MONITOR;
             // Pressing F4 puts the instrument in monitor mode as the power monitor menu opens.
-            ms.Obj = (long)OSAConstDef.OPT_MODE.RPN_MONI; //Monitor;
+            ms.Obj = (long)OnOffSwitch.SwOn; //Monitor;
             this.SaPlatform.SendToDocument(ms);
         }
 
@@ -195,14 +195,14 @@ namespace OsaView
             if (this.Button4.Enabled && ViewParamLib.GetInstance().IsApplicationOn())
             {
                 this.Button4.Enabled = false;
-                this.Button4.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.POWER_MONITOR_ENABLE_ERR);
+                this.Button4.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0221);
             }
         }
 
         private void OnChangeExtTriggerSwitch(long Id, object newvalue)
         {
             // Any value other than ON, including OFF, counts as switched off.
-            if ((long)newvalue == (long)OSAConstDef.EXT_TRIG_SWITCH.ON)
+            if ((long)newvalue == (long)OnOffSwitch.SwOn)
             {
                 m_bExtTriggerSwitch = true;
             }
@@ -226,7 +226,7 @@ namespace OsaView
             {
                 // Shows the delay to microseconds, with a space after the third decimal; for
                 // example 0.0012345 shows as "0.001 235s".
-                string strTemp = String.Format("{0:0.000 000}s",paramLib.GetParamDouble(ParamDef.EXT_TRG));
+                string strTemp = String.Format("{0:0.000 000}s",paramLib.GetParamDouble(ParamDef.IDP_NUM_COND_TRACE_EXT_TRIG_TIME));
                 Button2.ButtonText = "Ext. Trigger\nDelay\n" +strTemp;
                 return;
             }
@@ -263,10 +263,10 @@ namespace OsaView
 
             if (menuArray != null && paramArray != null)
             {
-                Button1 = new ButtonInfo("Wavelength", ButtonType.menulink, menuArray[LoadMenuInfo.WAVE_LEN]);
-                Button7 = new ButtonInfo("Off", ButtonType.basic);
-                Button8 = new ButtonInfo("Back", ButtonType.back);
-                BackMenu = menuArray[LoadMenuInfo.MEASURE_MODE];
+                Button1 = new ButtonInfo("Wavelength", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_PWRMON_WL]);
+                Button7 = new ButtonInfo("Off", ButtonType.BUTTON_TYPE_NON);
+                Button8 = new ButtonInfo("Back", ButtonType.BUTTON_TYPE_NON);
+                BackMenu = menuArray[(int)OSA_Menu.MENU_MEASUREMODE];
             }
         }
 
@@ -278,11 +278,11 @@ namespace OsaView
             base.OnFunctionButton7_Down();
 
             DocMsg ms = new DocMsg();
-            ms.SaDocMsgKind = DocMsgKind.PARAMETER;
-            ms.Type = DocMsgType.SET_PARAMETER_VALUE;
-            ms.ID = DefaultInfo.PID_OPT_MODE;
+            ms.SaDocMsgKind = DocMsgKind.SETUP;
+            ms.Type = DocMsgType.SETUP_CHG_PARAM;
+            ms.ID = (long)ParamDef.IDP_LIST_POWER_MONITOR;
             // Off puts the instrument back in normal measurement mode before returning.
-            ms.Obj = (long)OSAConstDef.OPT_MODE.MEAS;
+            ms.Obj = (long)OnOffSwitch.SwOff;
             this.SaPlatform.SendToDocument(ms);
             // The back menu is loaded after the mode message is sent, so the menu appears with the
             // mode already changed.
@@ -328,16 +328,16 @@ namespace OsaView
             if (menuArray != null && paramArray != null)
             {
                 // Four preset choices of the center wavelength list, indexes 0 to 3.
-                Button1 = new ButtonInfo(paramArray[DefaultInfo.PID_CENTER_WL],
-                    ButtonType.chlistselect, 0);
-                Button2 = new ButtonInfo(paramArray[DefaultInfo.PID_CENTER_WL],
-                    ButtonType.chlistselect, 1);
-                Button3 = new ButtonInfo(paramArray[DefaultInfo.PID_CENTER_WL],
-                    ButtonType.chlistselect, 2);
-                Button4 = new ButtonInfo(paramArray[DefaultInfo.PID_CENTER_WL],
-                    ButtonType.chlistselect, 3);
-                Button8 = new ButtonInfo("Back", ButtonType.back);
-                BackMenu = menuArray[LoadMenuInfo.PWR_MONITOR];
+                Button1 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_POWER_MONITOR_WAVELENGTH],
+                    ButtonType.BUTTON_TYPE_RADIO, 0);
+                Button2 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_POWER_MONITOR_WAVELENGTH],
+                    ButtonType.BUTTON_TYPE_RADIO, 1);
+                Button3 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_POWER_MONITOR_WAVELENGTH],
+                    ButtonType.BUTTON_TYPE_RADIO, 2);
+                Button4 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_POWER_MONITOR_WAVELENGTH],
+                    ButtonType.BUTTON_TYPE_RADIO, 3);
+                Button8 = new ButtonInfo("Back", ButtonType.BUTTON_TYPE_NON);
+                BackMenu = menuArray[(int)OSA_Menu.MENU_POWER_MONI];
             }
         }
 
@@ -355,11 +355,11 @@ namespace OsaView
             // leave this menu open.
             switch (FKey)
             {
-                case (int)FunctionKey.F1:
-                case (int)FunctionKey.F2:
-                case (int)FunctionKey.F3:
-                case (int)FunctionKey.F4:
-                case (int)FunctionKey.F8:
+                case MENUKEYINFO.Functionkey1:
+                case MENUKEYINFO.Functionkey2:
+                case MENUKEYINFO.Functionkey3:
+                case MENUKEYINFO.Functionkey4:
+                case MENUKEYINFO.Functionkey8:
                     this.SaPlatform.LoadMenu(BackMenu);
                     break;
                 default:
@@ -397,15 +397,15 @@ namespace OsaView
             if (menuArray != null && paramArray != null)
             {
                 // Each button picks one measurement phase, and the choice list value is its index.
-                Button1 = new ButtonInfo(paramArray[DefaultInfo.PID_MEAS_PHASE], ButtonType.chlistselect, (long)OSAConstDef.MEAS_PHASE.MEAS_PHASE);
-                Button2 = new ButtonInfo(paramArray[DefaultInfo.PID_MEAS_PHASE], ButtonType.chlistselect, (long)OSAConstDef.MEAS_PHASE.PASS_PHASE);
-                Button3 = new ButtonInfo(paramArray[DefaultInfo.PID_MEAS_PHASE], ButtonType.chlistselect, (long)OSAConstDef.MEAS_PHASE.ANALYSIS);
-                Button4 = new ButtonInfo(paramArray[DefaultInfo.PID_MEAS_PHASE], ButtonType.chlistselect, (long)OSAConstDef.MEAS_PHASE.POLAR);
-                Button5 = new ButtonInfo(paramArray[DefaultInfo.PID_MEAS_PHASE], ButtonType.chlistselect, (long)OSAConstDef.MEAS_PHASE.SLD_ABS_PWR);
-                Button6 = new ButtonInfo(paramArray[DefaultInfo.PID_MEAS_PHASE], ButtonType.chlistselect, (long)OSAConstDef.MEAS_PHASE.MEAS_OFFSET);
-                Button7 = new ButtonInfo(paramArray[DefaultInfo.PID_MEAS_PHASE], ButtonType.chlistselect, 7);
+                Button1 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_MEAS_PHASE], ButtonType.BUTTON_TYPE_RADIO, (long)MeasPhaseList.Stop_Measure);
+                Button2 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_MEAS_PHASE], ButtonType.BUTTON_TYPE_RADIO, (long)MeasPhaseList.Single_Measure);
+                Button3 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_MEAS_PHASE], ButtonType.BUTTON_TYPE_RADIO, (long)MeasPhaseList.Repeat_Measure);
+                Button4 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_MEAS_PHASE], ButtonType.BUTTON_TYPE_RADIO, (long)MeasPhaseList.Calibration);
+                Button5 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_MEAS_PHASE], ButtonType.BUTTON_TYPE_RADIO, (long)MeasPhaseList.Auto_Measure);
+                Button6 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_MEAS_PHASE], ButtonType.BUTTON_TYPE_RADIO, (long)MeasPhaseList.Interval);
+                Button7 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_MEAS_PHASE], ButtonType.BUTTON_TYPE_RADIO, 7);
                 // Any choice returns to the test menu.
-                BackMenu = menuArray[LoadMenuInfo.LOAD_TEST];
+                BackMenu = menuArray[(int)OSA_Menu.MENU_TEST];
             }
         }
 
@@ -422,13 +422,13 @@ namespace OsaView
             // Every phase button returns at once after the base has applied the choice.
             switch (FKey)
             {
-                case (int)FunctionKey.F1:
-                case (int)FunctionKey.F2:
-                case (int)FunctionKey.F3:
-                case (int)FunctionKey.F4:
-                case (int)FunctionKey.F5:
-                case (int)FunctionKey.F6:
-                case (int)FunctionKey.F7:
+                case MENUKEYINFO.Functionkey1:
+                case MENUKEYINFO.Functionkey2:
+                case MENUKEYINFO.Functionkey3:
+                case MENUKEYINFO.Functionkey4:
+                case MENUKEYINFO.Functionkey5:
+                case MENUKEYINFO.Functionkey6:
+                case MENUKEYINFO.Functionkey7:
                     this.SaPlatform.LoadMenu(BackMenu);
                     break;
                 default:
@@ -465,15 +465,15 @@ namespace OsaView
 
             if (menuArray != null && paramArray != null)
             {
-                Button1 = new ButtonInfo("Start",ButtonType.basic);
+                Button1 = new ButtonInfo("Start",ButtonType.BUTTON_TYPE_NON);
                 // Shows the current phase and links to the phase list.
-                Button2 = new ButtonInfo(paramArray[DefaultInfo.PID_MEAS_PHASE],
-                                ButtonType.menulink, menuArray[LoadMenuInfo.LOAD_TEST_PHASE]);
-                Button3 = new ButtonInfo("TraceTest",ButtonType.basic);
-                Button4 = new ButtonInfo("AnalysisTest", ButtonType.basic);
-                Button5 = new ButtonInfo("TestSave", ButtonType.menulink, menuArray[LoadMenuInfo.SAVE_SELECT_TEST]);
-                Button6 = new ButtonInfo("TestRecall", ButtonType.menulink, menuArray[LoadMenuInfo.RECALL_SELECT_TEST]);
-                Button7 = new ButtonInfo("AppliTest", ButtonType.basic);
+                Button2 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_MEAS_PHASE],
+                                ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_MEASURE_PHASE]);
+                Button3 = new ButtonInfo("TraceTest",ButtonType.BUTTON_TYPE_NON);
+                Button4 = new ButtonInfo("AnalysisTest", ButtonType.BUTTON_TYPE_NON);
+                Button5 = new ButtonInfo("TestSave", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_SAVE]);
+                Button6 = new ButtonInfo("TestRecall", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_RECALL]);
+                Button7 = new ButtonInfo("AppliTest", ButtonType.BUTTON_TYPE_NON);
             }
         }
     }

@@ -35,21 +35,21 @@ namespace OsaView
 
             if (menuArray != null && paramArray != null)
             {
-                Button1 = new ButtonInfo("Peak\nSearch", ButtonType.basic);
-                Button2 = new ButtonInfo("Dip\nSearch", ButtonType.basic);
-                Button3 = new ButtonInfo("Off", ButtonType.basic);
-                Button4 = new ButtonInfo("Next", ButtonType.basic);
-                Button5 = new ButtonInfo("Last", ButtonType.basic);
-                Button6 = new ButtonInfo("Left", ButtonType.basic);
-                Button7 = new ButtonInfo("Right", ButtonType.basic);
-                Button8 = new ButtonInfo("More 1/2", ButtonType.menulink, menuArray[LoadMenuInfo.PEAKDIP2]);
+                Button1 = new ButtonInfo("Peak\nSearch", ButtonType.BUTTON_TYPE_NON);
+                Button2 = new ButtonInfo("Dip\nSearch", ButtonType.BUTTON_TYPE_NON);
+                Button3 = new ButtonInfo("Off", ButtonType.BUTTON_TYPE_NON);
+                Button4 = new ButtonInfo("Next", ButtonType.BUTTON_TYPE_NON);
+                Button5 = new ButtonInfo("Last", ButtonType.BUTTON_TYPE_NON);
+                Button6 = new ButtonInfo("Left", ButtonType.BUTTON_TYPE_NON);
+                Button7 = new ButtonInfo("Right", ButtonType.BUTTON_TYPE_NON);
+                Button8 = new ButtonInfo("More 1/2", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_PEAKDIP2]);
 
                 // Message shown when Off is disabled, that is when no search is active.
-                Button3.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.NEXT_PEAK_SEARCH_ON_ERR);
+                Button3.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0227);
 
                 // A change of search type reruns the enabling, so Off becomes usable once a search
                 // is active.
-                paramArray[DefaultInfo.PID_PD_SEARCH].AddAfterNotification(new AfterFuncDelegate(OnChangeSearchType));
+                paramArray[(long)ParamDef.IDP_LIST_SEARCH_TYPE].AddAfterNotification(new AfterFuncDelegate(OnChangeSearchType));
             }
         }
 
@@ -65,32 +65,32 @@ namespace OsaView
             DocMsg ms = new DocMsg();
             ms.SaDocMsgKind = DocMsgKind.CONTROL;
             // Most keys send a search command that differs only by ID.
-            ms.Type = DocMsgType.SEARCH_PEAKDIP;
+            ms.Type = (DocMsgType)OSADocMsgAppCtrl_Type.OSA_CTRL_SEARCH;
 
             switch (FKey)
             {
-                case (int)FunctionKey.F1:
-                    ms.ID = DefaultInfo.PID_P_SEARCH;
+                case MENUKEYINFO.Functionkey1:
+                    ms.ID = (long)OSADocCtrlMsg_ID.PEAK_SEARCH;
                     break;
-                case (int)FunctionKey.F2:
-                    ms.ID = DefaultInfo.PID_DIP_SEARCH;
+                case MENUKEYINFO.Functionkey2:
+                    ms.ID = (long)OSADocCtrlMsg_ID.DIP_SEARCH;
                     break;
-                case (int)FunctionKey.F3:
+                case MENUKEYINFO.Functionkey3:
                     // Off is sent as a measurement setting message, not a search command, and
                     // keeps the ID it started with.
-                    ms.Type = DocMsgType.MEAS_SET;
+                    ms.Type = (DocMsgType)OSADocMsgAppCtrl_Type.OSA_CTRL_PEAK_SEARCH_OFF;
                     break;
-                case (int)FunctionKey.F4:
-                    ms.ID = DefaultInfo.PID_NEXT;
+                case MENUKEYINFO.Functionkey4:
+                    ms.ID = (long)OSADocCtrlMsg_ID.NEXT_SEARCH;
                     break;
-                case (int)FunctionKey.F5:
-                    ms.ID = DefaultInfo.PID_LAST;
+                case MENUKEYINFO.Functionkey5:
+                    ms.ID = (long)OSADocCtrlMsg_ID.LAST_SEARCH;
                     break;
-                case (int)FunctionKey.F6:
-                    ms.ID = DefaultInfo.PID_LEFT;
+                case MENUKEYINFO.Functionkey6:
+                    ms.ID = (long)OSADocCtrlMsg_ID.LEFT_SEARCH;
                     break;
-                case (int)FunctionKey.F7:
-                    ms.ID = DefaultInfo.PID_RIGHT;
+                case MENUKEYINFO.Functionkey7:
+                    ms.ID = (long)OSADocCtrlMsg_ID.RIGHT_SEARCH;
                     break;
                 default:
                     // Keys with no search action send nothing.
@@ -135,8 +135,8 @@ namespace OsaView
             }
 
             //------------------------------------------------------
-            if (ViewParamLib.GetInstance().GetValueTraceDisplay(TraceIndex.ANY)
-                == (long)OSAConstDef.TRACE_DISPLAY.OFF)
+            if (ViewParamLib.GetInstance().GetValueTraceDisplay(TraceIndex.Active)
+                == (long)OnOffSwitch.SwOff)
             {
                 Button1.Enabled = false;
                 Button2.Enabled = false;
@@ -147,7 +147,7 @@ namespace OsaView
                 Button7.Enabled = false;
                 Button8.Enabled = false;
 
-                string tmpStr = ErrorControl.GetErrorMessage(OSA_ErrorCode.TRACE_DISP_OFF_ERR);
+                string tmpStr = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0239);
                 Button1.ErrorMessage = tmpStr;
                 Button2.ErrorMessage = tmpStr;
                 Button3.ErrorMessage = tmpStr;
@@ -169,8 +169,8 @@ namespace OsaView
             Button7.Enabled = true;                           //Rightボタン
             Button8.Enabled = true;                           //More1/2ボタン
             // Off is only usable while a peak or dip search is active.
-            if (ViewParamLib.GetInstance().GetParamValue(ParamDef.PD_SEARCH)
-                != (long)OSAConstDef.PEAK_DIP_SEARCH.OFF)
+            if (ViewParamLib.GetInstance().GetParamValue(ParamDef.IDP_LIST_SEARCH_TYPE)
+                != (long)PeakDipList.off)
             {
                 Button3.Enabled = true;                       //Offボタン
             }
@@ -178,7 +178,7 @@ namespace OsaView
             {
                 Button3.Enabled = false;   //Offボタン
             }
-            Button3.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.NEXT_PEAK_SEARCH_ON_ERR);
+            Button3.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0227);
         }
     }
 
@@ -215,18 +215,18 @@ namespace OsaView
 
             if (menuArray != null && paramArray != null)
             {
-                Button1 = new ButtonInfo(paramArray[DefaultInfo.PID_SRC_RESOLN], ButtonType.changer);
-                Button2 = new ButtonInfo(paramArray[DefaultInfo.PID_PD_THRESH], ButtonType.numset);
+                Button1 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_SEARCH_THRESHOLD_SWITCH], ButtonType.BUTTON_TYPE_TOGGLE);
+                Button2 = new ButtonInfo(paramArray[(long)ParamDef.IDP_NUM_SEARCH_THRESHOLD], ButtonType.BUTTON_TYPE_ENTRY);
                 // The fixed text replaces the parameter's own label.
                 Button2.ButtonText = "Search\nThreshold";
-                Button4 = new ButtonInfo(paramArray[DefaultInfo.PID_COMPENSATION], ButtonType.changer);
-                Button8 = new ButtonInfo("More 2/2", ButtonType.menulink, menuArray[LoadMenuInfo.PEAKDIP]);
+                Button4 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_PEAK_TO_PEAK], ButtonType.BUTTON_TYPE_TOGGLE);
+                Button8 = new ButtonInfo("More 2/2", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_PEAKDIP]);
 
-                Button2.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.PD_SEARCH_RESO_ACUIT_ERR);
+                Button2.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0247);
 
                 // Turning search resolution on or off decides whether the threshold can be
                 // entered.
-                paramArray[DefaultInfo.PID_SRC_RESOLN].AddAfterNotification(new AfterFuncDelegate(OnChangeSearchResoSw));
+                paramArray[(long)ParamDef.IDP_LIST_SEARCH_THRESHOLD_SWITCH].AddAfterNotification(new AfterFuncDelegate(OnChangeSearchResoSw));
             }
         }
 
@@ -242,7 +242,7 @@ namespace OsaView
 
             // When the common PDSearch check leaves buttons usable, threshold entry is brought
             // into line with the current resolution setting.
-            if (!this.SetAllButtonEnabled(CheckType.PDSearch))
+            if (!this.SetAllButtonEnabled(CheckType.PwrMonAutoMeasCal))
             {
                 OnChangeSearchResoSw(0, null);
             }
@@ -257,7 +257,7 @@ namespace OsaView
         {
             // The threshold entry is only usable with search resolution ON; any other value
             // disables it.
-            if (m_ParamLib.GetParamValue(ParamDef.SRC_RESOLN) == (long)OSAConstDef.PD_SEARCH_RESO.ON)
+            if (m_ParamLib.GetParamValue(ParamDef.IDP_LIST_SEARCH_THRESHOLD_SWITCH) == (long)AutManList.PMD_Manual)
             {
                 Button2.ButtonParameter.Enabled = true;
             }
@@ -314,15 +314,15 @@ namespace OsaView
             }
 
             //------------------------------------------------------
-            if (ViewParamLib.GetInstance().GetValueTraceDisplay(TraceIndex.ANY)
-                == (long)OSAConstDef.TRACE_DISPLAY.OFF)
+            if (ViewParamLib.GetInstance().GetValueTraceDisplay(TraceIndex.Active)
+                == (long)OnOffSwitch.SwOff)
             {
                 Button1.Enabled = false;
                 Button2.Enabled = false;
                 Button4.Enabled = false;
                 Button8.Enabled = false;
  
-                string tmpStr = ErrorControl.GetErrorMessage(OSA_ErrorCode.TRACE_DISP_OFF_ERR);
+                string tmpStr = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0239);
                 Button1.ErrorMessage = tmpStr;
                 Button2.ErrorMessage = tmpStr;
                 Button4.ErrorMessage = tmpStr;
@@ -337,7 +337,7 @@ namespace OsaView
             Button4.Enabled = true;                           //[除去半値幅]本体側操作可能   
             Button8.Enabled = true;
             
-            Button2.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.PD_SEARCH_RESO_ACUIT_ERR); ;
+            Button2.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0247); ;
         }
     }
 
@@ -356,12 +356,12 @@ namespace OsaView
             // Removed from the inherited menu; Back is added instead.
             Button5 = null;
             Button6 = null;
-            Button8 = new ButtonInfo("Back", ButtonType.back);
+            Button8 = new ButtonInfo("Back", ButtonType.BUTTON_TYPE_NON);
             // Shown when Button1 is disabled in polar phase.
-            Button1.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.POLAR_NOT_SUPPORT1);
+            Button1.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0216);
 
             // Watched here in the constructor, because this class has no Initialize of its own.
-            paramArray[DefaultInfo.PID_PHASE].AddAfterNotification(new AfterFuncDelegate(OnChangeMeasurePhase));
+            paramArray[(long)ParamDef.IDP_LIST_MEAS_PHASE].AddAfterNotification(new AfterFuncDelegate(OnChangeMeasurePhase));
         }
 
         /// <summary>
@@ -385,7 +385,7 @@ namespace OsaView
             long valPhase = (long)newvalue;
 
             // Only the polar phase disables the button; every other phase enables it again.
-            if (valPhase == (long)OSAConstDef.MEAS_PHASE.POLAR)
+            if (valPhase == (long)MeasPhaseList.Calibration)
             {
                 enable = false;
             }
@@ -422,9 +422,9 @@ namespace OsaView
 
             if (menuArray != null && paramArray != null)
             {
-                Button1 = new ButtonInfo(paramArray[DefaultInfo.PID_AVG], ButtonType.chlistselect, (long)OSAConstDef.AVG.STAT);
-                Button2 = new ButtonInfo(paramArray[DefaultInfo.PID_AVG], ButtonType.chlistselect, (long)OSAConstDef.AVG.AVG);
-                BackMenu = menuArray[LoadMenuInfo.AVG_STAT];
+                Button1 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_COND_POINT_AVERAGE_AREA], ButtonType.BUTTON_TYPE_RADIO, (long)OnOffSwitch.SwOff);
+                Button2 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_COND_POINT_AVERAGE_AREA], ButtonType.BUTTON_TYPE_RADIO, (long)OnOffSwitch.SwOn);
+                BackMenu = menuArray[(int)OSA_Menu.MENU_RESVBWAVG];
             }
         }
 
@@ -455,8 +455,8 @@ namespace OsaView
             // Picking either averaging mode returns to the back menu.
             switch (FKey)
             {
-                case (int)FunctionKey.F1:
-                case (int)FunctionKey.F2:
+                case MENUKEYINFO.Functionkey1:
+                case MENUKEYINFO.Functionkey2:
                     this.SaPlatform.LoadMenu(BackMenu);
                     break;
                 default:
@@ -495,21 +495,21 @@ namespace OsaView
             if (menuArray != null && paramArray != null)
             {
                 // The first six points choices, indexes 0 to 5; page 2 holds 6 to 9.
-                Button1 = new ButtonInfo(paramArray[DefaultInfo.PID_POINTS],
-                    ButtonType.chlistselect, 0);
-                Button2 = new ButtonInfo(paramArray[DefaultInfo.PID_POINTS],
-                    ButtonType.chlistselect, 1);
-                Button3 = new ButtonInfo(paramArray[DefaultInfo.PID_POINTS],
-                    ButtonType.chlistselect, 2);
-                Button4 = new ButtonInfo(paramArray[DefaultInfo.PID_POINTS],
-                    ButtonType.chlistselect, 3);
-                Button5 = new ButtonInfo(paramArray[DefaultInfo.PID_POINTS],
-                    ButtonType.chlistselect, 4);
-                Button6 = new ButtonInfo(paramArray[DefaultInfo.PID_POINTS],
-                    ButtonType.chlistselect, 5);
+                Button1 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_COND_SAMPLING_POINTS],
+                    ButtonType.BUTTON_TYPE_RADIO, 0);
+                Button2 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_COND_SAMPLING_POINTS],
+                    ButtonType.BUTTON_TYPE_RADIO, 1);
+                Button3 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_COND_SAMPLING_POINTS],
+                    ButtonType.BUTTON_TYPE_RADIO, 2);
+                Button4 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_COND_SAMPLING_POINTS],
+                    ButtonType.BUTTON_TYPE_RADIO, 3);
+                Button5 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_COND_SAMPLING_POINTS],
+                    ButtonType.BUTTON_TYPE_RADIO, 4);
+                Button6 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_COND_SAMPLING_POINTS],
+                    ButtonType.BUTTON_TYPE_RADIO, 5);
 
-                NextMenu = menuArray[LoadMenuInfo.POINTS2];
-                BackMenu = menuArray[LoadMenuInfo.AVG_STAT];
+                NextMenu = menuArray[(int)OSA_Menu.MENU_POINTS_2];
+                BackMenu = menuArray[(int)OSA_Menu.MENU_RESVBWAVG];
 
                 // Each choice reruns the base's parameter enabling check.
                 Button1.AddNotification(new BtnDelegate(this.ParameterSetEnable));
@@ -568,17 +568,17 @@ namespace OsaView
 
             if (menuArray != null && paramArray != null)
             {
-                Button1 = new ButtonInfo(paramArray[DefaultInfo.PID_POINTS],
-                    ButtonType.chlistselect, 6);
-                Button2 = new ButtonInfo(paramArray[DefaultInfo.PID_POINTS],
-                    ButtonType.chlistselect, 7);
-                Button3 = new ButtonInfo(paramArray[DefaultInfo.PID_POINTS],
-                    ButtonType.chlistselect, 8);
-                Button4 = new ButtonInfo(paramArray[DefaultInfo.PID_POINTS],
-                    ButtonType.chlistselect, 9);
+                Button1 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_COND_SAMPLING_POINTS],
+                    ButtonType.BUTTON_TYPE_RADIO, 6);
+                Button2 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_COND_SAMPLING_POINTS],
+                    ButtonType.BUTTON_TYPE_RADIO, 7);
+                Button3 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_COND_SAMPLING_POINTS],
+                    ButtonType.BUTTON_TYPE_RADIO, 8);
+                Button4 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_COND_SAMPLING_POINTS],
+                    ButtonType.BUTTON_TYPE_RADIO, 9);
 
-                NextMenu = menuArray[LoadMenuInfo.POINTS1];
-                BackMenu = menuArray[LoadMenuInfo.AVG_STAT];
+                NextMenu = menuArray[(int)OSA_Menu.MENU_POINTS_1];
+                BackMenu = menuArray[(int)OSA_Menu.MENU_RESVBWAVG];
 
                 Button1.AddNotification(new BtnDelegate(this.ParameterSetEnable));
                 Button2.AddNotification(new BtnDelegate(this.ParameterSetEnable));

@@ -41,9 +41,9 @@ namespace OsaView
             this.PageNo = 1;
             this.PageMax = 1;
             m_ParamLib = ViewParamLib.GetInstance();
-            m_docmsg.SaDocMsgKind = AppMainPlatform.DocMsgKind.VIEW_TO_DOC;
-            m_docmsg.Type = AppMainPlatform.DocMsgType.PARAM_BASE;
-            m_docmsg.ID = (long)ParamDef.ANAL_TYPE;
+            m_docmsg.SaDocMsgKind = AppMainPlatform.DocMsgKind.SETUP;
+            m_docmsg.Type = AppMainPlatform.DocMsgType.SETUP_CHG_PARAM;
+            m_docmsg.ID = (long)ParamDef.IDP_LIST_ANAL_TYPE;
         }
 
         /// <summary>
@@ -57,31 +57,31 @@ namespace OsaView
             if (menuArray != null && paramArray != null)
             {
                 // ファンクションボタン登録 
-                this.Button1 = new AppMainPlatform.ButtonInfo(paramArray[(int)ParamDef.ANAL_THRESHOLD_LEVEL], AppMainPlatform.ButtonType.INNERVIEWPARAM);
-                this.Button2 = new AppMainPlatform.ButtonInfo(paramArray[(int)ParamDef.ANAL_NDB_LEVEL], AppMainPlatform.ButtonType.INNERVIEWPARAM);
-                this.Button3 = new AppMainPlatform.ButtonInfo(SMSR, AppMainPlatform.ButtonType.SUB, menuArray[(int)OSA_Menu.MENU_SMSR_SIDE_MODE]);
-                this.Button4 = new AppMainPlatform.ButtonInfo(paramArray[(int)ParamDef.ANAL_ENV_PHNS], AppMainPlatform.ButtonType.INNERVIEWPARAM);
-                this.Button5 = new AppMainPlatform.ButtonInfo(paramArray[(int)ParamDef.RMS_K_SIGMA], AppMainPlatform.ButtonType.VIEWPARAM);
-                this.Button6 = new AppMainPlatform.ButtonInfo("Spectrum\nPower", AppMainPlatform.ButtonType.FUNCTION);
-                this.Button7 = new AppMainPlatform.ButtonInfo("Off", AppMainPlatform.ButtonType.FUNCTION);
+                this.Button1 = new AppMainPlatform.ButtonInfo(paramArray[(int)ParamDef.IDP_NUM_ANAL_THRESHOLD_CUT_LEVEL], AppMainPlatform.ButtonType.BUTTON_TYPE_ENTRY);
+                this.Button2 = new AppMainPlatform.ButtonInfo(paramArray[(int)ParamDef.IDP_NUM_ANAL_NDB_LOSS_LEVEL], AppMainPlatform.ButtonType.BUTTON_TYPE_ENTRY);
+                this.Button3 = new AppMainPlatform.ButtonInfo(SMSR, AppMainPlatform.ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_SIDE_MODE]);
+                this.Button4 = new AppMainPlatform.ButtonInfo(paramArray[(int)ParamDef.IDP_NUM_ANAL_ENVELOPE_CUT_LEVEL], AppMainPlatform.ButtonType.BUTTON_TYPE_ENTRY);
+                this.Button5 = new AppMainPlatform.ButtonInfo(paramArray[(int)ParamDef.IDP_NUM_ANAL_RMS_K_SIGMA], AppMainPlatform.ButtonType.BUTTON_TYPE_NON);
+                this.Button6 = new AppMainPlatform.ButtonInfo("Spectrum\nPower", AppMainPlatform.ButtonType.BUTTON_TYPE_NON);
+                this.Button7 = new AppMainPlatform.ButtonInfo("Off", AppMainPlatform.ButtonType.BUTTON_TYPE_NON);
                 // 押下時に呼ぶメニュー設定 
-                m_ThresholdMenu = menuArray[(int)OSA_Menu.MENU_THRESHOLD];
-                m_ndBMenu = menuArray[(int)OSA_Menu.MENU_NDB];
-                m_EnvMenu = menuArray[(int)OSA_Menu.MENU_ENV_PHNS];
-                m_RMSMenu = menuArray[(int)OSA_Menu.MENU_RMS];
+                m_ThresholdMenu = menuArray[(int)OSA_Menu.MENU_THRESH_CUTLEVEL];
+                m_ndBMenu = menuArray[(int)OSA_Menu.MENU_NDB_WIDTH];
+                m_EnvMenu = menuArray[(int)OSA_Menu.MENU_ENV_CUTLEVEL];
+                m_RMSMenu = menuArray[(int)OSA_Menu.MENU_SIGMA];
                 // RMSのパラメータ 
-                m_kParam = paramArray[(int)ParamDef.RMS_K_SIGMA];
+                m_kParam = paramArray[(int)ParamDef.IDP_NUM_ANAL_RMS_K_SIGMA];
                 // Registering the notification keeps the RMS button caption in step with later k·σ
                 // changes; the direct call below fills the caption once at startup, since no
                 // notification has fired yet.
-                paramArray[(int)ParamDef.RMS_K_SIGMA].AddAfterNotification(SetKSigmaText);
+                paramArray[(int)ParamDef.IDP_NUM_ANAL_RMS_K_SIGMA].AddAfterNotification(SetKSigmaText);
                 // The arguments are ignored; the caption is read back from ViewParamLib, so
                 // passing 0 and null is enough.
                 SetKSigmaText(0, null);
-                paramArray[(int)ParamDef.SMSR_SIDE_MODE].AddAfterNotification(SetSMSRText);
+                paramArray[(int)ParamDef.IDP_LIST_ANAL_SMSR_SIDE_MODE].AddAfterNotification(SetSMSRText);
                 // BaseValue is cast to long inside SetSMSRText, so the side mode parameter must
                 // hold a boxed long or the cast throws.
-                SetSMSRText((int)ParamDef.SMSR_SIDE_MODE, ((ParamBaseView)paramArray[(int)ParamDef.SMSR_SIDE_MODE]).BaseValue);
+                SetSMSRText((int)ParamDef.IDP_LIST_ANAL_SMSR_SIDE_MODE, ((ParamBaseView)paramArray[(int)ParamDef.IDP_LIST_ANAL_SMSR_SIDE_MODE]).BaseValue);
             }
         }
 
@@ -105,7 +105,7 @@ namespace OsaView
                 // The submenu is loaded before the type change is sent, so the new menu is on
                 // screen when the document reacts.
                 SaPlatform.LoadMenu(m_ThresholdMenu);
-                SendMsgforAnalTypeChange((int)AnalysisType.ANAL_TYPE_THRESHOLD);
+                SendMsgforAnalTypeChange((int)AnalTypeList.Threshold);
             }
         }
 
@@ -117,7 +117,7 @@ namespace OsaView
             if (IsButtonEnabled(this.Button2))
             {
                 SaPlatform.LoadMenu(m_ndBMenu);
-                SendMsgforAnalTypeChange((int)AnalysisType.ANAL_TYPE_NDB);
+                SendMsgforAnalTypeChange((int)AnalTypeList.ndB_Loss);
             }
         }
 
@@ -129,7 +129,7 @@ namespace OsaView
             if (IsButtonEnabled(this.Button3))
             {
                 // メニュー呼び出しは行わない
-                SendMsgforAnalTypeChange((int)AnalysisType.ANAL_TYPE_SMSR);
+                SendMsgforAnalTypeChange((int)AnalTypeList.SMSR);
             }
         }
         /// <summary>
@@ -140,7 +140,7 @@ namespace OsaView
             if (IsButtonEnabled(this.Button4))
             {
                 SaPlatform.LoadMenu(m_EnvMenu);
-                SendMsgforAnalTypeChange((int)AnalysisType.ANAL_TYPE_METH_ENVPHNS);
+                SendMsgforAnalTypeChange((int)AnalTypeList.Envelope);
             }
         }
         /// <summary>
@@ -154,7 +154,7 @@ namespace OsaView
                 // Makes k·σ the current entry parameter so numeric input on the RMS menu edits
                 // that value.
                 SaPlatform.SaEntryInfo.SetCurrentParameter(m_kParam);
-                SendMsgforAnalTypeChange((int)AnalysisType.ANAL_TYPE_RMS);
+                SendMsgforAnalTypeChange((int)AnalTypeList.RMS);
             }
         }
         /// <summary>
@@ -165,7 +165,7 @@ namespace OsaView
             if (IsButtonEnabled(this.Button6))
             {
                 // Sprctrum Power モード
-                SendMsgforAnalTypeChange((int)AnalysisType.ANAL_TYPE_SPCTRMPOWER);
+                SendMsgforAnalTypeChange((int)AnalTypeList.Spectrum_Power);
             }
         }
         /// <summary>
@@ -176,7 +176,7 @@ namespace OsaView
             if (IsButtonEnabled(this.Button7))
             {
                 // OFF
-                SendMsgforAnalTypeChange((int)AnalysisType.ANAL_TYPE_OFF);
+                SendMsgforAnalTypeChange((int)AnalTypeList.Off);
             }
         }
 
@@ -192,13 +192,13 @@ namespace OsaView
             // empty second line.
             switch ((long)newvalue)
             {
-                case (long)SMSRSideMode.SMSR_SIDE_MODE_SECOND_PEAK: //  = 0,
+                case (long)SidModeList._2nd: //  = 0,
                     str = "2nd Peak";
                     break;
-                case (long)SMSRSideMode.SMSR_SIDE_MODE_LEFT:        //  = 1,
+                case (long)SidModeList.Left:        //  = 1,
                     str = "Left";
                     break;
-                case (long)SMSRSideMode.SMSR_SIDE_MODE_RIGHT:       //  = 2,
+                case (long)SidModeList.Right:       //  = 2,
                     str = "Right";
                     break;
             }
@@ -214,7 +214,7 @@ namespace OsaView
         private void SetKSigmaText(long Id, Object newvalue)
         {
             // RMS
-            String strRMS = "RMS" + "\n" + m_ParamLib.GetParamDouble(ParamDef.RMS_K_SIGMA).ToString("0.00") + ParamLib.SIGMA;
+            String strRMS = "RMS" + "\n" + m_ParamLib.GetParamDouble(ParamDef.IDP_NUM_ANAL_RMS_K_SIGMA).ToString("0.00") + ParamLib.SIGMA;
             // Example: a k·σ of 2.35 gives "RMS", a line break, then "2.35" followed by the sigma
             // symbol.
             this.Button5.ButtonText = strRMS;
@@ -243,7 +243,7 @@ namespace OsaView
             }
             // When the base check already disables everything for the unit, the normalize and
             // calculation checks are skipped.
-            if (SetAllButtonEnabled(CheckType.UNIT_BASE))
+            if (SetAllButtonEnabled(CheckType.PwrMonAutoMeasCal))
             {
                 return;
             }
@@ -252,7 +252,7 @@ namespace OsaView
             if (pLib.IsNormalize())
             {
                 // Spectrum Power Mode
-                this.Button6.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.ERR_CAL_NORMAL);
+                this.Button6.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0230);
                 // Only Spectrum Power is blocked while normalizing; the other buttons keep the
                 // state the base check left.
                 this.Button6.Enabled = false;
@@ -263,7 +263,7 @@ namespace OsaView
             // ACTトレース演算中 
             if (pLib.IsActTraceCalc())
             {
-                this.Button6.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.ERR_CAL_ACT_TRACE);
+                this.Button6.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0238);
                 this.Button6.Enabled = false;
                 return;
             }

@@ -25,11 +25,11 @@ namespace OsaView
             m_Events = events;
 
             m_docMsg = new DocMsg();
-            m_docMsg.SaDocMsgKind = DocMsgKind.VIEW_TO_DOC;
-            m_docMsg.Type = DocMsgType.PARAM_BASE;
-            // This ID differs from ANAL_TYPE used by MenuAnalysis; device tests and analysis
+            m_docMsg.SaDocMsgKind = DocMsgKind.SETUP;
+            m_docMsg.Type = DocMsgType.SETUP_CHG_PARAM;
+            // This ID differs from the analysis type used by MenuAnalysis; device tests and analysis
             // methods go to separate parameters.
-            m_docMsg.ID = (long)ParamDef.ANALTYPE;
+            m_docMsg.ID = (long)ParamDef.IDP_LIST_APP_TYPE;
         }
 
         /// <summary>
@@ -45,14 +45,14 @@ namespace OsaView
                 // メニュー
                 m_MenuArray = menuArray;
                 // ファンクションボタン登録 
-                this.Button1 = new AppMainPlatform.ButtonInfo("DFB-LD\nTest", AppMainPlatform.ButtonType.SUB, menuArray[(int)OSA_Menu.MENU_DFB_LD]);
-                this.Button2 = new AppMainPlatform.ButtonInfo("FP-LD\nTest", AppMainPlatform.ButtonType.SUB, menuArray[(int)OSA_Menu.MENU_FP_LD]);
-                this.Button3 = new AppMainPlatform.ButtonInfo("LED\nTest", AppMainPlatform.ButtonType.SUB, menuArray[(int)OSA_Menu.MENU_LED]);
-                this.Button4 = new AppMainPlatform.ButtonInfo("PMD\nTest", AppMainPlatform.ButtonType.SUB, menuArray[(int)OSA_Menu.MENU_PMD_EVAL]);
-                this.Button5 = new AppMainPlatform.ButtonInfo("WDM\nTest", AppMainPlatform.ButtonType.SUB, menuArray[(int)OSA_Menu.MENU_WDM_TRANS]);
-                this.Button6 = new AppMainPlatform.ButtonInfo("LD Module\nTest", AppMainPlatform.ButtonType.SUB, menuArray[(int)OSA_Menu.MENU_LD_MODULE]);
+                this.Button1 = new AppMainPlatform.ButtonInfo("DFB-LD\nTest", AppMainPlatform.ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_DFB_LD]);
+                this.Button2 = new AppMainPlatform.ButtonInfo("FP-LD\nTest", AppMainPlatform.ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_FP_LD]);
+                this.Button3 = new AppMainPlatform.ButtonInfo("LED\nTest", AppMainPlatform.ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_LED]);
+                this.Button4 = new AppMainPlatform.ButtonInfo("PMD\nTest", AppMainPlatform.ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_PMD]);
+                this.Button5 = new AppMainPlatform.ButtonInfo("WDM\nTest", AppMainPlatform.ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_WDM]);
+                this.Button6 = new AppMainPlatform.ButtonInfo("LD Module\nTest", AppMainPlatform.ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_LD_MODULE]);
                 // Button 7 pages to the second Application menu instead of choosing a test.
-                this.Button7 = new AppMainPlatform.ButtonInfo("More 1/2", AppMainPlatform.ButtonType.FUNCTION);
+                this.Button7 = new AppMainPlatform.ButtonInfo("More 1/2", AppMainPlatform.ButtonType.BUTTON_TYPE_NON);
                 // 押下時に呼ぶメニュー設定
                 this.NextMenu = menuArray[(int)OSA_Menu.MENU_APPLICATION2];
             }
@@ -81,37 +81,37 @@ namespace OsaView
                 case 1:
                     {
                         // DFB-LD
-                        m_docMsg.Obj = (long)AnalysisType.ANAL_TYPE_DFB;
+                        m_docMsg.Obj = (long)AppTypeList.DFB_LD_Test;
                         break;
                     }
                 case 2:
                     {
                         // FP-LD
-                        m_docMsg.Obj = (long)AnalysisType.ANAL_TYPE_FP;
+                        m_docMsg.Obj = (long)AppTypeList.FP_LD_Test;
                         break;
                     }
                 case 3:
                     {
                         // LED
-                        m_docMsg.Obj = (long)AnalysisType.ANAL_TYPE_LED;
+                        m_docMsg.Obj = (long)AppTypeList.LED_Test;
                         break;
                     }
                 case 4:
                     {
                         // PMD
-                        m_docMsg.Obj = (long)AnalysisType.ANAL_TYPE_PMD;
+                        m_docMsg.Obj = (long)AppTypeList.PMD_Test;
                         break;
                     }
                 case 5:
                     {
                         // WDM
-                        m_docMsg.Obj = (long)AnalysisType.ANAL_TYPE_WDM;
+                        m_docMsg.Obj = (long)AppTypeList.WDM_Test;
                         break;
                     }
                 case 6:
                     {
                         // LD Module
-                        m_docMsg.Obj = (long)AnalysisType.ANAL_TYPE_LD_MODULE;
+                        m_docMsg.Obj = (long)AppTypeList.LD_Test;
                         break;
                     }
                 case 7:
@@ -142,7 +142,7 @@ namespace OsaView
                 if (pLib.IsNormalize())
                 {
                     // “Normalizing”の表示をする 
-                    String strErr = OsaClassLibrary.ErrorControl.GetErrorMessage(OsaClassLibrary.OSA_ErrorCode.ERR_CAL_NORMAL);
+                    String strErr = OsaClassLibrary.ErrorControl.GetErrorMessage(OsaClassLibrary.OSA_ErrorCode.Error_0230);
                     this.Button1.ErrorMessage = strErr;
                     this.Button2.ErrorMessage = strErr;
                     this.Button3.ErrorMessage = strErr;
@@ -153,9 +153,9 @@ namespace OsaView
                     bSetEnabled6 = false;
                 }
                 // ACTトレース演算中にAct選択を行った場合
-                if ((long)pLib.GetValueTraceType(OsaClassLibrary.TraceIndex.ACT) == (long)TraceProcType.CALC)
+                if ((long)pLib.GetValueTraceType(OsaClassLibrary.TraceIndex.Active) == (long)TraceTypeList.Calculate)
                 {
-                    String strErr = OsaClassLibrary.ErrorControl.GetErrorMessage(OsaClassLibrary.OSA_ErrorCode.ERR_CAL_ACT_TRACE);
+                    String strErr = OsaClassLibrary.ErrorControl.GetErrorMessage(OsaClassLibrary.OSA_ErrorCode.Error_0238);
                     this.Button1.ErrorMessage = strErr;
                     this.Button2.ErrorMessage = strErr;
                     this.Button3.ErrorMessage = strErr;

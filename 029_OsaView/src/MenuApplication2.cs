@@ -25,9 +25,9 @@ namespace OsaView
             m_Events = events;
 
             m_docMsg = new DocMsg();
-            m_docMsg.SaDocMsgKind = DocMsgKind.VIEW_TO_DOC;
-            m_docMsg.Type = DocMsgType.PARAM_BASE;
-            m_docMsg.ID = (long)ParamDef.ANALTYPE;
+            m_docMsg.SaDocMsgKind = DocMsgKind.SETUP;
+            m_docMsg.Type = DocMsgType.SETUP_CHG_PARAM;
+            m_docMsg.ID = (long)ParamDef.IDP_LIST_APP_TYPE;
         }
 
         /// <summary>
@@ -43,18 +43,18 @@ namespace OsaView
                 // メニュー
                 m_MenuArray = menuArray;
                 // ファンクションボタン登録 
-                this.Button1 = new AppMainPlatform.ButtonInfo("Opt Amp\nTest", AppMainPlatform.ButtonType.SUB, menuArray[(int)OSA_Menu.MENU_OPT_AMP_TRANS]);
+                this.Button1 = new AppMainPlatform.ButtonInfo("Opt Amp\nTest", AppMainPlatform.ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_OPTAMP1]);
                 // The notification always returns false, so the Opt Amp selection is held back
                 // until the confirm dialog answers.
                 this.Button1.AddNotification(this.OnCheckOptAmpCond);
 
-                this.Button2 = new AppMainPlatform.ButtonInfo("Opt Amp\n(Multi Channel)\nTest", AppMainPlatform.ButtonType.SUB, menuArray[(int)OSA_Menu.MENU_OPT_AMP_MULTI_TRANS]);
+                this.Button2 = new AppMainPlatform.ButtonInfo("Opt Amp\n(Multi Channel)\nTest", AppMainPlatform.ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_OAMP_MLT1]);
                 // Same confirm step for the multi channel test; the menu and type change only
                 // happen on OK.
                 this.Button2.AddNotification(this.OnCheckOptAmpMultiCond);
 
-                this.Button3 = new AppMainPlatform.ButtonInfo("WDM Filter\nTest", AppMainPlatform.ButtonType.SUB, menuArray[(int)OSA_Menu.MENU_WDM_FILTER_TRANS]);
-                this.Button7 = new AppMainPlatform.ButtonInfo("More 2/2", AppMainPlatform.ButtonType.FUNCTION);
+                this.Button3 = new AppMainPlatform.ButtonInfo("WDM Filter\nTest", AppMainPlatform.ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_WDM_FLT]);
+                this.Button7 = new AppMainPlatform.ButtonInfo("More 2/2", AppMainPlatform.ButtonType.BUTTON_TYPE_NON);
                 // 押下時に呼ぶメニュー設定
                 this.NextMenu = menuArray[(int)OSA_Menu.MENU_APPLICATION];
             }
@@ -82,19 +82,19 @@ namespace OsaView
                 case 1:
                     {
                         // Opt Amp
-                        m_docMsg.Obj = (long)AnalysisType.ANAL_TYPE_OPTAMP;
+                        m_docMsg.Obj = (long)AppTypeList.Opt_Amp_Test;
                         break;
                     }
                 case 2:
                     {
                         // Opt Amp (Multi Channel)
-                        m_docMsg.Obj = (long)AnalysisType.ANAL_TYPE_OPTAMP_MULTI;
+                        m_docMsg.Obj = (long)AppTypeList.OptAmp_Multi_Test;
                         break;
                     }
                 case 3:
                     {
                         // WDM Filter
-                        m_docMsg.Obj = (long)AnalysisType.ANAL_TYPE_WDM_FILTER;
+                        m_docMsg.Obj = (long)AppTypeList.WDM_Flt_Test;
                         break;
                     }
                 case 7:
@@ -127,7 +127,7 @@ namespace OsaView
                 if (pLib.IsNormalize())
                 {
                     // “Normalizing”の表示をする 
-                    String strErr = OsaClassLibrary.ErrorControl.GetErrorMessage(OsaClassLibrary.OSA_ErrorCode.ERR_CAL_NORMAL);
+                    String strErr = OsaClassLibrary.ErrorControl.GetErrorMessage(OsaClassLibrary.OSA_ErrorCode.Error_0230);
                     this.Button1.ErrorMessage = strErr;
                     this.Button2.ErrorMessage = strErr;
                     this.Button3.ErrorMessage = strErr;
@@ -135,10 +135,10 @@ namespace OsaView
                     bSetEnabled7 = false;
                 }
                 // ACTトレース演算中にAct選択を行った場合
-                if ((long)pLib.GetValueTraceType(OsaClassLibrary.TraceIndex.ACT) == (long)TraceProcType.CALC)
+                if ((long)pLib.GetValueTraceType(OsaClassLibrary.TraceIndex.Active) == (long)TraceTypeList.Calculate)
                 {
                     // ACT trace calculation disables only the two Opt Amp buttons.
-                    String strErr = OsaClassLibrary.ErrorControl.GetErrorMessage(OsaClassLibrary.OSA_ErrorCode.ERR_CAL_ACT_TRACE);
+                    String strErr = OsaClassLibrary.ErrorControl.GetErrorMessage(OsaClassLibrary.OSA_ErrorCode.Error_0238);
                     this.Button1.ErrorMessage = strErr;
                     this.Button2.ErrorMessage = strErr;
                     bSetEnabled1_3 = false;
@@ -176,11 +176,11 @@ namespace OsaView
             // A new dialog is built on each press and shown through the view; the result arrives
             // through MsgClosedDelegate, not as a return value.
             MsgConfirm confirm = new MsgConfirm(SaPlatform, m_Events);
-            MessageInfo msgInfo = new MessageInfo(OsaClassLibrary.ErrorControl.GetErrorMessage(OsaClassLibrary.OSA_ErrorCode.INF_DISP_PROC_COND));
+            MessageInfo msgInfo = new MessageInfo(OsaClassLibrary.ErrorControl.GetErrorMessage(OsaClassLibrary.OSA_ErrorCode.Error_2007));
             confirm.SetMessage(msgInfo, null, "OK", "Cancel", true);
             confirm.MsgClosedDelegate = OnOptAmpConfirmButtonSelected;
             ViewMsg msg = new ViewMsg();
-            msg.SaViewMsgType = ViewMsgType.MSG_CONFIRM;
+            msg.SaViewMsgType = ViewMsgType.CONFIRM;
             msg.Obj = confirm;
             SaPlatform.SendToView(msg);
         }
@@ -188,11 +188,11 @@ namespace OsaView
         private void OptAmpMultiDisplayConfirmDialog()
         {
             MsgConfirm confirm = new MsgConfirm(SaPlatform, m_Events);
-            MessageInfo msgInfo = new MessageInfo(OsaClassLibrary.ErrorControl.GetErrorMessage(OsaClassLibrary.OSA_ErrorCode.INF_DISP_PROC_COND));
+            MessageInfo msgInfo = new MessageInfo(OsaClassLibrary.ErrorControl.GetErrorMessage(OsaClassLibrary.OSA_ErrorCode.Error_2007));
             confirm.SetMessage(msgInfo, null, "OK", "Cancel", true);
             confirm.MsgClosedDelegate = OnOptAmpMultiConfirmButtonSelected;
             ViewMsg msg = new ViewMsg();
-            msg.SaViewMsgType = ViewMsgType.MSG_CONFIRM;
+            msg.SaViewMsgType = ViewMsgType.CONFIRM;
             msg.Obj = confirm;
             SaPlatform.SendToView(msg);
         }
@@ -204,9 +204,9 @@ namespace OsaView
             if (leftSelect)             // OK
             {
                 // メニューを Opt Amp に切り替
-                SaPlatform.LoadMenu(m_MenuArray[(int)OSA_Menu.MENU_OPT_AMP_TRANS]);
+                SaPlatform.LoadMenu(m_MenuArray[(int)OSA_Menu.MENU_OPTAMP1]);
                 // 解析リソースを Opt Amp に切り替
-                m_docMsg.Obj = (long)AnalysisType.ANAL_TYPE_OPTAMP;
+                m_docMsg.Obj = (long)AppTypeList.Opt_Amp_Test;
                 SaPlatform.SendToDocument(m_docMsg);
             }
         }
@@ -217,9 +217,9 @@ namespace OsaView
             if (leftSelect)             // OK
             {
                 // メニューを Opt Amp (Multi Channel) に切り替
-                SaPlatform.LoadMenu(m_MenuArray[(int)OSA_Menu.MENU_OPT_AMP_MULTI_TRANS]);
+                SaPlatform.LoadMenu(m_MenuArray[(int)OSA_Menu.MENU_OAMP_MLT1]);
                 // 解析リソースを Opt Amp (Multi Channel) に切り替
-                m_docMsg.Obj = (long)AnalysisType.ANAL_TYPE_OPTAMP_MULTI;
+                m_docMsg.Obj = (long)AppTypeList.OptAmp_Multi_Test;
                 // The shared message keeps the Application ID from the constructor, so only Obj
                 // changes here.
                 SaPlatform.SendToDocument(m_docMsg);

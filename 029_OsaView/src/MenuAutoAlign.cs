@@ -38,7 +38,7 @@ namespace OsaView
 
             if ((menuArray != null) && (paramArray != null))
             {
-                m_InitButton = new ButtonInfo("Init", ButtonType.ExecuteButton);
+                m_InitButton = new ButtonInfo("Init", ButtonType.BUTTON_TYPE_EXECUTE);
             }
         }
 
@@ -57,9 +57,9 @@ namespace OsaView
         /// </summary>
         public override void OnFunctionButton2_Down()
         {
-            // Sends the inherited message with its ID switched to execAlign. The base F2 handler
+            // Sends the inherited message with its ID switched to CANCEL_ALIGN. The base F2 handler
             // is not called.
-            m_docmsg.ID = (int)OSADocCtrlMsg_ID.execAlign;
+            m_docmsg.ID = (int)OSADocCtrlMsg_ID.CANCEL_ALIGN;
             SaPlatform.SendToDocument(m_docmsg);
         }
 
@@ -71,10 +71,10 @@ namespace OsaView
             base.OnFunctionButton3_Down();
 
             DocMsg docmsg = new DocMsg();
-            docmsg.SaDocMsgKind = DocMsgKind.Control;
-            docmsg.Type = DocMsgType.ExecDoc;
-            // Control and ExecDoc kind, unlike the parameter writes elsewhere.
-            docmsg.ID = (long)OSADocCtrlMsg_ID.execAlignDelOffset;
+            docmsg.SaDocMsgKind = DocMsgKind.CONTROL;
+            docmsg.Type = (DocMsgType)OSADocMsgAppCtrl_Type.OSA_CTRL_CAL;
+            // CONTROL kind with the OSA_CTRL_CAL type, unlike the parameter writes elsewhere.
+            docmsg.ID = (long)OSADocCtrlMsg_ID.AUTO_ALIGN_INIT;
             SaPlatform.SendToDocument(docmsg);           
             // Returns to the back menu right after the request is sent, without waiting for the
             // result.

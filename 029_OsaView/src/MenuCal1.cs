@@ -30,9 +30,9 @@ namespace OsaView
             PageMax = 2;
 
             // The Ref calibration entry depends on this option.
-            m_SLD = OSACommonDef.GetOptionStatus(platform, OSAOption.SLD);
+            m_SLD = OSACommonDef.GetOptionStatus(platform, OSAOption.SLDOption);
 
-            ((ParamBase)paramArray[(int)ParamDef.CHK_CONSTRUCTION]).AddAfterNotification(this.OnMeasPhaseChange);
+            ((ParamBase)paramArray[(int)ParamDef.IDP_LIST_MEAS_PHASE]).AddAfterNotification(this.OnMeasPhaseChange);
         }
 
         /// <summary>
@@ -47,23 +47,23 @@ namespace OsaView
 
             if ((menuArray != null) && (paramArray != null))
             {
-                Button1 = new ButtonInfo("Wl\nOffset", paramArray[(int)ParamDef.WL_OFFSET], ButtonType.FileNameEntryButton);
-                Button2 = new ButtonInfo("Level\nOffset", paramArray[(int)ParamDef.LEVEL_OFFSET], ButtonType.FileNameEntryButton);
-                Button3 = new ButtonInfo("Wl Cal\n(Ext)", ButtonType.WordBoxOpenCloseButton, menuArray[(int)OSA_Menu.CAL_WLCAL_EXT]);
+                Button1 = new ButtonInfo("Wl\nOffset", paramArray[(int)ParamDef.IDP_NUM_CAL_WL_OFFSET], ButtonType.BUTTON_TYPE_ENTRY);
+                Button2 = new ButtonInfo("Level\nOffset", paramArray[(int)ParamDef.IDP_NUM_CAL_LEVEL_OFFSET], ButtonType.BUTTON_TYPE_ENTRY);
+                Button3 = new ButtonInfo("Wl Cal\n(Ext)", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_CAL_WL_EXT]);
                 // Without the option, F4 keeps whatever the base class set.
                 if (m_SLD)
                 {
-                    Button4 = new ButtonInfo("Wl Cal\n(Ref)", ButtonType.WordBoxOpenCloseButton, menuArray[(int)OSA_Menu.CAL_WLCAL_REF]);
+                    Button4 = new ButtonInfo("Wl Cal\n(Ref)", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_CAL_WL_INT]);
                 }
-                Button5 = new ButtonInfo("Wl Cal\n(Init)", ButtonType.WordBoxOpenCloseButton, menuArray[(int)OSA_Menu.CAL_WLCAL_INIT]);
-                Button6 = new ButtonInfo("Auto\nAlign", ButtonType.WordBoxOpenCloseButton, menuArray[(int)OSA_Menu.CAL_ALL_ALIGN]);
+                Button5 = new ButtonInfo("Wl Cal\n(Init)", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_CAL_WL_INIT]);
+                Button6 = new ButtonInfo("Auto\nAlign", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_CAL_AUTOALIGN_EXEC]);
                 Button7.ButtonText = "More 1/2";
 
-                NextMenu = menuArray[(int)OSA_Menu.CAL_SELECT];
+                NextMenu = menuArray[(int)OSA_Menu.MENU_CAL2];
 
                 // The offset entries can hold an open edit, so F8 closing is tied to them.
-                CloseNeedParamDic.Add((long)OsaClassLibrary.ParamDef.WL_OFFSET, (long)OsaClassLibrary.ParamDef.WL_OFFSET);
-                CloseNeedParamDic.Add((long)OsaClassLibrary.ParamDef.LEVEL_OFFSET, (long)OsaClassLibrary.ParamDef.LEVEL_OFFSET);
+                CloseNeedParamDic.Add((long)OsaClassLibrary.ParamDef.IDP_NUM_CAL_WL_OFFSET, (long)OsaClassLibrary.ParamDef.IDP_NUM_CAL_WL_OFFSET);
+                CloseNeedParamDic.Add((long)OsaClassLibrary.ParamDef.IDP_NUM_CAL_LEVEL_OFFSET, (long)OsaClassLibrary.ParamDef.IDP_NUM_CAL_LEVEL_OFFSET);
 
             }
         }

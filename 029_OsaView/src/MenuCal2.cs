@@ -28,21 +28,21 @@ namespace OsaView
             this.PageMax = 2;
 
             // Read once at construction, so the option state is fixed for the life of this menu.
-            m_Opt052 = OSACommonDef.GetOptionStatus(SaPlatform, OSAOption.Opt052);
+            m_Opt052 = OSACommonDef.GetOptionStatus(SaPlatform, OSAOption.AdjustWL);
 
             // Any change of the finish status re-runs BeforeLoadMenu, but only while this page is
             // the current menu.
-            paramArray[(long)OsaClassLibrary.ParamDef.FINISH_CALIBRATION_STATUS].AddAfterNotification(new AfterFuncDelegate(OnMeasPhaseChange));
+            paramArray[(long)OsaClassLibrary.ParamDef.IDP_LIST_CAL_STAT].AddAfterNotification(new AfterFuncDelegate(OnMeasPhaseChange));
 
             // Keeps Zero Cal enabled state in step with the auto calibration status even while the
             // page is not shown.
-            paramArray[(long)OsaClassLibrary.ParamDef.AUTO_CALIBRATION_STATUS].AddAfterNotification(new AfterFuncDelegate(OnAutoCalStatusChange));
+            paramArray[(long)OsaClassLibrary.ParamDef.IDP_LIST_CAL_AUTO_LEVEL_SWITCH].AddAfterNotification(new AfterFuncDelegate(OnAutoCalStatusChange));
 
             // One message object is reused for every Mechanical Refresh press; only its ID is set
             // per press.
             m_docmsg_MechanicalRefreshExecute = new DocMsg();
-            m_docmsg_MechanicalRefreshExecute.SaDocMsgKind = DocMsgKind.COMMON;
-            m_docmsg_MechanicalRefreshExecute.Type = DocMsgType.COMMON;
+            m_docmsg_MechanicalRefreshExecute.SaDocMsgKind = DocMsgKind.CONTROL;
+            m_docmsg_MechanicalRefreshExecute.Type = (DocMsgType)OSADocMsgAppCtrl_Type.OSA_CTRL_CAL;
         }
         #endregion
 
@@ -56,24 +56,24 @@ namespace OsaView
             if (null != menuArray && null != paramArray)
             {
                 //ÉÅÉjÉÖÅ[èâä˙âªèàóù
-                this.Button1 = new ButtonInfo("Res Cal", ButtonType.SIMPLE_EXEC, menuArray[(long)OsaView.OSA_Menu.Detail_Menu1_ResCal]);
-                this.Button2 = new ButtonInfo(paramArray[(long)OsaClassLibrary.ParamDef.AUTO_CALIBRATION_STATUS], ButtonType.LABEL);
+                this.Button1 = new ButtonInfo("Res Cal", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(long)OsaView.OSA_Menu.MENU_RESCAL]);
+                this.Button2 = new ButtonInfo(paramArray[(long)OsaClassLibrary.ParamDef.IDP_LIST_CAL_AUTO_LEVEL_SWITCH], ButtonType.BUTTON_TYPE_TOGGLE);
                 // Without option 052, Button6, m_WlCalExtMenu and m_AdjustWl stay unset, so
                 // OnFunctionButton6_Down depends on this branch having run.
                 if (m_Opt052) //Option 52óLå¯Ç»ÇÁ
                 {
-                    this.Button6 = new ButtonInfo("Adjust Wl", ButtonType.EXEC_OR_SUBMENU);
-                    this.m_WlCalExtMenu = menuArray[(long)OsaView.OSA_Menu.Detail_Menu1_WLCal];
-                    this.m_AdjustWl = paramArray[(long)OsaClassLibrary.ParamDef.AdjustWl];
+                    this.Button6 = new ButtonInfo("Adjust Wl", ButtonType.BUTTON_TYPE_NON);
+                    this.m_WlCalExtMenu = menuArray[(long)OsaView.OSA_Menu.MENU_CAL_ADJ_WL_EXT];
+                    this.m_AdjustWl = paramArray[(long)OsaClassLibrary.ParamDef.IDP_NUM_CAL_EXT_WAVE];
                 }
-                this.Button3 = new ButtonInfo(paramArray[(long)OsaClassLibrary.ParamDef.PWR_MON_AUTO_MEASURE], ButtonType.LABEL);
-                this.Button4 = new ButtonInfo("Zero Cal", ButtonType.SIMPLE_EXEC, menuArray[(long)OsaView.OSA_Menu.Detail_ZeroCalExec]);
-                this.Button5 = new ButtonInfo("Mechanical\nRefresh", ButtonType.EXEC);
+                this.Button3 = new ButtonInfo(paramArray[(long)OsaClassLibrary.ParamDef.IDP_LIST_CAL_AUTO_OFFSET_SWITCH], ButtonType.BUTTON_TYPE_TOGGLE);
+                this.Button4 = new ButtonInfo("Zero Cal", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(long)OsaView.OSA_Menu.MENU_ZEROCAL]);
+                this.Button5 = new ButtonInfo("Mechanical\nRefresh", ButtonType.BUTTON_TYPE_EXECUTE);
                 this.Button7.ButtonText = "More 2/2";
-                this.NextMenu = menuArray[(long)OSA_Menu.Detail_Menu1_Cal2];
+                this.NextMenu = menuArray[(long)OSA_Menu.MENU_CAL1];
                 // Dictionary.Add throws on a duplicate key, so this must run only once per
                 // instance.
-                CloseNeedParamDic.Add((long)OsaClassLibrary.ParamDef.AdjustWl, (long)OsaClassLibrary.ParamDef.AdjustWl);
+                CloseNeedParamDic.Add((long)OsaClassLibrary.ParamDef.IDP_NUM_CAL_EXT_WAVE, (long)OsaClassLibrary.ParamDef.IDP_NUM_CAL_EXT_WAVE);
             }
         }
 
@@ -88,7 +88,7 @@ namespace OsaView
             this.OnFunctionButton5();
 
             // The ID is set before every send because the message object is shared.
-            this.m_docmsg_MechanicalRefreshExecute.ID = (long)OsaClassLibrary.ParamDef.DEBUG_INFO_01;
+            this.m_docmsg_MechanicalRefreshExecute.ID = (long)OsaClassLibrary.OSADocCtrlMsg_ID.REFRESH_CAL;
             this.SaPlatform.SendToDocument(this.m_docmsg_MechanicalRefreshExecute);
         }
 
@@ -119,8 +119,8 @@ namespace OsaView
                 this.Button8.ErrorMessage = "";
                 // A status of 0 disables Zero Cal; any other value enables it, the same rule as
                 // OnAutoCalStatusChange.
-                long PwrMonAutoMeasStatus = ViewParamLib.GetInstance().GetParamValue(OsaClassLibrary.ParamDef.AUTO_CALIBRATION_STATUS);
-                string errorMassage = ErrorControl.GetErrorMessage(OsaClassLibrary.OSA_ErrorCode.ERR041_FUNC_INVALID);
+                long PwrMonAutoMeasStatus = ViewParamLib.GetInstance().GetParamValue(OsaClassLibrary.ParamDef.IDP_LIST_CAL_AUTO_LEVEL_SWITCH);
+                string errorMassage = ErrorControl.GetErrorMessage(OsaClassLibrary.OSA_ErrorCode.Error_0218);
                 this.Button4.ErrorMessage = errorMassage;
                 if (PwrMonAutoMeasStatus == 0)
                 {

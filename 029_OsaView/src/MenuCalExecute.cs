@@ -23,8 +23,8 @@ namespace OsaView
             this.PageMax = 1;
 
             m_docmsg = new DocMsg();
-            m_docmsg.SaDocMsgKind = DocMsgKind.COMMON;
-            m_docmsg.Type = DocMsgType.COMMON;
+            m_docmsg.SaDocMsgKind = DocMsgKind.CONTROL;
+            m_docmsg.Type = (DocMsgType)OSADocMsgAppCtrl_Type.OSA_CTRL_CAL;
         }
         #endregion
 
@@ -39,10 +39,10 @@ namespace OsaView
             {
                 //ÉÅÉjÉÖÅ[èâä˙âªèàóù
                 // Button1
-                this.Button1 = new ButtonInfo("Execute", ButtonType.EXEC);
+                this.Button1 = new ButtonInfo("Execute", ButtonType.BUTTON_TYPE_EXECUTE);
                 // Button8
-                this.Button8 = new ButtonInfo("Back", ButtonType.BACK);
-                this.BackMenu = menuArray[(long)OSA_Menu.Detail_Menu1_Cal2];
+                this.Button8 = new ButtonInfo("Back", ButtonType.BUTTON_TYPE_NON);
+                this.BackMenu = menuArray[(long)OSA_Menu.MENU_CAL1];
             }
         }
 
@@ -57,7 +57,7 @@ namespace OsaView
             OnFunctionButton1();
             // The command is sent before the menu change, so the document receives it while this
             // page is still current.
-            m_docmsg.ID = (long)DocCtrlMsgId.CAL_EXECUTE_FOR_ALL;
+            m_docmsg.ID = (long)OSADocCtrlMsg_ID.WL_INIT_CAL;
             SaPlatform.SendToDocument(m_docmsg);
             SaPlatform.LoadMenu(this.BackMenu);
            

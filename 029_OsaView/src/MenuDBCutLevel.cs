@@ -41,8 +41,8 @@ namespace OsaView
             m_lMenu = (int)menu;
             m_docMsg = new DocMsg();
             m_docMsg.ID = (int)targetParam;
-            m_docMsg.SaDocMsgKind = DocMsgKind.VIEW_TO_DOC;
-            m_docMsg.Type = DocMsgType.PARAM_BASE;
+            m_docMsg.SaDocMsgKind = DocMsgKind.SETUP;
+            m_docMsg.Type = DocMsgType.SETUP_CHG_PARAM;
         }
 
         /// <summary>
@@ -55,10 +55,10 @@ namespace OsaView
             AppMainPlatform.ParamBaseView[] paramArray = GetParamArray();
             if (menuArray != null && paramArray != null)
             {
-                this.Button1 = new AppMainPlatform.ButtonInfo("3dB", AppMainPlatform.ButtonType.FUNCTION);
-                this.Button2 = new AppMainPlatform.ButtonInfo("6dB", AppMainPlatform.ButtonType.FUNCTION);
-                this.Button3 = new AppMainPlatform.ButtonInfo("10dB", AppMainPlatform.ButtonType.FUNCTION);
-                this.Button4 = new AppMainPlatform.ButtonInfo("20dB", AppMainPlatform.ButtonType.FUNCTION);
+                this.Button1 = new AppMainPlatform.ButtonInfo("3dB", AppMainPlatform.ButtonType.BUTTON_TYPE_NON);
+                this.Button2 = new AppMainPlatform.ButtonInfo("6dB", AppMainPlatform.ButtonType.BUTTON_TYPE_NON);
+                this.Button3 = new AppMainPlatform.ButtonInfo("10dB", AppMainPlatform.ButtonType.BUTTON_TYPE_NON);
+                this.Button4 = new AppMainPlatform.ButtonInfo("20dB", AppMainPlatform.ButtonType.BUTTON_TYPE_NON);
                 this.BackMenu = menuArray[m_lMenu];
             }
         }

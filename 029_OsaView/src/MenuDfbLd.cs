@@ -41,29 +41,29 @@ namespace OsaView
             if (menuArray != null && paramArray != null)
             {
                 // ファンクションボタン登録 
-                this.Button1 = new AppMainPlatform.ButtonInfo(paramArray[(int)ParamDef.DFB_LD_THRESHOLD_LEVEL], AppMainPlatform.ButtonType.INNERVIEWPARAM);
-                this.Button2 = new AppMainPlatform.ButtonInfo(this.SIDEMODE, AppMainPlatform.ButtonType.SUB, menuArray[(int)OSA_Menu.MENU_DFB_LD_SIDE_MODE]);
-                this.Button3 = new AppMainPlatform.ButtonInfo(paramArray[(int)ParamDef.DFB_LD_K_SIGMA], AppMainPlatform.ButtonType.VIEWPARAM);
-                this.Button4 = new AppMainPlatform.ButtonInfo(paramArray[(int)ParamDef.DFB_LD_NDB_LEVEL], AppMainPlatform.ButtonType.INNERVIEWPARAM);
-                // The INNERVIEWPARAM button also carries a submenu; its caption is replaced on the
+                this.Button1 = new AppMainPlatform.ButtonInfo(paramArray[(int)ParamDef.IDP_NUM_DFB_LD_SLICE_LEVEL], AppMainPlatform.ButtonType.BUTTON_TYPE_ENTRY);
+                this.Button2 = new AppMainPlatform.ButtonInfo(this.SIDEMODE, AppMainPlatform.ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_DFB_SIDEMODE]);
+                this.Button3 = new AppMainPlatform.ButtonInfo(paramArray[(int)ParamDef.IDP_NUM_DFB_LD_K_SIGMA], AppMainPlatform.ButtonType.BUTTON_TYPE_NON);
+                this.Button4 = new AppMainPlatform.ButtonInfo(paramArray[(int)ParamDef.IDP_NUM_DFB_LD_NDB_WIDTH], AppMainPlatform.ButtonType.BUTTON_TYPE_ENTRY);
+                // The entry button also carries a unit menu; its caption is replaced on the
                 // next line with a fixed two-line label.
-                this.Button5 = new AppMainPlatform.ButtonInfo(paramArray[(int)ParamDef.OTHER_SEARCHRESOLUTION], AppMainPlatform.ButtonType.INNERVIEWPARAM, menuArray[(int)OSA_Menu.MENU_SEARCHRESOLUTION]);
+                this.Button5 = new AppMainPlatform.ButtonInfo(paramArray[(int)ParamDef.IDP_NUM_DFB_LD_SEARCH_RESOLUTION], AppMainPlatform.ButtonType.BUTTON_TYPE_ENTRY, menuArray[(int)OSA_Menu.MENU_UNIT_NM]);
                 this.Button5.ButtonText = "Search\nResolution";
                 // 押下時に呼ぶメニュー設定 
-                m_kmenu = menuArray[(int)OSA_Menu.MENU_K_SIGMA];
-                m_ndBThremenu = menuArray[(int)OSA_Menu.MENU_NDB_THRESHOLD];
-                m_ndBThreParam = paramArray[(int)ParamDef.DFB_LD_NDB_LEVEL];
-                m_kParam = paramArray[(int)ParamDef.DFB_LD_K_SIGMA];
-                paramArray[(int)ParamDef.DFB_LD_K_SIGMA].AddAfterNotification(SetKSigmaText);
+                m_kmenu = menuArray[(int)OSA_Menu.MENU_DFB_KSIGMA];
+                m_ndBThremenu = menuArray[(int)OSA_Menu.MENU_DFB_NDB_WIDTH];
+                m_ndBThreParam = paramArray[(int)ParamDef.IDP_NUM_DFB_LD_NDB_WIDTH];
+                m_kParam = paramArray[(int)ParamDef.IDP_NUM_DFB_LD_K_SIGMA];
+                paramArray[(int)ParamDef.IDP_NUM_DFB_LD_K_SIGMA].AddAfterNotification(SetKSigmaText);
                 // Fills the k·σ caption once, since the notification only fires on later changes;
                 // the arguments are not used.
                 SetKSigmaText(0, null);
-                paramArray[(int)ParamDef.DFB_LD_SIDE_MODE].AddAfterNotification(SetSMSRText);
+                paramArray[(int)ParamDef.IDP_LIST_DFB_LD_SIDE_MODE].AddAfterNotification(SetSMSRText);
                 // BaseValue must hold a long, because SetSMSRText casts it directly.
-                SetSMSRText((int)ParamDef.DFB_LD_SIDE_MODE, ((ParamBaseView)paramArray[(int)ParamDef.DFB_LD_SIDE_MODE]).BaseValue);
+                SetSMSRText((int)ParamDef.IDP_LIST_DFB_LD_SIDE_MODE, ((ParamBaseView)paramArray[(int)ParamDef.IDP_LIST_DFB_LD_SIDE_MODE]).BaseValue);
                 // Disable時にEntry画面を閉じないようにする
-                this.CloseNeedParamDic.Add((long)ParamDef.DFB_LD_THRESHOLD_LEVEL, (long)ParamDef.DFB_LD_THRESHOLD_LEVEL);
-                this.CloseNeedParamDic.Add((long)ParamDef.OTHER_SEARCHRESOLUTION, (long)ParamDef.OTHER_SEARCHRESOLUTION);
+                this.CloseNeedParamDic.Add((long)ParamDef.IDP_NUM_DFB_LD_SLICE_LEVEL, (long)ParamDef.IDP_NUM_DFB_LD_SLICE_LEVEL);
+                this.CloseNeedParamDic.Add((long)ParamDef.IDP_NUM_DFB_LD_SEARCH_RESOLUTION, (long)ParamDef.IDP_NUM_DFB_LD_SEARCH_RESOLUTION);
             }
         }
 
@@ -114,13 +114,13 @@ namespace OsaView
             // An unknown side mode leaves only "Side Mode" with an empty second line.
             switch ((long)newvalue)
             {
-                case (long)SMSRSideMode.SMSR_SIDE_MODE_SECOND_PEAK: //  = 0,
+                case (long)SidModeList._2nd: //  = 0,
                     str = "2nd Peak";
                     break;
-                case (long)SMSRSideMode.SMSR_SIDE_MODE_LEFT:        //  = 1,
+                case (long)SidModeList.Left:        //  = 1,
                     str = "Left";
                     break;
-                case (long)SMSRSideMode.SMSR_SIDE_MODE_RIGHT:       //  = 2,
+                case (long)SidModeList.Right:       //  = 2,
                     str = "Right";
                     break;
             }
@@ -136,7 +136,7 @@ namespace OsaView
         {
             ViewParamLib pLib = ViewParamLib.GetInstance();
             // Example: a k·σ of 3 shows "K" and sigma, a line break, then "3.00" and sigma.
-            String strK = "K" + ParamLib.SIGMA + "\n" + pLib.GetParamDouble(ParamDef.DFB_LD_K_SIGMA).ToString("0.00") + ParamLib.SIGMA;
+            String strK = "K" + ParamLib.SIGMA + "\n" + pLib.GetParamDouble(ParamDef.IDP_NUM_DFB_LD_K_SIGMA).ToString("0.00") + ParamLib.SIGMA;
             this.Button3.ButtonText = strK;
         }
         

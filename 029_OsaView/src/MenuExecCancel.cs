@@ -37,12 +37,12 @@ namespace OsaView
 
             this.m_ID = (long)id;
             this.m_docmsg = new DocMsg();
-            this.m_docmsg.SaDocMsgKind = DocMsgKind.COMMON;
-            this.m_docmsg.Type = DocMsgType.COMMON;
+            this.m_docmsg.SaDocMsgKind = DocMsgKind.CONTROL;
+            this.m_docmsg.Type = (DocMsgType)OSADocMsgAppCtrl_Type.OSA_CTRL_CAL;
 
             // Each instance registers its own handler, and that handler acts only while its own
             // page is current.
-            paramArray[(long)ParamDef.CALIBRATION_STATUS].AddAfterNotification(new AfterFuncDelegate(OnCalibrationStatusChange));
+            paramArray[(long)ParamDef.IDP_LIST_CAL_STAT].AddAfterNotification(new AfterFuncDelegate(OnCalibrationStatusChange));
         }
 
         #endregion
@@ -61,21 +61,21 @@ namespace OsaView
                 //ÉÅÉjÉÖÅ[èâä˙âªèàóù
                 this.execButton = new ButtonInfo(
                     "Execute",
-                    ButtonType.EXEC);
+                    ButtonType.BUTTON_TYPE_EXECUTE);
 
                 this.cancelButton = new ButtonInfo(
                     "Cancel",
-                    ButtonType.EXEC);
+                    ButtonType.BUTTON_TYPE_EXECUTE);
 
                 this.AutoAligWithCalButton = new ButtonInfo(
-                    paramArray[(long)ParamDef.AutoAlign_Cal],
-                    ButtonType.LABEL);
+                    paramArray[(long)ParamDef.IDP_LIST_AUTO_ALIGN_WITH_CAL_SWITCH],
+                    ButtonType.BUTTON_TYPE_TOGGLE);
 
                 this.backButton = new ButtonInfo(
                     "Back",
-                    ButtonType.BACK);
+                    ButtonType.BUTTON_TYPE_PREV_MENU);
 
-                this.BackMenu = menuArray[(long)OSA_Menu.Detail_Menu1_Cal2];
+                this.BackMenu = menuArray[(long)OSA_Menu.MENU_CAL1];
 
             }
         }
@@ -135,7 +135,7 @@ namespace OsaView
         public override void OnFunctionButton2_Down()
         {
             base.OnFunctionButton2_Down();
-            m_docmsg.ID = (long)DocCtrlMsgId.MEASURE_STOP;
+            m_docmsg.ID = (long)OSADocCtrlMsg_ID.CANCEL_CAL;
             SaPlatform.SendToDocument(m_docmsg);
         }
         #endregion

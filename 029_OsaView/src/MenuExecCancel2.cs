@@ -32,7 +32,7 @@ namespace OsaView
             {
                 // Overrides the BackMenu set by the base Initialize, so this must run after
                 // base.Initialize.
-                this.BackMenu = menuArray[(long)OSA_Menu.Detail_Menu1_Cal3];
+                this.BackMenu = menuArray[(long)OSA_Menu.MENU_CAL2];
             }
         }
 

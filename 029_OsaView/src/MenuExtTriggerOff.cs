@@ -38,7 +38,7 @@ namespace OsaView
                 Button1 = new ButtonInfo("Off", ButtonType.NORMAL);
                 
                 //Back Menu
-                BackMenu = menuArray[(int)MenuID.INPUT_EXTTRIG_POLARITY];
+                BackMenu = menuArray[(int)OSA_Menu.MENU_MEASUREMODE];
             }
         }
 
@@ -74,11 +74,11 @@ namespace OsaView
         public override void OnFunctionButton1_Down()
         {
             DocMsg param = new DocMsg();
-            // MSC_EXTTRIG_POLO
-            param.ID = (int)ParamDef.MSC_EXTTRIG_POLO;
-            param.SaDocMsgKind = DocMsgKind.DOC_OBJ;
-            param.Type = DocMsgType.SET_PARAM_VALUE_UINT;
-            param.Obj = (long)TriggerPolarity.OFF;
+            // IDP_LIST_COND_TRACE_EXT_TRIG_MODE
+            param.ID = (int)ParamDef.IDP_LIST_COND_TRACE_EXT_TRIG_MODE;
+            param.SaDocMsgKind = DocMsgKind.SETUP;
+            param.Type = DocMsgType.SETUP_CHG_PARAM;
+            param.Obj = (long)OnOffSwitch.SwOff;
             SaPlatform.SendToDocument(param);
 
             // The polarity is sent before going back, so the previous menu shows the trigger
@@ -99,16 +99,16 @@ namespace OsaView
             ViewParamLib viewParamLib = ViewParamLib.GetInstance();
 
             //get the parameter value : measure mode
-            long measMode = viewParamLib.GetParamValue( (int)ParamDef.MEASMODE  );
-            long meas = viewParamLib.GetParamValue((int)ParamDef.MEAS);
+            long measMode = viewParamLib.GetParamValue( (int)ParamDef.IDP_LIST_MEAS_PHASE  );
+            long meas = viewParamLib.GetParamValue((int)ParamDef.IDP_LIST_SWEEP_TYPE);
 
-            if (measMode == (int)MeasMode.FIXED)
+            if (measMode == (int)MeasPhaseList.Repeat_Measure)
             {
-                // Only FIXED mode with measurement ON or OFF disables the button; an error message
+                // Only a repeat sweep, of the repeat or single sweep type, disables the button; an error message
                 // set here is not cleared when the button is enabled again.
-                if (meas == (int)Meas.ON || meas == (int)Meas.OFF)
+                if (meas == (int)SweepTypeList.RepeatMeas || meas == (int)SweepTypeList.SingleMeas)
                 {
-                    Button1.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.MODE_AUTOMEAS_MANUALMEAS_SINGLESWEEP);
+                    Button1.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0210);
                     button1enable = false;
                 }
             }

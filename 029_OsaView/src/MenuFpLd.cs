@@ -21,10 +21,10 @@ namespace OsaView
             var kParamArray = GetParamArray();
             if (menuArray != null && kParamArray != null)
             {
-                Button1 = new ButtonInfo(kParamArray[(uint)ParamDef.FPLDONOFF], ButtonType.ToggleSwitch);
+                Button1 = new ButtonInfo(kParamArray[(uint)ParamDef.IDP_NUM_FP_LD_MODE_CUT_LEVEL], ButtonType.BUTTON_TYPE_ENTRY);
                 // Registers the on/off parameter so that changing it is counted by
                 // IsEntryParamNeedClose on this page.
-                CloseNeedParamDic.Add((ulong)ParamDef.FPLDONOFF, (ulong)ParamDef.FPLDONOFF);
+                CloseNeedParamDic.Add((ulong)ParamDef.IDP_NUM_FP_LD_MODE_CUT_LEVEL, (ulong)ParamDef.IDP_NUM_FP_LD_MODE_CUT_LEVEL);
             }
         }
 

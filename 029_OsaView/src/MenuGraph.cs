@@ -33,10 +33,10 @@ namespace OsaView
             {
                 // Button 1 selects value 1 and button 2 value 0, so the on-screen order differs
                 // from the value order.
-                Button1 = new ButtonInfo(paramArray[m_Id], ButtonType.NORMAL, 1);
-                Button2 = new ButtonInfo(paramArray[m_Id], ButtonType.NORMAL, 0);
+                Button1 = new ButtonInfo(paramArray[m_Id], ButtonType.BUTTON_TYPE_RADIO, 1);
+                Button2 = new ButtonInfo(paramArray[m_Id], ButtonType.BUTTON_TYPE_RADIO, 0);
 
-                BackMenu = menuArray[(int)MenuKind.MEN_OTHERS];
+                BackMenu = menuArray[(int)OSA_Menu.MENU_TRACE];
             }
         }
 
@@ -45,7 +45,7 @@ namespace OsaView
             base.OnFunctionButtonDownEvent(sender, eventarg, FKey);
             switch (FKey)
             {
-                // After either choice the menu returns to the Others menu at once.
+                // After either choice the menu returns to the Trace menu at once.
                 case 1:	// スペクトル
                 case 2: // Histgram
                     SaPlatform.LoadMenu(BackMenu);

@@ -37,18 +37,18 @@ namespace OsaView
             {
                 // m_SignalDlg and m_NoiseDlg are still null here; OnFunctionButton1 and
                 // OnFunctionButton2 create the dialogs and attach them at press time.
-                Button1 = new ButtonInfo("Signal\nParameter", ButtonType.Dialog, m_SignalDlg, menuArray[(uint)OSA_Menu.DLG_LDVALUE]);
-                Button2 = new ButtonInfo("Noise\nParameter", ButtonType.Dialog, m_NoiseDlg, menuArray[(uint)OSA_Menu.DLG_LDVALUE]);
-                Button3 = new ButtonInfo("Noise\nPosition", ButtonType.PopPup);
-                Button3.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.E_81020032);
-                Button6 = new ButtonInfo("Off", ButtonType.Return);
-                m_OnOffMenu = menuArray[(uint)OSA_Menu.NOISEPOSITION];
-                m_paramMenu = menuArray[(uint)OSA_Menu.DLG_LDVALUE];
-                m_NoisePosition = kParamArray[(uint)ParamDef.SETNOISEPOS];
-                // A NOISEPOS value of 0 means the position value is shown on the button, and any
+                Button1 = new ButtonInfo("Signal\nParameter", ButtonType.BUTTON_TYPE_DIALOG, m_SignalDlg, menuArray[(uint)OSA_Menu.MENU_PARAMS_SET]);
+                Button2 = new ButtonInfo("Noise\nParameter", ButtonType.BUTTON_TYPE_DIALOG, m_NoiseDlg, menuArray[(uint)OSA_Menu.MENU_PARAMS_SET]);
+                Button3 = new ButtonInfo("Noise\nPosition", ButtonType.BUTTON_TYPE_NON);
+                Button3.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0228);
+                Button6 = new ButtonInfo("Off", ButtonType.BUTTON_TYPE_NON);
+                m_OnOffMenu = menuArray[(uint)OSA_Menu.MENU_SEL_NOISEDIST];
+                m_paramMenu = menuArray[(uint)OSA_Menu.MENU_PARAMS_SET];
+                m_NoisePosition = kParamArray[(uint)ParamDef.IDP_NUM_LD_NOISE_DISTANCE];
+                // An IDP_LIST_LD_NOISE_DISTANCE_SWITCH value of 0 (On) means the position value is shown on the button, and any
                 // other value means it shows "Off". OnChangeNoisePositionSwitch keeps the same
                 // rule.
-                if ((uint)(kParamArray[(uint)ParamDef.NOISEPOS].BaseValue) == (uint)(0))
+                if ((long)(kParamArray[(uint)ParamDef.IDP_LIST_LD_NOISE_DISTANCE_SWITCH].BaseValue) == (uint)(0))
                 {
                     m_bNoisePosition = true;
                 }
@@ -57,16 +57,16 @@ namespace OsaView
                     m_bNoisePosition = false;
                 }
                 Button7.ButtonText = "More 1/2";
-                NextMenu = menuArray[(uint)OSA_Menu.LD_MODULE_MORE];
-                BackMenu = menuArray[(uint)OSA_Menu.TOP];
-                // SETNOISEPOS and USENOISEDATACHECK share one handler, because either of them
+                NextMenu = menuArray[(uint)OSA_Menu.MENU_LD_MODULE2];
+                BackMenu = menuArray[(uint)OSA_Menu.MENU_APPLICATION];
+                // The noise position and the noise detection type share one handler, because either of them
                 // changes the button text or whether the button is enabled.
-                kParamArray[(uint)ParamDef.SETNOISEPOS].AddAfterNotification(OnChangeNoisePosition);
-                kParamArray[(uint)ParamDef.NOISEPOS].AddAfterNotification(OnChangeNoisePositionSwitch);
-                kParamArray[(uint)ParamDef.USENOISEDATACHECK].AddAfterNotification(OnChangeNoisePosition);
+                kParamArray[(uint)ParamDef.IDP_NUM_LD_NOISE_DISTANCE].AddAfterNotification(OnChangeNoisePosition);
+                kParamArray[(uint)ParamDef.IDP_LIST_LD_NOISE_DISTANCE_SWITCH].AddAfterNotification(OnChangeNoisePositionSwitch);
+                kParamArray[(uint)ParamDef.IDP_LIST_LD_NOISE_DETECTION_TYPE].AddAfterNotification(OnChangeNoisePosition);
                 ChageNoisePositionButtonText();
 
-                CloseNeedParamDic.Add((ulong)ParamDef.LDMODULE_ONOFF, (ulong)ParamDef.LDMODULE_ONOFF);
+                CloseNeedParamDic.Add((ulong)ParamDef.IDP_NUM_LD_NDB_WIDTH_LEVEL, (ulong)ParamDef.IDP_NUM_LD_NDB_WIDTH_LEVEL);
             }
         }
 
@@ -75,9 +75,9 @@ namespace OsaView
             base.BeforeLoadMenu();
             SetErrorString();
             // The extra enabling below runs only when SetAllButtonEnabled returns false.
-            if (!SetAllButtonEnabled(CheckType.Menu | CheckType.Control))
+            if (!SetAllButtonEnabled(CheckType.PwrMonAutoMeasCal | CheckType.ZeroSpan))
             {
-                // Noise Position is enabled again from USENOISEDATACHECK, which overrides the
+                // Noise Position is enabled again from the noise detection type, which overrides the
                 // general enabling.
                 SetNoisePositionEnable();
                 Button8.Enabled = IsEntryParamNeedClose();
@@ -120,32 +120,31 @@ namespace OsaView
             }
             else
             {
-                // The error text is reassigned only when the sweep status is not AUTO_NOISE.
-                if (ViewParamLib.GetInstance().GetParamValue(ParamDef.SYS_STATUS) != (ulong)OSA_SweepMode.AUTO_NOISE)
+                // The error text is reassigned only when the noise detection type is not Area.
+                if (ViewParamLib.GetInstance().GetParamValue(ParamDef.IDP_LIST_LD_NOISE_DETECTION_TYPE) != (long)NoiseType.Area)
                 {
-                    Button3.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.E_81020032);
+                    Button3.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0228);
                 }
             }
         }
 
         public override void OnFunctionButton6_Down()
         {
-            // Sends SWEEPSTART with 0 before leaving, so turning the function off also resets the
-            // sweep command.
+            // Sets the application type to Off (0) before leaving.
             DocMsg msg = new DocMsg();
-            msg.SaDocMsgKind = DocMsgKind.COMMAND;
-            msg.Type = DocMsgType.INT_COMMAND;
-            msg.ID = (UInt64)ParamDef.SWEEPSTART;
-            msg.Obj = (object)0uL;
+            msg.SaDocMsgKind = DocMsgKind.SETUP;
+            msg.Type = DocMsgType.SETUP_CHG_PARAM;
+            msg.ID = (long)ParamDef.IDP_LIST_APP_TYPE;
+            msg.Obj = (object)0L;
             SaPlatform.SendToDocument(msg);
 
             SaPlatform.LoadMenu(BackMenu);
             base.OnFunctionButton6_Down();
         }
 
-        private void OnChangeNoisePositionSwitch(UInt64 Id, object newvalue)
+        private void OnChangeNoisePositionSwitch(long Id, object newvalue)
         {
-            if((UInt64)newvalue == 0)
+            if((long)newvalue == 0)
             {
                 m_bNoisePosition = true;
             }
@@ -156,17 +155,17 @@ namespace OsaView
             ChageNoisePositionButtonText();
         }
 
-        private void OnChangeNoisePosition(UInt64 Id, object newvalue)
+        private void OnChangeNoisePosition(long Id, object newvalue)
         {
             ChageNoisePositionButtonText();
         }
 
         /// <summary>
-        /// The button is disabled only when USENOISEDATACHECK equals 1; any other value enables it.
+        /// The button is disabled only when the noise detection type is 1 (Area); any other value enables it.
         /// </summary>
         private void SetNoisePositionEnable()
         {
-            if (m_ParamLib.GetParamValue(ParamDef.USENOISEDATACHECK) == 1)
+            if (m_ParamLib.GetParamValue(ParamDef.IDP_LIST_LD_NOISE_DETECTION_TYPE) == 1)
             {
                 Button3.Enabled = false;
             }
@@ -184,7 +183,7 @@ namespace OsaView
             if (m_bNoisePosition)
             {
                 // For example, 1550.123 is shown as "1550.12nm".
-                string strBuf = (string.Format("{0:0.00}nm", m_ParamLib.GetParamDouble(ParamDef.SETNOISEPOS)));
+                string strBuf = (string.Format("{0:0.00}nm", m_ParamLib.GetParamDouble(ParamDef.IDP_NUM_LD_NOISE_DISTANCE)));
                 Button3.ButtonText = "Noise\nPosition\n" + strBuf;
             }
             else
@@ -195,7 +194,7 @@ namespace OsaView
 
         private void SetErrorString()
         {
-            SetAllButtonEnabled(CheckType.Menu | CheckType.Control);
+            SetAllButtonEnabled(CheckType.PwrMonAutoMeasCal | CheckType.ZeroSpan);
         }
     }
 }

@@ -32,37 +32,37 @@ namespace OsaView
             var kParamArray = GetParamArray();
             if (menuArray != null && kParamArray != null)
             {
-                Button1 = new ButtonInfo(kParamArray[(uint)ParamDef.LDMODULE_ONOFF], ButtonType.ToggleSwitch);
+                Button1 = new ButtonInfo(kParamArray[(uint)ParamDef.IDP_NUM_LD_NDB_WIDTH_LEVEL], ButtonType.BUTTON_TYPE_ENTRY);
                 // The text on this button is replaced by SetSMSRText to add the selected peak
                 // name.
-                Button2 = new ButtonInfo(SMSR, ButtonType.ToggleSwitchMultiSelect, menuArray[(uint)OSA_Menu.LDSMSREDIT]);
-                Button3 = new ButtonInfo(kParamArray[(uint)ParamDef.KSIGMA], ButtonType.PopPup);
-                Button4 = new ButtonInfo(kParamArray[(uint)ParamDef.NDB_THRE_ONOFF], ButtonType.ToggleSwitch);
-                Button5 = new ButtonInfo(kParamArray[(uint)ParamDef.ANAMETHOD], ButtonType.ToggleSwitch, menuArray[(uint)OSA_Menu.ANALYSIS_PARAM]);
+                Button2 = new ButtonInfo(SMSR, ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(uint)OSA_Menu.MENU_LD_SIDEMODE]);
+                Button3 = new ButtonInfo(kParamArray[(uint)ParamDef.IDP_NUM_LD_K_SIGMA], ButtonType.BUTTON_TYPE_NON);
+                Button4 = new ButtonInfo(kParamArray[(uint)ParamDef.IDP_NUM_LD_NDB_WIDTH], ButtonType.BUTTON_TYPE_NON);
+                Button5 = new ButtonInfo(kParamArray[(uint)ParamDef.IDP_NUM_LD_SEARCH_RESOLUTION], ButtonType.BUTTON_TYPE_ENTRY, menuArray[(uint)OSA_Menu.MENU_UNIT_NM]);
                 Button5.ButtonText = "Search\nResolution";
-                Button6 = new ButtonInfo("Off", ButtonType.Return);
-                m_ndBThremenu = menuArray[(uint)OSA_Menu.NDB_THRE];
-                m_ndBThreParam = kParamArray[(uint)ParamDef.NDB_THRE_ONOFF];
+                Button6 = new ButtonInfo("Off", ButtonType.BUTTON_TYPE_NON);
+                m_ndBThremenu = menuArray[(uint)OSA_Menu.MENU_LD_NDB_WIDTH];
+                m_ndBThreParam = kParamArray[(uint)ParamDef.IDP_NUM_LD_NDB_WIDTH];
                 Button7.ButtonText = "More 2/2";
-                NextMenu = menuArray[(uint)OSA_Menu.LDANAMETHODS];
-                BackMenu = menuArray[(uint)OSA_Menu.TOP];
+                NextMenu = menuArray[(uint)OSA_Menu.MENU_LD_MODULE];
+                BackMenu = menuArray[(uint)OSA_Menu.MENU_APPLICATION];
 
-                m_kMenu = menuArray[(uint)OSA_Menu.DLG_NOISEPARAM];
-                m_kParam = kParamArray[(uint)ParamDef.KSIGMA];
-                kParamArray[(uint)ParamDef.KSIGMA].AddAfterNotification(SetKSigmaText);
+                m_kMenu = menuArray[(uint)OSA_Menu.MENU_LD_KSIGMA];
+                m_kParam = kParamArray[(uint)ParamDef.IDP_NUM_LD_K_SIGMA];
+                kParamArray[(uint)ParamDef.IDP_NUM_LD_K_SIGMA].AddAfterNotification(SetKSigmaText);
                 // Called once at startup so the button shows the current value before any change
                 // notification arrives. The arguments are ignored.
                 SetKSigmaText(0, null);
 
-                kParamArray[(uint)ParamDef.SMSRSET].AddAfterNotification(SetSMSRText);
-                // The current SMSRSET value is passed so the label is correct before the first
+                kParamArray[(uint)ParamDef.IDP_LIST_LD_SIDE_MODE].AddAfterNotification(SetSMSRText);
+                // The current side mode value is passed so the label is correct before the first
                 // change.
-                SetSMSRText((uint)ParamDef.SMSRSET, kParamArray[(uint)ParamDef.SMSRSET].BaseValue);
+                SetSMSRText((uint)ParamDef.IDP_LIST_LD_SIDE_MODE, kParamArray[(uint)ParamDef.IDP_LIST_LD_SIDE_MODE].BaseValue);
 
-                CloseNeedParamDic.Add((ulong)ParamDef.LDMODULE_ONOFF, (ulong)ParamDef.LDMODULE_ONOFF);
+                CloseNeedParamDic.Add((ulong)ParamDef.IDP_NUM_LD_NDB_WIDTH_LEVEL, (ulong)ParamDef.IDP_NUM_LD_NDB_WIDTH_LEVEL);
                 // Both the on/off toggle and the analysis method are counted by
                 // IsEntryParamNeedClose.
-                CloseNeedParamDic.Add((ulong)ParamDef.ANAMETHOD, (ulong)ParamDef.ANAMETHOD);
+                CloseNeedParamDic.Add((ulong)ParamDef.IDP_NUM_LD_SEARCH_RESOLUTION, (ulong)ParamDef.IDP_NUM_LD_SEARCH_RESOLUTION);
             }
         }
 
@@ -70,7 +70,7 @@ namespace OsaView
         {
             base.BeforeLoadMenu();
             SetErrorString();
-            if (!SetAllButtonEnabled(CheckType.Menu | CheckType.Control))
+            if (!SetAllButtonEnabled(CheckType.PwrMonAutoMeasCal | CheckType.ZeroSpan))
             {
                 Button8.Enabled = IsEntryParamNeedClose();
                 Button8.ErrorMessage = "";
@@ -81,7 +81,7 @@ namespace OsaView
         {
             if (Button3.Enabled)
             {
-                // The menu is loaded before the entry parameter is set, so the entry edits KSIGMA
+                // The menu is loaded before the entry parameter is set, so the entry edits the k sigma
                 // on the dialog menu.
                 SaPlatform.LoadMenu(m_kMenu);
                 SaPlatform.SaEntryInfo.SetCurrentParameter(m_kParam);
@@ -94,7 +94,7 @@ namespace OsaView
         {
             if (Button4.Enabled)
             {
-                // The threshold menu opens with NDB_THRE_ONOFF as the entry parameter.
+                // The threshold menu opens with IDP_NUM_LD_NDB_WIDTH as the entry parameter.
                 SaPlatform.LoadMenu(m_ndBThremenu);
                 SaPlatform.SaEntryInfo.SetCurrentParameter(m_ndBThreParam);
             }
@@ -104,32 +104,33 @@ namespace OsaView
 
         public override void OnFunctionButton6_Down()
         {
-            // Sends SWEEPSTART with 0 and then returns to the top menu, the same as page 1.
+            // Sets the application type to Off (0) and then returns to the application menu, the same
+            // as page 1.
             DocMsg msg = new DocMsg();
-            msg.SaDocMsgKind = DocMsgKind.COMMAND;
-            msg.Type = DocMsgType.INT_COMMAND;
-            msg.ID = (UInt64)ParamDef.SWEEPSTART;
-            msg.Obj = (object)0uL;
+            msg.SaDocMsgKind = DocMsgKind.SETUP;
+            msg.Type = DocMsgType.SETUP_CHG_PARAM;
+            msg.ID = (long)ParamDef.IDP_LIST_APP_TYPE;
+            msg.Obj = (object)0L;
             SaPlatform.SendToDocument(msg);
 
             SaPlatform.LoadMenu(BackMenu);
             base.OnFunctionButton6_Down();
         }
 
-        private void SetSMSRText(UInt64 Id, object newvalue)
+        private void SetSMSRText(long Id, object newvalue)
         {
             string strTemp = string.Empty;
-            // Values other than the three SMSRPEAK cases leave only the "SMSR Parameter" prefix. A
+            // Values other than the three side mode cases leave only the "SMSR Parameter" prefix. A
             // null value throws when it is unboxed.
-            switch ((UInt64)newvalue)
+            switch ((long)newvalue)
             {
-                case (ulong)SMSRPEAK.SECONDARY:
+                case (long)SidModeList._2nd:
                     strTemp = "2nd Peak";
                     break;
-                case (ulong)SMSRPEAK.LEFT:
+                case (long)SidModeList.Left:
                     strTemp = "Left";
                     break;
-                case (ulong)SMSRPEAK.RIGHT:
+                case (long)SidModeList.Right:
                     strTemp = "Right";
                     break;
             }
@@ -137,16 +138,16 @@ namespace OsaView
             Button2.ButtonText = SMSR + strTemp;
         }
 
-        private void SetKSigmaText(UInt64 Id, object newvalue)
+        private void SetKSigmaText(long Id, object newvalue)
         {
             // For example, K-sigma 3 is shown as "K" + sigma, a line break, then "3.00" + sigma.
-            string strTemp = "K" + OsaClassLibrary.ParamLib.SIGMA + "\n" + m_ParamLib.GetParamDouble(ParamDef.KSIGMA).ToString("0.00") + OsaClassLibrary.ParamLib.SIGMA;
+            string strTemp = "K" + OsaClassLibrary.ParamLib.SIGMA + "\n" + m_ParamLib.GetParamDouble(ParamDef.IDP_NUM_LD_K_SIGMA).ToString("0.00") + OsaClassLibrary.ParamLib.SIGMA;
             Button3.ButtonText = strTemp;
         }
 
         private void SetErrorString()
         {
-            SetAllButtonEnabled(CheckType.Menu | CheckType.Control);
+            SetAllButtonEnabled(CheckType.PwrMonAutoMeasCal | CheckType.ZeroSpan);
         }
     }
 }

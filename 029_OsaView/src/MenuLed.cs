@@ -25,20 +25,20 @@ namespace OsaView
             var kParamArray = GetParamArray();
             if (menuArray != null && kParamArray != null)
             {
-                Button1 = new ButtonInfo(kParamArray[(uint)ParamDef.LEDONOFF], ButtonType.ToggleSwitch);
-                Button2 = new ButtonInfo(kParamArray[(uint)ParamDef.LEDMODE], ButtonType.ToggleSwitch);
-                Button3 = new ButtonInfo(kParamArray[(uint)ParamDef.KSIGMA_LED], ButtonType.PopPup);
-                BackMenu = menuArray[(uint)OSA_Menu.TOP];
-                m_kMenu = menuArray[(uint)OSA_Menu.DLG_LEDPARAM];
-                m_kParam = kParamArray[(uint)ParamDef.KSIGMA_LED];
-                kParamArray[(uint)ParamDef.KSIGMA_LED].AddAfterNotification(SetKSigmaText);
+                Button1 = new ButtonInfo(kParamArray[(uint)ParamDef.IDP_NUM_LED_NDB_WIDTH_LEVEL], ButtonType.BUTTON_TYPE_ENTRY);
+                Button2 = new ButtonInfo(kParamArray[(uint)ParamDef.IDP_NUM_LED_POWER_CAL], ButtonType.BUTTON_TYPE_ENTRY);
+                Button3 = new ButtonInfo(kParamArray[(uint)ParamDef.IDP_NUM_LED_K_SIGMA], ButtonType.BUTTON_TYPE_NON);
+                BackMenu = menuArray[(uint)OSA_Menu.MENU_APPLICATION];
+                m_kMenu = menuArray[(uint)OSA_Menu.MENU_LED_KSIGMA];
+                m_kParam = kParamArray[(uint)ParamDef.IDP_NUM_LED_K_SIGMA];
+                kParamArray[(uint)ParamDef.IDP_NUM_LED_K_SIGMA].AddAfterNotification(SetKSigmaText);
                 // Shows the current K-sigma on the button straight away. The arguments are
                 // ignored.
                 SetKSigmaText(0, null);
 
                 // Changing either the mode or on/off is counted by IsEntryParamNeedClose.
-                CloseNeedParamDic.Add((ulong)ParamDef.LEDMODE, (ulong)ParamDef.LEDMODE);
-                CloseNeedParamDic.Add((ulong)ParamDef.LEDONOFF, (ulong)ParamDef.LEDONOFF);
+                CloseNeedParamDic.Add((ulong)ParamDef.IDP_NUM_LED_POWER_CAL, (ulong)ParamDef.IDP_NUM_LED_POWER_CAL);
+                CloseNeedParamDic.Add((ulong)ParamDef.IDP_NUM_LED_NDB_WIDTH_LEVEL, (ulong)ParamDef.IDP_NUM_LED_NDB_WIDTH_LEVEL);
             }
         }
 
@@ -52,7 +52,7 @@ namespace OsaView
         {
             if (Button3.Enabled)
             {
-                // The LED parameter dialog menu opens with KSIGMA_LED as the entry parameter.
+                // The LED parameter dialog menu opens with IDP_NUM_LED_K_SIGMA as the entry parameter.
                 SaPlatform.LoadMenu(m_kMenu);
                 SaPlatform.SaEntryInfo.SetCurrentParameter(m_kParam);
             }
@@ -60,11 +60,11 @@ namespace OsaView
             base.OnFunctionButton3();
         }
 
-        private void SetKSigmaText(UInt64 Id, object newvalue)
+        private void SetKSigmaText(long Id, object newvalue)
         {
             ViewParamLib m_ParamLib = ViewParamLib.GetInstance();
-            // Uses KSIGMA_LED, not KSIGMA, so the LED and LD values stay independent.
-            string strTemp = "K" + OsaClassLibrary.ParamLib.SIGMA + "\n" + m_ParamLib.GetParamDouble(ParamDef.KSIGMA_LED).ToString("0.00") + OsaClassLibrary.ParamLib.SIGMA;
+            // Uses IDP_NUM_LED_K_SIGMA, not IDP_NUM_LD_K_SIGMA, so the LED and LD values stay independent.
+            string strTemp = "K" + OsaClassLibrary.ParamLib.SIGMA + "\n" + m_ParamLib.GetParamDouble(ParamDef.IDP_NUM_LED_K_SIGMA).ToString("0.00") + OsaClassLibrary.ParamLib.SIGMA;
             Button3.ButtonText = strTemp;
         }
     }

@@ -38,11 +38,11 @@ namespace OsaView
             this.PageNo = 1;
             this.PageMax = 1;
             docMsg = new DocMsg();
-            docMsg.SaDocMsgKind = DocMsgKind.PARAM;
-            docMsg.Type = DocMsgType.POINT;
-            // The shared message always targets TRA1_LEVEL_SCALE_KIND; Obj 0 selects log and Obj 1
+            docMsg.SaDocMsgKind = DocMsgKind.SETUP;
+            docMsg.Type = DocMsgType.SETUP_CHG_PARAM;
+            // The shared message always targets IDP_LIST_SCALE_LEVEL_UNIT; Obj 0 selects log and Obj 1
             // selects linear.
-            docMsg.ID = (long)OsaClassLibrary.ParamDef.TRA1_LEVEL_SCALE_KIND;
+            docMsg.ID = (long)OsaClassLibrary.ParamDef.IDP_LIST_SCALE_LEVEL_UNIT;
         }
 
         #endregion
@@ -57,37 +57,37 @@ namespace OsaView
             if (null != menuArray && null != paramArray)
             {
                 //ÉÅÉjÉÖÅ[èâä˙âªèàóù
-                m_Button1Abs = new ButtonInfo("Log\n(/div)", paramArray[(long)OsaClassLibrary.ParamDef.TRA1_LOG_SCALE_ABS], ButtonType.CONTROL_BTN);
-                m_Button1Rel = new ButtonInfo("Log\n(/div)", paramArray[(long)OsaClassLibrary.ParamDef.TRA1_LOG_SCALE_REL], ButtonType.CONTROL_BTN);
-                m_Button1Norm = new ButtonInfo("Log\n(/div)", paramArray[(long)OsaClassLibrary.ParamDef.TRA1_LOG_SCALE_NORM], ButtonType.CONTROL_BTN);
-                m_LogDivMenu = menuArray[(long)OsaView.OSA_Menu.LogDiv];
+                m_Button1Abs = new ButtonInfo("Log\n(/div)", paramArray[(long)OsaClassLibrary.ParamDef.IDP_NUM_LEVEL_LOG_DIV_ABS], ButtonType.BUTTON_TYPE_ENTRY);
+                m_Button1Rel = new ButtonInfo("Log\n(/div)", paramArray[(long)OsaClassLibrary.ParamDef.IDP_NUM_LEVEL_LOG_DIV_REL], ButtonType.BUTTON_TYPE_ENTRY);
+                m_Button1Norm = new ButtonInfo("Log\n(/div)", paramArray[(long)OsaClassLibrary.ParamDef.IDP_NUM_LEVEL_LOG_DIV_NORM], ButtonType.BUTTON_TYPE_ENTRY);
+                m_LogDivMenu = menuArray[(long)OsaView.OSA_Menu.MENU_LOGDIV];
 
                 
-                m_Button2Abs = new ButtonInfo("Ref\nLevel", paramArray[(long)OsaClassLibrary.ParamDef.TRA1_ABS_REF_LVL], ButtonType.CONTROL_BTN);
-                m_Button2Norm = new ButtonInfo("Ref\nLevel", paramArray[(long)OsaClassLibrary.ParamDef.TRA1_NORM_REF_LVL], ButtonType.CONTROL_BTN);
-                m_Button2Rel = new ButtonInfo("Ref\nLevel", paramArray[(long)OsaClassLibrary.ParamDef.TRA1_REL_REF_LVL], ButtonType.CONTROL_BTN);
-                this.Button3 = new ButtonInfo("Peak->\nRef Level", ButtonType.EXEC);
+                m_Button2Abs = new ButtonInfo("Ref\nLevel", paramArray[(long)OsaClassLibrary.ParamDef.IDP_NUM_LEVEL_REF_ABS], ButtonType.BUTTON_TYPE_ENTRY);
+                m_Button2Norm = new ButtonInfo("Ref\nLevel", paramArray[(long)OsaClassLibrary.ParamDef.IDP_NUM_LEVEL_REF_NORM], ButtonType.BUTTON_TYPE_ENTRY);
+                m_Button2Rel = new ButtonInfo("Ref\nLevel", paramArray[(long)OsaClassLibrary.ParamDef.IDP_NUM_LEVEL_REF_REL], ButtonType.BUTTON_TYPE_ENTRY);
+                this.Button3 = new ButtonInfo("Peak->\nRef Level", ButtonType.BUTTON_TYPE_EXECUTE);
                 // ÉèÅ[ÉNèàóùÇÃÇΩÇﬂÇ…ÉCÉìÉXÉ^ÉìÉXÇçÏÇÈÇ™èëÇ´çûÇﬁÇ÷Ç´èÍèäÇ™Ç†ÇÈÇÃÇ©Ç±ÇÍÅH
 
-                m_Button4Abs = new ButtonInfo(paramArray[(long)OsaClassLibrary.ParamDef.TRA1_ABS_LIN_LVL], ButtonType.CONTROL_BTN, menuArray[(long)OsaView.OSA_Menu.LevelAbs]);
-                ((OSAEntryParamW)paramArray[((long)OsaClassLibrary.ParamDef.TRA1_ABS_LIN_LVL)]).KnobDelegate = new EntryDelegate(this.LevelEncDelegate);
-                m_Button4Rel = new ButtonInfo(paramArray[(long)OsaClassLibrary.ParamDef.TRA1_REL_LIN_LVL], ButtonType.CONTROL_BTN, menuArray[(long)OsaView.OSA_Menu.LevelRel]);
-                ((OSAEntryParam)paramArray[(long)OsaClassLibrary.ParamDef.TRA1_REL_LIN_LVL]).KnobDelegate = new EntryDelegate(this.LevelRelEncDelegate);
-                // Normalized Linear Level opens the LevelRel menu and uses the relative knob
+                m_Button4Abs = new ButtonInfo(paramArray[(long)OsaClassLibrary.ParamDef.IDP_NUM_LEVEL_LINEAR_ABS], ButtonType.BUTTON_TYPE_ENTRY, menuArray[(long)OsaView.OSA_Menu.MENU_W]);
+                ((OSAEntryParamW)paramArray[((long)OsaClassLibrary.ParamDef.IDP_NUM_LEVEL_LINEAR_ABS)]).KnobDelegate = new EntryDelegate(this.LevelEncDelegate);
+                m_Button4Rel = new ButtonInfo(paramArray[(long)OsaClassLibrary.ParamDef.IDP_NUM_LEVEL_LINEAR_REL], ButtonType.BUTTON_TYPE_ENTRY, menuArray[(long)OsaView.OSA_Menu.MENU_PERCENT]);
+                ((OSAEntryParam)paramArray[(long)OsaClassLibrary.ParamDef.IDP_NUM_LEVEL_LINEAR_REL]).KnobDelegate = new EntryDelegate(this.LevelRelEncDelegate);
+                // Normalized Linear Level opens the % unit menu and uses the relative knob
                 // stepping.
-                m_Button4Norm = new ButtonInfo(paramArray[(long)OsaClassLibrary.ParamDef.TRA1_NORM_LIN_LVL], ButtonType.CONTROL_BTN, menuArray[(long)OsaView.OSA_Menu.LevelRel]);
-                ((OSAEntryParam)paramArray[(long)OsaClassLibrary.ParamDef.TRA1_NORM_LIN_LVL]).KnobDelegate = new EntryDelegate(this.LevelRelEncDelegate);
-                m_LinMenu = menuArray[(long)OsaView.OSA_Menu.LinearLvlApply];
+                m_Button4Norm = new ButtonInfo(paramArray[(long)OsaClassLibrary.ParamDef.IDP_NUM_LEVEL_LINEAR_NORM], ButtonType.BUTTON_TYPE_ENTRY, menuArray[(long)OsaView.OSA_Menu.MENU_PERCENT]);
+                ((OSAEntryParam)paramArray[(long)OsaClassLibrary.ParamDef.IDP_NUM_LEVEL_LINEAR_NORM]).KnobDelegate = new EntryDelegate(this.LevelRelEncDelegate);
+                m_LinMenu = menuArray[(long)OsaView.OSA_Menu.MENU_LINEAR_1];
 
-                if (OSACommonDef.GetOptionStatus(SaPlatform, OSAOption.Opt051))
+                if (OSACommonDef.GetOptionStatus(SaPlatform, OSAOption.Att))
                 {
-                    this.Button6 = new ButtonInfo(paramArray[(long)OsaClassLibrary.ParamDef.TRA1_REL_SCALE_DIV], ButtonType.LABEL);
+                    this.Button6 = new ButtonInfo(paramArray[(long)OsaClassLibrary.ParamDef.IDP_LIST_COND_OPTICAL_ATTENUETER], ButtonType.BUTTON_TYPE_TOGGLE);
                 }
 
                 // Initialize must run only once, because these Add calls throw on duplicate keys.
-                CloseNeedParamDic.Add((long)OsaClassLibrary.ParamDef.TRA1_ABS_REF_LVL, (long)OsaClassLibrary.ParamDef.TRA1_ABS_REF_LVL);
-                CloseNeedParamDic.Add((long)OsaClassLibrary.ParamDef.TRA1_NORM_REF_LVL, (long)OsaClassLibrary.ParamDef.TRA1_NORM_REF_LVL);
-                CloseNeedParamDic.Add((long)OsaClassLibrary.ParamDef.TRA1_REL_REF_LVL, (long)OsaClassLibrary.ParamDef.TRA1_REL_REF_LVL);
+                CloseNeedParamDic.Add((long)OsaClassLibrary.ParamDef.IDP_NUM_LEVEL_REF_ABS, (long)OsaClassLibrary.ParamDef.IDP_NUM_LEVEL_REF_ABS);
+                CloseNeedParamDic.Add((long)OsaClassLibrary.ParamDef.IDP_NUM_LEVEL_REF_NORM, (long)OsaClassLibrary.ParamDef.IDP_NUM_LEVEL_REF_NORM);
+                CloseNeedParamDic.Add((long)OsaClassLibrary.ParamDef.IDP_NUM_LEVEL_REF_REL, (long)OsaClassLibrary.ParamDef.IDP_NUM_LEVEL_REF_REL);
             }
         }
 
@@ -120,9 +120,9 @@ namespace OsaView
             if (this.Button3.Enabled == true)
             {
                 DocMsg doc = new DocMsg();
-                doc.Type = DocMsgType.TRACE;
-                doc.SaDocMsgKind = DocMsgKind.COMMON;
-                doc.ID = (long)DocCtrlMsgId.TRA_PEAK_REF_LVL_EXECUTE;
+                doc.Type = (DocMsgType)OSADocMsgAppCtrl_Type.OSA_CTRL_PEAK;
+                doc.SaDocMsgKind = DocMsgKind.CONTROL;
+                doc.ID = (long)OSADocCtrlMsg_ID.PEAK_LEVEL;
                 this.SaPlatform.SendToDocument(doc);
                 // The entry parameter is cleared so knob input no longer goes to the previous
                 // field after Peak->Ref.
@@ -146,7 +146,7 @@ namespace OsaView
                 this.SaPlatform.SendToDocument(docMsg);
                 this.SaPlatform.LoadMenu(this.m_LinMenu);
 
-                Button2.ErrorMessage = ErrorControl.GetErrorMessage(OsaClassLibrary.OSA_ErrorCode.ERR056_ALLZERO_ERROR);
+                Button2.ErrorMessage = ErrorControl.GetErrorMessage(OsaClassLibrary.OSA_ErrorCode.Error_0235);
             }
         }
 
@@ -182,31 +182,31 @@ namespace OsaView
 
             // An unlisted kind leaves the previous buttons in place. If it occurs on first load,
             // the buttons stay unset and the ButtonText line below would fail on a null Button4.
-            switch (viewLib.GetLevelScaleKind(OsaClassLibrary.TraceIndex.TRA_INDEX1))
+            switch (viewLib.GetLevelScaleKind(OsaClassLibrary.TraceIndex.Active))
             {
-                case LevelScaleKind.ABSOLUTE:
+                case LevelScaleKind.Absolute:
                     this.Button1 = m_Button1Abs;
                     this.Button2 = m_Button2Abs;
                     break;
-                case LevelScaleKind.RELATIVE:
+                case LevelScaleKind.Relative:
                     this.Button1 = m_Button1Rel;
                     this.Button2 = m_Button2Rel;
                     break;
-                case LevelScaleKind.NORM:
+                case LevelScaleKind.Normalize:
                     this.Button1 = m_Button1Norm;
                     this.Button2 = m_Button2Norm;
                     break;
             }
 
-            switch (viewLib.GetLevelScaleKind(OsaClassLibrary.TraceIndex.TRA_INDEX1))
+            switch (viewLib.GetLevelScaleKind(OsaClassLibrary.TraceIndex.Active))
             {
-                case LevelScaleKind.ABSOLUTE:
+                case LevelScaleKind.Absolute:
                     this.Button4 = m_Button4Abs;
                     break;
-                case LevelScaleKind.RELATIVE:
+                case LevelScaleKind.Relative:
                     this.Button4 = m_Button4Rel;
                     break;
-                case LevelScaleKind.NORM:
+                case LevelScaleKind.Normalize:
                     this.Button4 = m_Button4Norm;
                     break;
             }
@@ -242,13 +242,13 @@ namespace OsaView
 
             // A scale kind value of 1 is the same value sent for linear, and in that case Ref
             // Level shows the all-zero error.
-            if(viewLib.GetParamValue(OsaClassLibrary.ParamDef.TRA1_LEVEL_SCALE_KIND) == 1)
+            if(viewLib.GetParamValue(OsaClassLibrary.ParamDef.IDP_LIST_SCALE_LEVEL_UNIT) == 1)
             {
-                this.Button2.ErrorMessage = ErrorControl.GetErrorMessage(OsaClassLibrary.OSA_ErrorCode.ERR056_ALLZERO_ERROR);
+                this.Button2.ErrorMessage = ErrorControl.GetErrorMessage(OsaClassLibrary.OSA_ErrorCode.Error_0235);
             }
-            if (viewLib.GetValueTraceDisplay(OsaClassLibrary.TraceIndex.TRA_INDEX1) == 1)
+            if (viewLib.GetValueTraceDisplay(OsaClassLibrary.TraceIndex.Active) == 1)
             {
-                this.Button3.ErrorMessage = ErrorControl.GetErrorMessage(OsaClassLibrary.OSA_ErrorCode.ERR060_TRACE_DISPLAY_OFF);
+                this.Button3.ErrorMessage = ErrorControl.GetErrorMessage(OsaClassLibrary.OSA_ErrorCode.Error_0239);
             }
         }
 
@@ -301,8 +301,8 @@ namespace OsaView
                 }
             }
             DocMsg doc = new DocMsg();
-            doc.SaDocMsgKind = DocMsgKind.PARAM;
-            doc.Type = DocMsgType.ID_VALUE;
+            doc.SaDocMsgKind = DocMsgKind.SETUP;
+            doc.Type = DocMsgType.SETUP_CHG_PARAM;
             doc.ID = id;
             doc.Obj = lresult;
             SaPlatform.SendToDocument(doc);
@@ -342,8 +342,8 @@ namespace OsaView
             }
             lresult = val + deltemp;
             DocMsg doc = new DocMsg();
-            doc.SaDocMsgKind = DocMsgKind.PARAM;
-            doc.Type = DocMsgType.ID_VALUE;
+            doc.SaDocMsgKind = DocMsgKind.SETUP;
+            doc.Type = DocMsgType.SETUP_CHG_PARAM;
             doc.ID = id;
             doc.Obj = lresult;
             SaPlatform.SendToDocument(doc);

@@ -47,32 +47,32 @@ namespace OsaView
                 //ÉÅÉjÉÖÅ[èâä˙âªèàóù
                 m_Button1_500 = new ButtonInfo(
                     "500",
-                    ButtonType.EXEC);
+                    ButtonType.BUTTON_TYPE_EXECUTE);
 
                 this.Button2 = new ButtonInfo(
                     "200",
-                    ButtonType.EXEC);
+                    ButtonType.BUTTON_TYPE_EXECUTE);
 
                 this.Button3 = new ButtonInfo(
                     "100",
-                    ButtonType.EXEC);
+                    ButtonType.BUTTON_TYPE_EXECUTE);
 
                 this.Button4 = new ButtonInfo(
                     "50",
-                    ButtonType.EXEC);
+                    ButtonType.BUTTON_TYPE_EXECUTE);
 
                 this.Button5 = new ButtonInfo(
                     "20",
-                    ButtonType.EXEC);
+                    ButtonType.BUTTON_TYPE_EXECUTE);
 
                 this.Button6 = new ButtonInfo(
                     "10",
-                    ButtonType.EXEC);
+                    ButtonType.BUTTON_TYPE_EXECUTE);
 
                 this.Button7.ButtonText = "More 1/2";
 
-                this.BackMenu = menuArray[(long)OSA_Menu.LinearLvl];
-                this.NextMenu = menuArray[(long)OSA_Menu.LinearLvl3];
+                this.BackMenu = menuArray[(long)OSA_Menu.MENU_LEVELSCALE];
+                this.NextMenu = menuArray[(long)OSA_Menu.MENU_LINEAR_2];
             }
         }
 
@@ -96,10 +96,10 @@ namespace OsaView
             ViewParamLib viewLib = ViewParamLib.GetInstance();
             if (viewLib != null)
             {
-                // The 500 preset appears only when the absolute optical unit is 1 and the trace 1
-                // type is not 2.
-                if (1 == viewLib.GetParamValue(OsaClassLibrary.ParamDef.TRA1_ABS_OPTICAL_UNIT) &&
-                   (2 != viewLib.GetValueTraceType(OsaClassLibrary.TraceIndex.TRA_INDEX1)))
+                // The 500 preset appears only on the absolute scale: Normal (1), not normalized, and
+                // the active trace type is not Calculate (2).
+                if (1 == viewLib.GetParamValue(OsaClassLibrary.ParamDef.IDP_LIST_SCALE_LEVEL_NORMALIZE) &&
+                   (2 != viewLib.GetValueTraceType(OsaClassLibrary.TraceIndex.Active)))
                 {
                     this.Button1 = this.m_Button1_500;
                 }

@@ -48,20 +48,20 @@ namespace OsaView
                 //ÉÅÉjÉÖÅ[èâä˙âªèàóù
                 this.Button1 = new ButtonInfo(
                     "5",
-                    ButtonType.EXEC);
+                    ButtonType.BUTTON_TYPE_EXECUTE);
 
                 this.Button2 = new ButtonInfo(
                     "2",
-                    ButtonType.EXEC);
+                    ButtonType.BUTTON_TYPE_EXECUTE);
 
                 this.Button3 = new ButtonInfo(
                     "1",
-                    ButtonType.EXEC);
+                    ButtonType.BUTTON_TYPE_EXECUTE);
 
                 this.Button7.ButtonText = "More 2/2";
-                // NextMenu is LinearLvlApply, not MenuLinear1, so More leaves the preset pages.
-                this.NextMenu = menuArray[(long)OSA_Menu.LinearLvlApply];
-                this.BackMenu = menuArray[(long)OSA_Menu.LinearLvl];
+                // More returns to the first preset page.
+                this.NextMenu = menuArray[(long)OSA_Menu.MENU_LINEAR_1];
+                this.BackMenu = menuArray[(long)OSA_Menu.MENU_LEVELSCALE];
             }
         }
 

@@ -50,8 +50,8 @@ namespace OsaView
             {
                 // Both are built only once menus and parameters exist; otherwise keys 7 and 8 stay
                 // unset.
-                Button7 = new ButtonInfo("Set", ButtonType.ParameterButton);
-                Button8 = new ButtonInfo("Cancel", ButtonType.ParameterButton);
+                Button7 = new ButtonInfo("Set", ButtonType.BUTTON_TYPE_NON);
+                Button8 = new ButtonInfo("Cancel", ButtonType.BUTTON_TYPE_NON);
             }
         }
 

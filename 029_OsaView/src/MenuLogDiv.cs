@@ -59,14 +59,14 @@ namespace OsaView
 
             // The scale steps below are multiplied by this resolution to get the integer value
             // sent to the document, so the DIV parameter must be a ViewParamNum.
-            divReso = ((ViewParamNum)paramArray[(int)ParamDef.DIV]).Resolution;
+            divReso = ((ViewParamNum)paramArray[(int)ParamDef.IDP_NUM_LEVEL_LOG_DIV_ABS]).Resolution;
 
             //DocMsgの作成
             m_docMsg = new DocMsg();
             // The same message object is reused by every press; only ID and Obj change in
             // SetParam.
-            m_docMsg.SaDocMsgKind = DocMsgKind.DOC_OBJ;
-            m_docMsg.Type = DocMsgType.SET_PARAM_VALUE_UINT;
+            m_docMsg.SaDocMsgKind = DocMsgKind.SETUP;
+            m_docMsg.Type = DocMsgType.SETUP_CHG_PARAM;
         }
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace OsaView
                 Button7 = new ButtonInfo("0.1dB", ButtonType.NORMAL);
 
                 //Back Menu
-                BackMenu = menuArray[(int)MenuID.MEASURE];
+                BackMenu = menuArray[(int)OSA_Menu.MENU_LEVELSCALE];
             }
         }
 
@@ -185,13 +185,13 @@ namespace OsaView
         private void SetParam(double dValue)
         {
             //Determines the current level axis display mode.
-            int nLevelScaleKind = (int)ViewParamLib.GetInstance().GetLevelScaleKind(TraceIndex.TRC_A);
+            int nLevelScaleKind = (int)ViewParamLib.GetInstance().GetLevelScaleKind(TraceIndex.Active);
 
             // Indexed by the level scale kind, so the kind must be 0, 1 or 2 in this order: DIV,
             // DIV_LIN, DIV_DEG. Any other kind throws IndexOutOfRangeException.
-            long[] ids = new long[] { (int)ParamDef.DIV,
-                                      (int)ParamDef.DIV_LIN,
-                                      (int)ParamDef.DIV_DEG };
+            long[] ids = new long[] { (int)ParamDef.IDP_NUM_LEVEL_LOG_DIV_ABS,
+                                      (int)ParamDef.IDP_NUM_LEVEL_LOG_DIV_REL,
+                                      (int)ParamDef.IDP_NUM_LEVEL_LOG_DIV_NORM };
             
             // The back menu is loaded before the value is sent, so the screen has already left
             // this list when the document applies the new step.

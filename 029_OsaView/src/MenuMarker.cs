@@ -62,8 +62,8 @@ namespace OsaView
 
             // Creating a message.
             m_msg = new DocMsg();
-            m_msg.SaDocMsgKind = DocMsgKind.DOC_OBJ;
-            m_msg.Type = DocMsgType.SET_PARAM_VALUE_UINT;
+            m_msg.SaDocMsgKind = DocMsgKind.SETUP;
+            m_msg.Type = DocMsgType.SETUP_CHG_PARAM;
             // Obj stays 0 for every send of this shared message; the handlers change only the ID.
             m_msg.Obj = (long)0;
         }
@@ -81,114 +81,114 @@ namespace OsaView
             if (menuArray != null && paramArray != null)
             {
                 // button 1
-                m_Button1_Wl = new ButtonInfo(paramArray[(int)ParamDef.LAMBDA_A], ButtonType.PARAMETER_INPUT);
-                ((ViewParamEntry)paramArray[(int)ParamDef.LAMBDA_A]).KnobDelegate
+                m_Button1_Wl = new ButtonInfo(paramArray[(int)ParamDef.IDP_NUM_LAMBDA_MARKER_A], ButtonType.BUTTON_TYPE_ENTRY);
+                ((ViewParamEntry)paramArray[(int)ParamDef.IDP_NUM_LAMBDA_MARKER_A]).KnobDelegate
                         = new EntryDelegate(MkrEncDelegate);
 
                 // Placeholder with no parameter; its text is filled in by ChangeLambda_AText when
                 // markers are shown as frequency.
-                m_Button1_Freq = new ButtonInfo("", ButtonType.NONE) ;
+                m_Button1_Freq = new ButtonInfo("", ButtonType.BUTTON_TYPE_NON) ;
 
-                ((ViewParamEntry)paramArray[(int)ParamDef.LAMBDA_NMKR_A]).KnobDelegate
+                ((ViewParamEntry)paramArray[(int)ParamDef.IDP_NUM_LAMBDA_MARKER_A_FREQ]).KnobDelegate
                         = new EntryDelegate(MkrEncDelegate);
 
                 //Notification event registration.
-                paramArray[(int)ParamDef.LAMBDA_NMKR_A].AddAfterNotification(ChangeLambda_AText);
+                paramArray[(int)ParamDef.IDP_NUM_LAMBDA_MARKER_A_FREQ].AddAfterNotification(ChangeLambda_AText);
 
                 //button 2 
-                m_Button2_Wl = new ButtonInfo(paramArray[(int)ParamDef.LAMBDA_B], ButtonType.PARAMETER_INPUT);
-                ((ViewParamEntry)paramArray[(int)ParamDef.LAMBDA_B]).KnobDelegate
+                m_Button2_Wl = new ButtonInfo(paramArray[(int)ParamDef.IDP_NUM_LAMBDA_MARKER_B], ButtonType.BUTTON_TYPE_ENTRY);
+                ((ViewParamEntry)paramArray[(int)ParamDef.IDP_NUM_LAMBDA_MARKER_B]).KnobDelegate
                         = new EntryDelegate(MkrEncDelegate);
 
-                m_Button2_Freq = new ButtonInfo("", ButtonType.NONE);
+                m_Button2_Freq = new ButtonInfo("", ButtonType.BUTTON_TYPE_NON);
 
-                ((ViewParamEntry)paramArray[(int)ParamDef.LAMBDA_NMKR_B]).KnobDelegate
+                ((ViewParamEntry)paramArray[(int)ParamDef.IDP_NUM_LAMBDA_MARKER_B_FREQ]).KnobDelegate
                         = new EntryDelegate(MkrEncDelegate);
 
                 //Notification event registration.
-                paramArray[(int)ParamDef.LAMBDA_NMKR_B].AddAfterNotification(ChangeLambda_BText);
+                paramArray[(int)ParamDef.IDP_NUM_LAMBDA_MARKER_B_FREQ].AddAfterNotification(ChangeLambda_BText);
 
                 //button 3
-                m_Button3_Log_Abs = new ButtonInfo(paramArray[(int)ParamDef.MKR_LOG_ABS_C], ButtonType.PARAMETER_INPUT);
-                m_Button3_Log_Rel = new ButtonInfo(paramArray[(int)ParamDef.MKR_LOG_REL_C], ButtonType.PARAMETER_INPUT);
-                m_Button3_Log_Nor = new ButtonInfo(paramArray[(int)ParamDef.MKR_LOG_NOR_C], ButtonType.PARAMETER_INPUT);
-                // The linear absolute button has no parameter; its text is built from LEVEL_MKR_C
-                // and the power monitor autoscale by ChangeLevelMarkerCLinearLevelText.
-                m_Button3_Lin_Abs = new ButtonInfo("", ButtonType.NONE);
+                m_Button3_Log_Abs = new ButtonInfo(paramArray[(int)ParamDef.IDP_NUM_LMKR_C_LOG_ABS], ButtonType.BUTTON_TYPE_ENTRY);
+                m_Button3_Log_Rel = new ButtonInfo(paramArray[(int)ParamDef.IDP_NUM_LMKR_C_LOG_REL], ButtonType.BUTTON_TYPE_ENTRY);
+                m_Button3_Log_Nor = new ButtonInfo(paramArray[(int)ParamDef.IDP_NUM_LMKR_C_LOG_NOR], ButtonType.BUTTON_TYPE_ENTRY);
+                // The linear absolute button has no parameter; its text is built from IDP_NUM_LMKR_C_LIN_ABS
+                // and the linear reference level by ChangeLevelMarkerCLinearLevelText.
+                m_Button3_Lin_Abs = new ButtonInfo("", ButtonType.BUTTON_TYPE_NON);
 
                 //Notification event registration.
-                paramArray[(int)ParamDef.PWRMON_AUTOSCALE].AddAfterNotification(ChangeLevelMarkerCLinearLevelText);
-                paramArray[(int)ParamDef.LEVEL_MKR_C].AddAfterNotification(ChangeLevelMarkerCLinearLevelText);
+                paramArray[(int)ParamDef.IDP_NUM_LEVEL_LINEAR_ABS].AddAfterNotification(ChangeLevelMarkerCLinearLevelText);
+                paramArray[(int)ParamDef.IDP_NUM_LMKR_C_LIN_ABS].AddAfterNotification(ChangeLevelMarkerCLinearLevelText);
 
-                m_Button3_Lin_Rel = new ButtonInfo(paramArray[(int)ParamDef.MKR_LIN_REL_C], ButtonType.PARAMETER_INPUT);
-                m_Button3_Lin_Nor = new ButtonInfo(paramArray[(int)ParamDef.MKR_LIN_NOR_C], ButtonType.PARAMETER_INPUT);
+                m_Button3_Lin_Rel = new ButtonInfo(paramArray[(int)ParamDef.IDP_NUM_LMKR_C_LIN_REL], ButtonType.BUTTON_TYPE_ENTRY);
+                m_Button3_Lin_Nor = new ButtonInfo(paramArray[(int)ParamDef.IDP_NUM_LMKR_C_LIN_NOR], ButtonType.BUTTON_TYPE_ENTRY);
 
                 //button 4
-                m_Button4_Log_Abs = new ButtonInfo(paramArray[(int)ParamDef.MKR_LOG_ABS_D], ButtonType.PARAMETER_INPUT);
-                m_Button4_Log_Rel = new ButtonInfo(paramArray[(int)ParamDef.MKR_LOG_REL_D], ButtonType.PARAMETER_INPUT);
-                m_Button4_Log_Nor = new ButtonInfo(paramArray[(int)ParamDef.MKR_LOG_NOR_D], ButtonType.PARAMETER_INPUT);
-                m_Button4_Lin_Abs = new ButtonInfo("", ButtonType.NONE);
+                m_Button4_Log_Abs = new ButtonInfo(paramArray[(int)ParamDef.IDP_NUM_LMKR_D_LOG_ABS], ButtonType.BUTTON_TYPE_ENTRY);
+                m_Button4_Log_Rel = new ButtonInfo(paramArray[(int)ParamDef.IDP_NUM_LMKR_D_LOG_REL], ButtonType.BUTTON_TYPE_ENTRY);
+                m_Button4_Log_Nor = new ButtonInfo(paramArray[(int)ParamDef.IDP_NUM_LMKR_D_LOG_NOR], ButtonType.BUTTON_TYPE_ENTRY);
+                m_Button4_Lin_Abs = new ButtonInfo("", ButtonType.BUTTON_TYPE_NON);
 
                 //Notification event registration.
-                paramArray[(int)ParamDef.PWRMON_AUTOSCALE].AddAfterNotification(ChangeLevelMarkerDLinearLevelText);
-                paramArray[(int)ParamDef.LEVEL_MKR_D].AddAfterNotification(ChangeLevelMarkerDLinearLevelText);
+                paramArray[(int)ParamDef.IDP_NUM_LEVEL_LINEAR_ABS].AddAfterNotification(ChangeLevelMarkerDLinearLevelText);
+                paramArray[(int)ParamDef.IDP_NUM_LMKR_D_LIN_ABS].AddAfterNotification(ChangeLevelMarkerDLinearLevelText);
             
-                m_Button4_Lin_Rel = new ButtonInfo(paramArray[(int)ParamDef.MKR_LIN_REL_D], ButtonType.PARAMETER_INPUT);
-                m_Button4_Lin_Nor = new ButtonInfo(paramArray[(int)ParamDef.MKR_LIN_NOR_D], ButtonType.PARAMETER_INPUT);
+                m_Button4_Lin_Rel = new ButtonInfo(paramArray[(int)ParamDef.IDP_NUM_LMKR_D_LIN_REL], ButtonType.BUTTON_TYPE_ENTRY);
+                m_Button4_Lin_Nor = new ButtonInfo(paramArray[(int)ParamDef.IDP_NUM_LMKR_D_LIN_NOR], ButtonType.BUTTON_TYPE_ENTRY);
 
                 //button 5 
-                m_Button5_Wl = new ButtonInfo(paramArray[(int)ParamDef.LAMBDA_TMKR], ButtonType.PARAMETER_INPUT);
-                ((ViewParamEntry)paramArray[(int)ParamDef.LAMBDA_TMKR]).KnobDelegate
+                m_Button5_Wl = new ButtonInfo(paramArray[(int)ParamDef.IDP_NUM_TRACE_MARKER_WAVE], ButtonType.BUTTON_TYPE_ENTRY);
+                ((ViewParamEntry)paramArray[(int)ParamDef.IDP_NUM_TRACE_MARKER_WAVE]).KnobDelegate
                         = new EntryDelegate(MkrEncDelegate);
 
                 // Unlike buttons 1 and 2, this frequency button carries its parameter, which
                 // SetButtonByMarkerDisp needs for ButtonParameter.Enabled.
-                m_Button5_Freq = new ButtonInfo(paramArray[(int)ParamDef.LAMBDA_NMKR_T], ButtonType.NONE);
+                m_Button5_Freq = new ButtonInfo(paramArray[(int)ParamDef.IDP_NUM_TRACE_MARKER_FREQ], ButtonType.BUTTON_TYPE_NON);
 
-                ((ViewParamEntry)paramArray[(int)ParamDef.LAMBDA_NMKR_T]).KnobDelegate
+                ((ViewParamEntry)paramArray[(int)ParamDef.IDP_NUM_TRACE_MARKER_FREQ]).KnobDelegate
                         = new EntryDelegate(MkrEncDelegate);
 
                 //Notification event registration.
-                paramArray[(int)ParamDef.LAMBDA_NMKR_T].AddAfterNotification(ChangeTrcMkrText);
+                paramArray[(int)ParamDef.IDP_NUM_TRACE_MARKER_FREQ].AddAfterNotification(ChangeTrcMkrText);
 
                 //button 6 
-                m_Button6_Wl = new ButtonInfo(paramArray[(int)ParamDef.LAMBDA_D], ButtonType.PARAMETER_INPUT);
-                ((ViewParamEntry)paramArray[(int)ParamDef.LAMBDA_D]).KnobDelegate
+                m_Button6_Wl = new ButtonInfo(paramArray[(int)ParamDef.IDP_NUM_DELTA_MARKER_WAVE], ButtonType.BUTTON_TYPE_ENTRY);
+                ((ViewParamEntry)paramArray[(int)ParamDef.IDP_NUM_DELTA_MARKER_WAVE]).KnobDelegate
                         = new EntryDelegate(MkrEncDelegate);
 
-                m_Button6_Freq = new ButtonInfo(paramArray[(int)ParamDef.LAMBDA_NMKR_D], ButtonType.NONE);
+                m_Button6_Freq = new ButtonInfo(paramArray[(int)ParamDef.IDP_NUM_DELTA_MARKER_FREQ], ButtonType.BUTTON_TYPE_NON);
 
-                ((ViewParamEntry)paramArray[(int)ParamDef.LAMBDA_NMKR_D]).KnobDelegate
+                ((ViewParamEntry)paramArray[(int)ParamDef.IDP_NUM_DELTA_MARKER_FREQ]).KnobDelegate
                         = new EntryDelegate(MkrEncDelegate);
 
                 //Notification event registration.
-                paramArray[(int)ParamDef.LAMBDA_NMKR_D].AddAfterNotification(ChangeDltMkrText);
+                paramArray[(int)ParamDef.IDP_NUM_DELTA_MARKER_FREQ].AddAfterNotification(ChangeDltMkrText);
 
                 //button 7
                 Button7 = new ButtonInfo("Erase", ButtonType.NORMAL);
 
                 // Each key maps to itself; Add throws ArgumentException if Initialize runs twice
                 // on the same dictionary.
-                CloseNeedParamDic.Add((int)ParamDef.LAMBDA_A, (int)ParamDef.LAMBDA_A);
-                CloseNeedParamDic.Add((int)ParamDef.LAMBDA_NMKR_A, (int)ParamDef.LAMBDA_NMKR_A);
-                CloseNeedParamDic.Add((int)ParamDef.LAMBDA_B, (int)ParamDef.LAMBDA_B);
-                CloseNeedParamDic.Add((int)ParamDef.LAMBDA_NMKR_B, (int)ParamDef.LAMBDA_NMKR_B);
-                CloseNeedParamDic.Add((int)ParamDef.MKR_LOG_ABS_C, (int)ParamDef.MKR_LOG_ABS_C);
-                CloseNeedParamDic.Add((int)ParamDef.MKR_LOG_REL_C, (int)ParamDef.MKR_LOG_REL_C);
-                CloseNeedParamDic.Add((int)ParamDef.MKR_LOG_NOR_C, (int)ParamDef.MKR_LOG_NOR_C);
-                CloseNeedParamDic.Add((int)ParamDef.LEVEL_MKR_C, (int)ParamDef.LEVEL_MKR_C);
-                CloseNeedParamDic.Add((int)ParamDef.MKR_LIN_REL_C, (int)ParamDef.MKR_LIN_REL_C);
-                CloseNeedParamDic.Add((int)ParamDef.MKR_LIN_NOR_C, (int)ParamDef.MKR_LIN_NOR_C);
-                CloseNeedParamDic.Add((int)ParamDef.MKR_LOG_ABS_D, (int)ParamDef.MKR_LOG_ABS_D);
-                CloseNeedParamDic.Add((int)ParamDef.MKR_LOG_REL_D, (int)ParamDef.MKR_LOG_REL_D);
-                CloseNeedParamDic.Add((int)ParamDef.MKR_LOG_NOR_D, (int)ParamDef.MKR_LOG_NOR_D);
-                CloseNeedParamDic.Add((int)ParamDef.LEVEL_MKR_D, (int)ParamDef.LEVEL_MKR_D);
-                CloseNeedParamDic.Add((int)ParamDef.MKR_LIN_REL_D, (int)ParamDef.MKR_LIN_REL_D);
-                CloseNeedParamDic.Add((int)ParamDef.MKR_LIN_NOR_D, (int)ParamDef.MKR_LIN_NOR_D);
-                CloseNeedParamDic.Add((int)ParamDef.LAMBDA_TMKR, (int)ParamDef.LAMBDA_TMKR);
-                CloseNeedParamDic.Add((int)ParamDef.LAMBDA_NMKR_T, (int)ParamDef.LAMBDA_NMKR_T);
-                CloseNeedParamDic.Add((int)ParamDef.LAMBDA_D, (int)ParamDef.LAMBDA_D);
-                CloseNeedParamDic.Add((int)ParamDef.LAMBDA_NMKR_D, (int)ParamDef.LAMBDA_NMKR_D);
+                CloseNeedParamDic.Add((int)ParamDef.IDP_NUM_LAMBDA_MARKER_A, (int)ParamDef.IDP_NUM_LAMBDA_MARKER_A);
+                CloseNeedParamDic.Add((int)ParamDef.IDP_NUM_LAMBDA_MARKER_A_FREQ, (int)ParamDef.IDP_NUM_LAMBDA_MARKER_A_FREQ);
+                CloseNeedParamDic.Add((int)ParamDef.IDP_NUM_LAMBDA_MARKER_B, (int)ParamDef.IDP_NUM_LAMBDA_MARKER_B);
+                CloseNeedParamDic.Add((int)ParamDef.IDP_NUM_LAMBDA_MARKER_B_FREQ, (int)ParamDef.IDP_NUM_LAMBDA_MARKER_B_FREQ);
+                CloseNeedParamDic.Add((int)ParamDef.IDP_NUM_LMKR_C_LOG_ABS, (int)ParamDef.IDP_NUM_LMKR_C_LOG_ABS);
+                CloseNeedParamDic.Add((int)ParamDef.IDP_NUM_LMKR_C_LOG_REL, (int)ParamDef.IDP_NUM_LMKR_C_LOG_REL);
+                CloseNeedParamDic.Add((int)ParamDef.IDP_NUM_LMKR_C_LOG_NOR, (int)ParamDef.IDP_NUM_LMKR_C_LOG_NOR);
+                CloseNeedParamDic.Add((int)ParamDef.IDP_NUM_LMKR_C_LIN_ABS, (int)ParamDef.IDP_NUM_LMKR_C_LIN_ABS);
+                CloseNeedParamDic.Add((int)ParamDef.IDP_NUM_LMKR_C_LIN_REL, (int)ParamDef.IDP_NUM_LMKR_C_LIN_REL);
+                CloseNeedParamDic.Add((int)ParamDef.IDP_NUM_LMKR_C_LIN_NOR, (int)ParamDef.IDP_NUM_LMKR_C_LIN_NOR);
+                CloseNeedParamDic.Add((int)ParamDef.IDP_NUM_LMKR_D_LOG_ABS, (int)ParamDef.IDP_NUM_LMKR_D_LOG_ABS);
+                CloseNeedParamDic.Add((int)ParamDef.IDP_NUM_LMKR_D_LOG_REL, (int)ParamDef.IDP_NUM_LMKR_D_LOG_REL);
+                CloseNeedParamDic.Add((int)ParamDef.IDP_NUM_LMKR_D_LOG_NOR, (int)ParamDef.IDP_NUM_LMKR_D_LOG_NOR);
+                CloseNeedParamDic.Add((int)ParamDef.IDP_NUM_LMKR_D_LIN_ABS, (int)ParamDef.IDP_NUM_LMKR_D_LIN_ABS);
+                CloseNeedParamDic.Add((int)ParamDef.IDP_NUM_LMKR_D_LIN_REL, (int)ParamDef.IDP_NUM_LMKR_D_LIN_REL);
+                CloseNeedParamDic.Add((int)ParamDef.IDP_NUM_LMKR_D_LIN_NOR, (int)ParamDef.IDP_NUM_LMKR_D_LIN_NOR);
+                CloseNeedParamDic.Add((int)ParamDef.IDP_NUM_TRACE_MARKER_WAVE, (int)ParamDef.IDP_NUM_TRACE_MARKER_WAVE);
+                CloseNeedParamDic.Add((int)ParamDef.IDP_NUM_TRACE_MARKER_FREQ, (int)ParamDef.IDP_NUM_TRACE_MARKER_FREQ);
+                CloseNeedParamDic.Add((int)ParamDef.IDP_NUM_DELTA_MARKER_WAVE, (int)ParamDef.IDP_NUM_DELTA_MARKER_WAVE);
+                CloseNeedParamDic.Add((int)ParamDef.IDP_NUM_DELTA_MARKER_FREQ, (int)ParamDef.IDP_NUM_DELTA_MARKER_FREQ);
             }
         }
 
@@ -226,16 +226,16 @@ namespace OsaView
             //Obtaining ViewParamLib instances.
             ViewParamLib viewParamLib = ViewParamLib.GetInstance();
 
-            // Setting the MKRA, B Menu_λ_Search_Depth.
-            m_msg.ID = (int)ParamDef.PEAK_SELMODE_A;
-            // Sends PEAK_SELMODE_A with value 0 for both marker A and marker B.
+            // Turns the lambda markers on.
+            m_msg.ID = (int)ParamDef.IDP_LIST_LAMBDA_MARKER_SWITCH;
+            // Sends the lambda marker switch with value 0 (On) for both marker A and marker B.
             SaPlatform.SendToDocument(m_msg);
 
             // In frequency mode the button has no parameter of its own, so the frequency parameter
             // is made the entry target by hand.
             if (viewParamLib.IsMarkerFreq())
             {
-                SaPlatform.SaEntryInfo.SetCurrentParameter(viewParamLib.GetParameter((int)ParamDef.LAMBDA_NMKR_A));
+                SaPlatform.SaEntryInfo.SetCurrentParameter((ParamBaseView)viewParamLib.GetParameter((int)ParamDef.IDP_NUM_LAMBDA_MARKER_A_FREQ));
             }
         }
 
@@ -249,13 +249,13 @@ namespace OsaView
             //Obtaining ViewParamLib instances.
             ViewParamLib viewParamLib = ViewParamLib.GetInstance();
 
-            //Setting the MKRA, B Menu_λ_Search_Depth.
-            m_msg.ID = (int)ParamDef.PEAK_SELMODE_A;
+            //Turns the lambda markers on.
+            m_msg.ID = (int)ParamDef.IDP_LIST_LAMBDA_MARKER_SWITCH;
             SaPlatform.SendToDocument(m_msg);
 
             if (viewParamLib.IsMarkerFreq())
             {
-                SaPlatform.SaEntryInfo.SetCurrentParameter(viewParamLib.GetParameter((int)ParamDef.LAMBDA_NMKR_B));
+                SaPlatform.SaEntryInfo.SetCurrentParameter((ParamBaseView)viewParamLib.GetParameter((int)ParamDef.IDP_NUM_LAMBDA_MARKER_B_FREQ));
             }
         }
 
@@ -269,15 +269,15 @@ namespace OsaView
             //Obtaining ViewParamLib instances.
             ViewParamLib viewParamLib = ViewParamLib.GetInstance();
 
-            //Setting the MKR Y Close.
-            m_msg.ID = (int)ParamDef.MKRCLOSE;
+            //Turns the level markers on.
+            m_msg.ID = (int)ParamDef.IDP_LIST_LEVEL_MARKER_SWITCH;
             SaPlatform.SendToDocument(m_msg);
 
-            // Only the linear absolute button lacks a parameter, so only then is LEVEL_MKR_C set
+            // Only the linear absolute button lacks a parameter, so only then is IDP_NUM_LMKR_C_LIN_ABS set
             // as the entry target and Close is enabled.
             if (Button3 == m_Button3_Lin_Abs)
             {
-                SaPlatform.SaEntryInfo.SetCurrentParameter(viewParamLib.GetParameter((int)ParamDef.LEVEL_MKR_C));
+                SaPlatform.SaEntryInfo.SetCurrentParameter((ParamBaseView)viewParamLib.GetParameter((int)ParamDef.IDP_NUM_LMKR_C_LIN_ABS));
 
                 //Close button [Function 8] enabled
                 Button8.Enabled = true;
@@ -294,14 +294,14 @@ namespace OsaView
             //Obtaining ViewParamLib instances.
             ViewParamLib viewParamLib = ViewParamLib.GetInstance();
 
-            //Setting the MKR Y Close.
-            m_msg.ID = (int)ParamDef.MKRCLOSE;
+            //Turns the level markers on.
+            m_msg.ID = (int)ParamDef.IDP_LIST_LEVEL_MARKER_SWITCH;
             SaPlatform.SendToDocument(m_msg);
 
             //Linear? 
             if (Button4 == m_Button4_Lin_Abs)
             {
-                SaPlatform.SaEntryInfo.SetCurrentParameter(viewParamLib.GetParameter((int)ParamDef.LEVEL_MKR_D));
+                SaPlatform.SaEntryInfo.SetCurrentParameter((ParamBaseView)viewParamLib.GetParameter((int)ParamDef.IDP_NUM_LMKR_D_LIN_ABS));
 
                 //Close button [Function 8] enabled
                 Button8.Enabled = true;
@@ -320,17 +320,17 @@ namespace OsaView
 
             // A fresh message is used here so the shared m_msg ID is left untouched.
             DocMsg msg = new DocMsg();
-            msg.SaDocMsgKind = DocMsgKind.DOC_OBJ;
-            msg.Type = DocMsgType.SET_PARAM_VALUE_UINT;
+            msg.SaDocMsgKind = DocMsgKind.SETUP;
+            msg.Type = DocMsgType.SETUP_CHG_PARAM;
 
             //Specifies the method of searching for Trace marker.
-            msg.ID = (int)ParamDef.PEAK_SELMODE_T;
+            msg.ID = (int)ParamDef.IDP_LIST_TRACE_MARKER_SWITCH;
             msg.Obj = (long)0;
             SaPlatform.SendToDocument(msg);
 
             if (viewParamLib.IsMarkerFreq())
             {
-                SaPlatform.SaEntryInfo.SetCurrentParameter(viewParamLib.GetParameter((int)ParamDef.LAMBDA_NMKR_T));
+                SaPlatform.SaEntryInfo.SetCurrentParameter((ParamBaseView)viewParamLib.GetParameter((int)ParamDef.IDP_NUM_TRACE_MARKER_FREQ));
             }
         }
 
@@ -345,17 +345,17 @@ namespace OsaView
             ViewParamLib viewParamLib = ViewParamLib.GetInstance();
 
             DocMsg msg = new DocMsg();
-            msg.SaDocMsgKind = DocMsgKind.DOC_OBJ;
-            msg.Type = DocMsgType.SET_PARAM_VALUE_UINT;
+            msg.SaDocMsgKind = DocMsgKind.SETUP;
+            msg.Type = DocMsgType.SETUP_CHG_PARAM;
 
             //Specifies the method of searching for delta marker.
-            msg.ID = (int)ParamDef.PEAK_SELMODE_D;
+            msg.ID = (int)ParamDef.IDP_LIST_DELTA_MARKER_SWITCH;
             msg.Obj = (long)0;
             SaPlatform.SendToDocument(msg);
 
             if (viewParamLib.IsMarkerFreq())
             {
-                SaPlatform.SaEntryInfo.SetCurrentParameter(viewParamLib.GetParameter((int)ParamDef.LAMBDA_NMKR_D));
+                SaPlatform.SaEntryInfo.SetCurrentParameter((ParamBaseView)viewParamLib.GetParameter((int)ParamDef.IDP_NUM_DELTA_MARKER_FREQ));
             }
         }
 
@@ -367,8 +367,8 @@ namespace OsaView
             base.OnFunctionButton7_Down();
 
             DocMsg param = new DocMsg();
-            param.SaDocMsgKind = DocMsgKind.OBSERVER_OBJ;
-            param.Type = DocMsgType.POST_MARKER_ERASE;
+            param.SaDocMsgKind = DocMsgKind.CONTROL;
+            param.Type = (DocMsgType)OSADocMsgAppCtrl_Type.OSA_MKR_ERASE;
 
             SaPlatform.SendToDocument(param);
             // Erasing markers also drops the current entry target so the knob no longer edits a
@@ -385,7 +385,7 @@ namespace OsaView
             if (viewParamLib != null)
             {
                 //Present scale is Wavelength?
-                if (viewParamLib.GetParamValue((int)ParamDef.MKR_POSKIND) == (int)MkrPos.WL)
+                if (viewParamLib.GetParamValue((int)ParamDef.IDP_LIST_MARKER_VALUE_UNIT) == (int)WavFreqList.Wavelength)
                 {
                     //Button 1-2, 5-6 wavelength button for marker display.
                     Button1 = m_Button1_Wl;
@@ -425,7 +425,7 @@ namespace OsaView
             if (viewParamLib != null)
             {
                 //Present scale is Log?
-                if (viewParamLib.GetParamValue((int)ParamDef.SCALE) == 0)
+                if (viewParamLib.GetParamValue((int)ParamDef.IDP_LIST_SCALE_LEVEL_UNIT) == 0)
                 {
                     if (viewParamLib.IsNormalize())
                     {
@@ -435,9 +435,9 @@ namespace OsaView
                     }
                     else
                     {
-                        // A BASE trace A means relative level buttons; normalization takes
+                        // A Calculate active trace means relative level buttons; normalization takes
                         // precedence over this check.
-                        if (viewParamLib.GetValueTraceType(TraceIndex.TRC_A) == (int)TraceType.BASE)
+                        if (viewParamLib.GetValueTraceType(TraceIndex.Active) == (int)TraceTypeList.Calculate)
                         {
                             //Button 3-4 log relative button for marker display.
                             Button3 = m_Button3_Log_Rel;
@@ -462,7 +462,7 @@ namespace OsaView
                     }
                     else
                     {
-                        if (viewParamLib.GetValueTraceType(TraceIndex.TRC_A) == (int)TraceType.BASE)
+                        if (viewParamLib.GetValueTraceType(TraceIndex.Active) == (int)TraceTypeList.Calculate)
                         {
                             //Button 3-4 linear relative button for marker display.
                             Button3 = m_Button3_Lin_Rel;
@@ -507,19 +507,19 @@ namespace OsaView
 
             string errorMessage = "";
 
-            long valueMeasMode = viewParamLib.GetParamValue((int)ParamDef.MEASMODE);
+            long valueMeasMode = viewParamLib.GetParamValue((int)ParamDef.IDP_LIST_MEAS_PHASE);
 
-            if (valueMeasMode == (int)MeasMode.FIXED || valueMeasMode == (int)MeasMode.DFBSCAN)
+            if (valueMeasMode == (int)MeasPhaseList.Calibration || valueMeasMode == (int)MeasPhaseList.Auto_Calibration)
             {
-                errorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.MODE_ZERO_SPAIN_FIXED_AAND_DFBSCAN);
+                errorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0216);
             }
-            else if (valueMeasMode == (int)MeasMode.REPETITIVE)
+            else if (valueMeasMode == (int)MeasPhaseList.Auto_Measure)
             {
-                errorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.MODE_ZERO_SPAIN_REPETITIVE);
+                errorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0211);
             }
-            else if (valueMeasMode == (int)MeasMode.MULTISLOT)
+            else if (valueMeasMode == (int)MeasPhaseList.Power_Monitor_Measurement)
             {
-                errorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.MODE_ZERO_SPAIN_MULTISLOT);
+                errorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0212);
             }
 
             // Modes other than those listed leave the message empty, which clears any earlier
@@ -530,32 +530,32 @@ namespace OsaView
             Button4.ErrorMessage = errorMessage;
 
             //Marker position is frequency?
-            if (viewParamLib.GetParamValue((int)ParamDef.MKR_POSKIND) == (int)MkrPos.FREQ)
+            if (viewParamLib.GetParamValue((int)ParamDef.IDP_LIST_MARKER_VALUE_UNIT) == (int)WavFreqList.Frequency)
             {
                 //Button enable is switched by the parameter inhibition.
-                Button1.Enabled = viewParamLib.GetParameter((int)ParamDef.LAMBDA_NMKR_A).Enabled;
-                Button2.Enabled = viewParamLib.GetParameter((int)ParamDef.LAMBDA_NMKR_B).Enabled;
+                Button1.Enabled = viewParamLib.GetParameter((int)ParamDef.IDP_NUM_LAMBDA_MARKER_A_FREQ).Enabled;
+                Button2.Enabled = viewParamLib.GetParameter((int)ParamDef.IDP_NUM_LAMBDA_MARKER_B_FREQ).Enabled;
             }
 
             //Linear only
             if (Button3 == m_Button3_Lin_Abs)
             {
                 //Button enable is switched by the parameter inhibition.
-                Button3.Enabled = viewParamLib.GetParameter((int)ParamDef.LEVEL_MKR_C).Enabled;
+                Button3.Enabled = viewParamLib.GetParameter((int)ParamDef.IDP_NUM_LMKR_C_LIN_ABS).Enabled;
             }
 
             //Linear only
             if (Button4 == m_Button4_Lin_Abs)
             {
                 //Button enable is switched by the parameter inhibition.
-                Button4.Enabled = viewParamLib.GetParameter((int)ParamDef.LEVEL_MKR_D).Enabled;
+                Button4.Enabled = viewParamLib.GetParameter((int)ParamDef.IDP_NUM_LMKR_D_LIN_ABS).Enabled;
             }
 
-            // errorMessage keeps the mode error from above unless trace A display equals 1, in
+            // errorMessage keeps the mode error from above unless the active trace display equals 1 (Off), in
             // which case buttons 5 and 6 get this message instead.
-            if (viewParamLib.GetValueTraceDisplay(TraceIndex.TRC_A) == 1)
+            if (viewParamLib.GetValueTraceDisplay(TraceIndex.Active) == 1)
             {
-                errorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.CANTSET_TRACE_DISPLAY_ON);
+                errorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0239);
             }
 
             Button5.ErrorMessage = errorMessage;
@@ -594,32 +594,32 @@ namespace OsaView
             {
                 switch ((ParamDef)paramID)
                 {
-                    case ParamDef.LAMBDA_A:
-                    case ParamDef.LAMBDA_NMKR_A:
+                    case ParamDef.IDP_NUM_LAMBDA_MARKER_A:
+                    case ParamDef.IDP_NUM_LAMBDA_MARKER_A_FREQ:
                         {
-                            paramID = (int)ParamDef.MKR_FREQSTEP_A;
-                            tempParam = (ViewParamNum)viewParamLib.GetParameter((int)ParamDef.MKR_FREQSTEP_A);
+                            paramID = (int)ParamDef.IDP_NUM_LAMBDA_MARKER_A_POINT;
+                            tempParam = (ViewParamNum)viewParamLib.GetParameter((int)ParamDef.IDP_NUM_LAMBDA_MARKER_A_POINT);
                             break;
                         }
-                    case ParamDef.LAMBDA_B:
-                    case ParamDef.LAMBDA_NMKR_B:
+                    case ParamDef.IDP_NUM_LAMBDA_MARKER_B:
+                    case ParamDef.IDP_NUM_LAMBDA_MARKER_B_FREQ:
                         {
-                            paramID = (int)ParamDef.MKR_FREQSTEP_B;
-                            tempParam = (ViewParamNum)viewParamLib.GetParameter((int)ParamDef.MKR_FREQSTEP_B);
+                            paramID = (int)ParamDef.IDP_NUM_LAMBDA_MARKER_B_POINT;
+                            tempParam = (ViewParamNum)viewParamLib.GetParameter((int)ParamDef.IDP_NUM_LAMBDA_MARKER_B_POINT);
                             break;
                         }
-                    case ParamDef.LAMBDA_TMKR:
-                    case ParamDef.LAMBDA_NMKR_T:
+                    case ParamDef.IDP_NUM_TRACE_MARKER_WAVE:
+                    case ParamDef.IDP_NUM_TRACE_MARKER_FREQ:
                         {
-                            paramID = (int)ParamDef.MKR_FREQSTEP_T;
-                            tempParam = (ViewParamNum)viewParamLib.GetParameter((int)ParamDef.MKR_FREQSTEP_T);
+                            paramID = (int)ParamDef.IDP_NUM_TRACE_MARKER_POINT;
+                            tempParam = (ViewParamNum)viewParamLib.GetParameter((int)ParamDef.IDP_NUM_TRACE_MARKER_POINT);
                             break;
                         }
-                    case ParamDef.LAMBDA_D:
-                    case ParamDef.LAMBDA_NMKR_D:
+                    case ParamDef.IDP_NUM_DELTA_MARKER_WAVE:
+                    case ParamDef.IDP_NUM_DELTA_MARKER_FREQ:
                         {
-                            paramID = (int)ParamDef.MKR_FREQSTEP_D;
-                            tempParam = (ViewParamNum)viewParamLib.GetParameter((int)ParamDef.MKR_FREQSTEP_D);
+                            paramID = (int)ParamDef.IDP_NUM_DELTA_MARKER_POINT;
+                            tempParam = (ViewParamNum)viewParamLib.GetParameter((int)ParamDef.IDP_NUM_DELTA_MARKER_POINT);
                             break;
                         }
                 }
@@ -651,31 +651,31 @@ namespace OsaView
                 // so the knob always sets the wavelength.
                 switch ((ParamDef)paramID)
                 {
-                    case ParamDef.LAMBDA_NMKR_A:
+                    case ParamDef.IDP_NUM_LAMBDA_MARKER_A_FREQ:
                         {
-                            paramID = (int)ParamDef.LAMBDA_A;
-                            controlParam = (ViewParamEntry)viewParamLib.GetParameter((int)ParamDef.LAMBDA_A);
+                            paramID = (int)ParamDef.IDP_NUM_LAMBDA_MARKER_A;
+                            controlParam = (ViewParamEntry)viewParamLib.GetParameter((int)ParamDef.IDP_NUM_LAMBDA_MARKER_A);
                             break;
 
                         }
-                    case ParamDef.LAMBDA_NMKR_B:
+                    case ParamDef.IDP_NUM_LAMBDA_MARKER_B_FREQ:
                         {
-                            paramID = (int)ParamDef.LAMBDA_B;
-                            controlParam = (ViewParamEntry)viewParamLib.GetParameter((int)ParamDef.LAMBDA_B);
+                            paramID = (int)ParamDef.IDP_NUM_LAMBDA_MARKER_B;
+                            controlParam = (ViewParamEntry)viewParamLib.GetParameter((int)ParamDef.IDP_NUM_LAMBDA_MARKER_B);
                             break;
 
                         }
-                    case ParamDef.LAMBDA_NMKR_T:
+                    case ParamDef.IDP_NUM_TRACE_MARKER_FREQ:
                         {
-                            paramID = (int)ParamDef.LAMBDA_TMKR;
-                            controlParam = (ViewParamEntry)viewParamLib.GetParameter((int)ParamDef.LAMBDA_TMKR);
+                            paramID = (int)ParamDef.IDP_NUM_TRACE_MARKER_WAVE;
+                            controlParam = (ViewParamEntry)viewParamLib.GetParameter((int)ParamDef.IDP_NUM_TRACE_MARKER_WAVE);
                             break;
 
                         }
-                    case ParamDef.LAMBDA_NMKR_D:
+                    case ParamDef.IDP_NUM_DELTA_MARKER_FREQ:
                         {
-                            paramID = (int)ParamDef.LAMBDA_D;
-                            controlParam = (ViewParamEntry)viewParamLib.GetParameter((int)ParamDef.LAMBDA_D);
+                            paramID = (int)ParamDef.IDP_NUM_DELTA_MARKER_WAVE;
+                            controlParam = (ViewParamEntry)viewParamLib.GetParameter((int)ParamDef.IDP_NUM_DELTA_MARKER_WAVE);
                             break;
 
                         }
@@ -692,8 +692,8 @@ namespace OsaView
             }
 
             // send message
-            msg.SaDocMsgKind = DocMsgKind.DOC_OBJ;
-            msg.Type = DocMsgType.SET_PARAM_VALUE_LONG;
+            msg.SaDocMsgKind = DocMsgKind.SETUP;
+            msg.Type = DocMsgType.SETUP_CHG_PARAM;
             msg.ID = paramID;
             msg.Obj = val;
 
@@ -707,13 +707,13 @@ namespace OsaView
         {
             //Obtaining ViewParamLib instances.
             ViewParamLib viewParamLib = ViewParamLib.GetInstance();
-            viewParamLib.GetParameter((int)ParamDef.LAMBDA_A).strTitle = ParamLib.LAMBDA + "Mkr_A";
-            viewParamLib.GetParameter((int)ParamDef.LAMBDA_B).strTitle = ParamLib.LAMBDA + "Mkr_B";
+            viewParamLib.GetParameter((int)ParamDef.IDP_NUM_LAMBDA_MARKER_A).strTitle = ParamLib.LAMBDA + "Mkr_A";
+            viewParamLib.GetParameter((int)ParamDef.IDP_NUM_LAMBDA_MARKER_B).strTitle = ParamLib.LAMBDA + "Mkr_B";
 
             // messages.
             DocMsg msg = new DocMsg();
-            msg.SaDocMsgKind = DocMsgKind.OBSERVER_OBJ;
-            msg.Type = DocMsgType.POST_MKR_SETLAMBDA;
+            msg.SaDocMsgKind = DocMsgKind.CONTROL;
+            msg.Type = (DocMsgType)OSADocMsgAppCtrl_Type.OSA_CTRL_LAMBDA_MKR_REF;
 
             // measurement condition flag(Number of lines only per)
             msg.Obj = (long)1;
@@ -731,7 +731,7 @@ namespace OsaView
             // Frequency button texts are updated only while markers are shown as frequency.
             if (ViewParamLib.GetInstance().IsMarkerFreq())
             {
-                m_Button1_Freq.ButtonText = GetTitle((ViewParamEntry)ViewParamLib.GetInstance().GetParameter((int)ParamDef.LAMBDA_NMKR_A));
+                m_Button1_Freq.ButtonText = GetTitle((ViewParamEntry)ViewParamLib.GetInstance().GetParameter((int)ParamDef.IDP_NUM_LAMBDA_MARKER_A_FREQ));
             }
 
         }
@@ -745,7 +745,7 @@ namespace OsaView
         {
             if (ViewParamLib.GetInstance().IsMarkerFreq())
             {
-                m_Button2_Freq.ButtonText = GetTitle((ViewParamEntry)ViewParamLib.GetInstance().GetParameter((int)ParamDef.LAMBDA_NMKR_B));
+                m_Button2_Freq.ButtonText = GetTitle((ViewParamEntry)ViewParamLib.GetInstance().GetParameter((int)ParamDef.IDP_NUM_LAMBDA_MARKER_B_FREQ));
             }
         }
 
@@ -758,7 +758,7 @@ namespace OsaView
         {
             if (ViewParamLib.GetInstance().IsMarkerFreq())
             {
-                m_Button5_Freq.ButtonText = GetTitle((ViewParamEntry)ViewParamLib.GetInstance().GetParameter((int)ParamDef.LAMBDA_NMKR_T));
+                m_Button5_Freq.ButtonText = GetTitle((ViewParamEntry)ViewParamLib.GetInstance().GetParameter((int)ParamDef.IDP_NUM_TRACE_MARKER_FREQ));
             }
         }
 
@@ -771,7 +771,7 @@ namespace OsaView
         {
             if (ViewParamLib.GetInstance().IsMarkerFreq())
             {
-                m_Button6_Freq.ButtonText = GetTitle((ViewParamEntry)ViewParamLib.GetInstance().GetParameter((int)ParamDef.LAMBDA_NMKR_D));
+                m_Button6_Freq.ButtonText = GetTitle((ViewParamEntry)ViewParamLib.GetInstance().GetParameter((int)ParamDef.IDP_NUM_DELTA_MARKER_FREQ));
             }
         }
 
@@ -815,7 +815,7 @@ namespace OsaView
             ViewParamLib viewParamLib = ViewParamLib.GetInstance();
             if (Button3 == m_Button3_Lin_Abs)
             {
-                Button3.ButtonText = GetLinearLevelTitle((ViewParamEntry)ViewParamLib.GetInstance().GetParameter((int)ParamDef.LEVEL_MKR_C));
+                Button3.ButtonText = GetLinearLevelTitle((ViewParamEntry)ViewParamLib.GetInstance().GetParameter((int)ParamDef.IDP_NUM_LMKR_C_LIN_ABS));
             }
         }
         
@@ -829,7 +829,7 @@ namespace OsaView
             ViewParamLib viewParamLib = ViewParamLib.GetInstance();
             if (Button4 == m_Button4_Lin_Abs)
             {
-                Button4.ButtonText = GetLinearLevelTitle((ViewParamEntry)ViewParamLib.GetInstance().GetParameter((int)ParamDef.LEVEL_MKR_D));
+                Button4.ButtonText = GetLinearLevelTitle((ViewParamEntry)ViewParamLib.GetInstance().GetParameter((int)ParamDef.IDP_NUM_LMKR_D_LIN_ABS));
             }
         }
 
@@ -849,7 +849,7 @@ namespace OsaView
 
             // The suffix comes from the autoscale value and is then passed in to choose the prefix
             // for this marker's level.
-            OSACommonDef.GetDesignatedDispResoString(ViewParamLib.GetInstance().GetParamDouble((int)ParamDef.PWRMON_AUTOSCALE), ref suffix, 1);
+            OSACommonDef.GetDesignatedDispResoString(ViewParamLib.GetInstance().GetParamDouble((int)ParamDef.IDP_NUM_LEVEL_LINEAR_ABS), ref suffix, 1);
 
             // The level is divided by its resolution before formatting, so Value is held in
             // resolution units.

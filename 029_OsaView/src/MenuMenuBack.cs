@@ -49,7 +49,7 @@ namespace OsaView
             ParamBaseView[] paramArray = GetParamArray();
             if (menuArray != null && paramArray != null)
             {
-                Button8 = new ButtonInfo("Back", ButtonType.FuncButton);
+                Button8 = new ButtonInfo("Back", ButtonType.BUTTON_TYPE_NON);
             }
         }
 

@@ -68,7 +68,7 @@ namespace OsaView
             if (menuArray != null && paramArray != null)
             {
                 // Held apart and put on key 8 only when the dictionary is non-empty.
-                close = new ButtonInfo("Close", ButtonType.FuncButton);
+                close = new ButtonInfo("Close", ButtonType.BUTTON_TYPE_NON);
             }
         }
 

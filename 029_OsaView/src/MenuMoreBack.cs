@@ -49,7 +49,7 @@ namespace OsaView
             ParamBaseView[] paramArray = GetParamArray();
             if (menuArray != null && paramArray != null)
             {
-                Button7 = new ButtonInfo("more", ButtonType.ParameterButton);
+                Button7 = new ButtonInfo("more", ButtonType.BUTTON_TYPE_NON);
             }
         }
         #endregion 初期化

@@ -22,11 +22,11 @@ namespace OsaView
             var kParamArray = GetParamArray();
             if (menuArray != null && kParamArray != null)
             {
-                Button1 = new ButtonInfo(kParamArray[(uint)ParamDef.NDB_TYPE], ButtonType.ChoiceButton, (Int64)(0));
-                Button2 = new ButtonInfo(kParamArray[(uint)ParamDef.NDB_TYPE], ButtonType.ChoiceButton, (Int64)(1));
-                Button3 = new ButtonInfo(kParamArray[(uint)ParamDef.NDB_TYPE], ButtonType.ChoiceButton, (Int64)(2));
-                Button4 = new ButtonInfo(kParamArray[(uint)ParamDef.NDB_TYPE], ButtonType.ChoiceButton, (Int64)(3));
-                BackMenu = menuArray[(uint)OSA_Menu.LDANAMETHODS];
+                Button1 = new ButtonInfo(kParamArray[(uint)ParamDef.IDP_LIST_LD_NOISE_TYPE], ButtonType.BUTTON_TYPE_RADIO, (Int64)(0));
+                Button2 = new ButtonInfo(kParamArray[(uint)ParamDef.IDP_LIST_LD_NOISE_TYPE], ButtonType.BUTTON_TYPE_RADIO, (Int64)(1));
+                Button3 = new ButtonInfo(kParamArray[(uint)ParamDef.IDP_LIST_LD_NOISE_TYPE], ButtonType.BUTTON_TYPE_RADIO, (Int64)(2));
+                Button4 = new ButtonInfo(kParamArray[(uint)ParamDef.IDP_LIST_LD_NOISE_TYPE], ButtonType.BUTTON_TYPE_RADIO, (Int64)(3));
+                BackMenu = menuArray[(uint)OSA_Menu.MENU_LD_MODULE];
             }
         }
 
@@ -37,13 +37,13 @@ namespace OsaView
 
             switch (FKey)
             {
-                case (int)SoftKey.FN1:
-                case (int)SoftKey.FN2:
-                case (int)SoftKey.FN3:
-                case (int)SoftKey.FN4:
-                // FN5 has no choice button assigned here, but it still returns to the LD analysis
-                // methods menu.
-                case (int)SoftKey.FN5:
+                case MENUKEYINFO.Functionkey1:
+                case MENUKEYINFO.Functionkey2:
+                case MENUKEYINFO.Functionkey3:
+                case MENUKEYINFO.Functionkey4:
+                // FN5 has no choice button assigned here, but it still returns to the LD Module
+                // menu.
+                case MENUKEYINFO.Functionkey5:
                     SaPlatform.LoadMenu(BackMenu);
                     break;
                 default:

@@ -52,13 +52,13 @@ namespace OsaView
             if (menuArray != null && paramArray != null)
             {
                 // ClearCharボタン
-                Button6 = new ButtonInfo("Clear", ButtonType.FuncButton);
+                Button6 = new ButtonInfo("Clear", ButtonType.BUTTON_TYPE_NON);
 
                 // Setボタン
-                Button7 = new ButtonInfo("Set", ButtonType.FuncButton);
+                Button7 = new ButtonInfo("Set", ButtonType.BUTTON_TYPE_NON);
 
                 // Cancelボタン
-                Button8 = new ButtonInfo("Cancel", ButtonType.FuncButton);
+                Button8 = new ButtonInfo("Cancel", ButtonType.BUTTON_TYPE_NON);
             }
         }
         #endregion 初期化

@@ -68,27 +68,27 @@ namespace OsaView
 			m_Recall.BackMenu = this;
 
 			// SetParameter can replace this menu info and the event set later.
-			m_menu = menuArray[(int)MenuDef.RECALL];
+			m_menu = menuArray[(int)OSA_Menu.MENU_RECALL];
 
 			// list Save recallダイアログメニューの取得
-			m_listSaveRecallDialogMenu = menuArray[(int)MenuDef.LIST_SAVE_RECALL_DIALOG];
+			m_listSaveRecallDialogMenu = menuArray[(int)OSA_Menu.MENU_LIST_SET];
 
 			//F1(User FileDialog表示)ボタン
-			string strButton1 = ((ViewParamList)m_paramArray[(int)ParamID.SaveDeviceInit]).strTitle;
-			Button1 = new ButtonInfo(strButton1,ButtonType.DialogButton,m_listSaveRecallDialogMenu);
+			string strButton1 = ((ViewParamList)m_paramArray[5]).strTitle;
+			Button1 = new ButtonInfo(strButton1,ButtonType.BUTTON_TYPE_NON,m_listSaveRecallDialogMenu);
 
 			// F3(用途I/F用XML File Dialog表示)ボタン
-			Button3 = new ButtonInfo("Recall \nXML",ButtonType.DialogButton,m_FileList,menuArray[(int)MenuDef.RECALL]);
+			Button3 = new ButtonInfo("Recall \nXML",ButtonType.BUTTON_TYPE_DIALOG,m_FileList,menuArray[(int)OSA_Menu.MENU_RECALL]);
 
 			//F8(Backボタン)
-			Button8 = new ButtonInfo("Back",ButtonType.BackButton );
+			Button8 = new ButtonInfo("Back",ButtonType.BUTTON_TYPE_NON );
 
 			// Pressing F3 runs OnButton3, which builds the file dialog just before it opens; a
 			// false return means no dialog is shown.
 			Button3.AddNotification( new BtnDelegate(OnButton3) );
 
 			// Recall is enabled or disabled again each time the measurement phase changes.
-			pb[(int)ParamID.MeasurementPhase].AddAfterNotification(new AfterFuncDelegate(OnChangeMeasurePhase));
+			pb[(int)ParamDef.IDP_LIST_MEAS_PHASE].AddAfterNotification(new AfterFuncDelegate(OnChangeMeasurePhase));
 		}
 
 		/// <summary>
@@ -98,11 +98,11 @@ namespace OsaView
 		{
 			base.BeforeLoadMenu();
 			// ドライブが未接続状態だったら接続状態を更新(Deviceのみ)
-			if( ((ViewParamList)m_paramArray[(int)ParamID.SaveDeviceInit]).strTitle.CompareTo("Device") == 0)
-				FileControl.SetInitialDriveInfo( m_paramArray[(int)ParamID.SaveDeviceInit] );
+			if( ((ViewParamList)m_paramArray[5]).strTitle.CompareTo("Device") == 0)
+				FileControl.SetInitialDriveInfo( m_paramArray[5] );
 
 			//F1(User FileDialog表示)ボタン
-			Button1.ButtonText = ((ViewParamList)m_paramArray[(int)ParamID.SaveDeviceInit]).strTitle;
+			Button1.ButtonText = ((ViewParamList)m_paramArray[5]).strTitle;
 		}
 
 		/// <summary>
@@ -113,7 +113,7 @@ namespace OsaView
 			ParamBase[] p = m_paramArray;
 			// FileIOデバイスドライブ情報の更新
 			FileControl.SetDriveInfoRealTime(p);
-			m_ListSaveRecallDialog = new listDialogSaveRecall(m_event , SaPlatform, (ViewParamList)m_paramArray[(int)ParamID.SaveDeviceInit] , m_listSaveRecallDialogMenu , this);
+			m_ListSaveRecallDialog = new listDialogSaveRecall(m_event , SaPlatform, (ViewParamList)m_paramArray[5] , m_listSaveRecallDialogMenu , this);
 
 			SaPlatform.OpenDialogOnButton( m_ListSaveRecallDialog , FKeyID.F6 );
 		}
@@ -125,14 +125,14 @@ namespace OsaView
 		{
 			// BaseValue is the selected drive index; the same value indexes DriveNameAll further
 			// down.
-			long device = (long)((ViewParamList)GetParamArray()[(int)ParamID.SaveDeviceInit]).BaseValue;	// IOボリュームの取得
+			long device = (long)((ViewParamList)GetParamArray()[5]).BaseValue;	// IOボリュームの取得
 			// デバイス名(表示名)の取得
 			string[] name = FileControl.GetDriveName(device);
 			// A null name array is treated as a drive that is not connected, so no path can be
 			// built.
 			if( name == null )
 			{
-				ErrorControl.SendError( OSA_ErrorCode.FILEIO_RYSYS_DEVICE_NOT_CONNECTED );
+				ErrorControl.SendError( OSA_ErrorCode.Error_0314 );
 				return false;
 			}
 			// name[0] is the drive root and the folder constant starts with a backslash; for
@@ -149,10 +149,10 @@ namespace OsaView
 				{
 					// Any other failing error code shows no message but still returns false.
 					case FileControl.DriveReadErrorInfo.FILE_NOT_EXISTS_IN_DRIVE:
-						ErrorControl.SendError( OSA_ErrorCode.LOAD_USER_FILE_NOT_EXISTS );
+						ErrorControl.SendError( OSA_ErrorCode.Error_0301 );
 						break;
 					case FileControl.DriveReadErrorInfo.DEVICE_NOT_EXISTS:
-						ErrorControl.SendError( OSA_ErrorCode.LOAD_USER_DEVICE_NOT_EXISTS );
+						ErrorControl.SendError( OSA_ErrorCode.Error_0314 );
 						break;
 				}
 				return false;
@@ -242,21 +242,21 @@ namespace OsaView
 			// Phases not listed leave Recall disabled.
 			bool IsEnabled = false;
 			string ErrMsg = string.Empty;
-			switch ((MeasurementPhase)(long)newvalue )
+			switch ((MeasPhaseList)(long)newvalue )
 			{
-				case MeasurementPhase.Initialize:
-				case MeasurementPhase.WndSMSRFix:
+				case MeasPhaseList.Startup:
+				case MeasPhaseList.Stop_Measure:
 					IsEnabled = true;
 					break;
-				case MeasurementPhase.WndMonitor:
-				case MeasurementPhase.WndAquisition:
-				case MeasurementPhase.WndSingle:
+				case MeasPhaseList.Power_Monitor_Measurement:
+				case MeasPhaseList.Repeat_Measure:
+				case MeasPhaseList.Single_Measure:
 					// Monitor, acquisition and single runs disable Recall and set the "not
 					// stopped" message; Pause uses a separate message.
-					SetErrorMsg( ErrorControl.GetErrorMessage( OSA_ErrorCode.LOAD_NOT_STOP_PHASE1 ) );
+					SetErrorMsg( ErrorControl.GetErrorMessage( OSA_ErrorCode.Error_0210 ) );
 					break;
-				case MeasurementPhase.WndPause:
-					SetErrorMsg( ErrorControl.GetErrorMessage( OSA_ErrorCode.LOAD_NOT_STOP_PHASE2 ) );
+				case MeasPhaseList.Interval:
+					SetErrorMsg( ErrorControl.GetErrorMessage( OSA_ErrorCode.Error_0210 ) );
 					break;
 			}
 			Button3.Enabled = IsEnabled;

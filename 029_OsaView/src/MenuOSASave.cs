@@ -95,22 +95,22 @@ namespace OsaView
 		{
 			base.Initialize(menuArray);
 
-			m_SaveDialogMenu = menuArray[(int)MenuDef.SAVE_DIALOG];
+			m_SaveDialogMenu = menuArray[(int)OSA_Menu.MENU_SAVE2];
 
 			ParamBaseView[] pb = GetParamArray();
 
 			// SaveCsvAll ボタン
-			Button3 = new ButtonInfo("Save\nCSV\nAll",ButtonType.DialogButton , null , m_SaveDialogMenu);
+			Button3 = new ButtonInfo("Save\nCSV\nAll",ButtonType.BUTTON_TYPE_DIALOG , null , m_SaveDialogMenu);
 
 			// SaveCsvUserボタン
-			Button4 = new ButtonInfo("Save\nCSV",ButtonType.DialogButton , null , m_SaveDialogMenu);
+			Button4 = new ButtonInfo("Save\nCSV",ButtonType.BUTTON_TYPE_DIALOG , null , m_SaveDialogMenu);
 
 			// Save XMLボタン
-			Button5 = new ButtonInfo("Save\nXML",ButtonType.DialogButton , null , m_SaveDialogMenu);
+			Button5 = new ButtonInfo("Save\nXML",ButtonType.BUTTON_TYPE_DIALOG , null , m_SaveDialogMenu);
 
 			Button7 = null;
 
-			pb[(int)ParamID.MeasurementPhase].AddAfterNotification(new AfterFuncDelegate(OnChangeMeasurePhase));
+			pb[(int)ParamDef.IDP_LIST_MEAS_PHASE].AddAfterNotification(new AfterFuncDelegate(OnChangeMeasurePhase));
 		}
 
 		/// <summary>
@@ -120,7 +120,7 @@ namespace OsaView
 		{
 			base.BeforeLoadMenu();
 
-			string TraceName = "Trace " + ViewParamLib.GetInstance().GetParamString( ParamDef.TRACE_A_NAME );
+			string TraceName = "Trace " + ViewParamLib.GetInstance().GetParamString( ParamDef.IDP_LIST_TRACE_ACTIVE );
 			// F4
 			Button4.ButtonText = "Save\nCSV\n" + TraceName;
 		}
@@ -134,7 +134,7 @@ namespace OsaView
 			// before saving.
 			if( Button3.Enabled == false )		// Fic No.0013対応
 				return;	// サブメニュー表示抑止中
-			SendSaveMessage( CSVFolder , WaveTitle , FileExt , OSADocMsgAppCtrl_Type.SrcMgrCsvSave , OSADocCtrlMsg_ID.CSV_ALLSAVE );
+			SendSaveMessage( CSVFolder , WaveTitle , FileExt , OSADocMsgAppCtrl_Type.OSA_CTRL_SAVE , OSADocCtrlMsg_ID.CSV_ALL_TRACE );
 		}
 
 		/// <summary>
@@ -144,7 +144,7 @@ namespace OsaView
 		{	
 			if(Button4.Enabled == false)		// Fic No.0013対応
 				return;
-			SendSaveMessage( CSVFolder , WaveTitle , FileExt , OSADocMsgAppCtrl_Type.SrcMgrCsvSave , OSADocCtrlMsg_ID.CSV_USERSAVE );
+			SendSaveMessage( CSVFolder , WaveTitle , FileExt , OSADocMsgAppCtrl_Type.OSA_CTRL_SAVE , OSADocCtrlMsg_ID.CSV_ACTIVE_TRACE );
 		}
 
 		/// <summary>
@@ -157,7 +157,7 @@ namespace OsaView
 			// XML uses the same message type as CSV, and only the id and extension tell them
 			// apart. With automatic naming, XML never reaches the document message; it goes to
 			// SendCmdSvPrm instead.
-			SendSaveMessage( XMLFolder , XMLTitle , XMLExt , OSADocMsgAppCtrl_Type.SrcMgrCsvSave , OSADocCtrlMsg_ID.XML_SAVE );
+			SendSaveMessage( XMLFolder , XMLTitle , XMLExt , OSADocMsgAppCtrl_Type.OSA_CTRL_SAVE , OSADocCtrlMsg_ID.ALL_TRACE );
 		}
 
 		/// <summary>
@@ -184,8 +184,8 @@ namespace OsaView
 				// unchanged.
 				SaPlatform.DataLib.PropertyCopySetupInfo.GetFileNamingRule( ref fnr );
 			
-				LogWrapperPlatform.Instance().EventLogPlatform( LogWrapperPlatform.EventType.SETTING_MENU , "CopyScreen" , "AutoNaming = " + fnr.ToString() );
-				SaPlatform.OutputEventLog( LogWrapperPlatform.EventType.SETTING_MENU , "CopyScreen" , "AutoNaming = " + fnr.ToString() );
+				LogWrapperPlatform.Instance().EventLogPlatform( LogWrapperPlatform.EventType.Function , "CopyScreen" , "AutoNaming = " + fnr.ToString() );
+				SaPlatform.OutputEventLog( LogWrapperPlatform.EventType.Function , "CopyScreen" , "AutoNaming = " + fnr.ToString() );
 
 				if( fnr == FILE_NAMING_RULE.AUTO_ASSIGN )
 				{
@@ -200,7 +200,7 @@ namespace OsaView
 						{
 							// An XML save is sent only while the app manager status is normal;
 							// otherwise nothing happens.
-							if(SaPlatform.AppMgrStat == APPMGR_STATUS.STAT_NORMAL)
+							if(SaPlatform.AppMgrStat == AppMgrStatus.PREREMOTE)
 							{
 								//マネージャーであった
 								if (SaPlatform.AppInfo.ShortName != "CONFIG")
@@ -218,11 +218,11 @@ namespace OsaView
 						else
 						{
 							// Wave.csvファイルが周辺機器と連携して作成されている状態の時にかぶってSAVEを押さないように
-							ErrorControlCommon.SendMessage( "Now Saving..." , "" , ErrorCode.NO_ERROR );
+							ErrorControlCommon.SendMessage( "Now Saving..." , "" , ErrorCode.CopyScreen_Doing );
 
 							DocMsg wsMsg = new DocMsg();
-							wsMsg.SaDocMsgKind = DocMsgKind.DOCMSG_SENDCONTROL;
-							wsMsg.Type = type;				// CSVのSAVE動作ですよ
+							wsMsg.SaDocMsgKind = DocMsgKind.CONTROL;
+							wsMsg.Type = (DocMsgType)type;				// CSVのSAVE動作ですよ
 							wsMsg.ID = (long)id;				// UserDefineかAllLogか
 							wsMsg.Obj = (object)strFilePath;	// SAVEするファイルのパス
 							wsMsg.Sync = true;				// 同期メッセージ
@@ -241,19 +241,19 @@ namespace OsaView
 						ViewParamString dialogParam;
 						// Only the user CSV save uses the SaveCsvUser header; CSV All and XML
 						// share SaveCsvAll.
-						if( id == OSADocCtrlMsg_ID.CSV_USERSAVE )
+						if( id == OSADocCtrlMsg_ID.CSV_ACTIVE_TRACE )
 						{
-							dialogParam = (ViewParamString)m_ParamArray[(int)ParamID.SaveCsvUser];
+							dialogParam = (ViewParamString)m_ParamArray[(int)ParamDef.IDP_STR_SAVE_CSV_FILE_NAME];
 						}
 						else
 						{
-							dialogParam = (ViewParamString)m_ParamArray[(int)ParamID.SaveCsvAll];
+							dialogParam = (ViewParamString)m_ParamArray[(int)ParamDef.IDP_STR_SAVE_XML_FILE_NAME];
 						}
 
-						long deviceNo = (long)((ViewParamList)m_ParamArray[(int)ParamID.SaveDeviceInit]).BaseValue;
+						long deviceNo = (long)((ViewParamList)m_ParamArray[5]).BaseValue;
 						// Saveダイアログ表示
 						this.m_WaveSaveDialog = new OSASaveDialog( m_Event , SaPlatform ,
-							m_SaveDialogMenu , dialogParam , (ViewParamList)m_ParamArray[(int)ParamID.SaveDeviceInit] , type , id , PathName );
+							m_SaveDialogMenu , dialogParam , (ViewParamList)m_ParamArray[5] , type , id , PathName );
 
 						// deviceNo indexes DriveNameAll in the same way as on the Recall menu.
 						string deviceName = FileControl.DriveNameAll[deviceNo];
@@ -270,8 +270,8 @@ namespace OsaView
 			{
 				// Any exception is logged and shown as an internal error instead of leaving the
 				// handler.
-				SaPlatform.OutputEventLog(AppMainPlatform.LogWrapperPlatform.EventType.SETTING_MENU, this.ToString(), "OnFunctionButton7_Down -> " + e.Message );
-				ErrorControlCommon.SendError( ErrorCode.INTERNAL_ERR );
+				SaPlatform.OutputEventLog(AppMainPlatform.LogWrapperPlatform.EventType.Function, this.ToString(), "OnFunctionButton7_Down -> " + e.Message );
+				ErrorControlCommon.SendError( ErrorCode.SaveRecall_WriteError );
 			}
 		}
 
@@ -292,7 +292,7 @@ namespace OsaView
 			string[] strDriveName;
 
 			// ドライブ存在チェック
-			strDriveName = FileControl.GetDriveName( ((ViewParamList)m_ParamArray[(int)ParamID.SaveDeviceInit]).Value );
+			strDriveName = FileControl.GetDriveName( ((ViewParamList)m_ParamArray[5]).Value );
 
 
 			// Mini Linux
@@ -311,7 +311,7 @@ namespace OsaView
 							szPathName , ext , out szFileName ) )
 			{
 				// Any failure to create a name is reported as a non-ASCII file name error.
-				ErrorControl.SendError( OSA_ErrorCode.FILEIO_SAVE_NOT_ASCII );	
+				ErrorControl.SendError( OSA_ErrorCode.Error_0202 );	
 				return false;
 			}
 		
@@ -321,13 +321,13 @@ namespace OsaView
 			switch( errId )
 			{
 				case FileControl.ErrorCodeId.NOT_EXISTS:				// No drive status
-					ErrorControlCommon.SendError( ErrorCode.FILEIO_RYSYS_DEVICE_NOT_CONNECTED);
+					ErrorControlCommon.SendError( ErrorCode.SaveRecall_NoDisk);
 					return false;
 				case FileControl.ErrorCodeId.INVALID_PARAM:				// Reject status
-					ErrorControlCommon.SendError( ErrorCode.FILEIO_SAVE_DEVICE_FULL );		// ドライブフル
+					ErrorControlCommon.SendError( ErrorCode.SaveRecall_EmptyCapacity );		// ドライブフル
 					return false;
 				case FileControl.ErrorCodeId.PARENT_READ_ONLY:
-					ErrorControlCommon.SendError( ErrorCode.FILEIO_SAVE_DEVICE_READ_ONLY);		// ドライブ書込み禁止
+					ErrorControlCommon.SendError( ErrorCode.SaveRecall_ReadOnly);		// ドライブ書込み禁止
 					return false;
 			}
 			return true;
@@ -343,20 +343,20 @@ namespace OsaView
 			// Any phase not listed disables all three save buttons.
 			bool IsEnabled = false;
 			string ErrMsg = string.Empty;
-			switch ((MeasurementPhase)(long)newvalue )
+			switch ((MeasPhaseList)(long)newvalue )
 			{
-				case MeasurementPhase.Initialize:
-				case MeasurementPhase.WndSMSRFix:
+				case MeasPhaseList.Startup:
+				case MeasPhaseList.Stop_Measure:
 					IsEnabled = true;
 					break;
-				case MeasurementPhase.WndMonitor:
-				case MeasurementPhase.WndAquisition:
-				case MeasurementPhase.WndSingle:
+				case MeasPhaseList.Power_Monitor_Measurement:
+				case MeasPhaseList.Repeat_Measure:
+				case MeasPhaseList.Single_Measure:
 					// Running phases block saving and show the same messages used for recall.
-					SetErrorMsg( ErrorControl.GetErrorMessage( OSA_ErrorCode.LOAD_NOT_STOP_PHASE1 ) );
+					SetErrorMsg( ErrorControl.GetErrorMessage( OSA_ErrorCode.Error_0210 ) );
 					break;
-				case MeasurementPhase.WndPause:
-					SetErrorMsg( ErrorControl.GetErrorMessage( OSA_ErrorCode.LOAD_NOT_STOP_PHASE2 ) );
+				case MeasPhaseList.Interval:
+					SetErrorMsg( ErrorControl.GetErrorMessage( OSA_ErrorCode.Error_0210 ) );
 					break;
 			}
 			// CSV All, CSV and XML always share one enabled state.

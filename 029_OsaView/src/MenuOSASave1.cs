@@ -102,8 +102,8 @@ namespace OsaView
 
 			// These are cached at construction; the DeviceList setter can replace the device
 			// parameter later.
-			m_DeviceParam = (ViewParamList)paramArray[(int)ParamID.SaveDeviceInit];	// 出力先デバイスを取得するために保持
-			m_FileNameParam = (ViewParamString)paramArray[(int)ParamID.SaveFileNameUser];			// ファイル名パラメタも保持
+			m_DeviceParam = (ViewParamList)paramArray[5];	// 出力先デバイスを取得するために保持
+			m_FileNameParam = (ViewParamString)paramArray[6];			// ファイル名パラメタも保持
 			m_Event			= events;			// イベントセット保持
 
 			// Subscribed in the constructor, so the F7 choice is refreshed on every window
@@ -118,17 +118,17 @@ namespace OsaView
 		{
 			base.Initialize( menuArray );
 			//F1(ユーザーファイル名保存指定パネル表示)ボタン
-			m_SaveDialogMenu = menuArray[(int)(MenuDef.SAVE_DEVICE2)+1];
-			m_listSaveRecallDialogMenu = menuArray[(int)MenuDef.LIST_SAVE_RECALL_DIALOG];
+			m_SaveDialogMenu = menuArray[(int)(OSA_Menu.MENU_SAVE)+1];
+			m_listSaveRecallDialogMenu = menuArray[(int)OSA_Menu.MENU_LIST_SET];
 
 			if( menuArray != null)
 			{
 				//F1(ユーザーファイル名保存指定パネル表示)ボタン
-				string strButton1 = ((ViewParamList)m_paramArray[(int)ParamID.SaveDeviceInit]).strTitle;
-				Button1 = new ButtonInfo(strButton1,ButtonType.DialogButton,m_listSaveRecallDialogMenu);
+				string strButton1 = ((ViewParamList)m_paramArray[5]).strTitle;
+				Button1 = new ButtonInfo(strButton1,ButtonType.BUTTON_TYPE_NON,m_listSaveRecallDialogMenu);
 
 				Button7 = null;
-				Button8 = new ButtonInfo("Back",ButtonType.BackButton );
+				Button8 = new ButtonInfo("Back",ButtonType.BUTTON_TYPE_NON );
 			}
 	
 		}
@@ -140,10 +140,10 @@ namespace OsaView
 			base.BeforeLoadMenu();
 			//用途I/F用ファイル保存の時
 			// ドライブが未接続状態だったら接続状態を更新(Deviceのみ)
-			if( ((ViewParamList)m_paramArray[(int)ParamID.SaveDeviceInit]).strTitle.CompareTo("Device") == 0)
-				FileControl.SetInitialDriveInfo( m_paramArray[(int)ParamID.SaveDeviceInit] );
+			if( ((ViewParamList)m_paramArray[5]).strTitle.CompareTo("Device") == 0)
+				FileControl.SetInitialDriveInfo( m_paramArray[5] );
 			//F1(ユーザーファイル名保存指定パネル表示)ボタン
-			Button1.ButtonText = ((ViewParamList)m_paramArray[(int)ParamID.SaveDeviceInit]).strTitle;
+			Button1.ButtonText = ((ViewParamList)m_paramArray[5]).strTitle;
 		}
 
 		/// <summary>
@@ -160,18 +160,18 @@ namespace OsaView
 			}
 			catch(Exception e)
 			{
-				SaPlatform.OutputEventLog(AppMainPlatform.LogWrapperPlatform.EventType.SETTING_MENU, this.ToString(), "OnFunctionButton1_Down -> " + e.Message );
+				SaPlatform.OutputEventLog(AppMainPlatform.LogWrapperPlatform.EventType.Function, this.ToString(), "OnFunctionButton1_Down -> " + e.Message );
 			}
 			// The refresh above may fail and is only logged, then the list is checked anyway; an
 			// empty list opens no dialog and reports the drive as not connected.
-			if( ((ViewParamList)m_paramArray[(int)ParamID.SaveDeviceInit]).GetList().Length != 0 )
+			if( ((ViewParamList)m_paramArray[5]).GetList().Length != 0 )
 			{
-				m_ListSaveRecallDialog = new listDialogSaveRecall(m_Event , SaPlatform, (ViewParamList)m_paramArray[(int)ParamID.SaveDeviceInit] , m_listSaveRecallDialogMenu , this);
+				m_ListSaveRecallDialog = new listDialogSaveRecall(m_Event , SaPlatform, (ViewParamList)m_paramArray[5] , m_listSaveRecallDialogMenu , this);
 
 				SaPlatform.OpenDialogOnButton( m_ListSaveRecallDialog , FKeyID.F1 );
 			}
 			else
-				ErrorControlCommon.SendError( ErrorCode.FILEIO_RYSYS_DEVICE_NOT_CONNECTED );		// ドライブ未接続
+				ErrorControlCommon.SendError( ErrorCode.SaveRecall_NoDisk );		// ドライブ未接続
 		}
 
 		/// <summary>
@@ -196,20 +196,20 @@ namespace OsaView
 				if( !NumberChain.GetNextFileNameForSave( strHeader , 
 												   strPath , out strFile ) )
 				{
-					ErrorControl.SendError( OSA_ErrorCode.FILEIO_SAVE_NOT_ASCII );	
+					ErrorControl.SendError( OSA_ErrorCode.Error_0202 );	
 					return;
 				}
 				// The ".xml" extension is always checked here, whatever the header is.
 				switch( FileControl.IsWritableStatus( strPath + strFile + XMLString ) )
 				{
 					case FileControl.ErrorCodeId.NOT_EXISTS:
-						ErrorControlCommon.SendError( ErrorCode.FILEIO_RYSYS_DEVICE_NOT_CONNECTED );		// ドライブ未接続
+						ErrorControlCommon.SendError( ErrorCode.SaveRecall_NoDisk );		// ドライブ未接続
 						return;
 					case FileControl.ErrorCodeId.INVALID_PARAM:
-						ErrorControlCommon.SendError( ErrorCode.FILEIO_SAVE_DEVICE_FULL );		// ドライブフル
+						ErrorControlCommon.SendError( ErrorCode.SaveRecall_EmptyCapacity );		// ドライブフル
 						return;
 					case FileControl.ErrorCodeId.PARENT_READ_ONLY:
-						ErrorControlCommon.SendError( ErrorCode.FILEIO_SAVE_DEVICE_READ_ONLY );		// ドライブ書込み禁止
+						ErrorControlCommon.SendError( ErrorCode.SaveRecall_ReadOnly );		// ドライブ書込み禁止
 						return;
 				}			
 				// F1(ユーザーファイル名保存指定パネル表示)ボタン
@@ -219,7 +219,7 @@ namespace OsaView
 					m_FileNameParam.Value = strFile;
 					
 					// m_SaveDialogの呼び出し
-					long kikiId = (long)((ViewParamList)GetParamArray()[(int)ParamID.SaveDeviceInit]).BaseValue;	// IOボリュームの取得
+					long kikiId = (long)((ViewParamList)GetParamArray()[5]).BaseValue;	// IOボリュームの取得
 					m_SaveDialog = new SaveDialog(m_Event , SaPlatform , m_SaveDialogMenu , m_FileNameParam , m_DeviceParam );
 					// The dialog title is the parameter title followed by the drive name in
 					// parentheses.
@@ -229,7 +229,7 @@ namespace OsaView
 				else
 				{
 					// 通信制御用にデータ作成依頼を創発
-					if(SaPlatform.AppMgrStat == APPMGR_STATUS.STAT_NORMAL)
+					if(SaPlatform.AppMgrStat == AppMgrStatus.PREREMOTE)
 					{
 						//マネージャーであった
 						string strFilePath = strPath + strFile + XMLString;
@@ -246,7 +246,7 @@ namespace OsaView
 			}
 			catch(Exception e)
 			{
-				SaPlatform.OutputEventLog(AppMainPlatform.LogWrapperPlatform.EventType.SETTING_MENU, this.ToString(), "OnFileSave -> " + e.Message );
+				SaPlatform.OutputEventLog(AppMainPlatform.LogWrapperPlatform.EventType.Function, this.ToString(), "OnFileSave -> " + e.Message );
 			}
 		}
 
@@ -275,7 +275,7 @@ namespace OsaView
 				}
 				catch(Exception e)
 				{
-					SaPlatform.OutputEventLog(AppMainPlatform.LogWrapperPlatform.EventType.SETTING_MENU, this.ToString(), "OnWindowStatusChangeEvent -> " + e.Message );
+					SaPlatform.OutputEventLog(AppMainPlatform.LogWrapperPlatform.EventType.Function, this.ToString(), "OnWindowStatusChangeEvent -> " + e.Message );
 
 					// If reading the rule fails, F7 falls back to the automatic-naming button.
 					Button7 = m_Button7_Non;//"<No Name>"

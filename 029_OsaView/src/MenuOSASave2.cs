@@ -48,9 +48,9 @@ namespace OsaView
 			if( menuArray != null)
 			{
 				//F7(マネージャ側Dialogへ戻ります)ボタン
-				Button7 = new ButtonInfo("Set",ButtonType.BackButton );
+				Button7 = new ButtonInfo("Set",ButtonType.BUTTON_TYPE_NON );
 				//F8(ユーザー指定保存Dialogへ戻ります)
-				Button8 = new ButtonInfo("Cancel",ButtonType.BackButton );
+				Button8 = new ButtonInfo("Cancel",ButtonType.BUTTON_TYPE_NON );
 			}
 		}
 		#endregion

@@ -30,8 +30,8 @@ namespace OsaView
             var kParamArray = GetParamArray();
             if (menuArray != null && kParamArray != null)
             {
-                Button1 = new ButtonInfo(m_param, ButtonType.ChoiceButton, 0uL);
-                Button2 = new ButtonInfo(m_param, ButtonType.ChoiceButton, 1uL);
+                Button1 = new ButtonInfo(m_param, ButtonType.BUTTON_TYPE_RADIO, 0L);
+                Button2 = new ButtonInfo(m_param, ButtonType.BUTTON_TYPE_RADIO, 1L);
                 BackMenu = menuArray[m_menuID];
             }
         }
@@ -56,8 +56,8 @@ namespace OsaView
 
             switch (FKey)
             {
-                case (int)SoftKey.FN1:
-                case (int)SoftKey.FN2:
+                case MENUKEYINFO.Functionkey1:
+                case MENUKEYINFO.Functionkey2:
                     SaPlatform.LoadMenu(BackMenu);
                     break;
             }

@@ -33,23 +33,23 @@ namespace OsaView
             var kParamArray = GetParamArray();
             if (menuArray != null && kParamArray != null)
             {
-                Button1 = new ButtonInfo(kParamArray[(uint)ParamDef.EXTTRIG_METHOD], ButtonType.ToggleSwitchMultiSelect, menuArray[(uint)OSA_Menu.OPTAMP_METHOD]);
-                Button2 = new ButtonInfo("Parameter", ButtonType.Dialog, m_DlgParam, menuArray[(uint)OSA_Menu.DLG_LDVALUE]);
-                Button3 = new ButtonInfo(kParamArray[(uint)ParamDef.EXTTRIG_OUTPUT], ButtonType.ToggleSwitchMultiSelect, menuArray[(uint)OSA_Menu.OPAMP_OUTPUT]);
-                Button5 = new ButtonInfo("Res Cal", ButtonType.ToggleSwitchMultiSelect, menuArray[(uint)OSA_Menu.OPAMP_RESCAL]);
-                Button6 = new ButtonInfo("Off", ButtonType.Return);
+                Button1 = new ButtonInfo(kParamArray[(uint)ParamDef.IDP_LIST_OAMP_METHOD], ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(uint)OSA_Menu.MENU_OPTAMP_METHOD]);
+                Button2 = new ButtonInfo("Parameter", ButtonType.BUTTON_TYPE_DIALOG, m_DlgParam, menuArray[(uint)OSA_Menu.MENU_PARAMS_SET]);
+                Button3 = new ButtonInfo(kParamArray[(uint)ParamDef.IDP_LIST_OAMP_WRITE_TO], ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(uint)OSA_Menu.MENU_OPTAMP_WRITE]);
+                Button5 = new ButtonInfo("Res Cal", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(uint)OSA_Menu.MENU_OPTAMP_RESCAL]);
+                Button6 = new ButtonInfo("Off", ButtonType.BUTTON_TYPE_NON);
                 Button7.ButtonText = "More 1/2";
                 // This button is not placed on a key here; SetButtons moves it to Button4 only
                 // when the trigger method is 3 or 4.
-                m_ButtonExtTrigger = new ButtonInfo(kParamArray[(uint)ParamDef.EXTTRIG_DELAY], ButtonType.PopPup);
-                NextMenu = menuArray[(uint)OSA_Menu.OPAMP_MORE];
-                BackMenu = menuArray[(uint)OSA_Menu.ANALYSIS];
-                m_DialogMenu = menuArray[(uint)OSA_Menu.DLG_LDVALUE];
-                m_TriggerOff = menuArray[(uint)OSA_Menu.DLG_EXT_TRIGGER_OUT];
-                m_ExtTrigger = kParamArray[(uint)ParamDef.EXTTRIG_DELAY];
-                // An EXTTRIG_ONOFF value of 0 makes the button show the delay; any other value
+                m_ButtonExtTrigger = new ButtonInfo(kParamArray[(uint)ParamDef.IDP_NUM_COND_TRACE_EXT_TRIG_TIME], ButtonType.BUTTON_TYPE_NON);
+                NextMenu = menuArray[(uint)OSA_Menu.MENU_OPTAMP2];
+                BackMenu = menuArray[(uint)OSA_Menu.MENU_APPLICATION];
+                m_DialogMenu = menuArray[(uint)OSA_Menu.MENU_PARAMS_SET];
+                m_TriggerOff = menuArray[(uint)OSA_Menu.MENU_EXTTRIG_OFF];
+                m_ExtTrigger = kParamArray[(uint)ParamDef.IDP_NUM_COND_TRACE_EXT_TRIG_TIME];
+                // An ext trigger mode value of 0 (On) makes the button show the delay; any other value
                 // makes it show "Off".
-                if ((uint)(kParamArray[(uint)ParamDef.EXTTRIG_ONOFF].BaseValue) == (uint)(0))
+                if ((long)(kParamArray[(uint)ParamDef.IDP_LIST_COND_TRACE_EXT_TRIG_MODE].BaseValue) == (uint)(0))
                 {
                     m_bExtTriggerSwitch = true;
                 }
@@ -60,12 +60,12 @@ namespace OsaView
                 // The label is set before the handlers are attached, so it is correct from the
                 // start.
                 ChageExtTriggerButtonText();
-                kParamArray[(uint)ParamDef.EXTTRIG_DELAY].AddAfterNotification(OnChangeExtTriggerDelay);
-                kParamArray[(uint)ParamDef.EXTTRIG_ONOFF].AddAfterNotification(OnChangeExtTriggerSwitch);
+                kParamArray[(uint)ParamDef.IDP_NUM_COND_TRACE_EXT_TRIG_TIME].AddAfterNotification(OnChangeExtTriggerDelay);
+                kParamArray[(uint)ParamDef.IDP_LIST_COND_TRACE_EXT_TRIG_MODE].AddAfterNotification(OnChangeExtTriggerSwitch);
 
-                Button3.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.E_81020021);
+                Button3.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0210);
 
-                CloseNeedParamDic.Add((ulong)ParamDef.EXTTRIG_DELAY, (ulong)ParamDef.EXTTRIG_DELAY);
+                CloseNeedParamDic.Add((ulong)ParamDef.IDP_NUM_COND_TRACE_EXT_TRIG_TIME, (ulong)ParamDef.IDP_NUM_COND_TRACE_EXT_TRIG_TIME);
             }
         }
 
@@ -94,14 +94,14 @@ namespace OsaView
             {
                 // ExtTrigger On/Offメニューへ
                 SaPlatform.LoadMenu(m_TriggerOff);
-                // Opening the delay menu also sends EXTTRIG_ONOFF with 0, which switches the delay
+                // Opening the delay menu also sends the ext trigger mode with 0 (On), which switches the delay
                 // display into its value mode.
                 SaPlatform.SaEntryInfo.SetCurrentParameter(m_ExtTrigger);
                 DocMsg msg = new DocMsg();
-                msg.SaDocMsgKind = DocMsgKind.COMMAND;
-                msg.Type = DocMsgType.INT_COMMAND;
-                msg.ID = (UInt64)ParamDef.EXTTRIG_ONOFF;
-                msg.Obj = (object)0uL;
+                msg.SaDocMsgKind = DocMsgKind.SETUP;
+                msg.Type = DocMsgType.SETUP_CHG_PARAM;
+                msg.ID = (long)ParamDef.IDP_LIST_COND_TRACE_EXT_TRIG_MODE;
+                msg.Obj = (object)0L;
                 SaPlatform.SendToDocument(msg);
             }
         }
@@ -109,10 +109,10 @@ namespace OsaView
         public override void OnFunctionButton6_Down()
         {
             DocMsg msg = new DocMsg();
-            msg.SaDocMsgKind = DocMsgKind.COMMAND;
-            msg.Type = DocMsgType.INT_COMMAND;
-            msg.ID = (UInt64)ParamDef.SWEEPSTART;
-            msg.Obj = (object)0uL;
+            msg.SaDocMsgKind = DocMsgKind.SETUP;
+            msg.Type = DocMsgType.SETUP_CHG_PARAM;
+            msg.ID = (long)ParamDef.IDP_LIST_APP_TYPE;
+            msg.Obj = (object)0L;
             SaPlatform.SendToDocument(msg);
 
             SaPlatform.LoadMenu(BackMenu);
@@ -124,7 +124,7 @@ namespace OsaView
             ViewParamLib m_ParamLib = ViewParamLib.GetInstance();
             if (m_ParamLib != null)
             {
-                UInt64 ExtTrigOut = m_ParamLib.GetParamValue(ParamDef.EXTTRIG_METHOD);
+                long ExtTrigOut = m_ParamLib.GetParamValue(ParamDef.IDP_LIST_OAMP_METHOD);
                 // Coming back from the method menu, its pending SetVal takes priority over the
                 // stored parameter, so Button4 matches the key just pressed.
                 if (LastMenu is MenuOptampMethod)
@@ -149,7 +149,7 @@ namespace OsaView
 
         private void SetErrorString()
         {
-            if (!SetAllButtonEnabled(CheckType.Menu | CheckType.Control))
+            if (!SetAllButtonEnabled(CheckType.PwrMonAutoMeasCal | CheckType.ZeroSpan))
             {
                 Button8.Enabled = IsEntryParamNeedClose();
                 Button8.ErrorMessage = "";
@@ -160,13 +160,13 @@ namespace OsaView
             // enabling.
             if (ViewParamLib.GetInstance().IsSweeping())
             {
-                Button3.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.E_81020021);
+                Button3.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0210);
             }
         }
 
-        private void OnChangeExtTriggerSwitch(UInt64 Id, object newvalue)
+        private void OnChangeExtTriggerSwitch(long Id, object newvalue)
         {
-            if ((UInt64)newvalue == 0)
+            if ((long)newvalue == 0)
             {
                 m_bExtTriggerSwitch = true;
             }
@@ -178,7 +178,7 @@ namespace OsaView
             ChageExtTriggerButtonText();
         }
 
-        private void OnChangeExtTriggerDelay(UInt64 Id, object newvalue)
+        private void OnChangeExtTriggerDelay(long Id, object newvalue)
         {
             ChageExtTriggerButtonText();
         }
@@ -190,7 +190,7 @@ namespace OsaView
             {
                 // The custom format puts a space after three decimals, so 0.0012345 is shown as
                 // "0.001 235s".
-                string strBuf = (string.Format("{0:0.000 000}s", m_ParamLib.GetParamDouble(ParamDef.EXTTRIG_DELAY)));
+                string strBuf = (string.Format("{0:0.000 000}s", m_ParamLib.GetParamDouble(ParamDef.IDP_NUM_COND_TRACE_EXT_TRIG_TIME)));
                 m_ButtonExtTrigger.ButtonText = "Ext. Trigger\nDelay\n" + strBuf;
             }
             else

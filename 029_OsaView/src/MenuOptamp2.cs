@@ -27,13 +27,13 @@ namespace OsaView
             var kParamArray = GetParamArray();
             if (menuArray != null && kParamArray != null)
             {
-                Button1 = new ButtonInfo(kParamArray[(uint)ParamDef.OPAMP_INIT_CURR], ButtonType.ToggleSwitchMultiSelect, menuArray[(uint)OSA_Menu.OPTAMP_INITIAL_CURRENT]);
-                Button2 = new ButtonInfo(kParamArray[(uint)ParamDef.OPAMP_OPERATING_CURR], ButtonType.ToggleSwitchMultiSelect, menuArray[(uint)OSA_Menu.OPTAMP_OPERATING_CURRENT]);
-                m_Button3Meth = new ButtonInfo(kParamArray[(uint)ParamDef.OPAMP_METHOD], ButtonType.ToggleSwitchMultiSelect, menuArray[(uint)OSA_Menu.OPTAMP_CONTROL]);
-                Button6 = new ButtonInfo("Off", ButtonType.Return);
+                Button1 = new ButtonInfo(kParamArray[(uint)ParamDef.IDP_LIST_OAMP_PIN], ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(uint)OSA_Menu.MENU_SEL_TRACE_PIN1]);
+                Button2 = new ButtonInfo(kParamArray[(uint)ParamDef.IDP_LIST_OAMP_POUT], ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(uint)OSA_Menu.MENU_SEL_TRACE_POUT1]);
+                m_Button3Meth = new ButtonInfo(kParamArray[(uint)ParamDef.IDP_LIST_OAMP_PASE], ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(uint)OSA_Menu.MENU_SEL_TRACE_PASE1]);
+                Button6 = new ButtonInfo("Off", ButtonType.BUTTON_TYPE_NON);
                 Button7.ButtonText = "More 2/2";
-                NextMenu = menuArray[(uint)OSA_Menu.OPTAMP_SETTING];
-                BackMenu = menuArray[(uint)OSA_Menu.ANALYSIS];
+                NextMenu = menuArray[(uint)OSA_Menu.MENU_OPTAMP1];
+                BackMenu = menuArray[(uint)OSA_Menu.MENU_APPLICATION];
             }
         }
 
@@ -47,10 +47,10 @@ namespace OsaView
         public override void OnFunctionButton6_Down()
         {
             DocMsg msg = new DocMsg();
-            msg.SaDocMsgKind = DocMsgKind.COMMAND;
-            msg.Type = DocMsgType.INT_COMMAND;
-            msg.ID = (UInt64)ParamDef.SWEEPSTART;
-            msg.Obj = (object)0uL;
+            msg.SaDocMsgKind = DocMsgKind.SETUP;
+            msg.Type = DocMsgType.SETUP_CHG_PARAM;
+            msg.ID = (long)ParamDef.IDP_LIST_APP_TYPE;
+            msg.Obj = (object)0L;
             SaPlatform.SendToDocument(msg);
 
             SaPlatform.LoadMenu(BackMenu);
@@ -62,7 +62,7 @@ namespace OsaView
             ViewParamLib m_ParamLib = ViewParamLib.GetInstance();
             if (m_ParamLib != null)
             {
-                UInt64 ExtTrigOut = m_ParamLib.GetParamValue(ParamDef.EXTTRIG_METHOD);
+                long ExtTrigOut = m_ParamLib.GetParamValue(ParamDef.IDP_LIST_OAMP_METHOD);
                 // Trigger methods 0 and 1 hide the control method key; every other value shows it.
                 switch (ExtTrigOut)
                 {
@@ -82,15 +82,15 @@ namespace OsaView
 
         private void SetErrorString()
         {
-            SetAllButtonEnabled(CheckType.Menu | CheckType.Control);
+            SetAllButtonEnabled(CheckType.PwrMonAutoMeasCal | CheckType.ZeroSpan);
 
             if (ViewParamLib.GetInstance().IsSweeping())
             {
-                Button1.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.E_81020021);
-                Button2.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.E_81020021);
+                Button1.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0210);
+                Button2.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0210);
                 // The error text is set on the stored button even when it is hidden, so it is
                 // already there when the button is shown again.
-                m_Button3Meth.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.E_81020021);
+                m_Button3Meth.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0210);
             }
 
 

@@ -9,8 +9,8 @@ namespace OsaView
     /// </summary>
     public class MenuOptampMethod : MenuMenuBack
     {
-        private UInt64 m_SetVal;
-        public UInt64 SetVal
+        private long m_SetVal;
+        public long SetVal
         {
             get { return m_SetVal; }
             set { m_SetVal = value; }
@@ -31,12 +31,12 @@ namespace OsaView
             {
                 // The key order is not the value order: FN1 selects 1 and FN2 selects 0, then FN3
                 // to FN5 select 2 to 4.
-                Button1 = new ButtonInfo(kParamArray[(uint)ParamDef.EXTTRIG_METHOD], ButtonType.ChoiceButton, 1uL);
-                Button2 = new ButtonInfo(kParamArray[(uint)ParamDef.EXTTRIG_METHOD], ButtonType.ChoiceButton, 0uL);
-                Button3 = new ButtonInfo(kParamArray[(uint)ParamDef.EXTTRIG_METHOD], ButtonType.ChoiceButton, 2uL);
-                Button4 = new ButtonInfo(kParamArray[(uint)ParamDef.EXTTRIG_METHOD], ButtonType.ChoiceButton, 3uL);
-                Button5 = new ButtonInfo(kParamArray[(uint)ParamDef.EXTTRIG_METHOD], ButtonType.ChoiceButton, 4uL);
-                BackMenu = menuArray[(uint)OSA_Menu.OPTAMP_SETTING];
+                Button1 = new ButtonInfo(kParamArray[(uint)ParamDef.IDP_LIST_OAMP_METHOD], ButtonType.BUTTON_TYPE_RADIO, 1L);
+                Button2 = new ButtonInfo(kParamArray[(uint)ParamDef.IDP_LIST_OAMP_METHOD], ButtonType.BUTTON_TYPE_RADIO, 0L);
+                Button3 = new ButtonInfo(kParamArray[(uint)ParamDef.IDP_LIST_OAMP_METHOD], ButtonType.BUTTON_TYPE_RADIO, 2L);
+                Button4 = new ButtonInfo(kParamArray[(uint)ParamDef.IDP_LIST_OAMP_METHOD], ButtonType.BUTTON_TYPE_RADIO, 3L);
+                Button5 = new ButtonInfo(kParamArray[(uint)ParamDef.IDP_LIST_OAMP_METHOD], ButtonType.BUTTON_TYPE_RADIO, 4L);
+                BackMenu = menuArray[(uint)OSA_Menu.MENU_OPTAMP1];
             }
         }
 
@@ -45,21 +45,21 @@ namespace OsaView
             base.OnFunctionButtonDownEvent(sender, eventarg, FKey);
             switch (FKey)
             {
-                case (int)SoftKey.FN1:
-                case (int)SoftKey.FN2:
-                case (int)SoftKey.FN3:
-                case (int)SoftKey.FN4:
-                case (int)SoftKey.FN5:
+                case MENUKEYINFO.Functionkey1:
+                case MENUKEYINFO.Functionkey2:
+                case MENUKEYINFO.Functionkey3:
+                case MENUKEYINFO.Functionkey4:
+                case MENUKEYINFO.Functionkey5:
                     // The value is FKey - 1, so this assumes FN1 equals 1, and it only agrees with
                     // the choice buttons on keys FN3 to FN5. FN1 gives 0 and FN2 gives 1, the
                     // reverse of the choice values.
-                    m_SetVal = (ulong)FKey - 1;
+                    m_SetVal = (long)FKey - 1;
                     SaPlatform.LoadMenu(BackMenu);
                     break;
-                case (int)SoftKey.KEY_BS:
-                    // Backspace throws away the pending choice and rebuilds the previous page from
+                case MENUKEYINFO.Functionkey8:
+                    // Back throws away the pending choice and rebuilds the previous page from
                     // the stored parameter.
-                    m_SetVal = ViewParamLib.GetInstance().GetParamValue(ParamDef.EXTTRIG_METHOD);
+                    m_SetVal = ViewParamLib.GetInstance().GetParamValue(ParamDef.IDP_LIST_OAMP_METHOD);
                     BackMenu.BeforeLoadMenu();
                     break;
                 default:

@@ -33,11 +33,11 @@ namespace OsaView
             ParamBaseView[] pParamArray = this.GetParamArray();
             if ((menuArray != null) && (pParamArray != null))
             {
-                this.Button1 = new ButtonInfo(pParamArray[(long)ParamDef.OPTAMPTEST_WRITETO], ButtonType.MAINPARAMSETCHOICES, 0);
-                this.Button2 = new ButtonInfo(pParamArray[(long)ParamDef.OPTAMPTEST_WRITETO], ButtonType.MAINPARAMSETCHOICES, 1);
-                m_Button3Pase = new ButtonInfo(pParamArray[(long)ParamDef.OPTAMPTEST_WRITETO], ButtonType.MAINPARAMSETCHOICES, 2);
-                this.BackMenu = menuArray[(long)OSA_Menu.OPTAMP1];
-                string errString = ErrorControl.GetErrorMessage(OSA_ErrorCode.CODE_CEF_3007);
+                this.Button1 = new ButtonInfo(pParamArray[(long)ParamDef.IDP_LIST_OAMP_WRITE_TO], ButtonType.BUTTON_TYPE_RADIO, 0);
+                this.Button2 = new ButtonInfo(pParamArray[(long)ParamDef.IDP_LIST_OAMP_WRITE_TO], ButtonType.BUTTON_TYPE_RADIO, 1);
+                m_Button3Pase = new ButtonInfo(pParamArray[(long)ParamDef.IDP_LIST_OAMP_WRITE_TO], ButtonType.BUTTON_TYPE_RADIO, 2);
+                this.BackMenu = menuArray[(long)OSA_Menu.MENU_OPTAMP1];
+                string errString = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0210);
                 this.Button1.ErrorMessage = errString;
                 this.Button2.ErrorMessage = errString;
                 this.m_Button3Pase.ErrorMessage = errString;
@@ -58,11 +58,11 @@ namespace OsaView
             //メニュー表示更新
             base.OnFunctionButtonDownEvent(sender, eventarg, FKey);
 
-            switch ((SaFunctionKeyNum)FKey)
+            switch (FKey)
             {
-                case SaFunctionKeyNum.FUNCTIONKEY_1:
-                case SaFunctionKeyNum.FUNCTIONKEY_2:
-                case SaFunctionKeyNum.FUNCTIONKEY_3:
+                case MENUKEYINFO.Functionkey1:
+                case MENUKEYINFO.Functionkey2:
+                case MENUKEYINFO.Functionkey3:
                     this.SaPlatform.LoadMenu(this.BackMenu);
                     break;
 
@@ -80,7 +80,7 @@ namespace OsaView
             ViewParamLib param = ViewParamLib.GetInstance();
             if (null != param)
             {
-                if (param.GetParamValue(ParamDef.OPTAMPTEST_METHOD) != 2)
+                if (param.GetParamValue(ParamDef.IDP_LIST_OAMP_METHOD) != 2)
                 {
                     this.Button3 = null;
                 }

@@ -40,7 +40,7 @@ namespace OsaView
             // null dialog.
             TitleEntryDialog = null;
             // The option is read once at construction, so it never changes while the menu exists.
-            m_SLDOption = OSACommonDef.GetOptionStatus(platform, OSAOption.SLD_MEAS);
+            m_SLDOption = OSACommonDef.GetOptionStatus(platform, OSAOption.SLDOption);
         }
 
         /// <summary>
@@ -60,14 +60,14 @@ namespace OsaView
                 {
                     // Only present with the SLD option, which is why SetErrorString checks Button1
                     // for null.
-                    Button1 = new ButtonInfo(paramArray[DefaultInfo.PID_SLD_MODE],ButtonType.changer);
+                    Button1 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_OPTICAL_OUTPUT_SWITCH],ButtonType.BUTTON_TYPE_TOGGLE);
                 }
 
                 // The title parameter is found by search rather than indexed directly like the
                 // other parameters.
-                idx = menuArrayDef.GetParamIndex(paramArray, DefaultInfo.PID_TITLE);
-                Button2 = new ButtonInfo(paramArray[idx].strTitle, ButtonType.titleentry,
-                    (Form)TitleEntryDialog, menuArray[LoadMenuInfo.TITLE_ENTRY]);
+                idx = menuArrayDef.GetParamIndex(paramArray, (long)ViewParamKindID.VIEW_PARAM_ID_TITLE_STRING);
+                Button2 = new ButtonInfo(paramArray[idx].strTitle, ButtonType.BUTTON_TYPE_DIALOG,
+                    (Form)TitleEntryDialog, menuArray[(int)OSA_Menu.MENU_PARAMS_SET]);
             }
         }
 
@@ -88,21 +88,21 @@ namespace OsaView
             bool enable = true;
 
             string str = "";
-            long valPhase = ViewParamLib.GetInstance().GetParamValue(ParamDef.PHASE);
+            long valPhase = ViewParamLib.GetInstance().GetParamValue(ParamDef.IDP_LIST_MEAS_PHASE);
 
-            // In polar phase and the SLD or polarisation absolute power phases, both buttons are
+            // During calibration, auto measure and power monitor, both buttons are
             // disabled with a matching message; every other phase enables them and clears the
             // message.
-            if (valPhase == (long)OSAConstDef.MEAS_PHASE.POLAR)
+            if (valPhase == (long)MeasPhaseList.Calibration)
             {
                 enable = false;
-                str = ErrorControl.GetErrorMessage(OSA_ErrorCode.POLAR_NOT_SUPPORT1);
+                str = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0216);
             }
-            else if (valPhase == (long)OSAConstDef.MEAS_PHASE.SLD_ABS_PWR ||
-                     valPhase == (long)OSAConstDef.MEAS_PHASE.POL_ABS_PWR)
+            else if (valPhase == (long)MeasPhaseList.Auto_Measure ||
+                     valPhase == (long)MeasPhaseList.Power_Monitor_Measurement)
             {
                 enable = false;
-                str = ErrorControl.GetErrorMessage(OSA_ErrorCode.POLAR_NOT_SUPPORT4);
+                str = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0211);
             }
             if (Button1 != null)
             {
@@ -124,11 +124,11 @@ namespace OsaView
 
             AccessoryMenuArrayDef menuArrayDef = new AccessoryMenuArrayDef();
             ParamBaseView[] paramArray = this.GetParamArray();
-            long findIndex = menuArrayDef.GetParamIndex(paramArray, DefaultInfo.PID_TITLE);
+            long findIndex = menuArrayDef.GetParamIndex(paramArray, (long)ViewParamKindID.VIEW_PARAM_ID_TITLE_STRING);
             ViewParamString titleParam = (ViewParamString)paramArray[findIndex];
             // A new dialog is built on each F2 so it starts from the current title value.
             m_StringDialog = new StringDialog(m_Events, this.SaPlatform, Button2.Menu, titleParam);
-            m_StringDialog.NoInputMessage = ErrorControlCommon.GetErrorMessage(ErrorCode.NO_STRING_INPUTED_ERR);
+            m_StringDialog.NoInputMessage = ErrorControlCommon.GetErrorMessage(ErrorCode.TitleNameEmpty);
             // The new dialog is attached to the button so the button opens this one and not the
             // older instance.
             Button2.Dialog = (Form)m_StringDialog;

@@ -47,10 +47,10 @@ namespace OsaView
             if (menuArray != null && paramArray != null)
             {
                 // Setボタン
-                Button7 = new ButtonInfo("Set", ButtonType.ParameterButton);
+                Button7 = new ButtonInfo("Set", ButtonType.BUTTON_TYPE_NON);
 
                 // Cancelボタン
-                Button8 = new ButtonInfo("Cancel", ButtonType.ParameterButton);
+                Button8 = new ButtonInfo("Cancel", ButtonType.BUTTON_TYPE_NON);
             }
         }
 

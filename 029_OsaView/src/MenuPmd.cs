@@ -30,8 +30,8 @@ namespace OsaView
             this.PageNo = 1;
             this.PageMax = 1;
             m_docMsg = new DocMsg();
-            m_docMsg.SaDocMsgKind = DocMsgKind.SA_DOCMSG_KIND_1;
-            m_docMsg.Type = DocMsgType.CALCULATE;
+            m_docMsg.SaDocMsgKind = DocMsgKind.CONTROL;
+            m_docMsg.Type = (DocMsgType)OSADocMsgAppCtrl_Type.OSA_CTRL_LAMBDA_MKR_REF;
         }
 
         public override void Initialize(MenuInfo[] menuArray)
@@ -40,25 +40,25 @@ namespace OsaView
             ParamBaseView[] pParamArray = this.GetParamArray();
             if ((menuArray != null) && (pParamArray != null))
             {
-                this.Button1 = new ButtonInfo(pParamArray[(long)ParamDef.CDPMD_AUTOMANUAL],
-                                                 ButtonType.MAINPARAMTOGGLE);
+                this.Button1 = new ButtonInfo(pParamArray[(long)ParamDef.IDP_LIST_PMD_AUTO_NORMAL],
+                                                 ButtonType.BUTTON_TYPE_TOGGLE);
                 this.Button2 = new ButtonInfo("Mode Cpl\nFactor",
-                                              pParamArray[(long)ParamDef.CDPMD_NC],
-                                              ButtonType.MAINPARAMENTRY);
+                                              pParamArray[(long)ParamDef.IDP_NUM_PMD_MODE_COUPLING_FACTOR],
+                                              ButtonType.BUTTON_TYPE_ENTRY);
                 this.m_Button3Enable = new ButtonInfo("1st Peak\nMarker",
-                                              pParamArray[(long)ParamDef.CDPMD_1STPEAK_MODE],
-                                              ButtonType.MAINPARAMENTRY);
+                                              pParamArray[(long)ParamDef.IDP_NUM_LAMBDA_MARKER_A],
+                                              ButtonType.BUTTON_TYPE_ENTRY);
                 this.m_Button4Enable = new ButtonInfo("Last Peak\nMarker",
-                                              pParamArray[(long)ParamDef.CDPMD_LASTPEAK_MODE],
-                                              ButtonType.MAINPARAMENTRY);
+                                              pParamArray[(long)ParamDef.IDP_NUM_LAMBDA_MARKER_B],
+                                              ButtonType.BUTTON_TYPE_ENTRY);
                 this.m_Button5Enable = new ButtonInfo("Peak Count",
-                                        pParamArray[(long)ParamDef.CDPMD_SEARCH_COUNT],
-                                        ButtonType.MAINPARAMENTRY);
+                                        pParamArray[(long)ParamDef.IDP_NUM_PMD_PEAK_COUNT],
+                                        ButtonType.BUTTON_TYPE_ENTRY);
 
                 // Entries for these two parameters must be closed before leaving the menu; Add
                 // throws if Initialize runs twice.
-                CloseNeedParamDic.Add((long)ParamDef.CDPMD_NC, (long)ParamDef.CDPMD_NC);
-                CloseNeedParamDic.Add((long)ParamDef.CDPMD_SEARCH_COUNT, (long)ParamDef.CDPMD_SEARCH_COUNT);
+                CloseNeedParamDic.Add((long)ParamDef.IDP_NUM_PMD_MODE_COUPLING_FACTOR, (long)ParamDef.IDP_NUM_PMD_MODE_COUPLING_FACTOR);
+                CloseNeedParamDic.Add((long)ParamDef.IDP_NUM_PMD_PEAK_COUNT, (long)ParamDef.IDP_NUM_PMD_PEAK_COUNT);
             }
         }
 
@@ -69,7 +69,7 @@ namespace OsaView
             ParamBaseView[] paramArray = this.GetParamArray();
             
             SetLambdaMarker();
-            this.SetButtons(param.GetParamValue(ParamDef.CDPMD_AUTOMANUAL));
+            this.SetButtons(param.GetParamValue(ParamDef.IDP_LIST_PMD_AUTO_NORMAL));
             this.SetErrorString();
         }
 
@@ -85,7 +85,7 @@ namespace OsaView
 
             // Clears the active entry so a hidden marker or count field is not left in edit.
             this.SaPlatform.SaEntryInfo.SetCurrentParameter(null);
-            long lParam = ViewParamLib.GetInstance().GetParamValue(ParamDef.CDPMD_AUTOMANUAL);
+            long lParam = ViewParamLib.GetInstance().GetParamValue(ParamDef.IDP_LIST_PMD_AUTO_NORMAL);
             if (lParam == 0)
             {
                 lParam = 1;
@@ -105,7 +105,7 @@ namespace OsaView
         /// </summary>
         protected override void SetErrorString()
         {
-            if(SetAllButtonEnabled(CheckType.CALC_ROOT) == false)
+            if(SetAllButtonEnabled(CheckType.PwrMonAutoMeasCal) == false)
             {
                 this.Button8.Enabled = this.IsEntryParamNeedClose();
                 this.Button8.ErrorMessage = "";
@@ -137,12 +137,12 @@ namespace OsaView
         private void SetLambdaMarker()
         {
             ViewParamLib param = ViewParamLib.GetInstance();
-            param.GetParameter(ParamDef.CDPMD_1STPEAK_MODE).strTitle = "1st Peak Marker";
-            param.GetParameter(ParamDef.CDPMD_LASTPEAK_MODE).strTitle = "Last Peak Marker";
+            param.GetParameter(ParamDef.IDP_NUM_LAMBDA_MARKER_A).strTitle = "1st Peak Marker";
+            param.GetParameter(ParamDef.IDP_NUM_LAMBDA_MARKER_B).strTitle = "Last Peak Marker";
             // ドキュメントへメッセージ送信
             DocMsg docMsg = new DocMsg();
-            docMsg.SaDocMsgKind = DocMsgKind.SA_DOCMSG_KIND_1;
-            docMsg.Type = DocMsgType.DISPLAY;
+            docMsg.SaDocMsgKind = DocMsgKind.CONTROL;
+            docMsg.Type = (DocMsgType)OSADocMsgAppCtrl_Type.OSA_CTRL_LAMBDA_MKR_REF;
             docMsg.Obj = 0L;
             this.SaPlatform.SendToDocument(docMsg);
 

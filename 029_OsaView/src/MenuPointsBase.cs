@@ -83,7 +83,7 @@ namespace OsaView
 
 			// メッセージを選択する
 			MessageInfo msginfo;
-            String msg = ErrorControl.GetErrorMessage(OSA_ErrorCode.VBW_BRB_CLEAR_VBW);
+            String msg = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_2005);
 
 			msginfo = new MessageInfo(msg);
 
@@ -92,7 +92,7 @@ namespace OsaView
 
 			// ダイアログを表示するメッセージを送る
 			ViewMsg viewMsg = new ViewMsg();
-			viewMsg.SaViewMsgType = ViewMsgType.ConfirmDialogDisplay;
+			viewMsg.SaViewMsgType = ViewMsgType.CONFIRM;
 
 			viewMsg.Obj = msgDialog;
 
@@ -111,8 +111,8 @@ namespace OsaView
 			if (leftSelect == true)
 			{	// 「OK」ボタンなら
 				DocMsg docMsg = new DocMsg();
-				docMsg.SaDocMsgKind = DocMsgKind.SetParam;
-				docMsg.Type = DocMsgType.SetKeisokuRange;
+				docMsg.SaDocMsgKind = DocMsgKind.SETUP;
+				docMsg.Type = DocMsgType.SETUP_CHG_PARAM;
 
                 // The ID comes from Button1, so every button of a subclass must share the same
                 // parameter.

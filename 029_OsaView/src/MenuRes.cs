@@ -38,20 +38,20 @@ namespace OsaView
             if (menuArray != null && paramArray != null)
             {
                 // Each select key writes one RBW value into the same resolution parameter.
-                Button1 = new ButtonInfo(paramArray[(int)OSAParam.ParamID.PID_RESOLUTION_RBW], ButtonType.SelectButton, (Int64)OSAParam.Resolution.RES10MHz);
-                Button2 = new ButtonInfo(paramArray[(int)OSAParam.ParamID.PID_RESOLUTION_RBW], ButtonType.SelectButton, (Int64)OSAParam.Resolution.RES3MHz);
-                Button3 = new ButtonInfo(paramArray[(int)OSAParam.ParamID.PID_RESOLUTION_RBW], ButtonType.SelectButton, (Int64)OSAParam.Resolution.RES1MHz);
-                Button4 = new ButtonInfo(paramArray[(int)OSAParam.ParamID.PID_RESOLUTION_RBW], ButtonType.SelectButton, (Int64)OSAParam.Resolution.RES500kHz);
-                Button5 = new ButtonInfo(paramArray[(int)OSAParam.ParamID.PID_RESOLUTION_RBW], ButtonType.SelectButton, (Int64)OSAParam.Resolution.RES300kHz);
+                Button1 = new ButtonInfo(paramArray[(int)ParamDef.IDP_LIST_COND_RESOLUTION], ButtonType.BUTTON_TYPE_RADIO, (Int64)ResList._1_0nm);
+                Button2 = new ButtonInfo(paramArray[(int)ParamDef.IDP_LIST_COND_RESOLUTION], ButtonType.BUTTON_TYPE_RADIO, (Int64)ResList._0_5nm);
+                Button3 = new ButtonInfo(paramArray[(int)ParamDef.IDP_LIST_COND_RESOLUTION], ButtonType.BUTTON_TYPE_RADIO, (Int64)ResList._0_2nm);
+                Button4 = new ButtonInfo(paramArray[(int)ParamDef.IDP_LIST_COND_RESOLUTION], ButtonType.BUTTON_TYPE_RADIO, (Int64)ResList._0_1nm);
+                Button5 = new ButtonInfo(paramArray[(int)ParamDef.IDP_LIST_COND_RESOLUTION], ButtonType.BUTTON_TYPE_RADIO, (Int64)ResList._0_07nm);
                 // With the NO_100kHz_RBW option present, keys 6 and 7 stay unset, so the two
                 // narrowest widths are not offered.
-                if( OSACommonDef.GetOptionStatus(SaPlatform, OSAOption.NO_100kHz_RBW) == false )
+                if( OSACommonDef.GetOptionStatus(SaPlatform, OSAOption.MModeFiberInterface) == false )
                 {
-                    Button6 = new ButtonInfo(paramArray[(int)OSAParam.ParamID.PID_RESOLUTION_RBW], ButtonType.SelectButton, (Int64)OSAParam.Resolution.RES100kHz);
-                    Button7 = new ButtonInfo(paramArray[(int)OSAParam.ParamID.PID_RESOLUTION_RBW], ButtonType.SelectButton, (Int64)OSAParam.Resolution.RES30kHz);
+                    Button6 = new ButtonInfo(paramArray[(int)ParamDef.IDP_LIST_COND_RESOLUTION], ButtonType.BUTTON_TYPE_RADIO, (Int64)ResList._0_05nm);
+                    Button7 = new ButtonInfo(paramArray[(int)ParamDef.IDP_LIST_COND_RESOLUTION], ButtonType.BUTTON_TYPE_RADIO, (Int64)ResList._0_03nm);
                 }
                 // Every selection returns to the Res/VBW/Avg menu.
-                BackMenu = menuArray[(int)OSAParam.MENU_ID.Res_VBW_Avg];
+                BackMenu = menuArray[(int)OSA_Menu.MENU_RESVBWAVG];
             }
         }
 

@@ -33,9 +33,9 @@ namespace OsaView
 
             this.m_lMenu = (long)menu;
             this.m_docmsg = new DocMsg();
-            this.m_docmsg.SaDocMsgKind = DocMsgKind.COMMON;
-            this.m_docmsg.Type = DocMsgType.COMMON;
-            paramArray[(long)ParamDef.CALIBRATION_STATUS].AddAfterNotification(new AfterFuncDelegate(OnCalibrationStatusChange));
+            this.m_docmsg.SaDocMsgKind = DocMsgKind.CONTROL;
+            this.m_docmsg.Type = (DocMsgType)OSADocMsgAppCtrl_Type.OSA_CTRL_CAL;
+            paramArray[(long)ParamDef.IDP_LIST_CAL_STAT].AddAfterNotification(new AfterFuncDelegate(OnCalibrationStatusChange));
         }
 
         #endregion
@@ -50,9 +50,9 @@ namespace OsaView
             if (null != menuArray && null != paramArray)
             {
                 //ÉÅÉjÉÖÅ[èâä˙âªèàóù
-                m_button1Backup = new ButtonInfo("Execute", ButtonType.EXEC);
-                m_button3Backup = new ButtonInfo("Init", ButtonType.EXEC);
-                m_button8Backup = new ButtonInfo("Back", ButtonType.EXEC);
+                m_button1Backup = new ButtonInfo("Execute", ButtonType.BUTTON_TYPE_EXECUTE);
+                m_button3Backup = new ButtonInfo("Init", ButtonType.BUTTON_TYPE_EXECUTE);
+                m_button8Backup = new ButtonInfo("Back", ButtonType.BUTTON_TYPE_EXECUTE);
                 // The back menu comes from the OSA_Menu value passed to the constructor, not a
                 // fixed page.
                 this.BackMenu = menuArray[this.m_lMenu];
@@ -100,7 +100,7 @@ namespace OsaView
             this.Button3 = null;
             this.Button8 = null;
             //Calîzê˘
-            this.m_docmsg.ID = (long)DocCtrlMsgId.RESPONSE_EXECUTE;
+            this.m_docmsg.ID = (long)OSADocCtrlMsg_ID.RES_CAL;
             this.SendMessage();
         }
 
@@ -110,7 +110,7 @@ namespace OsaView
             base.OnFunctionButton3_Down();
 
             //Calîzê˘
-            this.m_docmsg.ID = (long)DocCtrlMsgId.RESPONSE_INIT;
+            this.m_docmsg.ID = (long)OSADocCtrlMsg_ID.RES_INIT_CAL;
             this.SendMessage();
 
             // Init returns to the back menu right away; Execute instead waits for

@@ -54,35 +54,35 @@ namespace OsaView
 				// ファンクションキーの名称と設定する値とCOMMANDを設定し
 				// プラットフォームに渡します。
 				// RESOLUTION_RBW
-				Button1 = new ButtonInfo(paramArray[(int)ParamID.PID_RESOLUTION_RBW], ButtonType.JumpButton, menuArray[(int)MENU_ID.Res_VBW_Avg_More]);
+				Button1 = new ButtonInfo(paramArray[(int)ParamDef.IDP_LIST_COND_RESOLUTION], ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_RES]);
 				// RBW and VBW keys jump to their list pages rather than setting a value here.
-				Button2 = new ButtonInfo(paramArray[(int)ParamID.PID_VIDEO_FILT_VBW], ButtonType.JumpButton, menuArray[(int)MENU_ID.Res_VBW_Avg_More2]);
+				Button2 = new ButtonInfo(paramArray[(int)ParamDef.IDP_LIST_COND_VBW], ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_VBW]);
 
 				// POINT_AVERAGE
-				Button3 = new ButtonInfo(paramArray[(int)ParamID.PID_POINT_AVERAGE_CUURENT_SETTING], ButtonType.ParameterButton);
+				Button3 = new ButtonInfo(paramArray[(int)ParamDef.IDP_NUM_COND_POINT_AVERAGE], ButtonType.BUTTON_TYPE_NON);
 				Button3.ButtonText = "Point\nAverage";
 
 				// SWEEP_AVERAGE (Low Noise)
-				Button4 = new ButtonInfo(paramArray[(int)ParamID.PID_SWEEP_AVERAGE_MODE_SETTING], ButtonType.SwitchButton);
+				Button4 = new ButtonInfo(paramArray[(int)ParamDef.IDP_NUM_COND_SWEEP_AVERAGE], ButtonType.BUTTON_TYPE_ENTRY);
 				Button4.ButtonText = "Sweep\nAverage";
 
 				// 次のメニューオブジェクト保存
-				m_PointAvswMenu = menuArray[(int)MENU_ID.Res_VBW_Avg_PointAvsw];
+				m_PointAvswMenu = menuArray[(int)OSA_Menu.MENU_AVG_OFF];
 
 				// TRACE_SMOOTHING
-				Button5 = new ButtonInfo(paramArray[(int)ParamID.PID_TRACE_SMOOTHING], ButtonType.JumpButton, menuArray[(int)MENU_ID.Res_VBW_Avg_PointAvOff]);
+				Button5 = new ButtonInfo(paramArray[(int)ParamDef.IDP_LIST_COND_SMOOTH], ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_SMOOTH]);
 				// LOW_NOISE_MODE_OFF
-				Button6 = new ButtonInfo(paramArray[(int)ParamID.PID_LOW_NOISE_MODE_OFF_SETTING], ButtonType.JumpButton, menuArray[(int)MENU_ID.Res_VBW_Avg_LowNzOff]);
+				Button6 = new ButtonInfo(paramArray[(int)ParamDef.IDP_LIST_COND_SAMPLING_POINTS], ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_POINTS_1]);
 
 				// Key 7 resets the bandwidth control; see OnFunctionButton7_Down for the entry
 				// side effect.
-				Button7 = new ButtonInfo(paramArray[(int)ParamID.PID_RESOLUTION_BANDWIDTH_CONTROL_SETTING], ButtonType.SoftkeyResetButton);
+				Button7 = new ButtonInfo(paramArray[(int)ParamDef.IDP_LIST_COND_ACTUAL_RESOLUTION_SWITCH], ButtonType.BUTTON_TYPE_TOGGLE);
 
-				m_PointAvg = paramArray[(int)ParamID.PID_POINT_AVERAGE_CUURENT_SETTING];
+				m_PointAvg = paramArray[(int)ParamDef.IDP_NUM_COND_POINT_AVERAGE];
 
 				// A switch value of 0 means averaging is on, so the flag is the inverse of a
 				// nonzero value.
-				if ((Int64)paramArray[(int)ParamID.PID_POINT_AVERAGE_SWITCH].BaseValue == 0)
+				if ((Int64)paramArray[(int)ParamDef.IDP_LIST_COND_POINT_AVERAGE_AREA].BaseValue == 0)
 				{
 					m_bPointAvgSwitch = true;
 				}
@@ -95,14 +95,14 @@ namespace OsaView
 				ChangePointAverageButtonText();
 
 				// ボタン表示名称を変更
-				paramArray[(int)ParamID.PID_POINT_AVERAGE_CUURENT_SETTING].AddAfterNotification(new AfterFuncDelegate(OnChangePointAverage));
+				paramArray[(int)ParamDef.IDP_NUM_COND_POINT_AVERAGE].AddAfterNotification(new AfterFuncDelegate(OnChangePointAverage));
 				// 設定パラメータを変更
-				paramArray[(int)ParamID.PID_POINT_AVERAGE_SWITCH].AddAfterNotification(new AfterFuncDelegate(OnChangePointAverageSwitch));
+				paramArray[(int)ParamDef.IDP_LIST_COND_POINT_AVERAGE_AREA].AddAfterNotification(new AfterFuncDelegate(OnChangePointAverageSwitch));
 
 				// 現在設定ON/OFFボタンを押したときにメニューを閉じる登録
 				CloseNeedParamDic.Add(
-					(Int64)ParamID.PID_SWEEP_AVERAGE_MODE_SETTING,
-					(Int64)ParamID.PID_SWEEP_AVERAGE_MODE_SETTING);
+					(Int64)ParamDef.IDP_NUM_COND_SWEEP_AVERAGE,
+					(Int64)ParamDef.IDP_NUM_COND_SWEEP_AVERAGE);
 			}
 		}
 
@@ -152,7 +152,7 @@ namespace OsaView
 				// Smoothing is flagged unusable while any trace holds a calculated max or min.
 				if (HasMaxMinTrace())
 				{
-					Button5.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.MES_MEASTRACE_UNUSE);
+					Button5.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0251);
 				}
 			}
 		}
@@ -194,16 +194,16 @@ namespace OsaView
         private Boolean HasMaxMinTrace()
         {
             return (
-                  this.HasMaxMinTrace(TraceIndex.Trace1)
-                ||this.HasMaxMinTrace(TraceIndex.Trace2)
-                ||this.HasMaxMinTrace(TraceIndex.Trace3)
-                ||this.HasMaxMinTrace(TraceIndex.Trace4)
-                ||this.HasMaxMinTrace(TraceIndex.Trace5)
-                ||this.HasMaxMinTrace(TraceIndex.Trace6)
-                ||this.HasMaxMinTrace(TraceIndex.Trace7)
-                ||this.HasMaxMinTrace(TraceIndex.Trace8)
-                ||this.HasMaxMinTrace(TraceIndex.Trace9)
-                ||this.HasMaxMinTrace(TraceIndex.Trace10)
+                  this.HasMaxMinTrace(TraceIndex.A)
+                ||this.HasMaxMinTrace(TraceIndex.B)
+                ||this.HasMaxMinTrace(TraceIndex.C)
+                ||this.HasMaxMinTrace(TraceIndex.D)
+                ||this.HasMaxMinTrace(TraceIndex.E)
+                ||this.HasMaxMinTrace(TraceIndex.F)
+                ||this.HasMaxMinTrace(TraceIndex.G)
+                ||this.HasMaxMinTrace(TraceIndex.H)
+                ||this.HasMaxMinTrace(TraceIndex.I)
+                ||this.HasMaxMinTrace(TraceIndex.J)
             );
         }
 		/// <summary>
@@ -212,11 +212,11 @@ namespace OsaView
 		private Boolean HasMaxMinTrace( TraceIndex Index )
 		{
             ViewParamLib viewParamLib = ViewParamLib.GetInstance();
-			if( (Int64)viewParamLib.GetValueTraceType(Index) == (Int64)ViewTypes.TraceType.OVER_WRITE )
+			if( (Int64)viewParamLib.GetValueTraceType(Index) == (Int64)TraceTypeList.Write )
 			{
 				Int64 Mode = viewParamLib.GetValueTraceStrageMode(Index);
-				if(  Mode == (Int64)ViewTypes.TraceStrageMode.CALC_MAX_HOLD
-				   ||Mode == (Int64)ViewTypes.TraceStrageMode.CALC_MIN_HOLD )
+				if(  Mode == (Int64)TraceStrageList.Max_Hold
+				   ||Mode == (Int64)TraceStrageList.Min_Hold )
 				{
 					return true;
 				}

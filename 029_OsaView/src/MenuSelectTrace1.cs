@@ -33,20 +33,20 @@ namespace OsaView
             ParamBaseView[] paramArray = this.GetParamArray();
             if (menuArray != null && paramArray != null)
             {
-                Button1 = new ButtonInfo(paramArray[m_Id], ButtonType.NORMAL, 0);
-                Button2 = new ButtonInfo(paramArray[m_Id], ButtonType.NORMAL, 1);
-                Button3 = new ButtonInfo(paramArray[m_Id], ButtonType.NORMAL, 2);
-                Button4 = new ButtonInfo(paramArray[m_Id], ButtonType.NORMAL, 3);
-                Button5 = new ButtonInfo(paramArray[m_Id], ButtonType.NORMAL, 4);
-                Button6 = new ButtonInfo(paramArray[m_Id], ButtonType.NORMAL, 5);
+                Button1 = new ButtonInfo(paramArray[m_Id], ButtonType.BUTTON_TYPE_RADIO, 0);
+                Button2 = new ButtonInfo(paramArray[m_Id], ButtonType.BUTTON_TYPE_RADIO, 1);
+                Button3 = new ButtonInfo(paramArray[m_Id], ButtonType.BUTTON_TYPE_RADIO, 2);
+                Button4 = new ButtonInfo(paramArray[m_Id], ButtonType.BUTTON_TYPE_RADIO, 3);
+                Button5 = new ButtonInfo(paramArray[m_Id], ButtonType.BUTTON_TYPE_RADIO, 4);
+                Button6 = new ButtonInfo(paramArray[m_Id], ButtonType.BUTTON_TYPE_RADIO, 5);
                 // Button7 is expected to be created by MenuMoreBack; this only relabels it as the
                 // page switch.
                 Button7.ButtonText = "More 1/2";
 
-                BackMenu = menuArray[(int)MenuKind.MEN_OTHERS];
-                // The More button leads to MEN_READ_CONF, which is expected to hold the second
+                BackMenu = menuArray[(int)OSA_Menu.MENU_TRACE];
+                // The More button leads to MENU_ACT_SELTRACE_2, which is expected to hold the second
                 // trace page.
-                NextMenu = menuArray[(int)MenuKind.MEN_READ_CONF];
+                NextMenu = menuArray[(int)OSA_Menu.MENU_ACT_SELTRACE_2];
             }
         }
 
@@ -61,7 +61,7 @@ namespace OsaView
                 case 4: // TraceD
                 case 5: // TraceE
                 case 6: // TraceF
-                    // Choosing any trace returns to the Others menu.
+                    // Choosing any trace returns to the Trace menu.
                     SaPlatform.LoadMenu(BackMenu);
                     break;
             }

@@ -30,15 +30,15 @@ namespace OsaView
 			if( menuArray != null && paramArray != null )
 			{
 				// Values 6 to 9 follow the 0 to 5 set on the first trace page.
-				Button1 = new ButtonInfo( paramArray[m_Id], ButtonType.NORMAL,6 );
-				Button2 = new ButtonInfo( paramArray[m_Id], ButtonType.NORMAL,7 );
-				Button3 = new ButtonInfo( paramArray[m_Id], ButtonType.NORMAL,8 );
-				Button4 = new ButtonInfo( paramArray[m_Id], ButtonType.NORMAL,9 );
+				Button1 = new ButtonInfo( paramArray[m_Id], ButtonType.BUTTON_TYPE_RADIO,6 );
+				Button2 = new ButtonInfo( paramArray[m_Id], ButtonType.BUTTON_TYPE_RADIO,7 );
+				Button3 = new ButtonInfo( paramArray[m_Id], ButtonType.BUTTON_TYPE_RADIO,8 );
+				Button4 = new ButtonInfo( paramArray[m_Id], ButtonType.BUTTON_TYPE_RADIO,9 );
 				Button7.ButtonText = "More 2/2";
 
-                BackMenu = menuArray[(int)MenuKind.MEN_OTHERS];
-				// More on this page goes to MEN_WRITE_CONF.
-				NextMenu = menuArray[(int)MenuKind.MEN_WRITE_CONF];
+                BackMenu = menuArray[(int)OSA_Menu.MENU_TRACE];
+				// More on this page goes to MENU_ACT_SELTRACE_1.
+				NextMenu = menuArray[(int)OSA_Menu.MENU_ACT_SELTRACE_1];
 			}
 		}
 		public override void OnFunctionButtonDownEvent(System.Object sender,
@@ -51,7 +51,7 @@ namespace OsaView
 				case 2: // TraceH
 				case 3: // TraceI
 				case 4: // TraceJ
-					// Choosing any of these traces returns to the Others menu.
+					// Choosing any of these traces returns to the Trace menu.
 					SaPlatform.LoadMenu( BackMenu );
 					break;
 			}

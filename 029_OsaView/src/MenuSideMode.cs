@@ -41,9 +41,9 @@ namespace OsaView
             {
                 // Each radio button writes its side mode value into the same parameter, so only
                 // one of the three can be selected at a time.
-                this.Button1 = new AppMainPlatform.ButtonInfo("2nd Peak", paramArray[m_lId], AppMainPlatform.ButtonType.RADIOSELECT, (long)SMSRSideMode.SMSR_SIDE_MODE_SECOND_PEAK);
-                this.Button2 = new AppMainPlatform.ButtonInfo(paramArray[m_lId], AppMainPlatform.ButtonType.RADIOSELECT, (long)SMSRSideMode.SMSR_SIDE_MODE_LEFT);
-                this.Button3 = new AppMainPlatform.ButtonInfo(paramArray[m_lId], AppMainPlatform.ButtonType.RADIOSELECT, (long)SMSRSideMode.SMSR_SIDE_MODE_RIGHT);
+                this.Button1 = new AppMainPlatform.ButtonInfo("2nd Peak", paramArray[m_lId], AppMainPlatform.ButtonType.BUTTON_TYPE_RADIO, (long)SidModeList._2nd);
+                this.Button2 = new AppMainPlatform.ButtonInfo(paramArray[m_lId], AppMainPlatform.ButtonType.BUTTON_TYPE_RADIO, (long)SidModeList.Left);
+                this.Button3 = new AppMainPlatform.ButtonInfo(paramArray[m_lId], AppMainPlatform.ButtonType.BUTTON_TYPE_RADIO, (long)SidModeList.Right);
                 this.BackMenu = menuArray[(long)m_lMenu];
             }
         }

@@ -37,8 +37,8 @@ namespace OsaView
 
 			m_docMsg = new DocMsg();
 			m_docMsg.ID = (int)targetParam;
-			m_docMsg.SaDocMsgKind = DocMsgKind.SA_DOCMSG_KIND_2;
-			m_docMsg.Type = DocMsgType.PARAMETER;
+			m_docMsg.SaDocMsgKind = DocMsgKind.SETUP;
+			m_docMsg.Type = DocMsgType.SETUP_CHG_PARAM;
 		}
         /// <summary>
         /// Width multiples offered, in display units; SetParam scales them by the parameter
@@ -98,25 +98,25 @@ namespace OsaView
 		{
 			//メニュー表示更新
 			base.OnFunctionButtonDownEvent(sender, eventarg, FKey);
-			switch ((SaFunctionKeyNum)FKey)
+			switch (FKey)
 			{
-				case SaFunctionKeyNum.FUNCTIONKEY_1:
+				case MENUKEYINFO.Functionkey1:
 					this.SetParam(Sigma_100);
 					break;
 
-				case SaFunctionKeyNum.FUNCTIONKEY_2:
+				case MENUKEYINFO.Functionkey2:
 					this.SetParam(Sigma_200);
 					break;
 
-				case SaFunctionKeyNum.FUNCTIONKEY_3:
+				case MENUKEYINFO.Functionkey3:
 					this.SetParam(Sigma_235);
 					break;
 
-				case SaFunctionKeyNum.FUNCTIONKEY_4:
+				case MENUKEYINFO.Functionkey4:
 					this.SetParam(Sigma_300);
 					break;
 
-				case SaFunctionKeyNum.FUNCTIONKEY_5:
+				case MENUKEYINFO.Functionkey5:
 					this.SetParam(Sigma_607);
 					break;
 

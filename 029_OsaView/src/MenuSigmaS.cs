@@ -39,12 +39,12 @@ namespace OsaView
 
             // The cast needs the RMS k·σ entry to be a ViewParamEntry, since SetParam reads its
             // Resolution.
-            m_param = (ViewParamEntry)paramArray[(int)ParamDef.RMS_K_SIGMA];
+            m_param = (ViewParamEntry)paramArray[(int)ParamDef.IDP_NUM_ANAL_RMS_K_SIGMA];
 
             m_docMsg = new DocMsg();
-            m_docMsg.ID = (int)ParamDef.RMS_K_SIGMA;
-            m_docMsg.SaDocMsgKind = DocMsgKind.VIEW_TO_DOC;
-            m_docMsg.Type = DocMsgType.PARAM_BASE;
+            m_docMsg.ID = (int)ParamDef.IDP_NUM_ANAL_RMS_K_SIGMA;
+            m_docMsg.SaDocMsgKind = DocMsgKind.SETUP;
+            m_docMsg.Type = DocMsgType.SETUP_CHG_PARAM;
         }
 
         /// <summary>
@@ -62,13 +62,13 @@ namespace OsaView
             AppMainPlatform.ParamBaseView[] paramArray = GetParamArray();
             if (menuArray != null && paramArray != null)
             {
-                this.Button1 = new AppMainPlatform.ButtonInfo(delta + lambda + "= 1.00" + sigma, AppMainPlatform.ButtonType.FUNCTION);
-                this.Button2 = new AppMainPlatform.ButtonInfo("2.00" + sigma, AppMainPlatform.ButtonType.FUNCTION);
-                this.Button3 = new AppMainPlatform.ButtonInfo("2.35" + sigma, AppMainPlatform.ButtonType.FUNCTION);
-                this.Button4 = new AppMainPlatform.ButtonInfo("3.00" + sigma, AppMainPlatform.ButtonType.FUNCTION);
-                this.Button5 = new AppMainPlatform.ButtonInfo("6.07" + sigma, AppMainPlatform.ButtonType.FUNCTION);
-                this.Button6 = new AppMainPlatform.ButtonInfo(paramArray[(int)ParamDef.OTHER_USER_K_SIGMA], AppMainPlatform.ButtonType.INNERVIEWPARAM);
-                this.BackMenu = menuArray[(int)OSA_Menu.MENU_UNIT_DB];
+                this.Button1 = new AppMainPlatform.ButtonInfo(delta + lambda + "= 1.00" + sigma, AppMainPlatform.ButtonType.BUTTON_TYPE_NON);
+                this.Button2 = new AppMainPlatform.ButtonInfo("2.00" + sigma, AppMainPlatform.ButtonType.BUTTON_TYPE_NON);
+                this.Button3 = new AppMainPlatform.ButtonInfo("2.35" + sigma, AppMainPlatform.ButtonType.BUTTON_TYPE_NON);
+                this.Button4 = new AppMainPlatform.ButtonInfo("3.00" + sigma, AppMainPlatform.ButtonType.BUTTON_TYPE_NON);
+                this.Button5 = new AppMainPlatform.ButtonInfo("6.07" + sigma, AppMainPlatform.ButtonType.BUTTON_TYPE_NON);
+                this.Button6 = new AppMainPlatform.ButtonInfo(paramArray[(int)ParamDef.IDP_NUM_ANAL_RMS_K_SIGMA], AppMainPlatform.ButtonType.BUTTON_TYPE_ENTRY);
+                this.BackMenu = menuArray[(int)OSA_Menu.MENU_ANALYSIS];
             }
         }
         /// <summary>

@@ -37,26 +37,26 @@ namespace OsaView
 			{
 				// Each key writes one smoothing point count into the same trace-smoothing
 				// parameter, with key 1 turning it off.
-				Button1 = new ButtonInfo(paramArray[(int)OSAParam.ParamID.PID_TRACE_SMOOTHING]
-										 , ButtonType.SelectButton
-										 , (Int64)OSAParam.SMOOTH.OFF );
-				Button2 = new ButtonInfo(paramArray[(int)OSAParam.ParamID.PID_TRACE_SMOOTHING]
-										 , ButtonType.SelectButton
-										 , (Int64)OSAParam.SMOOTH.PTS3);
-				Button3 = new ButtonInfo(paramArray[(int)OSAParam.ParamID.PID_TRACE_SMOOTHING]
-										 , ButtonType.SelectButton
-										 , (Int64)OSAParam.SMOOTH.PTS5);
-				Button4 = new ButtonInfo(paramArray[(int)OSAParam.ParamID.PID_TRACE_SMOOTHING]
-										 , ButtonType.SelectButton
-										 , (Int64)OSAParam.SMOOTH.PTS9);
-				Button5 = new ButtonInfo(paramArray[(int)OSAParam.ParamID.PID_TRACE_SMOOTHING]
-										 , ButtonType.SelectButton
-										 , (Int64)OSAParam.SMOOTH.PTS15);
-				Button6 = new ButtonInfo(paramArray[(int)OSAParam.ParamID.PID_TRACE_SMOOTHING]
-										 , ButtonType.SelectButton
-										 , (Int64)OSAParam.SMOOTH.PTS31);
+				Button1 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.IDP_LIST_COND_SMOOTH]
+										 , ButtonType.BUTTON_TYPE_RADIO
+										 , (Int64)OsaClassLibrary.SmoothList.Off );
+				Button2 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.IDP_LIST_COND_SMOOTH]
+										 , ButtonType.BUTTON_TYPE_RADIO
+										 , (Int64)OsaClassLibrary.SmoothList._3pt);
+				Button3 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.IDP_LIST_COND_SMOOTH]
+										 , ButtonType.BUTTON_TYPE_RADIO
+										 , (Int64)OsaClassLibrary.SmoothList._5pt);
+				Button4 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.IDP_LIST_COND_SMOOTH]
+										 , ButtonType.BUTTON_TYPE_RADIO
+										 , (Int64)OsaClassLibrary.SmoothList._7pt);
+				Button5 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.IDP_LIST_COND_SMOOTH]
+										 , ButtonType.BUTTON_TYPE_RADIO
+										 , (Int64)OsaClassLibrary.SmoothList._9pt);
+				Button6 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.IDP_LIST_COND_SMOOTH]
+										 , ButtonType.BUTTON_TYPE_RADIO
+										 , (Int64)OsaClassLibrary.SmoothList._11pt);
 				// Back returns to Res/VBW/Avg, the same place each selection goes.
-				BackMenu = menuArray[(int)OSAParam.MENU_ID.Res_VBW_Avg];
+				BackMenu = menuArray[(int)OSA_Menu.MENU_RESVBWAVG];
 			}
 		}
 

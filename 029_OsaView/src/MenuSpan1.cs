@@ -21,12 +21,12 @@ namespace OsaView
             this.menuTitle = "Span 1/2";
             this.PageNo = 1;
             this.PageMax = 2;
-            this.m_param = paramArray[(int)ParamDef.WAVELENGTH_SPAN];
+            this.m_param = paramArray[(int)ParamDef.IDP_NUM_COND_SPAN_WAVELENGTH];
 
             this.m_docMsg = new DocMsg();
-            m_docMsg.ID = (long)ParamDef.WAVELENGTH_SPAN;
-            m_docMsg.SaDocMsgKind = DocMsgKind.SetParam;
-            m_docMsg.Type = DocMsgType.SET_PARAM;
+            m_docMsg.ID = (long)ParamDef.IDP_NUM_COND_SPAN_WAVELENGTH;
+            m_docMsg.SaDocMsgKind = DocMsgKind.SETUP;
+            m_docMsg.Type = DocMsgType.SETUP_CHG_PARAM;
         }
 
          public override void Initialize(MenuInfo[] menuArray)
@@ -36,19 +36,19 @@ namespace OsaView
             ParamBaseView[] paramArray = GetParamArray();
             if (menuArray != null && paramArray != null)
             {
-                this.Button1 = new ButtonInfo("1200nm", ButtonType.normalv);
-                this.Button2 = new ButtonInfo("1000nm", ButtonType.normalv);
+                this.Button1 = new ButtonInfo("1200nm", ButtonType.BUTTON_TYPE_NON);
+                this.Button2 = new ButtonInfo("1000nm", ButtonType.BUTTON_TYPE_NON);
 
-                this.Button3 = new ButtonInfo("500nm", ButtonType.normalv);
-                this.Button4 = new ButtonInfo("200nm", ButtonType.normalv);
+                this.Button3 = new ButtonInfo("500nm", ButtonType.BUTTON_TYPE_NON);
+                this.Button4 = new ButtonInfo("200nm", ButtonType.BUTTON_TYPE_NON);
 
-                this.Button5 = new ButtonInfo("100nm", ButtonType.normalv);
-                this.Button6 = new ButtonInfo("50nm", ButtonType.normalv);
+                this.Button5 = new ButtonInfo("100nm", ButtonType.BUTTON_TYPE_NON);
+                this.Button6 = new ButtonInfo("50nm", ButtonType.BUTTON_TYPE_NON);
 
                 this.Button7.ButtonText = "More 1/2";
 
-                this.NextMenu = menuArray[(int)MenuID.Span2];
-                this.BackMenu = menuArray[(int)MenuID.Wavelength];
+                this.NextMenu = menuArray[(int)OSA_Menu.MENU_SPAN_2];
+                this.BackMenu = menuArray[(int)OSA_Menu.MENU_WAVELENGTH];
             }
         }
 

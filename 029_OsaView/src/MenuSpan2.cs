@@ -20,12 +20,12 @@ namespace OsaView
             this.menuTitle = "Span 2/2";
             this.PageNo = 2;
             this.PageMax = 2;
-            this.m_param = paramArray[(int)ParamDef.WAVELENGTH_SPAN];
+            this.m_param = paramArray[(int)ParamDef.IDP_NUM_COND_SPAN_WAVELENGTH];
 
             this.m_docMsg = new DocMsg();
-            m_docMsg.ID = (long)ParamDef.WAVELENGTH_SPAN;
-            m_docMsg.SaDocMsgKind = DocMsgKind.SetParam;
-            m_docMsg.Type = DocMsgType.SET_PARAM;
+            m_docMsg.ID = (long)ParamDef.IDP_NUM_COND_SPAN_WAVELENGTH;
+            m_docMsg.SaDocMsgKind = DocMsgKind.SETUP;
+            m_docMsg.Type = DocMsgType.SETUP_CHG_PARAM;
         }
 
         public override void Initialize(MenuInfo[] menuArray)
@@ -35,20 +35,20 @@ namespace OsaView
             ParamBaseView[] paramArray = GetParamArray();
             if (menuArray != null && paramArray != null)
             {
-                this.Button1 = new ButtonInfo("20nm", ButtonType.normalv);
-                this.Button2 = new ButtonInfo("10nm", ButtonType.normalv);
+                this.Button1 = new ButtonInfo("20nm", ButtonType.BUTTON_TYPE_NON);
+                this.Button2 = new ButtonInfo("10nm", ButtonType.BUTTON_TYPE_NON);
 
-                this.Button3 = new ButtonInfo("5nm", ButtonType.normalv);
-                this.Button4 = new ButtonInfo("2nm", ButtonType.normalv);
+                this.Button3 = new ButtonInfo("5nm", ButtonType.BUTTON_TYPE_NON);
+                this.Button4 = new ButtonInfo("2nm", ButtonType.BUTTON_TYPE_NON);
 
-                this.Button5 = new ButtonInfo("1nm", ButtonType.normalv);
+                this.Button5 = new ButtonInfo("1nm", ButtonType.BUTTON_TYPE_NON);
                 // A 0nm value sends a span of 0.
-                this.Button6 = new ButtonInfo("0nm", ButtonType.normalv);
+                this.Button6 = new ButtonInfo("0nm", ButtonType.BUTTON_TYPE_NON);
 
                 this.Button7.ButtonText = "More 2/2";
 
-                this.NextMenu = menuArray[(int)MenuID.Span1];
-                this.BackMenu = menuArray[(int)MenuID.Wavelength];
+                this.NextMenu = menuArray[(int)OSA_Menu.MENU_SPAN_1];
+                this.BackMenu = menuArray[(int)OSA_Menu.MENU_WAVELENGTH];
             }
         }
 
@@ -109,7 +109,7 @@ namespace OsaView
             if( ViewParamLib.GetInstance().IsZoneMarkerOn())
             {
                 this.Button6.Enabled = false;
-                this.Button6.ErrorMessage = ErrorControl.GetErrorMessage((int)OSA_ErrorCode.ERROR_ZONA_MODE);
+                this.Button6.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0231);
             }
         }
 

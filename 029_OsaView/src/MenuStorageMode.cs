@@ -33,24 +33,24 @@ namespace OsaView
 			ParamBaseView[] paramArray = this.GetParamArray();
 			if( menuArray != null && paramArray != null )
 			{
-				Button1 = new ButtonInfo( paramArray[(int)ParamDef.TRACE_STRAGE_MODE],
-					ButtonType.NORMAL, 0 );
+				Button1 = new ButtonInfo( paramArray[(int)ParamDef.IDP_LIST_COND_TRACE_STRAGE_A],
+					ButtonType.BUTTON_TYPE_RADIO, 0 );
 				// Button 2 takes list value 3, so buttons are not in value order; values 1 and 2
 				// belong to buttons 3 and 4.
-				Button2 = new ButtonInfo( paramArray[(int)ParamDef.TRACE_STRAGE_MODE],
-					ButtonType.NORMAL, 3 );
+				Button2 = new ButtonInfo( paramArray[(int)ParamDef.IDP_LIST_COND_TRACE_STRAGE_A],
+					ButtonType.BUTTON_TYPE_RADIO, 3 );
 				// Assumes the storage-mode parameter is a ViewParamList with at least three items;
 				// the blocked buttons show items 1 and 2 as plain text.
-				ViewParamList list = paramArray[(int)ParamDef.TRACE_STRAGE_MODE] as ViewParamList;
+				ViewParamList list = paramArray[(int)ParamDef.IDP_LIST_COND_TRACE_STRAGE_A] as ViewParamList;
 				string[] items = list.GetList();
-				m_Button3_Enable = new ButtonInfo( list, ButtonType.NORMAL, 1 );
-				m_Button3_Disable = new ButtonInfo( items[1], ButtonType.TEXT );
-				m_Button4_Enable = new ButtonInfo( list, ButtonType.NORMAL, 2 );
-				m_Button4_Disable = new ButtonInfo( items[2], ButtonType.TEXT );
-				Button5 = new ButtonInfo( paramArray[(int)ParamDef.TRACE_STRAGE_MODE],
-					ButtonType.NORMAL, 4 );
+				m_Button3_Enable = new ButtonInfo( list, ButtonType.BUTTON_TYPE_RADIO, 1 );
+				m_Button3_Disable = new ButtonInfo( items[1], ButtonType.BUTTON_TYPE_NON );
+				m_Button4_Enable = new ButtonInfo( list, ButtonType.BUTTON_TYPE_RADIO, 2 );
+				m_Button4_Disable = new ButtonInfo( items[2], ButtonType.BUTTON_TYPE_NON );
+				Button5 = new ButtonInfo( paramArray[(int)ParamDef.IDP_LIST_COND_TRACE_STRAGE_A],
+					ButtonType.BUTTON_TYPE_RADIO, 4 );
 
-				BackMenu = menuArray[(int)MenuKind.MEN_OTHERS];
+				BackMenu = menuArray[(int)OSA_Menu.MENU_TRACE];
 			}
 		}
 		public override void BeforeLoadMenu()
@@ -58,7 +58,7 @@ namespace OsaView
 			ViewParamLib paramLib = ViewParamLib.GetInstance();
 			// Every value button is rebound to the current trace's storage-mode parameter, so the
 			// menu reflects whichever trace is active.
-			ParamBaseView paramRange = (ParamBaseView)paramLib.GetParamTraceStrageMode( TraceIndex.CURRENT );
+			ParamBaseView paramRange = (ParamBaseView)paramLib.GetParamTraceStrageMode( TraceIndex.Active );
 
 			if ( paramLib != null )
 			{
@@ -72,9 +72,9 @@ namespace OsaView
 			base.BeforeLoadMenu();
 			// A nonzero DISPLAY_ANALYSIS blocks the two write and erase modes; the text buttons
 			// show the analysis-display error instead of changing the setting.
-			if(paramLib.GetParamValue(ParamDef.DISPLAY_ANALYSIS)!=0)
+			if(paramLib.GetParamValue(ParamDef.IDP_LIST_ANAL_TYPE)!=0)
 			{
-				string msg = ErrorControl.GetErrorMessage( OSA_ErrorCode.UNSETTINGABLE_UNDER_ANALYSIS_DISP );
+				string msg = ErrorControl.GetErrorMessage( OSA_ErrorCode.Error_0220 );
 				m_Button3_Disable.ErrorMessage = msg;
 				m_Button3_Disable.Enabled = false;
 				Button3 = m_Button3_Disable;
@@ -100,7 +100,7 @@ namespace OsaView
 				case 3:	// 書き込み
 				case 4:	// 消去
 				case 5:	// 全消去
-					// Every storage-mode choice returns to the Others menu.
+					// Every storage-mode choice returns to the Trace menu.
 					SaPlatform.LoadMenu( BackMenu );
 					break;
 			}

@@ -23,7 +23,7 @@ namespace OsaView
             if (null != menuArray && null != paramArray)
             {
                 // バックメニュー設定
-                this.BackMenu = menuArray[(long)OSA_Menu.CALC_ROOT];
+                this.BackMenu = menuArray[(long)OSA_Menu.MENU_APPLICATION];
                 // function7
                 this.Button7 = new ButtonInfo("Off", ButtonType.NORMAL);
             }
@@ -36,10 +36,10 @@ namespace OsaView
         {
             // ドキュメントへメッセージ送信
             DocMsg docMsg = new DocMsg();
-            docMsg.SaDocMsgKind = DocMsgKind.SA_DOCMSG_KIND_2;
-            docMsg.Type = DocMsgType.PARAMETER;
-            docMsg.ID = (long)OSA_Flag.OPTAMPTEST_OPEN_CLOSE;
-            docMsg.Obj = (object)(long)OSA_OPEN.OSA_OFF;
+            docMsg.SaDocMsgKind = DocMsgKind.SETUP;
+            docMsg.Type = DocMsgType.SETUP_CHG_PARAM;
+            docMsg.ID = (long)ParamDef.IDP_LIST_APP_TYPE;
+            docMsg.Obj = (object)(long)AppTypeList.Off;
             this.SaPlatform.SendToDocument(docMsg);
 
             this.SaPlatform.LoadMenu(this.BackMenu);
@@ -51,7 +51,7 @@ namespace OsaView
         /// </summary>
         protected virtual void SetErrorString()
         {
-            if(SetAllButtonEnabled(CheckType.SWEEP) == false)
+            if(SetAllButtonEnabled(CheckType.PwrMonAutoMeasCal) == false)
             {
                 this.Button8.Enabled = this.IsEntryParamNeedClose();
                 this.Button8.ErrorMessage = "";

@@ -49,37 +49,37 @@ namespace OsaView
             {
                 // Buttons 1 to 3 are bound to the parameter of the first trace. SetButtons rebinds
                 // buttons 2, 3 and 5 to the active trace each time the menu loads.
-                this.Button1 = new ButtonInfo(paramArray[(int)ParamDef.ACT_TRACE], ButtonType.pulldown, menuArray[(int)MenuID.TraceSelectDialog]);
-                this.Button2 = new ButtonInfo(paramArray[(int)ParamDef.TRACE_TYPE], ButtonType.pulldown, menuArray[(int)MenuID.TraceType]);
-                this.Button3 = new ButtonInfo(paramArray[(int)ParamDef.TRACE_MODE_MEMORY], ButtonType.pulldown, menuArray[(int)MenuID.MemoryMode]);
-                this.Button4 = new ButtonInfo("", ButtonType.check_pulldown);
-                this.Button5 = new ButtonInfo(paramArray[(int)ParamDef.TRACE_DISPLAY], ButtonType.toggle);
+                this.Button1 = new ButtonInfo(paramArray[(int)ParamDef.IDP_LIST_TRACE_ACTIVE], ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_ACT_SELTRACE_1]);
+                this.Button2 = new ButtonInfo(paramArray[(int)ParamDef.IDP_LIST_COND_TRACE_TYPE_A], ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_TRACE_TYPE]);
+                this.Button3 = new ButtonInfo(paramArray[(int)ParamDef.IDP_LIST_COND_TRACE_STRAGE_A], ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_STORAGE_MODE]);
+                this.Button4 = new ButtonInfo("", ButtonType.BUTTON_TYPE_DIALOG);
+                this.Button5 = new ButtonInfo(paramArray[(int)ParamDef.IDP_LIST_COND_TRACE_DISP_A], ButtonType.BUTTON_TYPE_TOGGLE);
                 // Both button 6 variants are built once here. SetButtons only picks one of them by
                 // unit, so the text, enable state and error message are kept on each instance.
-                this.m_Button6_Log = new ButtonInfo(paramArray[(int)ParamDef.ACTIVE_ANALYSIS], ButtonType.pulldown, menuArray[(int)MenuID.LogDialog]);
-                this.m_Button6_Lin = new ButtonInfo(paramArray[(int)ParamDef.ACTIVE_ANALYSIS], ButtonType.pulldown, menuArray[(int)MenuID.LinDialog]);
-                this.Button7 = new ButtonInfo("Erase\nOverlap", ButtonType.normalv);
+                this.m_Button6_Log = new ButtonInfo(paramArray[(int)ParamDef.IDP_LIST_SCALE_LEVEL_NORMALIZE], ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_GRAPH_LOG]);
+                this.m_Button6_Lin = new ButtonInfo(paramArray[(int)ParamDef.IDP_LIST_SCALE_LEVEL_NORMALIZE], ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_GRAPH_LIN]);
+                this.Button7 = new ButtonInfo("Erase\nOverlap", ButtonType.BUTTON_TYPE_EXECUTE);
 
-                int TextX1Id = (int)ParamDef.TEXT_X1_POS;
-                int TextY4Id = (int)ParamDef.TEXTPARAM_FONT4;
-                // This relies on the ParamDef ids from TEXT_X1_POS to TEXTPARAM_FONT4 being
-                // contiguous. Every id in that range gets the calculation-label refresh.
+                int TextX1Id = (int)ParamDef.IDP_LIST_COND_CACU_TRACE_A_A;
+                int TextY4Id = (int)ParamDef.IDP_LIST_COND_CACU_TRACE_B_J;
+                // This relies on the ParamDef ids from IDP_LIST_COND_CACU_TRACE_A_A to IDP_LIST_COND_CACU_TRACE_B_J
+                // being contiguous. Every id in that range gets the calculation-label refresh.
                 for (int i = TextX1Id; i <= TextY4Id; i++)
                 {
                     paramArray[(int)i].AddAfterNotification(new AfterFuncDelegate(this.SetCalculationText));
                 }
 
-                this.m_paramMenu = menuArray[(int)MenuID.TrcMath];
+                this.m_paramMenu = menuArray[(int)OSA_Menu.MENU_PARAMS_SET];
 
-                paramArray[(int)ParamDef.MEAS_PHASE].AddAfterNotification(
+                paramArray[(int)ParamDef.IDP_LIST_MEAS_PHASE].AddAfterNotification(
                                 new AfterFuncDelegate(OnMeasPhaseChanged));
 
-                paramArray[(int)ParamDef.ACT_TRACE].AddAfterNotification(
+                paramArray[(int)ParamDef.IDP_LIST_TRACE_ACTIVE].AddAfterNotification(
                                 new AfterFuncDelegate(OnActiveTraceChanged));
 
                 // Storage modes for traces A to J are subscribed so that the Erase Overlap state
-                // follows a change to Fix on any trace, not only on the active one.
-                for (int Id = (int)ParamDef.TRACE_MODE_A; Id <= (int)ParamDef.TRACE_MODE_J; Id++)
+                // follows a change to Overlap on any trace, not only on the active one.
+                for (int Id = (int)ParamDef.IDP_LIST_COND_TRACE_STRAGE_A; Id <= (int)ParamDef.IDP_LIST_COND_TRACE_STRAGE_J; Id++)
                 {
                     paramArray[Id].AddAfterNotification(
                                     new AfterFuncDelegate(this.OnStorageModeChanged));
@@ -92,7 +92,7 @@ namespace OsaView
         {
             // The trace cast is computed but not read in the branch that uses the pending
             // SelectType value.
-            TraceIndex actTrace = (TraceIndex)(int)ViewParamLib.GetInstance().GetParamValue(ParamDef.ACT_TRACE);
+            TraceIndex actTrace = (TraceIndex)(int)ViewParamLib.GetInstance().GetParamValue(ParamDef.IDP_LIST_TRACE_ACTIVE);
 
             // メニューを開いてFixedの場合は，トレースタイプを切替えない
             if (this.m_SelTrcType == -1)
@@ -127,22 +127,22 @@ namespace OsaView
         private void SetButtons()
         {
             ViewParamLib vpl = ViewParamLib.GetInstance();
-            TraceIndex actTrace = (TraceIndex)(int)(vpl.GetParamValue(ParamDef.ACT_TRACE));
-            ParamBaseView traceTypeParam = vpl.GetParamTraceType(actTrace);
+            TraceIndex actTrace = (TraceIndex)(int)(vpl.GetParamValue(ParamDef.IDP_LIST_TRACE_ACTIVE));
+            ParamBaseView traceTypeParam = (ParamBaseView)vpl.GetParamTraceType(actTrace);
 
-            this.Button2.ButtonParameter = vpl.GetParamTraceType(actTrace);
-            this.Button3.ButtonParameter = vpl.GetParamTraceStrageMode(actTrace);
-            this.Button5.ButtonParameter = vpl.GetParamTraceDisplay(actTrace);
+            this.Button2.ButtonParameter = (ParamBaseView)vpl.GetParamTraceType(actTrace);
+            this.Button3.ButtonParameter = (ParamBaseView)vpl.GetParamTraceStrageMode(actTrace);
+            this.Button5.ButtonParameter = (ParamBaseView)vpl.GetParamTraceDisplay(actTrace);
 
             // The label shows the two operand traces, for example "Calculation\nA-B".
             string calcText = "Calculation\n"
-                        + vpl.GetParamCaluclateTrace1(actTrace).GetDisplayValue()
+                        + ((ParamBaseView)vpl.GetParamCaluclateTrace1(actTrace)).GetDisplayValue()
                         + "-"
-                        + vpl.GetParamCaluclateTrace2(actTrace).GetDisplayValue();
+                        + ((ParamBaseView)vpl.GetParamCaluclateTrace2(actTrace)).GetDisplayValue();
             this.Button4.ButtonText = calcText;
 
             // log , linear
-            if (vpl.GetParamValue(ParamDef.UNIT_1PORT) == 0)
+            if (vpl.GetParamValue(ParamDef.IDP_LIST_SCALE_LEVEL_UNIT) == 0)
             {
                 this.Button6 = this.m_Button6_Log;
             }
@@ -159,12 +159,12 @@ namespace OsaView
             if ((this.SaPlatform.CurrentMenu).Equals(this) == true)
             {
                 ViewParamLib vpl = ViewParamLib.GetInstance();
-                TraceIndex actTrace = (TraceIndex)(int)(vpl.GetParamValue(ParamDef.ACT_TRACE));
+                TraceIndex actTrace = (TraceIndex)(int)(vpl.GetParamValue(ParamDef.IDP_LIST_TRACE_ACTIVE));
 
                 string calcText = "Calculation\n"
-                            + vpl.GetParamCaluclateTrace1(actTrace).GetDisplayValue()
+                            + ((ParamBaseView)vpl.GetParamCaluclateTrace1(actTrace)).GetDisplayValue()
                             + "-"
-                            + vpl.GetParamCaluclateTrace2(actTrace).GetDisplayValue();
+                            + ((ParamBaseView)vpl.GetParamCaluclateTrace2(actTrace)).GetDisplayValue();
                 this.Button4.ButtonText = calcText;
             }
         }
@@ -197,17 +197,17 @@ namespace OsaView
 
             ViewParamLib vpl = ViewParamLib.GetInstance();
 
-            long powerAnalysis = vpl.GetParamValue(ParamDef.POWER_ANALYSIS);
-            long measPhase = vpl.GetParamValue(ParamDef.MEAS_PHASE);
+            long powerAnalysis = vpl.GetParamValue(ParamDef.IDP_LIST_APP_TYPE);
+            long measPhase = vpl.GetParamValue(ParamDef.IDP_LIST_MEAS_PHASE);
 
             // PMD , WDMF
-            if (powerAnalysis == (long)PowerAnalysisMode.PMD
-                || powerAnalysis == (long)PowerAnalysisMode.WDM_FILTER)
+            if (powerAnalysis == (long)AppTypeList.PMD_Test
+                || powerAnalysis == (long)AppTypeList.WDM_Flt_Test)
             {
                 this.Button4.Enabled = false;
                 this.Button7.Enabled = false;
 
-                string errMsg = ErrorControl.GetErrorMessage((int)OSA_ErrorCode.ERROR_ORANGE);
+                string errMsg = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0221);
                 this.Button1.ErrorMessage = errMsg;
                 this.Button2.ErrorMessage = errMsg;
                 this.Button3.ErrorMessage = errMsg;
@@ -215,13 +215,13 @@ namespace OsaView
                 this.Button5.ErrorMessage = errMsg;
                 this.Button7.ErrorMessage = errMsg;
             }
-            else if (measPhase == (long)ManualAutoMode.Waiting
-                || measPhase == (long)ManualAutoMode.Calibrating
-                || measPhase == (long)ManualAutoMode.FineRunning)
+            else if (measPhase == (long)MeasPhaseList.Interval
+                || measPhase == (long)MeasPhaseList.Calibration
+                || measPhase == (long)MeasPhaseList.Auto_Calibration)
             {
                 this.Button4.Enabled = false;
 
-                string errMsg = ErrorControl.GetErrorMessage((int)OSA_ErrorCode.ERROR_PARAM_INACT_MEAS);
+                string errMsg = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0210);
                 this.Button2.ErrorMessage = errMsg;
                 this.Button3.ErrorMessage = errMsg;
                 this.Button4.ErrorMessage = errMsg;
@@ -230,13 +230,13 @@ namespace OsaView
             {
                 // The storage-mode button only gets an explanation for non-Normal traces. It stays
                 // enabled.
-                if (this.m_TrcType != (long)TraceType.Normal)
+                if (this.m_TrcType != (long)TraceTypeList.Write)
                 {
-                    this.Button3.ErrorMessage = ErrorControl.GetErrorMessage((int)OSA_ErrorCode.ERROR_NOT_NORMAL);
+                    this.Button3.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0241);
                 }
-                if (this.m_TrcType != (long)TraceType.Calc)
+                if (this.m_TrcType != (long)TraceTypeList.Calculate)
                 {
-                    this.Button4.ErrorMessage = ErrorControl.GetErrorMessage((int)OSA_ErrorCode.ERROR_NOT_CALC);
+                    this.Button4.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0242);
                     this.Button4.Enabled = false;
                 }
                 else
@@ -249,25 +249,25 @@ namespace OsaView
             if (this.Button6 != null)
             {
                 this.Button6.Enabled = true;
-                if (powerAnalysis != (long)PowerAnalysisMode.Off)
+                if (powerAnalysis != (long)AppTypeList.Off)
                 {
-                    this.Button6.ErrorMessage = ErrorControl.GetErrorMessage((int)OSA_ErrorCode.ERROR_PARAM_INACT_OTHER_PHASE);
+                    this.Button6.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0221);
                     this.Button6.Enabled = false;
                 }
                 // APP Mode : ASE, Spectrum Power
                 if (vpl.IsAnalysisSpectrumPower())
                 {
-                    this.Button6.ErrorMessage = ErrorControl.GetErrorMessage((int)OSA_ErrorCode.ERROR_PARAM_INACT_APP_NOT_ON);
+                    this.Button6.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0226);
                     this.Button6.Enabled = false;
                 }
             }
 
-            // Fix
-            ViewParamList vpn = (ViewParamList)vpl.GetParamTraceStrageMode(TraceIndex.ALL);
-            // Erase Overlap is allowed only when the first trace's storage mode is Fix.
-            if (vpn.Value != (long)TraceMode.Fix)
+            // Overlap
+            ViewParamList vpn = (ViewParamList)vpl.GetParamTraceStrageMode(TraceIndex.Active);
+            // Erase Overlap is allowed only when the active trace's storage mode is Overlap.
+            if (vpn.Value != (long)TraceStrageList.Overlap)
             {
-                this.Button7.ErrorMessage = ErrorControl.GetErrorMessage((int)OSA_ErrorCode.ERROR_FIX);
+                this.Button7.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0248);
                 this.Button7.Enabled = false;
             }
             else
@@ -282,16 +282,17 @@ namespace OsaView
             base.OnFunctionButton7_Down();
 
             // Blank
-            long actTrace = ViewParamLib.GetInstance().GetParamValue(ParamDef.ACT_TRACE);
+            long actTrace = ViewParamLib.GetInstance().GetParamValue(ParamDef.IDP_LIST_TRACE_ACTIVE);
 
             // The document receives the active trace index as a single-element ArrayList for
-            // TRACE_BLANK.
+            // OSA_CTRL_ERASE_OVERLAP.
             ArrayList list = new ArrayList();
             list.Add(actTrace);
 
             DocMsg docMsg = new DocMsg();
-            docMsg.SaDocMsgKind = DocMsgKind.Execute;
-            docMsg.ID = (long)ParamDef.TRACE_BLANK;
+            docMsg.SaDocMsgKind = DocMsgKind.CONTROL;
+            docMsg.Type = (DocMsgType)OSADocMsgAppCtrl_Type.OSA_CTRL_ERASE_OVERLAP;
+            docMsg.ID = (long)OSADocCtrlMsg_ID.ACTIVE_TRACE;
             docMsg.Obj = list;
 
             this.SaPlatform.SendToDocument(docMsg);

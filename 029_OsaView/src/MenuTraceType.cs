@@ -38,24 +38,24 @@ namespace OsaView
             ParamBaseView[] paramArr = GetParamArray();
             if (menuArray != null && paramArr != null)
             {
-                this.m_Button2_Enable = new ButtonInfo(paramArr[(int)ParamDef.TRACE_TYPE] , ButtonType.setter, (long)TraceType.Fix);
-                this.m_Button3_Enable = new ButtonInfo(paramArr[(int)ParamDef.TRACE_TYPE] , ButtonType.setter, (long)TraceType.Calc);
+                this.m_Button2_Enable = new ButtonInfo(paramArr[(int)ParamDef.IDP_LIST_COND_TRACE_TYPE_A] , ButtonType.BUTTON_TYPE_RADIO, (long)TraceTypeList.Fix);
+                this.m_Button3_Enable = new ButtonInfo(paramArr[(int)ParamDef.IDP_LIST_COND_TRACE_TYPE_A] , ButtonType.BUTTON_TYPE_RADIO, (long)TraceTypeList.Calculate);
 
-                this.m_Button2_Disable = new ButtonInfo("Fix", ButtonType.normal);
+                this.m_Button2_Disable = new ButtonInfo("Fix", ButtonType.BUTTON_TYPE_NON);
                 this.m_Button2_Disable.Enabled = false;
-                this.m_Button2_Disable.ErrorMessage = ErrorControl.GetErrorMessage((int)OSA_ErrorCode.ERROR_GRAYOUT);
+                this.m_Button2_Disable.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0238);
 
-                this.m_Button3_Disable = new ButtonInfo("Calculate", ButtonType.normal);
+                this.m_Button3_Disable = new ButtonInfo("Calculate", ButtonType.BUTTON_TYPE_NON);
                 this.m_Button3_Disable.Enabled = false;
-                this.m_Button3_Disable.ErrorMessage = ErrorControl.GetErrorMessage((int)OSA_ErrorCode.ERROR_GRAYOUT);
-                this.Button1 = new ButtonInfo(paramArr[(int)ParamDef.TRACE_TYPE] , ButtonType.setter, (long)TraceType.Normal);
+                this.m_Button3_Disable.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0221);
+                this.Button1 = new ButtonInfo(paramArr[(int)ParamDef.IDP_LIST_COND_TRACE_TYPE_A] , ButtonType.BUTTON_TYPE_RADIO, (long)TraceTypeList.Write);
                 this.Button2 = this.m_Button2_Enable;
                 this.Button3 = this.m_Button3_Enable;
-                this.Button4 = new ButtonInfo(paramArr[(int)ParamDef.TRACE_TYPE] , ButtonType.setter, (long)TraceType.Blank);
+                this.Button4 = new ButtonInfo(paramArr[(int)ParamDef.IDP_LIST_COND_TRACE_TYPE_A] , ButtonType.BUTTON_TYPE_RADIO, (long)TraceTypeList.Blank);
 
                 this.Button3.AddNotification(new BtnDelegate(this.ParameterSetEnable));
 
-                this.BackMenu = menuArray[(int)MenuID.Trace];
+                this.BackMenu = menuArray[(int)OSA_Menu.MENU_TRACE];
             }
         }
 
@@ -66,12 +66,12 @@ namespace OsaView
             ViewParamLib vpl = ViewParamLib.GetInstance();
             if (vpl != null)
             {
-                ParamBaseView traceTypeParam = vpl.GetParamTraceType(TraceIndex.ALL);
+                ParamBaseView traceTypeParam = (ParamBaseView)vpl.GetParamTraceType(TraceIndex.Active);
                 this.Button1.ButtonParameter = traceTypeParam;
                 this.Button4.ButtonParameter = traceTypeParam;
 
                 // Fix cannot be chosen while the trace is already Calc.
-                if ((long)traceTypeParam.BaseValue == (long)TraceType.Calc)
+                if ((long)traceTypeParam.BaseValue == (long)TraceTypeList.Calculate)
                 {
                     this.Button2 = this.m_Button2_Disable;
                     this.Button2.Enabled = false;
@@ -82,20 +82,20 @@ namespace OsaView
                     this.Button2.ButtonParameter = traceTypeParam;
                 }
 
-                // Calc is greyed out while the storage mode is Fix. It is also greyed out when an
+                // Calc is greyed out while the storage mode is Overlap. It is also greyed out when an
                 // application other than PMD or WDM filter is on, or when spectrum-power analysis
                 // is active.
-                if (vpl.GetValueTraceStrageMode(TraceIndex.ALL) == (long)TraceMode.Fix)
+                if (vpl.GetValueTraceStrageMode(TraceIndex.Active) == (long)TraceStrageList.Overlap)
                 {
                     this.Button3 = this.m_Button3_Disable;
-                    this.Button3.ErrorMessage = ErrorControl.GetErrorMessage((int)OSA_ErrorCode.ERROR_PARTIAL_TRACE);
+                    this.Button3.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0249);
                     this.Button3.Enabled = false;
                 }
                 else if (((vpl.IsApplicationPMD() == false && vpl.IsApplicationWDMFlt() == false) && vpl.IsApplicationOn() == true)
                         || (vpl.IsAnalysisSpectrumPower() == true))
                 {
                     this.Button3 = this.m_Button3_Disable;
-                    this.Button3.ErrorMessage = ErrorControl.GetErrorMessage((int)OSA_ErrorCode.ERROR_GRAYOUT);
+                    this.Button3.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0221);
                     this.Button3.Enabled = false;
                 }
                 else
@@ -114,14 +114,14 @@ namespace OsaView
             ViewParamLib vpl = ViewParamLib.GetInstance();
             base.OnFunctionButton1();
 
-            long traceMode = vpl.GetValueTraceStrageMode(TraceIndex.ALL);
-            // Switching to Normal in a WT or WO storage mode during repeat sweep is reported as a
+            long traceMode = vpl.GetValueTraceStrageMode(TraceIndex.Active);
+            // Switching to Write in a Max Hold or Min Hold storage mode during repeat sweep is reported as a
             // conflict. The base handler has already applied the change by then.
-            if (traceMode == (long)TraceMode.WT || traceMode == (long)TraceMode.WO)
+            if (traceMode == (long)TraceStrageList.Max_Hold || traceMode == (long)TraceStrageList.Min_Hold)
             {
-                if (vpl.GetParamValue(ParamDef.SWEEP) != (long)SingleRepeat.Single)
+                if (vpl.GetParamValue(ParamDef.IDP_LIST_SWEEP_TYPE) != (long)SweepTypeList.SingleMeas)
                 {
-                    ErrorControl.SendError((int)OSA_ErrorCode.SWITCHING_CONFLICT);
+                    ErrorControl.SendError(OSA_ErrorCode.Error_0251);
                 }
             }
             
@@ -142,7 +142,7 @@ namespace OsaView
 
             this.m_SetEnable = true;
 
-            string[] name = vpl.GetParameter(ParamDef.ACT_TRACE).GetList();
+            string[] name = vpl.GetParameter(ParamDef.IDP_LIST_TRACE_ACTIVE).GetList();
             // Ten entries, one per trace, match the ten-name list of ACT_TRACE. These are the
             // traces that would be blanked by making the active trace Calc.
             bool[] toBlank = new bool[10];
@@ -172,12 +172,12 @@ namespace OsaView
             MsgConfirm confirmDlg = new MsgConfirm(this.SaPlatform , this.m_events);
             // The "X" placeholder is replaced with the comma-separated trace names, for example
             // "B,C".
-            MessageInfo msgInfo = new MessageInfo(ErrorControl.GetErrorMessage((int)OSA_ErrorCode.CONFIRM_STORE_BLANK).Replace("X" , traceName));
+            MessageInfo msgInfo = new MessageInfo(ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_2004).Replace("X" , traceName));
             confirmDlg.SetMessage(msgInfo, null, "OK", "Cancel", false);
             confirmDlg.MsgClosedDelegate = new ConfirmMsgDelegate(OnConfirmButtonSelected);
 
             ViewMsg vMsg = new ViewMsg();
-            vMsg.SaViewMsgType = ViewMsgType.OpenMsgWindow;
+            vMsg.SaViewMsgType = ViewMsgType.CONFIRM;
             vMsg.Obj = confirmDlg;
             SaPlatform.SendToView(vMsg);
 
@@ -189,15 +189,15 @@ namespace OsaView
             if (leftSelect == true)
             {
                 DocMsg docMsg = new DocMsg();
-                docMsg.SaDocMsgKind = DocMsgKind.SetParam;
-                docMsg.Type = DocMsgType.SET_PARAM;
+                docMsg.SaDocMsgKind = DocMsgKind.SETUP;
+                docMsg.Type = DocMsgType.SETUP_CHG_PARAM;
 
                 docMsg.ID = this.Button3.ButtonParameter.ID;
                 docMsg.Obj = this.Button3.SelectedValue;
 
                 this.SaPlatform.SendToDocument(docMsg);
 
-                ((MenuTrace)(this.BackMenu)).SelectType = (long)TraceType.Calc;
+                ((MenuTrace)(this.BackMenu)).SelectType = (long)TraceTypeList.Calculate;
             }
 
             // Back is loaded on OK and on Cancel alike.
@@ -215,7 +215,7 @@ namespace OsaView
 
             // F1 to F(Blank+1) map to trace types 0 to Blank in key order. This assumes the
             // TraceType values match the button order.
-            if (FKey >= 1 && FKey <= (int)TraceType.Blank+1)
+            if (FKey >= 1 && FKey <= (int)TraceTypeList.Blank+1)
             {
                 ((MenuTrace)(this.BackMenu)).SelectType = FKey-1;
                 this.SaPlatform.LoadMenu(this.BackMenu);

@@ -55,46 +55,46 @@ namespace OsaView
             if ((menuArray != null) && (pParamArray != null))
             {
                 this.m_Button1_Enable = new ButtonInfo(pParamArray[(long)this.m_Id],
-                                                ButtonType.MAINPARAMSETCHOICES, (long)0);
+                                                ButtonType.BUTTON_TYPE_RADIO, (long)0);
                 this.m_Button2_Enable = new ButtonInfo(pParamArray[(long)this.m_Id],
-                                                ButtonType.MAINPARAMSETCHOICES, 1);
+                                                ButtonType.BUTTON_TYPE_RADIO, 1);
                 this.m_Button3_Enable = new ButtonInfo(pParamArray[(long)this.m_Id],
-                                                ButtonType.MAINPARAMSETCHOICES, 2);
+                                                ButtonType.BUTTON_TYPE_RADIO, 2);
                 this.m_Button4_Enable = new ButtonInfo(pParamArray[(long)this.m_Id],
-                                                ButtonType.MAINPARAMSETCHOICES, 3);
+                                                ButtonType.BUTTON_TYPE_RADIO, 3);
                 this.m_Button5_Enable = new ButtonInfo(pParamArray[(long)this.m_Id],
-                                                ButtonType.MAINPARAMSETCHOICES, 4);
+                                                ButtonType.BUTTON_TYPE_RADIO, 4);
                 this.m_Button6_Enable = new ButtonInfo(pParamArray[(long)this.m_Id],
-                                                ButtonType.MAINPARAMSETCHOICES, 5);
+                                                ButtonType.BUTTON_TYPE_RADIO, 5);
 
-                this.m_Button1_Disable = new ButtonInfo("A",ButtonType.MAINPARAMSETUP);
-                this.m_Button2_Disable = new ButtonInfo("B",ButtonType.MAINPARAMSETUP);
-                this.m_Button3_Disable = new ButtonInfo("C",ButtonType.MAINPARAMSETUP);
-                this.m_Button4_Disable = new ButtonInfo("D",ButtonType.MAINPARAMSETUP);
-                this.m_Button5_Disable = new ButtonInfo("E",ButtonType.MAINPARAMSETUP);
-                this.m_Button6_Disable = new ButtonInfo("F",ButtonType.MAINPARAMSETUP);
+                this.m_Button1_Disable = new ButtonInfo("A",ButtonType.BUTTON_TYPE_NON);
+                this.m_Button2_Disable = new ButtonInfo("B",ButtonType.BUTTON_TYPE_NON);
+                this.m_Button3_Disable = new ButtonInfo("C",ButtonType.BUTTON_TYPE_NON);
+                this.m_Button4_Disable = new ButtonInfo("D",ButtonType.BUTTON_TYPE_NON);
+                this.m_Button5_Disable = new ButtonInfo("E",ButtonType.BUTTON_TYPE_NON);
+                this.m_Button6_Disable = new ButtonInfo("F",ButtonType.BUTTON_TYPE_NON);
                 this.m_Button1_Disable.Enabled = false;
                 this.m_Button2_Disable.Enabled = false;
                 this.m_Button3_Disable.Enabled = false;
                 this.m_Button4_Disable.Enabled = false;
                 this.m_Button5_Disable.Enabled = false;
                 this.m_Button6_Disable.Enabled = false;
-                this.m_Button1_Disable.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.CODE_CEF_4003);
-                this.m_Button2_Disable.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.CODE_CEF_4003);
-                this.m_Button3_Disable.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.CODE_CEF_4003);
-                this.m_Button4_Disable.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.CODE_CEF_4003);
-                this.m_Button5_Disable.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.CODE_CEF_4003);
-                this.m_Button6_Disable.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.CODE_CEF_4003);
+                this.m_Button1_Disable.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0244);
+                this.m_Button2_Disable.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0244);
+                this.m_Button3_Disable.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0244);
+                this.m_Button4_Disable.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0244);
+                this.m_Button5_Disable.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0244);
+                this.m_Button6_Disable.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0244);
 
                 // Zero means no back menu was given, which is the case with the shorter
-                // constructor; the display menu is used then.
+                // constructor; the Opt.Amp 2/2 menu is used then.
                 if (m_back > 0)
                 {
                     this.BackMenu = menuArray[(long)this.m_back];
                 }
                 else
                 {
-                    this.BackMenu = menuArray[(long)OSA_Menu.DISP];
+                    this.BackMenu = menuArray[(long)OSA_Menu.MENU_OPTAMP2];
                 }
                 this.NextMenu = menuArray[(long)this.m_next];
                 base.Initialize(menuArray);
@@ -184,14 +184,14 @@ namespace OsaView
 			//メニュー表示更新
 			base.OnFunctionButtonDownEvent(sender, eventarg, FKey);
 
-			switch ((SaFunctionKeyNum)FKey)
+			switch (FKey)
 			{
-				case SaFunctionKeyNum.FUNCTIONKEY_1:
-				case SaFunctionKeyNum.FUNCTIONKEY_2:
-				case SaFunctionKeyNum.FUNCTIONKEY_3:
-				case SaFunctionKeyNum.FUNCTIONKEY_4:
-				case SaFunctionKeyNum.FUNCTIONKEY_5:
-				case SaFunctionKeyNum.FUNCTIONKEY_6:
+				case MENUKEYINFO.Functionkey1:
+				case MENUKEYINFO.Functionkey2:
+				case MENUKEYINFO.Functionkey3:
+				case MENUKEYINFO.Functionkey4:
+				case MENUKEYINFO.Functionkey5:
+				case MENUKEYINFO.Functionkey6:
 					this.SaPlatform.LoadMenu(this.BackMenu);
 					break;
 

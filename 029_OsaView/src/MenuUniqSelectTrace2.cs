@@ -62,7 +62,7 @@ namespace OsaView
             m_Id = (int)id;
             m_next = (int)next;
             // A zero back index means "no explicit back menu". Initialize then falls back to
-            // MEAS_DISPLAY_TRACE, so menu index 0 can never be a back target.
+            // MENU_OPTAMP2, so menu index 0 can never be a back target.
             m_back = (int)back;
 
             menuTitle = "Trace 2/2";
@@ -86,16 +86,16 @@ namespace OsaView
             {
                 // Radio value 6 maps to F1, 7 to F2 and so on. This page continues the first trace
                 // page, which uses values before 6.
-                m_Button1_Enable = new ButtonInfo(paramArray[m_Id], ButtonType.RadioButton, 6);
-                m_Button2_Enable = new ButtonInfo(paramArray[m_Id], ButtonType.RadioButton, 7);
-                m_Button3_Enable = new ButtonInfo(paramArray[m_Id], ButtonType.RadioButton, 8);
-                m_Button4_Enable = new ButtonInfo(paramArray[m_Id], ButtonType.RadioButton, 9);
+                m_Button1_Enable = new ButtonInfo(paramArray[m_Id], ButtonType.BUTTON_TYPE_RADIO, 6);
+                m_Button2_Enable = new ButtonInfo(paramArray[m_Id], ButtonType.BUTTON_TYPE_RADIO, 7);
+                m_Button3_Enable = new ButtonInfo(paramArray[m_Id], ButtonType.BUTTON_TYPE_RADIO, 8);
+                m_Button4_Enable = new ButtonInfo(paramArray[m_Id], ButtonType.BUTTON_TYPE_RADIO, 9);
 
                 // ボタン
-                m_Button1_Disable = new ButtonInfo("G", ButtonType.StandardMenuButton);
-                m_Button2_Disable = new ButtonInfo("H", ButtonType.StandardMenuButton);
-                m_Button3_Disable = new ButtonInfo("I", ButtonType.StandardMenuButton);
-                m_Button4_Disable = new ButtonInfo("J", ButtonType.StandardMenuButton);
+                m_Button1_Disable = new ButtonInfo("G", ButtonType.BUTTON_TYPE_NON);
+                m_Button2_Disable = new ButtonInfo("H", ButtonType.BUTTON_TYPE_NON);
+                m_Button3_Disable = new ButtonInfo("I", ButtonType.BUTTON_TYPE_NON);
+                m_Button4_Disable = new ButtonInfo("J", ButtonType.BUTTON_TYPE_NON);
 
                 // Disabled from creation, so the greyed buttons can never select an item.
                 m_Button1_Disable.Enabled = false;
@@ -106,7 +106,7 @@ namespace OsaView
                 // All four greyed buttons share one message, shown when a user presses an
                 // unavailable item.
                 m_Button1_Disable.ErrorMessage =
-                    OsaClassLibrary.ErrorControl.GetErrorMessage(OsaClassLibrary.OSA_ErrorCode.e_UNABLE_PEAK_DIP);
+                    OsaClassLibrary.ErrorControl.GetErrorMessage(OsaClassLibrary.OSA_ErrorCode.Error_0244);
 
                 m_Button2_Disable.ErrorMessage = m_Button1_Disable.ErrorMessage;
                 m_Button3_Disable.ErrorMessage = m_Button1_Disable.ErrorMessage;
@@ -120,7 +120,7 @@ namespace OsaView
                 }
                 else
                 {
-                    BackMenu = menuArray[(int)OSA_Menu.MEAS_DISPLAY_TRACE];
+                    BackMenu = menuArray[(int)OSA_Menu.MENU_OPTAMP2];
                 }
 
                 // m_next is required by both constructors. The "More" key walks to this menu.
@@ -213,7 +213,7 @@ namespace OsaView
 
             // After any of F1 to F4 is taken by the radio button, control returns to the back
             // menu. Other keys are left to the base class.
-            if ((FKey >= (int)FuncKeyIndex.FuncKey1) && (FKey <= (int)FuncKeyIndex.FuncKey4))
+            if ((FKey >= MENUKEYINFO.Functionkey1) && (FKey <= MENUKEYINFO.Functionkey4))
             {
                 SaPlatform.LoadMenu(BackMenu);
             }

@@ -47,10 +47,10 @@ namespace OsaView
             if (menuArray != null && paramArray != null)
             {
                 // secボタン
-                Button1 = new ButtonInfo("sec",ButtonType.ParameterButton);
+                Button1 = new ButtonInfo("sec",ButtonType.BUTTON_TYPE_NON);
 
                 // minボタン
-                Button2 = new ButtonInfo("min",ButtonType.ParameterButton);
+                Button2 = new ButtonInfo("min",ButtonType.BUTTON_TYPE_NON);
             }
         }
 

@@ -42,7 +42,7 @@ namespace OsaView
             {
                 // Assigned after base.Initialize, so Off replaces whatever F2 the MenuUnitnm base
                 // set.
-                Button2 = new ButtonInfo("Off", ButtonType.ExecuteButton);
+                Button2 = new ButtonInfo("Off", ButtonType.BUTTON_TYPE_EXECUTE);
             }
         }
 
@@ -58,10 +58,10 @@ namespace OsaView
             DocMsg m_docCtrlmsg = new DocMsg();
 
             //ドキュメント生成
-			m_docCtrlmsg.SaDocMsgKind = DocMsgKind.SendMessage;
+			m_docCtrlmsg.SaDocMsgKind = DocMsgKind.SETUP;
 
 			//ドキュメントメッセージタイプ指定
-			m_docCtrlmsg.Type = DocMsgType.WriteParameter;
+			m_docCtrlmsg.Type = DocMsgType.SETUP_CHG_PARAM;
 
 			m_docCtrlmsg.ID = m_Id;
 

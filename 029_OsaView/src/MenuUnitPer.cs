@@ -47,7 +47,7 @@ namespace OsaView
             if (menuArray != null && paramArray != null)
             {
                 // %ボタン
-                Button1 = new ButtonInfo("%", ButtonType.ParameterButton);
+                Button1 = new ButtonInfo("%", ButtonType.BUTTON_TYPE_NON);
             }
         }
 

@@ -46,11 +46,11 @@ namespace OsaView
             if (menuArray != null && paramArray != null)
             {
                 // μsecボタン
-                Button1 = new ButtonInfo("μsec", ButtonType.ParameterButton);
+                Button1 = new ButtonInfo("μsec", ButtonType.BUTTON_TYPE_NON);
                 // msecボタン
-                Button2 = new ButtonInfo("msec", ButtonType.ParameterButton);
+                Button2 = new ButtonInfo("msec", ButtonType.BUTTON_TYPE_NON);
                 // secボタン
-                Button3 = new ButtonInfo("sec", ButtonType.ParameterButton);
+                Button3 = new ButtonInfo("sec", ButtonType.BUTTON_TYPE_NON);
             }
         }
 

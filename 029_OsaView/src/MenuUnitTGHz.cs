@@ -46,10 +46,10 @@ namespace OsaView
             if (menuArray != null && paramArray != null)
             {
                 // THzボタン
-                Button1 = new ButtonInfo("THz", ButtonType.ParameterButton);
+                Button1 = new ButtonInfo("THz", ButtonType.BUTTON_TYPE_NON);
 
                 // GHzボタン
-                Button2 = new ButtonInfo("GHz", ButtonType.ParameterButton);
+                Button2 = new ButtonInfo("GHz", ButtonType.BUTTON_TYPE_NON);
             }
         }
 

@@ -25,11 +25,11 @@ namespace OsaView
             ParamBaseView[] paramArray = this.GetParamArray();
             if (menuArray != null && paramArray != null)
             {
-                Button1 = new ButtonInfo("W", ButtonType.TEXT);
-                Button2 = new ButtonInfo("mW", ButtonType.TEXT);
-                Button3 = new ButtonInfo("µW", ButtonType.TEXT);
-                Button4 = new ButtonInfo("nW", ButtonType.TEXT);
-                Button5 = new ButtonInfo("pW", ButtonType.TEXT);
+                Button1 = new ButtonInfo("W", ButtonType.BUTTON_TYPE_NON);
+                Button2 = new ButtonInfo("mW", ButtonType.BUTTON_TYPE_NON);
+                Button3 = new ButtonInfo("µW", ButtonType.BUTTON_TYPE_NON);
+                Button4 = new ButtonInfo("nW", ButtonType.BUTTON_TYPE_NON);
+                Button5 = new ButtonInfo("pW", ButtonType.BUTTON_TYPE_NON);
             }
         }
         /// <summary>

@@ -47,7 +47,7 @@ namespace OsaView
             if (menuArray != null && paramArray != null)
             {
                 // dBボタン
-                Button1 = new ButtonInfo("dB", ButtonType.ParameterButton);
+                Button1 = new ButtonInfo("dB", ButtonType.BUTTON_TYPE_NON);
             }
         }
 

@@ -48,7 +48,7 @@ namespace OsaView
             if (menuArray != null && paramArray != null)
             {
                 // dBmボタン
-                Button1 = new ButtonInfo("dBm",ButtonType.ParameterButton);
+                Button1 = new ButtonInfo("dBm",ButtonType.BUTTON_TYPE_NON);
             }
         }
 

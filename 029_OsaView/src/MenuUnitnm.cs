@@ -47,7 +47,7 @@ namespace OsaView
             if (menuArray != null && paramArray != null)
             {
                 // nmボタン
-                Button1 = new ButtonInfo("nm", ButtonType.ParameterButton);
+                Button1 = new ButtonInfo("nm", ButtonType.BUTTON_TYPE_NON);
             }
         }
 

@@ -46,10 +46,10 @@ namespace OsaView
             if (menuArray != null && paramArray != null)
             {
                 // μmボタン
-                Button1 = new ButtonInfo("μm", ButtonType.ParameterButton);
+                Button1 = new ButtonInfo("μm", ButtonType.BUTTON_TYPE_NON);
 
                 // nmボタン
-                Button2 = new ButtonInfo("nm", ButtonType.ParameterButton);
+                Button2 = new ButtonInfo("nm", ButtonType.BUTTON_TYPE_NON);
             }
         }
 

@@ -41,18 +41,18 @@ namespace OsaView
 			{
 				// Page 1 of 2; keys do not follow size order, 3 MHz sits between 100 Hz and 300
 				// Hz.
-				Button1 = new ButtonInfo(paramArray[(int)OSAParam.ParamID.PID_VIDEO_FILT_VBW], ButtonType.SelectButton, (Int64)OSAParam.VbwList.VBW10Hz);
-				Button2 = new ButtonInfo(paramArray[(int)OSAParam.ParamID.PID_VIDEO_FILT_VBW], ButtonType.SelectButton, (Int64)OSAParam.VbwList.VBW30Hz);
-				Button3 = new ButtonInfo(paramArray[(int)OSAParam.ParamID.PID_VIDEO_FILT_VBW], ButtonType.SelectButton, (Int64)OSAParam.VbwList.VBW100Hz);
-				Button4 = new ButtonInfo(paramArray[(int)OSAParam.ParamID.PID_VIDEO_FILT_VBW], ButtonType.SelectButton, (Int64)OSAParam.VbwList.VBW3MHz);
-				Button5 = new ButtonInfo(paramArray[(int)OSAParam.ParamID.PID_VIDEO_FILT_VBW], ButtonType.SelectButton, (Int64)OSAParam.VbwList.VBW300Hz);
-				Button6 = new ButtonInfo(paramArray[(int)OSAParam.ParamID.PID_VIDEO_FILT_VBW], ButtonType.SelectButton, (Int64)OSAParam.VbwList.VBW1MHz);
+				Button1 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.IDP_LIST_COND_VBW], ButtonType.BUTTON_TYPE_RADIO, (Int64)OsaClassLibrary.VBWList._1MHz);
+				Button2 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.IDP_LIST_COND_VBW], ButtonType.BUTTON_TYPE_RADIO, (Int64)OsaClassLibrary.VBWList._100kHz);
+				Button3 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.IDP_LIST_COND_VBW], ButtonType.BUTTON_TYPE_RADIO, (Int64)OsaClassLibrary.VBWList._10kHz);
+				Button4 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.IDP_LIST_COND_VBW], ButtonType.BUTTON_TYPE_RADIO, (Int64)OsaClassLibrary.VBWList._1kHz);
+				Button5 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.IDP_LIST_COND_VBW], ButtonType.BUTTON_TYPE_RADIO, (Int64)OsaClassLibrary.VBWList._100Hz);
+				Button6 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.IDP_LIST_COND_VBW], ButtonType.BUTTON_TYPE_RADIO, (Int64)OsaClassLibrary.VBWList._10Hz);
 
 				// Label shows the page; the More key itself comes from MenuMoreBack.
 				Button7.ButtonText = "More 1/2";
-				BackMenu = menuArray[(int)MENU_ID.Res_VBW_Avg];
+				BackMenu = menuArray[(int)OSA_Menu.MENU_RESVBWAVG];
 				// More goes forward to page 2, which points back here, so the two pages cycle.
-				NextMenu = menuArray[(int)MENU_ID.Res_VBW_Avg_More3];
+				NextMenu = menuArray[(int)OSA_Menu.MENU_VBW2];
 			}
 		}
 

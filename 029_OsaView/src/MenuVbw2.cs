@@ -40,14 +40,14 @@ namespace OsaView
 			if (menuArray != null && paramArray != null)
 			{
 				// Page 2 of 2 holds the widest settings and the pass-through choice.
-				Button1 = new ButtonInfo(paramArray[(int)OSAParam.ParamID.PID_VIDEO_FILT_VBW], ButtonType.SelectButton, (Int64)OSAParam.VbwList.VBW10MHz);
-				Button2 = new ButtonInfo(paramArray[(int)OSAParam.ParamID.PID_VIDEO_FILT_VBW], ButtonType.SelectButton, (Int64)OSAParam.VbwList.VBW30MHz);
-				Button3 = new ButtonInfo(paramArray[(int)OSAParam.ParamID.PID_VIDEO_FILT_VBW], ButtonType.SelectButton, (Int64)OSAParam.VbwList.VBW100MHz);
-				Button4 = new ButtonInfo(paramArray[(int)OSAParam.ParamID.PID_VIDEO_FILT_VBW], ButtonType.SelectButton, (Int64)OSAParam.VbwList.VBWThrough);
+				Button1 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.IDP_LIST_COND_VBW], ButtonType.BUTTON_TYPE_RADIO, (Int64)OsaClassLibrary.VBWList._2kHz);
+				Button2 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.IDP_LIST_COND_VBW], ButtonType.BUTTON_TYPE_RADIO, (Int64)OsaClassLibrary.VBWList._200Hz);
+				Button3 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.IDP_LIST_COND_VBW], ButtonType.BUTTON_TYPE_RADIO, (Int64)OsaClassLibrary.VBWList._1kHz_fast);
+				Button4 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.IDP_LIST_COND_VBW], ButtonType.BUTTON_TYPE_RADIO, (Int64)OsaClassLibrary.VBWList._200Hz_fast);
 				Button7.ButtonText = "More 2/2";
-				BackMenu = menuArray[(int)MENU_ID.Res_VBW_Avg];
+				BackMenu = menuArray[(int)OSA_Menu.MENU_RESVBWAVG];
 				// More returns to page 1, closing the cycle.
-				NextMenu = menuArray[(int)MENU_ID.Res_VBW_Avg_More2];
+				NextMenu = menuArray[(int)OSA_Menu.MENU_VBW];
 			}
 		}
 

@@ -22,7 +22,7 @@ namespace OsaView
 
             // Subscribed in the constructor, so the handler is registered once for the menu's
             // lifetime.
-            paramArray[(int)ParamDef.WAVELENGTH_SPAN].AddAfterNotification(
+            paramArray[(int)ParamDef.IDP_NUM_COND_SPAN_WAVELENGTH].AddAfterNotification(
                 new AfterFuncDelegate(this.OnChangeSpan));
         }
 
@@ -33,21 +33,21 @@ namespace OsaView
             ParamBaseView[] paramArray = GetParamArray();
             if (menuArray != null && paramArray != null)
             {
-                this.Button1 = new ButtonInfo(paramArray[(int)ParamDef.CENTER_WL_1200], ButtonType.numeric_entry);
-                this.Button2 = new ButtonInfo(paramArray[(int)ParamDef.WAVELENGTH_SPAN], ButtonType.numeric_entry);
-                this.Button3 = new ButtonInfo("Peak->Center", ButtonType.normalv);
-                this.Button4 = new ButtonInfo(paramArray[(int)ParamDef.OFFSET], ButtonType.numeric_entry);
-                this.Button5 = new ButtonInfo(paramArray[(int)ParamDef.REFERENCE], ButtonType.numeric_entry);
-                this.Button6 = new ButtonInfo(paramArray[(int)ParamDef.LABEL_WAVELENGTH], ButtonType.toggle);
-                this.Button7 = new ButtonInfo(paramArray[(int)ParamDef.WL_CURSOR_ONOFF], ButtonType.toggle);
+                this.Button1 = new ButtonInfo(paramArray[(int)ParamDef.IDP_LIST_COND_CENTER_WAVELENGTH], ButtonType.BUTTON_TYPE_ENTRY);
+                this.Button2 = new ButtonInfo(paramArray[(int)ParamDef.IDP_NUM_COND_SPAN_WAVELENGTH], ButtonType.BUTTON_TYPE_ENTRY);
+                this.Button3 = new ButtonInfo("Peak->Center", ButtonType.BUTTON_TYPE_EXECUTE);
+                this.Button4 = new ButtonInfo(paramArray[(int)ParamDef.IDP_NUM_COND_START_WAVELENGTH], ButtonType.BUTTON_TYPE_ENTRY);
+                this.Button5 = new ButtonInfo(paramArray[(int)ParamDef.IDP_NUM_COND_STOP_WAVELENGTH], ButtonType.BUTTON_TYPE_ENTRY);
+                this.Button6 = new ButtonInfo(paramArray[(int)ParamDef.IDP_LIST_COND_AIR_VAC], ButtonType.BUTTON_TYPE_TOGGLE);
+                this.Button7 = new ButtonInfo(paramArray[(int)ParamDef.IDP_LIST_MARKER_VALUE_UNIT], ButtonType.BUTTON_TYPE_TOGGLE);
 
-                this.m_SpanMenu = menuArray[(int)MenuID.Span1];
+                this.m_SpanMenu = menuArray[(int)OSA_Menu.MENU_SPAN_1];
 
                 // Center, offset and reference are the entries for which button 8 is needed to
                 // close an open entry.
-                this.CloseNeedParamDic.Add((long)ParamDef.CENTER_WL_1200,(long)ParamDef.CENTER_WL_1200);
-                this.CloseNeedParamDic.Add((long)ParamDef.OFFSET, (long)ParamDef.OFFSET);
-                this.CloseNeedParamDic.Add((long)ParamDef.REFERENCE, (long)ParamDef.REFERENCE);
+                this.CloseNeedParamDic.Add((long)ParamDef.IDP_LIST_COND_CENTER_WAVELENGTH,(long)ParamDef.IDP_LIST_COND_CENTER_WAVELENGTH);
+                this.CloseNeedParamDic.Add((long)ParamDef.IDP_NUM_COND_START_WAVELENGTH, (long)ParamDef.IDP_NUM_COND_START_WAVELENGTH);
+                this.CloseNeedParamDic.Add((long)ParamDef.IDP_NUM_COND_STOP_WAVELENGTH, (long)ParamDef.IDP_NUM_COND_STOP_WAVELENGTH);
             }
         }
 
@@ -73,8 +73,8 @@ namespace OsaView
             {
                 this.SaPlatform.SaEntryInfo.SetCurrentParameter(null);
                 DocMsg docMsg = new DocMsg();
-                docMsg.Type = DocMsgType.FIND_PEAK;
-                docMsg.SaDocMsgKind = DocMsgKind.Execute;
+                docMsg.Type = (DocMsgType)OSADocMsgAppCtrl_Type.OSA_CTRL_PEAK;
+                docMsg.SaDocMsgKind = DocMsgKind.CONTROL;
                 docMsg.ID = 0;
                 this.SaPlatform.SendToDocument(docMsg);
             }
@@ -106,17 +106,17 @@ namespace OsaView
             ViewParamLib vpl = ViewParamLib.GetInstance();
             if (vpl != null)
             {
-                this.Button7.ErrorMessage = ErrorControl.GetErrorMessage((int)OSA_ErrorCode.ERROR_OPT_MEAS);
+                this.Button7.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0210);
                 // Peak search needs a span. When both zero span and trace-off apply, the trace-off
                 // message wins because it is written last.
                 if (vpl.IsZeroSpan())
                 {
-                    this.Button3.ErrorMessage = ErrorControl.GetErrorMessage((int)OSA_ErrorCode.ERROR_PEAK_SEARCH);
+                    this.Button3.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0232);
                     this.Button3.Enabled = false;
                 }
                 if (vpl.IsActTraceOff())
                 {
-                    this.Button3.ErrorMessage = ErrorControl.GetErrorMessage((int)OSA_ErrorCode.ERROR_LOST_TRACE);
+                    this.Button3.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0239);
                     this.Button3.Enabled = false;
                 }
             }

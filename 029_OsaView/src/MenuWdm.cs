@@ -37,7 +37,7 @@ namespace OsaView
         private ViewParamLib	m_ParamLib;
 
         /// <summary>
-        /// The amount one Next or Last Page press moves AP_WDM_PAGE. It is refreshed from
+        /// The amount one Next or Last Page press moves the page top number. It is refreshed from
         /// m_PageStepTbl on every display.
         /// </summary>
         private long	m_PageStep = 15;
@@ -63,11 +63,11 @@ namespace OsaView
 
             m_ParamLib = ViewParamLib.GetInstance();
             m_Events = events;
-            // One reusable message that always writes AP_WDM_PAGE. Only Obj changes per press.
+            // One reusable message that always writes the page top number. Only Obj changes per press.
             m_docMsg = new DocMsg();
-            m_docMsg.SaDocMsgKind = DocMsgKind.SendMessage;
-    		m_docMsg.Type = DocMsgType.WriteParameter;
-            m_docMsg.ID = (int)OsaClassLibrary.ParamDef.AP_WDM_PAGE;
+            m_docMsg.SaDocMsgKind = DocMsgKind.SETUP;
+    		m_docMsg.Type = DocMsgType.SETUP_CHG_PARAM;
+            m_docMsg.ID = (int)OsaClassLibrary.ParamDef.IDP_NUM_WDM_PAGE_TOP_NO;
 
         }
 
@@ -85,36 +85,36 @@ namespace OsaView
             if ((menuArray != null) && (paramArray != null))
             {
                 // ボタン
-                Button1 = new ButtonInfo("Next\nPage", ButtonType.ExecuteButton);
-                Button2 = new ButtonInfo("Last\nPage", ButtonType.ExecuteButton);
+                Button1 = new ButtonInfo("Next\nPage", ButtonType.BUTTON_TYPE_EXECUTE);
+                Button2 = new ButtonInfo("Last\nPage", ButtonType.BUTTON_TYPE_EXECUTE);
 
                 // Opens the display mode menu. The mode chosen there reaches SetButtons through
                 // LastMenu.SetVal.
-                Button3 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.AP_WDM_DSP], ButtonType.WordBoxOpenCloseButton, menuArray[(int)OSA_Menu.MEAS_WDM_DISPLAY]);
+                Button3 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.IDP_LIST_WDM_DISPLAY_MODE], ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_WDM_DISPLAY]);
 
                 // m_PeakDlg is null here. OnFunctionButton4 fills in the real dialog when the key
                 // is pressed.
-                Button4 = new ButtonInfo("Signal\nParameter", ButtonType.DialogBoxButton, m_PeakDlg, menuArray[(int)OSA_Menu.PARAM_MEAS_DISPLAY]);
-                m_Button5_DipParam = new ButtonInfo("Noise\nParameter", ButtonType.DialogBoxButton, m_DipDlg, menuArray[(int)OSA_Menu.PARAM_MEAS_DISPLAY]);
-                m_Button6_NoisePos = new ButtonInfo("Noise\nPosition", ButtonType.StandardMenuButton);
-                m_Button6_NoisePos.ErrorMessage = OsaClassLibrary.ErrorControl.GetErrorMessage(OsaClassLibrary.OSA_ErrorCode.e_CANT_MOVE_NOISE);
+                Button4 = new ButtonInfo("Signal\nParameter", ButtonType.BUTTON_TYPE_DIALOG, m_PeakDlg, menuArray[(int)OSA_Menu.MENU_PARAMS_SET]);
+                m_Button5_DipParam = new ButtonInfo("Noise\nParameter", ButtonType.BUTTON_TYPE_DIALOG, m_DipDlg, menuArray[(int)OSA_Menu.MENU_PARAMS_SET]);
+                m_Button6_NoisePos = new ButtonInfo("Noise\nPosition", ButtonType.BUTTON_TYPE_NON);
+                m_Button6_NoisePos.ErrorMessage = OsaClassLibrary.ErrorControl.GetErrorMessage(OsaClassLibrary.OSA_ErrorCode.Error_0228);
 
 
                 // F5 and F6 alternate between these and the noise buttons depending on display
                 // mode, so both pairs are built up front.
-                m_Button5_Rel = new ButtonInfo("Ref\nNo.", paramArray[(int)OsaClassLibrary.ParamDef.AP_WDM_REL_REL], ButtonType.FileNameEntryButton);
-                m_Button6_Rel = new ButtonInfo("Page\nTop No.", paramArray[(int)OsaClassLibrary.ParamDef.AP_WDM_PAGE], ButtonType.FileNameEntryButton);
+                m_Button5_Rel = new ButtonInfo("Ref\nNo.", paramArray[(int)OsaClassLibrary.ParamDef.IDP_NUM_WDM_REF_NO], ButtonType.BUTTON_TYPE_ENTRY);
+                m_Button6_Rel = new ButtonInfo("Page\nTop No.", paramArray[(int)OsaClassLibrary.ParamDef.IDP_NUM_WDM_PAGE_TOP_NO], ButtonType.BUTTON_TYPE_ENTRY);
 
                 //戻る・次へ画面指定
-                BackMenu = menuArray[(int)OSA_Menu.MEAS_DISPLAY];
-                m_OnOffMenu = menuArray[(int)OSA_Menu.MEAS_DISPLAY_ON_OFF];
-                m_paramMenu = menuArray[(int)OSA_Menu.PARAM_MEAS_DISPLAY];
+                BackMenu = menuArray[(int)OSA_Menu.MENU_APPLICATION];
+                m_OnOffMenu = menuArray[(int)OSA_Menu.MENU_D_LAMBDA_SW];
+                m_paramMenu = menuArray[(int)OSA_Menu.MENU_PARAMS_SET];
 
-                m_NoisePosition = paramArray[(int)OsaClassLibrary.ParamDef.AP_NOISE_POS];
+                m_NoisePosition = paramArray[(int)OsaClassLibrary.ParamDef.IDP_NUM_WDM_DELTA_LAMBDA];
 
                 // A noise switch value of 0 means the position is shown. Any other value shows
                 // Off. OnChangeNoisePositionSwitch keeps the same rule.
-                if ((long)((ParamBase)(paramArray[(int)OsaClassLibrary.ParamDef.AP_NOISE_SW])).BaseValue == 0)
+                if ((long)((ParamBase)(paramArray[(int)OsaClassLibrary.ParamDef.IDP_LIST_WDM_DELTA_LAMBDA_SWITCH])).BaseValue == 0)
                 {
                     m_bNoisePosition = true;
                 }
@@ -123,9 +123,9 @@ namespace OsaView
                     m_bNoisePosition = false;
                 }
 
-                ((ParamBase)(paramArray[(int)OsaClassLibrary.ParamDef.AP_NOISE_POS])).AddAfterNotification(OnChangeNoisePosition);
-                ((ParamBase)(paramArray[(int)OsaClassLibrary.ParamDef.AP_NOISE_SW])).AddAfterNotification(OnChangeNoisePositionSwitch);
-                ((ParamBase)(paramArray[(int)OsaClassLibrary.ParamDef.AP_WDM_POS_MODE])).AddAfterNotification(OnChangeNoisePosition);
+                ((ParamBase)(paramArray[(int)OsaClassLibrary.ParamDef.IDP_NUM_WDM_DELTA_LAMBDA])).AddAfterNotification(OnChangeNoisePosition);
+                ((ParamBase)(paramArray[(int)OsaClassLibrary.ParamDef.IDP_LIST_WDM_DELTA_LAMBDA_SWITCH])).AddAfterNotification(OnChangeNoisePositionSwitch);
+                ((ParamBase)(paramArray[(int)OsaClassLibrary.ParamDef.IDP_LIST_WDM_NOISE_DETECTION_TYPE])).AddAfterNotification(OnChangeNoisePosition);
 
                 // Sets the initial label. Later labels come from the notifications registered
                 // above.
@@ -134,8 +134,8 @@ namespace OsaView
 
                 // These parameters are edited from entry buttons on this menu. Listing them lets
                 // IsEntryParamNeedClose enable F8.
-                CloseNeedParamDic.Add((long)OsaClassLibrary.ParamDef.AP_WDM_REL_REL, (long)OsaClassLibrary.ParamDef.AP_WDM_REL_REL);
-                CloseNeedParamDic.Add((long)OsaClassLibrary.ParamDef.AP_WDM_PAGE, (long)OsaClassLibrary.ParamDef.AP_WDM_PAGE);
+                CloseNeedParamDic.Add((long)OsaClassLibrary.ParamDef.IDP_NUM_WDM_REF_NO, (long)OsaClassLibrary.ParamDef.IDP_NUM_WDM_REF_NO);
+                CloseNeedParamDic.Add((long)OsaClassLibrary.ParamDef.IDP_NUM_WDM_PAGE_TOP_NO, (long)OsaClassLibrary.ParamDef.IDP_NUM_WDM_PAGE_TOP_NO);
             }
         }
 
@@ -151,7 +151,7 @@ namespace OsaView
 
             // The true branch is left to SetAllButtonEnabled. Only the false branch adjusts noise
             // position and F8 here.
-            if (SetAllButtonEnabled(CheckType.WdmMode))
+            if (SetAllButtonEnabled(CheckType.PwrMonAutoMeasCal))
             {
 
             }
@@ -242,9 +242,9 @@ namespace OsaView
             base.OnFunctionButton5();
             if (Button5.Enabled)
             {
-                // F5 may be the Ref No. entry button in WDM_DISP2 mode. A dialog is attached only
+                // F5 may be the Ref No. entry button in Relative mode. A dialog is attached only
                 // for the Noise Parameter button.
-                if(Button5.SaButtonType == ButtonType.DialogBoxButton)
+                if(Button5.SaButtonType == ButtonType.BUTTON_TYPE_DIALOG)
                 {
                     m_DipDlg = new WDMDipDialog(m_Events, SaPlatform, m_paramMenu);
                     Button5.Dialog = m_DipDlg;
@@ -270,11 +270,11 @@ namespace OsaView
             }
             else
             {
-                // In construction state 5 the last message is kept. Otherwise the cannot-move text
+                // In measurement phase 5 (Auto Measure) the last message is kept. Otherwise the cannot-move text
                 // is restored before the greyed key reports it.
-                if (ViewParamLib.GetInstance().GetParamValue((long)OsaClassLibrary.ParamDef.CHK_CONSTRUCTION) != 5)
+                if (ViewParamLib.GetInstance().GetParamValue((long)OsaClassLibrary.ParamDef.IDP_LIST_MEAS_PHASE) != 5)
                 {
-                    m_Button6_NoisePos.ErrorMessage = OsaClassLibrary.ErrorControl.GetErrorMessage(OsaClassLibrary.OSA_ErrorCode.e_CANT_MOVE_NOISE);
+                    m_Button6_NoisePos.ErrorMessage = OsaClassLibrary.ErrorControl.GetErrorMessage(OsaClassLibrary.OSA_ErrorCode.Error_0228);
                 }
             }
         }
@@ -288,7 +288,7 @@ namespace OsaView
             {
                 long iVal;
 
-                iVal = m_ParamLib.GetParamValue((int)OsaClassLibrary.ParamDef.AP_WDM_DSP);
+                iVal = m_ParamLib.GetParamValue((int)OsaClassLibrary.ParamDef.IDP_LIST_WDM_DISPLAY_MODE);
                 // Just after the display mode menu, its SetVal is used because the parameter may
                 // not have been updated yet.
                 if(LastMenu is MenuWdmDisplay)
@@ -301,13 +301,13 @@ namespace OsaView
 
                 switch (iVal)
                 {
-                    case (long)ConstParam.eWdmDisplay.BOTH:        // Both
-                    case (long)ConstParam.eWdmDisplay.NOISE:        // Noise Only
+                    case (long)WDMDispTypList.Table:        // Both
+                    case (long)WDMDispTypList.SNR:        // Noise Only
                         Button5 = m_Button5_DipParam;
                         Button6 = m_Button6_NoisePos;
                         break;
 
-                    case (long)ConstParam.eWdmDisplay.WDM_DISP2:    //Measurement 2ch x 4CH
+                    case (long)WDMDispTypList.Relative:    //Measurement 2ch x 4CH
                         Button5 = m_Button5_Rel;
                         Button6 = m_Button6_Rel;
                         break;
@@ -326,7 +326,7 @@ namespace OsaView
         /// </summary>
         private void SetNoisePositionEnable()
         {
-            long mode = m_ParamLib.GetParamValue((int)OsaClassLibrary.ParamDef.AP_WDM_POS_MODE);
+            long mode = m_ParamLib.GetParamValue((int)OsaClassLibrary.ParamDef.IDP_LIST_WDM_NOISE_DETECTION_TYPE);
             // Position mode 1 locks the noise position. Every other mode allows moving it.
             if (mode == 1)
             {
@@ -368,7 +368,7 @@ namespace OsaView
             if (m_bNoisePosition)
             {
                 // Shown with two decimals, for example 1.5 gives "1.50nm".
-                String strNoisePos = string.Format("{0:0.00}nm", m_ParamLib.GetParamDouble((int)OsaClassLibrary.ParamDef.AP_NOISE_POS));
+                String strNoisePos = string.Format("{0:0.00}nm", m_ParamLib.GetParamDouble((int)OsaClassLibrary.ParamDef.IDP_NUM_WDM_DELTA_LAMBDA));
                 m_Button6_NoisePos.ButtonText = "Noise\nPosition\n" + strNoisePos;
             }
             else

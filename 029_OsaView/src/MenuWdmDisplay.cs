@@ -39,8 +39,8 @@ namespace OsaView
             menuTitle = "Display Mode";
             PageNo = 1;
             PageMax = 1;
-            // Starts at COMMON so MenuWdm has a valid table index before any pick.
-            SetVal = (long)ConstParam.eWdmDisplay.COMMON;
+            // Starts at Multi Peak so MenuWdm has a valid table index before any pick.
+            SetVal = (long)WDMDispTypList.Multi_Peak;
         }
 
         /// <summary>
@@ -57,16 +57,16 @@ namespace OsaView
             if ((menuArray != null) && (paramArray != null))
             {
                 //ボタン設定
-                Button1 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.AP_WDM_DSP], ButtonType.RadioButton,
-                                                    (long)ConstParam.eWdmDisplay.COMMON);
-                Button2 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.AP_WDM_DSP], ButtonType.RadioButton,
-                                                    (long)ConstParam.eWdmDisplay.NOISE);
-                Button3 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.AP_WDM_DSP], ButtonType.RadioButton,
-                                                    (long)ConstParam.eWdmDisplay.WDM_DISP2);
-                Button4 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.AP_WDM_DSP], ButtonType.RadioButton,
-                                                    (long)ConstParam.eWdmDisplay.BOTH);
+                Button1 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.IDP_LIST_WDM_DISPLAY_MODE], ButtonType.BUTTON_TYPE_RADIO,
+                                                    (long)WDMDispTypList.Multi_Peak);
+                Button2 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.IDP_LIST_WDM_DISPLAY_MODE], ButtonType.BUTTON_TYPE_RADIO,
+                                                    (long)WDMDispTypList.SNR);
+                Button3 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.IDP_LIST_WDM_DISPLAY_MODE], ButtonType.BUTTON_TYPE_RADIO,
+                                                    (long)WDMDispTypList.Relative);
+                Button4 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.IDP_LIST_WDM_DISPLAY_MODE], ButtonType.BUTTON_TYPE_RADIO,
+                                                    (long)WDMDispTypList.Table);
 
-                BackMenu = menuArray[(int)OSA_Menu.MEAS_WDM];
+                BackMenu = menuArray[(int)OSA_Menu.MENU_WDM];
             }
         }
 
@@ -78,18 +78,18 @@ namespace OsaView
         {
             base.OnFunctionButtonDownEvent(sender, eventarg, FKey);
 
-            // Radio values follow the key order: F1 COMMON, F2 NOISE, F3 WDM_DISP2, F4 BOTH.
-            if (FKey >= (long)FuncKeyIndex.FuncKey1 && FKey <= (long)FuncKeyIndex.FuncKey4)
+            // Radio values follow the key order: F1 Multi Peak, F2 SNR, F3 Relative, F4 Table.
+            if (FKey >= MENUKEYINFO.Functionkey1 && FKey <= MENUKEYINFO.Functionkey4)
             {
                 // FKey - 1 assumes FuncKey1 is 1. For example, F3 gives 2.
                 m_SetVal = FKey - 1;
                 SaPlatform.LoadMenu(BackMenu);
             }
-            else if (FKey == (long)FuncKeyIndex.FuncKeyHome)
+            else if (FKey == MENUKEYINFO.Functionkey8)
             {
-                // Home resyncs with the stored mode and refreshes the WDM menu's buttons without
+                // Back resyncs with the stored mode and refreshes the WDM menu's buttons without
                 // navigating.
-                m_SetVal = ViewParamLib.GetInstance().GetParamValue((long)OsaClassLibrary.ParamDef.AP_WDM_DSP);
+                m_SetVal = ViewParamLib.GetInstance().GetParamValue((long)OsaClassLibrary.ParamDef.IDP_LIST_WDM_DISPLAY_MODE);
                 BackMenu.BeforeLoadMenu();
             }
         }

@@ -51,17 +51,17 @@ namespace OsaView
             m_ParamLib = ViewParamLib.GetInstance();
             m_Events = events;
 
-            // Reusable message that toggles CURRENT_ANALYZE_ITEM.
+            // Reusable message that toggles the measured item.
             m_docMsgMeasItem = new DocMsg();
-            m_docMsgMeasItem.SaDocMsgKind = DocMsgKind.SendMessage;
-            m_docMsgMeasItem.Type = DocMsgType.WriteParameter;
-            m_docMsgMeasItem.ID = (int)OsaClassLibrary.ParamDef.CURRENT_ANALYZE_ITEM;
+            m_docMsgMeasItem.SaDocMsgKind = DocMsgKind.SETUP;
+            m_docMsgMeasItem.Type = DocMsgType.SETUP_CHG_PARAM;
+            m_docMsgMeasItem.ID = (int)OsaClassLibrary.ParamDef.IDP_LIST_WDM_FLT_MEAS_ITEM;
 
-            // Reusable message that writes CH_SELECT for paging.
+            // Reusable message that writes the channel page top number for paging.
             m_docMsgChannel = new DocMsg();
-            m_docMsgChannel.SaDocMsgKind = DocMsgKind.SendMessage;
-            m_docMsgChannel.Type = DocMsgType.WriteParameter;
-            m_docMsgChannel.ID = (int)OsaClassLibrary.ParamDef.CH_SELECT;
+            m_docMsgChannel.SaDocMsgKind = DocMsgKind.SETUP;
+            m_docMsgChannel.Type = DocMsgType.SETUP_CHG_PARAM;
+            m_docMsgChannel.ID = (int)OsaClassLibrary.ParamDef.IDP_NUM_WDM_FLT_CHANNEL_PAGE_TOP_NO;
         }
 
         /// <summary>
@@ -78,18 +78,18 @@ namespace OsaView
             if ((menuArray != null) && (paramArray != null))
             {
                 // ボタン
-                Button1 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.CURRENT_ANALYZE_ITEM], ButtonType.OnOffButton);
-                Button3 = new ButtonInfo("CH No.\nNext Page", ButtonType.ExecuteButton);
-                Button4 = new ButtonInfo("CH No.\nLast Page", ButtonType.ExecuteButton);
-                Button5 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.WDM_POS_MODE], ButtonType.WordBoxOpenCloseButton, menuArray[(int)OSA_Menu.MEAS_WDMFILTER_DISP]);
-                Button6 = new ButtonInfo("Test\nParameter", ButtonType.DialogBoxButton, m_WDMFilter, menuArray[(int)OSA_Menu.PARAM_MEAS_DISPLAY]);
+                Button1 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.IDP_LIST_WDM_FLT_MEAS_ITEM], ButtonType.BUTTON_TYPE_NON);
+                Button3 = new ButtonInfo("CH No.\nNext Page", ButtonType.BUTTON_TYPE_EXECUTE);
+                Button4 = new ButtonInfo("CH No.\nLast Page", ButtonType.BUTTON_TYPE_EXECUTE);
+                Button5 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.IDP_LIST_WDM_FLT_DISPLAY_MODE], ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_WDM_FLT_DISPLAY]);
+                Button6 = new ButtonInfo("Test\nParameter", ButtonType.BUTTON_TYPE_DIALOG, m_WDMFilter, menuArray[(int)OSA_Menu.MENU_PARAMS_SET]);
 
-                m_paramMenu = menuArray[(int)OSA_Menu.PARAM_MEAS_DISPLAY];
+                m_paramMenu = menuArray[(int)OSA_Menu.MENU_PARAMS_SET];
 
-                m_OnOffMenu = menuArray[(int)OSA_Menu.MEAS_DISPLAY_ON_OFF];
+                m_OnOffMenu = menuArray[(int)OSA_Menu.MENU_D_LAMBDA_SW];
 
                 // Lets IsEntryParamNeedClose account for the channel selection entry.
-                CloseNeedParamDic.Add((long)OsaClassLibrary.ParamDef.CH_SELECT, (long)OsaClassLibrary.ParamDef.CH_SELECT);
+                CloseNeedParamDic.Add((long)OsaClassLibrary.ParamDef.IDP_NUM_WDM_FLT_CHANNEL_PAGE_TOP_NO, (long)OsaClassLibrary.ParamDef.IDP_NUM_WDM_FLT_CHANNEL_PAGE_TOP_NO);
             }
         }
 
@@ -104,7 +104,7 @@ namespace OsaView
 
             SetErrorString();
 
-            if (SetAllButtonEnabled(CheckType.WdmFlt))
+            if (SetAllButtonEnabled(CheckType.PwrMonAutoMeasCal))
             {
             }
             else
@@ -228,7 +228,7 @@ namespace OsaView
             {
                 long iVal;
 
-                iVal = m_ParamLib.GetParamValue((int)OsaClassLibrary.ParamDef.WDM_POS_MODE);
+                iVal = m_ParamLib.GetParamValue((int)OsaClassLibrary.ParamDef.IDP_LIST_WDM_FLT_DISPLAY_MODE);
                 // Prefers the value just chosen in the display mode menu over the stored
                 // parameter.
                 if (LastMenu is MenuWdmFltDisplay)

@@ -38,8 +38,8 @@ namespace OsaView
             menuTitle = "Display Mode";
             PageNo = 1;
             PageMax = 1;
-            // Default COMMON keeps the caller's table index valid.
-            SetVal = (long)ConstParam.eWDMFltDisplay.COMMON;
+            // Default Trace & Table keeps the caller's table index valid.
+            SetVal = (long)WDMFltDispTypList.Trace_Table;
         }
 
         /// <summary>
@@ -56,10 +56,10 @@ namespace OsaView
             if ((menuArray != null) && (paramArray != null))
             {
                 //ボタン設定
-                Button1 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.WDM_POS_MODE], ButtonType.RadioButton,(long)ConstParam.eWDMFltDisplay.COMMON);
-                Button2 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.WDM_POS_MODE], ButtonType.RadioButton,(long)ConstParam.eWDMFltDisplay.SEARERCH_MODE);
+                Button1 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.IDP_LIST_WDM_FLT_DISPLAY_MODE], ButtonType.BUTTON_TYPE_RADIO,(long)WDMFltDispTypList.Trace_Table);
+                Button2 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.IDP_LIST_WDM_FLT_DISPLAY_MODE], ButtonType.BUTTON_TYPE_RADIO,(long)WDMFltDispTypList.Table);
 
-                BackMenu = menuArray[(int)OSA_Menu.MEAS_WDMFILTER];
+                BackMenu = menuArray[(int)OSA_Menu.MENU_WDM_FLT];
             }
         }
 
@@ -72,16 +72,16 @@ namespace OsaView
             base.OnFunctionButtonDownEvent(sender, eventarg, FKey);
 
             // Only F1 and F2 carry modes. For example, F2 gives m_SetVal 1, which is
-            // SEARERCH_MODE.
-            if (FKey >= (long)FuncKeyIndex.FuncKey1 && FKey <= (long)FuncKeyIndex.FuncKey2)
+            // Table.
+            if (FKey >= MENUKEYINFO.Functionkey1 && FKey <= MENUKEYINFO.Functionkey2)
             {
                 m_SetVal = FKey - 1;
                 SaPlatform.LoadMenu(BackMenu);
             }
-            else if (FKey == (long)FuncKeyIndex.FuncKeyHome)
+            else if (FKey == MENUKEYINFO.Functionkey8)
             {
-                // Home resyncs with the stored mode and redraws the WDM Filter menu in place.
-                m_SetVal = ViewParamLib.GetInstance().GetParamValue((long)OsaClassLibrary.ParamDef.WDM_POS_MODE);
+                // Back resyncs with the stored mode and redraws the WDM Filter menu in place.
+                m_SetVal = ViewParamLib.GetInstance().GetParamValue((long)OsaClassLibrary.ParamDef.IDP_LIST_WDM_FLT_DISPLAY_MODE);
                 BackMenu.BeforeLoadMenu();
             }
         }

@@ -22,7 +22,7 @@ namespace OsaView
         public override void OnFunctionButton2_Down()
         {
             // The base handler is not called, so only this cancel message is sent.
-            m_docmsg.ID = (long)DocCtrlMsgId.ZERO_OFFSET_CANCEL;
+            m_docmsg.ID = (long)OSADocCtrlMsg_ID.CANCEL_ZERO_CAL;
             SaPlatform.SendToDocument(m_docmsg);
             return;
         }

@@ -65,22 +65,22 @@ namespace OsaView
                 // Index into paramArray by ParamDef; the array must hold every ZONE_MARKER entry
                 // used here or these lookups throw.
                 Button1 = new ButtonInfo("Zone\nCenter",
-                    paramArray[(int)ParamDef.ZONE_MARKER0_CENTER_INDEX], ButtonType.MenuOpen);
+                    paramArray[(int)ParamDef.IDP_NUM_ZONE_MARKER_CENTER], ButtonType.BUTTON_TYPE_ENTRY);
                 Button2 = new ButtonInfo("Zone\nWidth",
-                    paramArray[(int)ParamDef.ZONE_MARKER0_WIDTH_INDEX], ButtonType.MenuOpen);
+                    paramArray[(int)ParamDef.IDP_NUM_ZONE_MARKER_WIDTH], ButtonType.BUTTON_TYPE_ENTRY);
 
-                Button3 = new ButtonInfo("Zone→Span", ButtonType.OneTimes);
-                Button4 = new ButtonInfo(paramArray[(int)ParamDef.ZONE_MARKER_SWITCH],
-                    ButtonType.Toggle);
+                Button3 = new ButtonInfo("Zone→Span", ButtonType.BUTTON_TYPE_EXECUTE);
+                Button4 = new ButtonInfo(paramArray[(int)ParamDef.IDP_LIST_ZONE_MARKER_OUT_IN],
+                    ButtonType.BUTTON_TYPE_TOGGLE);
 
-                Button7 = new ButtonInfo("Erase", ButtonType.OneTimes);
+                Button7 = new ButtonInfo("Erase", ButtonType.BUTTON_TYPE_EXECUTE);
                 // Kept so Button2 can open the width submenu without looking it up on each press.
-                m_WidthMenu = menuArray[(int)MenuIndex.ZoneWidthMenu];
+                m_WidthMenu = menuArray[(int)OSA_Menu.MENU_ZONE_WIDTH];
 
                 // 設定したパラメータのメニュー項目が選択された時,
                 // メニューを閉じる（一つ上に戻る）処理を行う。
-                CloseNeedParamDic.Add((long)ParamDef.ZONE_MARKER0_CENTER_INDEX,
-                    (long)ParamDef.ZONE_MARKER0_CENTER_INDEX);
+                CloseNeedParamDic.Add((long)ParamDef.IDP_NUM_ZONE_MARKER_CENTER,
+                    (long)ParamDef.IDP_NUM_ZONE_MARKER_CENTER);
             }
         }
         /// <summary>
@@ -96,7 +96,7 @@ namespace OsaView
                 //ゾーンマーカをONしない
                 && !(SaPlatform.CurrentMenu.LastMenu is MenuZoneWidth))
             {
-                SetZoneMarakerSwitch(OnOffSwitch.ON);
+                SetZoneMarakerSwitch(OnOffSwitch.SwOn);
             } else {
                 // Always cleared here so the skip applies to one load only.
                 m_bSelfOpen = false;
@@ -113,7 +113,7 @@ namespace OsaView
             base.OnFunctionButton1_Down();
             // The marker is switched on as the press starts, so the center entry acts on a visible
             // marker.
-            SetZoneMarakerSwitch(OnOffSwitch.ON);
+            SetZoneMarakerSwitch(OnOffSwitch.SwOn);
         }
         /// <summary>
         ///メニュー項目２が選択された
@@ -135,7 +135,7 @@ namespace OsaView
         public override void OnFunctionButton2_Down()
         {
             base.OnFunctionButton2_Down();
-            SetZoneMarakerSwitch(OnOffSwitch.ON);
+            SetZoneMarakerSwitch(OnOffSwitch.SwOn);
         }
 
         /// <summary>
@@ -144,13 +144,13 @@ namespace OsaView
         public override void OnFunctionButton3_Down()
         {
             base.OnFunctionButton3_Down();
-            // The marker must be on before ZONE_MARKER_TO_SPAN is sent, since the span is taken
+            // The marker must be on before OSA_ZONE_SPAN is sent, since the span is taken
             // from the zone.
-            SetZoneMarakerSwitch(OnOffSwitch.ON);
+            SetZoneMarakerSwitch(OnOffSwitch.SwOn);
 
             DocMsg docMsg = new DocMsg();
-            docMsg.SaDocMsgKind = DocMsgKind.ParamFunction;   // パラメータに関するﾌﾟﾘﾐﾃｨﾌﾞ
-            docMsg.Type = DocMsgType.ZONE_MARKER_TO_SPAN;
+            docMsg.SaDocMsgKind = DocMsgKind.CONTROL;   // パラメータに関するﾌﾟﾘﾐﾃｨﾌﾞ
+            docMsg.Type = (DocMsgType)OSADocMsgAppCtrl_Type.OSA_ZONE_SPAN;
             SaPlatform.SendToDocument(docMsg);
 
             // エントリーパラメータを解除する
@@ -167,7 +167,7 @@ namespace OsaView
         public override void OnFunctionButton4_Down()
         {
             base.OnFunctionButton4_Down();
-            SetZoneMarakerSwitch(OnOffSwitch.ON);
+            SetZoneMarakerSwitch(OnOffSwitch.SwOn);
             // エントリーパラメータを解除する
             if (SaPlatform.SaEntryInfo.entryParam != null)
             {
@@ -182,8 +182,8 @@ namespace OsaView
             base.OnFunctionButton7_Down();
 
             DocMsg docMsg = new DocMsg();
-            docMsg.SaDocMsgKind = DocMsgKind.ParamFunction;   // パラメータに関するﾌﾟﾘﾐﾃｨﾌﾞ
-            docMsg.Type = DocMsgType.ZONE_MARKER_ERASE;
+            docMsg.SaDocMsgKind = DocMsgKind.CONTROL;   // パラメータに関するﾌﾟﾘﾐﾃｨﾌﾞ
+            docMsg.Type = (DocMsgType)OSADocMsgAppCtrl_Type.OSA_ZONE_ERASE;
             SaPlatform.SendToDocument(docMsg);
             // Unlike buttons 3 and 4, this clears the entry parameter without a null check and
             // does not switch the marker on first.
@@ -200,12 +200,12 @@ namespace OsaView
         /// <param name="State">表示（非表示）の値</param>
         private void SetZoneMarakerSwitch(OnOffSwitch State)
         {
-            // Sends an ON/OFF value for ZONE_MARKER_SWITCH as a numeric parameter through the
+            // Sends an ON/OFF value for IDP_LIST_ZONE_MARKER_SWITCH as a numeric parameter through the
             // document layer, not by setting the field directly.
             DocMsg msg = new DocMsg();
-            msg.SaDocMsgKind = DocMsgKind.ParamSetValue;
-            msg.Type = DocMsgType.SET_PARAM_NUM;
-            msg.ID = (long)ParamDef.ZONE_MARKER_SWITCH;
+            msg.SaDocMsgKind = DocMsgKind.SETUP;
+            msg.Type = DocMsgType.SETUP_CHG_PARAM;
+            msg.ID = (long)ParamDef.IDP_LIST_ZONE_MARKER_SWITCH;
             msg.Obj = (int)State;
             SaPlatform.SendToDocument(msg);
         }
@@ -213,7 +213,7 @@ namespace OsaView
         {
             // When the shared band and error checks return true the buttons are already set, and
             // Button8 keeps the state they gave it.
-            if (SetAllButtonEnabled(CheckType.EntryBandRange | CheckType.ErrMessage))
+            if (SetAllButtonEnabled(CheckType.ZeroSpan | CheckType.PwrMonAutoMeasCal))
             {
                 return;
             }

@@ -33,13 +33,13 @@ namespace OsaView
 			//メニュー最大ページ番号
 			this.PageMax = 1;
             // The width parameter's Resolution scales the value into the integer units that
-            // SET_PARAM_NUM carries.
-            m_param = paramArray[(int)ParamDef.ZONE_MARKER0_WIDTH_INDEX];
+            // SETUP_CHG_PARAM carries.
+            m_param = paramArray[(int)ParamDef.IDP_NUM_ZONE_MARKER_WIDTH];
 
             m_docMsg = new DocMsg();
-            m_docMsg.ID = (long)ParamDef.ZONE_MARKER0_WIDTH_INDEX;
-            m_docMsg.SaDocMsgKind = DocMsgKind.ParamSetValue;   // パラメータに関するﾌﾟﾘﾐﾃｨﾌﾞ
-            m_docMsg.Type = DocMsgType.SET_PARAM_NUM;
+            m_docMsg.ID = (long)ParamDef.IDP_NUM_ZONE_MARKER_WIDTH;
+            m_docMsg.SaDocMsgKind = DocMsgKind.SETUP;   // パラメータに関するﾌﾟﾘﾐﾃｨﾌﾞ
+            m_docMsg.Type = DocMsgType.SETUP_CHG_PARAM;
 		}
 		#endregion
 
@@ -58,18 +58,18 @@ namespace OsaView
 			if ((menuArray != null) && (paramArray != null))
 			{
 				//メニュー項目１設定
-				Button1 = new ButtonInfo("0.2div", ButtonType.OneTimes);
+				Button1 = new ButtonInfo("0.2div", ButtonType.BUTTON_TYPE_NON);
 				//メニュー項目２設定
-				Button2 = new ButtonInfo("0.5div", ButtonType.OneTimes);
+				Button2 = new ButtonInfo("0.5div", ButtonType.BUTTON_TYPE_NON);
 				//メニュー項目３設定
-				Button3 = new ButtonInfo("1.0div", ButtonType.OneTimes);
+				Button3 = new ButtonInfo("1.0div", ButtonType.BUTTON_TYPE_NON);
 				//メニュー項目４設定
-				Button4 = new ButtonInfo("2.0div", ButtonType.OneTimes);
+				Button4 = new ButtonInfo("2.0div", ButtonType.BUTTON_TYPE_NON);
 				//メニュー項目５設定
-				Button5 = new ButtonInfo("5.0div", ButtonType.OneTimes);
+				Button5 = new ButtonInfo("5.0div", ButtonType.BUTTON_TYPE_NON);
 
 				//戻るメニュー設定
-				BackMenu = menuArray[(int)MenuIndex.ZoneMarkerMenu];
+				BackMenu = menuArray[(int)OSA_Menu.MENU_ZONE_MARKER];
 			}
 		}
 
@@ -137,7 +137,7 @@ namespace OsaView
             ViewParamLib paramLib = ViewParamLib.GetInstance();
             if (paramLib != null)
             {
-                double dWaveValue = paramLib.GetParamDouble(ParamDef.WAVE_SPAN_CENTER) / 10.0 * dValue;
+                double dWaveValue = paramLib.GetParamDouble(ParamDef.IDP_NUM_COND_SPAN_WAVELENGTH) / 10.0 * dValue;
 
                 // The cast to long truncates toward zero, so any fraction finer than Resolution is
                 // dropped.

@@ -65,9 +65,9 @@ namespace OsaView
 			}
 
 			// パラメタ変更通知
-            paramLib.GetParameter( ParamDef.PEAK_MLT_SEARCH ).AddAfterNotification(Update);
-            paramLib.GetParameter( ParamDef.PEAK_SPH ).AddAfterNotification(Update);
-			paramLib.GetParameter( ParamDef.PEAK_RELATIVE_MARKER_NO ).AddAfterNotification(Update);
+            paramLib.GetParameter( ParamDef.IDP_LIST_SCALE_LEVEL_UNIT ).AddAfterNotification(Update);
+            paramLib.GetParameter( ParamDef.IDP_LIST_WDM_DISPLAY_MODE ).AddAfterNotification(Update);
+			paramLib.GetParameter( ParamDef.IDP_NUM_WDM_REF_NO ).AddAfterNotification(Update);
         }
 
 		/// <summary>
@@ -84,7 +84,7 @@ namespace OsaView
 			// Read before the validity check; the same count is passed for both dips and peaks.
 			int peakCount = (int)WDMResultData.GetInstance().PeakCount;
 
-			if ((false == CanDisplay(AppTypeList.ANAL_TYPE_WDM)) 			// 対象の解析タイプ以外
+			if ((false == CanDisplay(AppTypeList.WDM_Test)) 			// 対象の解析タイプ以外
 					|| (!WDMResultData.GetInstance().Valid))				// 正常でない場合
 			{
 				SetObjectEnable(peakMarker, false);
@@ -137,14 +137,14 @@ namespace OsaView
 		/// <returns></returns>
 		protected override bool CanDisplay(AppTypeList type)
 		{
-			long search = paramLib.GetParamValue(ParamDef.PEAK_SPH);
+			long search = paramLib.GetParamValue(ParamDef.IDP_LIST_WDM_DISPLAY_MODE);
 
 			// Hidden when the analysis type is not WDM or the search mode is OFF.
 			if (base.CanDisplay( type ) == false)					// 対象の解析タイプ以外
 			{
 				return false;
 			}
-			else if (search == (long)MultiSearch.OFF)				// マーカ非表示
+			else if (search == (long)WDMDispTypList.Table)				// マーカ非表示
 			{
 				return false;
 			}
@@ -158,7 +158,7 @@ namespace OsaView
 		/// <returns></returns>
 		private bool IsPeakOnly()
 		{
-			if (paramLib.GetParamValue(ParamDef.PEAK_SPH) == (long)MultiSearch.DIP)	// ディップも表示
+			if (paramLib.GetParamValue(ParamDef.IDP_LIST_WDM_DISPLAY_MODE) == (long)WDMDispTypList.SNR)	// ディップも表示
 			{
 				return false;
 			}
@@ -171,10 +171,10 @@ namespace OsaView
 		/// <returns></returns>
 		private bool IsNeedRelMkr()
 		{
-			long search = paramLib.GetParamValue(ParamDef.PEAK_SPH);
+			long search = paramLib.GetParamValue(ParamDef.IDP_LIST_WDM_DISPLAY_MODE);
 
 			bool IsNeedRelMkr = false;
-			if (search == (long)MultiSearch.RELATIVE)				// 比較表示モードの場合
+			if (search == (long)WDMDispTypList.Relative)				// 比較表示モードの場合
 			{
 				IsNeedRelMkr = true;
 			}
@@ -189,7 +189,7 @@ namespace OsaView
 			WDMResultData data = WDMResultData.GetInstance();
 			// The parameter is 1-based; subtracting 1 gives the array index, so a value of 3
 			// selects GetPeakDatas()[2].
-			long relMkrNo = paramLib.GetParamValue(ParamDef.PEAK_RELATIVE_MARKER_NO) - 1;	// マルチ表示比較id (0〜)
+			long relMkrNo = paramLib.GetParamValue(ParamDef.IDP_NUM_WDM_REF_NO) - 1;	// マルチ表示比較id (0〜)
 			PointData relativePeak = data.GetPeakDatas()[relMkrNo];			// ピークデータ(ドメイン座標)
 			double xData = 0;
 			Point[] point = new Point[2];

@@ -48,16 +48,16 @@ namespace OsaView
             }
 
             // パラメータライブラリから通知先登録
-            paramLib.GetParameter(ParamDef.RES_DISP_ANAL_TYPE).AddAfterNotification(new AfterFuncDelegate(Update));
+            paramLib.GetParameter(ParamDef.IDP_LIST_ANAL_TYPE).AddAfterNotification(new AfterFuncDelegate(Update));
             // Changing the N dB setting relabels the first slot, so it also triggers a redraw.
-            paramLib.GetParameter(ParamDef.RES_NDBLOSS_N_DB).AddAfterNotification(new AfterFuncDelegate(Update));
-            paramLib.GetParameter(ParamDef.RES_DISP_ACTIVE_SIDE).AddAfterNotification(new AfterFuncDelegate(Update));
+            paramLib.GetParameter(ParamDef.IDP_NUM_ANAL_NDB_LOSS_LEVEL).AddAfterNotification(new AfterFuncDelegate(Update));
+            paramLib.GetParameter(ParamDef.IDP_LIST_TRACE_ACTIVE).AddAfterNotification(new AfterFuncDelegate(Update));
         }
 
         public override void Update(object result)
         {
             if (IsNullParamLib()) return;
-            if (!this.CanDisplay(AnalTypeList.NDB_LOSS)) {
+            if (!this.CanDisplay(AnalTypeList.ndB_Loss)) {
                 GraphObjectBase[] tmp = text;
                 this.SetObjectEnable(tmp, false);
                 this.osaGraph.IsNeedRedraw = true;
@@ -71,7 +71,7 @@ namespace OsaView
             string strLambda = ParamLib.DELTA;
             UInt32 pt = 10;
 
-            double dbNdB = this.paramLib.GetParamDouble(ParamDef.RES_NDBLOSS_N_DB);
+            double dbNdB = this.paramLib.GetParamDouble(ParamDef.IDP_NUM_ANAL_NDB_LOSS_LEVEL);
 
             ViewParamLib viewParamLib = ViewParamLib.GetInstance();
 

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using OsaClassLibrary;
 using GraphLibrary;
-using GraphLibrary.PInvoke;
+using static GraphLibrary.PInvoke;
 
 using AppMainPlatform;
 
@@ -21,6 +21,8 @@ namespace OsaView
         /// OSA波形の描画で使用するオブジェクトの数。
         /// </summary>
         private const int GRAPH_OBJECT_NUM = 24;
+        /// <summary>Comparison-display trace type: the OSA has no such type, so no trace has it.</summary>
+        private const TraceTypeList COMPARE_DISPLAY_TYPE = (TraceTypeList)(-1);
 
         /// <summary>
         /// パラメータライブラリです。
@@ -153,73 +155,73 @@ namespace OsaView
             paramLib = ViewParamLib.GetInstance();
             // ANA_StartWl is also registered with OnEraseOverlapOccurred below. Both handlers run
             // when it changes.
-            paramLib.GetParameter(ParamDef.ANA_StartWl).AddAfterNotification(OnWaveLengthChanged);
-            paramLib.GetParameter(ParamDef.DISP_StartWlForFactor).AddAfterNotification(OnWaveLengthChangedforFactor);
-            paramLib.GetParameter(ParamDef.DISP_StopWlForFactor).AddAfterNotification(OnWaveLengthChangedforFactor);
+            paramLib.GetParameter(ParamDef.IDP_NUM_COND_START_WAVELENGTH).AddAfterNotification(OnWaveLengthChanged);
+            paramLib.GetParameter(ParamDef.IDP_NUM_GRAPH_START_WAVELENGTH).AddAfterNotification(OnWaveLengthChangedforFactor);
+            paramLib.GetParameter(ParamDef.IDP_NUM_GRAPH_STOP_WAVELENGTH).AddAfterNotification(OnWaveLengthChangedforFactor);
 
             m_lTraceType = new long[DrawInfo.TRACE_NUM];
-            paramLib.GetParameter(ParamDef.DRAW_TraceDetect).AddAfterNotification(OnScaleLevelChanged);
-            paramLib.GetParameter(ParamDef.DRAW_TraceMode1).AddAfterNotification(OnScaleLevelChanged);
-            paramLib.GetParameter(ParamDef.DRAW_TraceMode2).AddAfterNotification(OnScaleLevelChanged);
-            paramLib.GetParameter(ParamDef.DRAW_TraceMode3).AddAfterNotification(OnScaleLevelChanged);
-            paramLib.GetParameter(ParamDef.DRAW_TraceMode4).AddAfterNotification(OnScaleLevelChanged);
-            paramLib.GetParameter(ParamDef.DRAW_TraceMode5).AddAfterNotification(OnScaleLevelChanged);
-            paramLib.GetParameter(ParamDef.DRAW_TraceMode6).AddAfterNotification(OnScaleLevelChanged);
-            paramLib.GetParameter(ParamDef.DRAW_TraceMode7).AddAfterNotification(OnScaleLevelChanged);
-            paramLib.GetParameter(ParamDef.DRAW_TraceMode8).AddAfterNotification(OnScaleLevelChanged);
-            paramLib.GetParameter(ParamDef.DRAW_TraceMode9).AddAfterNotification(OnScaleLevelChanged);
-            paramLib.GetParameter(ParamDef.DRAW_TraceMode10).AddAfterNotification(OnScaleLevelChanged);
-            paramLib.GetParameter(ParamDef.DRAW_ScaleLevelMax1).AddAfterNotification(OnScaleLevelChanged);
-            paramLib.GetParameter(ParamDef.DRAW_ScaleLevelMax2).AddAfterNotification(OnScaleLevelChanged);
-            paramLib.GetParameter(ParamDef.DRAW_ScaleLevelMax3).AddAfterNotification(OnScaleLevelChanged);
-            paramLib.GetParameter(ParamDef.DRAW_ScaleLevelMax4).AddAfterNotification(OnScaleLevelChanged);
-            paramLib.GetParameter(ParamDef.DRAW_ScaleLevelMin).AddAfterNotification(OnScaleLevelChanged);
-            paramLib.GetParameter(ParamDef.DRAW_ScaleLevelDiv1).AddAfterNotification(OnScaleLevelChanged);
-            paramLib.GetParameter(ParamDef.DRAW_ScaleLevelDiv2).AddAfterNotification(OnScaleLevelChanged);
-            paramLib.GetParameter(ParamDef.DRAW_ScaleLevelDiv3).AddAfterNotification(OnScaleLevelChanged);
-            paramLib.GetParameter(ParamDef.DRAW_ScaleLevelDiv4).AddAfterNotification(OnScaleLevelChanged);
-            paramLib.GetParameter(ParamDef.DRAW_ScaleLevelDiv5).AddAfterNotification(OnScaleLevelChanged);
-            paramLib.GetParameter(ParamDef.DRAW_ScaleLevelDiv6).AddAfterNotification(OnScaleLevelChanged);
-            paramLib.GetParameter(ParamDef.DRAW_DisplayOnOffT1).AddAfterNotification(OnChangeDisplay);
-            paramLib.GetParameter(ParamDef.DRAW_DisplayOnOffT2).AddAfterNotification(OnChangeDisplay);
-            paramLib.GetParameter(ParamDef.DRAW_DisplayOnOffT3).AddAfterNotification(OnChangeDisplay);
-            paramLib.GetParameter(ParamDef.DRAW_DisplayOnOffT4).AddAfterNotification(OnChangeDisplay);
-            paramLib.GetParameter(ParamDef.DRAW_DisplayOnOffT5).AddAfterNotification(OnChangeDisplay);
-            paramLib.GetParameter(ParamDef.DRAW_DisplayOnOffT6).AddAfterNotification(OnChangeDisplay);
-            paramLib.GetParameter(ParamDef.DRAW_DisplayOnOffT7).AddAfterNotification(OnChangeDisplay);
-            paramLib.GetParameter(ParamDef.DRAW_DisplayOnOffT8).AddAfterNotification(OnChangeDisplay);
-            paramLib.GetParameter(ParamDef.DRAW_DisplayOnOffT9).AddAfterNotification(OnChangeDisplay);
-            paramLib.GetParameter(ParamDef.DRAW_DisplayOnOffT10).AddAfterNotification(OnChangeDisplay);
+            paramLib.GetParameter(ParamDef.IDP_LIST_TRACE_ACTIVE).AddAfterNotification(OnScaleLevelChanged);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_A).AddAfterNotification(OnScaleLevelChanged);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_B).AddAfterNotification(OnScaleLevelChanged);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_C).AddAfterNotification(OnScaleLevelChanged);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_D).AddAfterNotification(OnScaleLevelChanged);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_E).AddAfterNotification(OnScaleLevelChanged);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_F).AddAfterNotification(OnScaleLevelChanged);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_G).AddAfterNotification(OnScaleLevelChanged);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_H).AddAfterNotification(OnScaleLevelChanged);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_I).AddAfterNotification(OnScaleLevelChanged);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_J).AddAfterNotification(OnScaleLevelChanged);
+            paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_REF_ABS).AddAfterNotification(OnScaleLevelChanged);
+            paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_REF_REL).AddAfterNotification(OnScaleLevelChanged);
+            paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_REF_NORM).AddAfterNotification(OnScaleLevelChanged);
+            paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_LINEAR_ABS).AddAfterNotification(OnScaleLevelChanged);
+            paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_LINEAR_REL).AddAfterNotification(OnScaleLevelChanged);
+            paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_LOG_DIV_ABS).AddAfterNotification(OnScaleLevelChanged);
+            paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_LOG_DIV_REL).AddAfterNotification(OnScaleLevelChanged);
+            paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_LOG_DIV_NORM).AddAfterNotification(OnScaleLevelChanged);
+            paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_LINEAR_NORM).AddAfterNotification(OnScaleLevelChanged);
+            paramLib.GetParameter(ParamDef.IDP_LIST_SCALE_LEVEL_UNIT).AddAfterNotification(OnScaleLevelChanged);
+            paramLib.GetParameter(ParamDef.IDP_LIST_SCALE_LEVEL_NORMALIZE).AddAfterNotification(OnScaleLevelChanged);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_DISP_A).AddAfterNotification(OnChangeDisplay);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_DISP_B).AddAfterNotification(OnChangeDisplay);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_DISP_C).AddAfterNotification(OnChangeDisplay);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_DISP_D).AddAfterNotification(OnChangeDisplay);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_DISP_E).AddAfterNotification(OnChangeDisplay);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_DISP_F).AddAfterNotification(OnChangeDisplay);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_DISP_G).AddAfterNotification(OnChangeDisplay);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_DISP_H).AddAfterNotification(OnChangeDisplay);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_DISP_I).AddAfterNotification(OnChangeDisplay);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_DISP_J).AddAfterNotification(OnChangeDisplay);
 
             m_lTraceStorageMode = new long[DrawInfo.TRACE_NUM];
-            paramLib.GetParameter(ParamDef.DRAW_TraceMode1S).AddAfterNotification(OnTraceStorageModeChanged);
-            paramLib.GetParameter(ParamDef.DRAW_TraceMode2S).AddAfterNotification(OnTraceStorageModeChanged);
-            paramLib.GetParameter(ParamDef.DRAW_TraceMode3S).AddAfterNotification(OnTraceStorageModeChanged);
-            paramLib.GetParameter(ParamDef.DRAW_TraceMode4S).AddAfterNotification(OnTraceStorageModeChanged);
-            paramLib.GetParameter(ParamDef.DRAW_TraceMode5S).AddAfterNotification(OnTraceStorageModeChanged);
-            paramLib.GetParameter(ParamDef.DRAW_TraceMode6S).AddAfterNotification(OnTraceStorageModeChanged);
-            paramLib.GetParameter(ParamDef.DRAW_TraceMode7S).AddAfterNotification(OnTraceStorageModeChanged);
-            paramLib.GetParameter(ParamDef.DRAW_TraceMode8S).AddAfterNotification(OnTraceStorageModeChanged);
-            paramLib.GetParameter(ParamDef.DRAW_TraceMode9S).AddAfterNotification(OnTraceStorageModeChanged);
-            paramLib.GetParameter(ParamDef.DRAW_TraceMode10S).AddAfterNotification(OnTraceStorageModeChanged);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_STRAGE_A).AddAfterNotification(OnTraceStorageModeChanged);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_STRAGE_B).AddAfterNotification(OnTraceStorageModeChanged);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_STRAGE_C).AddAfterNotification(OnTraceStorageModeChanged);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_STRAGE_D).AddAfterNotification(OnTraceStorageModeChanged);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_STRAGE_E).AddAfterNotification(OnTraceStorageModeChanged);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_STRAGE_F).AddAfterNotification(OnTraceStorageModeChanged);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_STRAGE_G).AddAfterNotification(OnTraceStorageModeChanged);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_STRAGE_H).AddAfterNotification(OnTraceStorageModeChanged);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_STRAGE_I).AddAfterNotification(OnTraceStorageModeChanged);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_STRAGE_J).AddAfterNotification(OnTraceStorageModeChanged);
 
-            paramLib.GetParameter(ParamDef.ANA_Tmp).AddAfterNotification(OnEraseOverlapOccurred);
-            paramLib.GetParameter(ParamDef.ANA_Wavelength).AddAfterNotification(OnEraseOverlapOccurred);
-            paramLib.GetParameter(ParamDef.ANA_RBW).AddAfterNotification(OnEraseOverlapOccurred);
-            paramLib.GetParameter(ParamDef.ANA_Mode).AddAfterNotification(OnEraseOverlapOccurred);
-            paramLib.GetParameter(ParamDef.ANA_AverageTime).AddAfterNotification(OnEraseOverlapOccurred);
-            paramLib.GetParameter(ParamDef.ANA_SMSRPeakTrace).AddAfterNotification(OnEraseOverlapOccurred);
-            paramLib.GetParameter(ParamDef.ANA_SMSRSMFiberLength).AddAfterNotification(OnEraseOverlapOccurred);
-            paramLib.GetParameter(ParamDef.ANA_SMSRSMFiberAtt).AddAfterNotification(OnEraseOverlapOccurred);
-            paramLib.GetParameter(ParamDef.ANA_SMSRSMStrain).AddAfterNotification(OnEraseOverlapOccurred);
-            paramLib.GetParameter(ParamDef.ANA_SMSRSMTemp).AddAfterNotification(OnEraseOverlapOccurred);
-            paramLib.GetParameter(ParamDef.ANA_SMSRSMRefTemp).AddAfterNotification(OnEraseOverlapOccurred);
-            paramLib.GetParameter(ParamDef.ANA_SMSRSMSpan).AddAfterNotification(OnEraseOverlapOccurred);
-            paramLib.GetParameter(ParamDef.ANA_StartWl).AddAfterNotification(OnEraseOverlapOccurred);
-            paramLib.GetParameter(ParamDef.MEAS_OthrEnvelopeSurvived).AddAfterNotification(OnEraseOverlapOccurred);
-            paramLib.GetParameter(ParamDef.MEAS_RcwDFBLaserCentLambdaFittingRangeWidth).AddAfterNotification(OnEraseOverlapOccurred);
-            paramLib.GetParameter(ParamDef.MEAS_RcwDFBLaserCentLambdaFittingSurvived).AddAfterNotification(OnEraseOverlapOccurred);
-            paramLib.GetParameter(ParamDef.MEAS_RcwWDMCentLambdaFittingRangeWidth).AddAfterNotification(OnEraseOverlapOccurred);
+            paramLib.GetParameter(ParamDef.IDP_LIST_ERASE_OVERLAP_DUMMY).AddAfterNotification(OnEraseOverlapOccurred);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_CENTER_WAVELENGTH).AddAfterNotification(OnEraseOverlapOccurred);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_RESOLUTION).AddAfterNotification(OnEraseOverlapOccurred);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_VBW).AddAfterNotification(OnEraseOverlapOccurred);
+            paramLib.GetParameter(ParamDef.IDP_NUM_COND_SWEEP_AVERAGE).AddAfterNotification(OnEraseOverlapOccurred);
+            paramLib.GetParameter(ParamDef.IDP_NUM_COND_SPAN_WAVELENGTH).AddAfterNotification(OnEraseOverlapOccurred);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_SAMPLING_POINTS).AddAfterNotification(OnEraseOverlapOccurred);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_OPTICAL_ATTENUETER).AddAfterNotification(OnEraseOverlapOccurred);
+            paramLib.GetParameter(ParamDef.IDP_NUM_COND_POINT_AVERAGE).AddAfterNotification(OnEraseOverlapOccurred);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_SMOOTH).AddAfterNotification(OnEraseOverlapOccurred);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_AIR_VAC).AddAfterNotification(OnEraseOverlapOccurred);
+            paramLib.GetParameter(ParamDef.IDP_NUM_COND_STOP_WAVELENGTH).AddAfterNotification(OnEraseOverlapOccurred);
+            paramLib.GetParameter(ParamDef.IDP_NUM_COND_START_WAVELENGTH).AddAfterNotification(OnEraseOverlapOccurred);
+            paramLib.GetParameter(ParamDef.IDP_NUM_COND_DYNAMIC_RANGE).AddAfterNotification(OnEraseOverlapOccurred);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_POINT_AVERAGE_AREA).AddAfterNotification(OnEraseOverlapOccurred);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_MEMORY_MATH_MODE).AddAfterNotification(OnEraseOverlapOccurred);
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_EXT_TRIG_MODE).AddAfterNotification(OnEraseOverlapOccurred);
 
             // OSA波形重ね書き用クラスの作成
             m_WaveOverlapDraw = new WaveOverlapDraw[DrawInfo.TRACE_NUM];
@@ -242,7 +244,7 @@ namespace OsaView
 
             // The starting sample count is stored so that the first CreateGraphData does not treat
             // it as a change.
-            nowSample = (int)paramLib.GetSamplingPointsValue(TraceIndex.Temp);
+            nowSample = (int)paramLib.GetSamplingPointsValue(TraceIndex.Active);
             base.OnPropertyChanged();
             OnWaveLengthChanged(0, null);
             OnScaleLevelChanged(0, null);
@@ -304,14 +306,14 @@ namespace OsaView
         public void DrawTrace(bool isneedDraw)
         {
             if (IsNullParamLib()) { return; }
-            long selekey = paramLib.GetParamValue(ParamDef.DRAW_TraceDetect);
+            long selekey = paramLib.GetParamValue(ParamDef.IDP_LIST_TRACE_ACTIVE);
             int drawTrace;
             ViewTraceData traceData;
             int start = 0, stop = 0;
             DrawFlg = false;
             //WDM信号光粗密測定の時は専用には描画しない
-            if (((ParamMeasPhase)paramLib.GetParamValue(ParamDef.DISP_DispMeasMode) == ParamMeasPhase.SmsrSpacMeas) && (paramLib.GetParamValue(ParamDef.ANA_SMSRSubtractMode) == 3)
-                || (paramLib.GetParamValue(ParamDef.DISP_DispMeasMode) == 9) && (paramLib.GetParamValue(ParamDef.MEAS_RcwWDMAnlyPhse) == 1))
+            if (((AppTypeList)paramLib.GetParamValue(ParamDef.IDP_LIST_APP_TYPE) == AppTypeList.WDM_Test) && (paramLib.GetParamValue(ParamDef.IDP_LIST_WDM_DISPLAY_MODE) == 3)
+                || (paramLib.GetParamValue(ParamDef.IDP_LIST_APP_TYPE) == 9) && (paramLib.GetParamValue(ParamDef.IDP_LIST_WDM_FLT_DISPLAY_MODE) == 1))
             {
                 for (int i = 0; i < 10; i++)
                 {
@@ -346,7 +348,7 @@ namespace OsaView
             }
 
             // Records the end of a trace so the next OnDrawFinished can raise DrawFinished once.
-            if (traceCollection.TraceStatus == TraceStatList.End)
+            if (traceCollection.TraceStatus == TraceStatList.TraceEnd)
             {
                 isTraceEnd = true;
             }
@@ -376,7 +378,7 @@ namespace OsaView
             {
                 // WDM results go to the filter marker in filter-characteristic mode and to the
                 // multi-peak marker in every other mode.
-                if ((ParamMeasPhase)paramLib.GetParamValue(ParamDef.DISP_DispMeasMode) == ParamMeasPhase.FilterCharMeas)
+                if ((AppTypeList)paramLib.GetParamValue(ParamDef.IDP_LIST_APP_TYPE) == AppTypeList.WDM_Flt_Test)
                 {
                     wdmFltMarker.Update(data);
                 }
@@ -611,19 +613,19 @@ namespace OsaView
             if (IsNullParamLib())
             { return; }
 
-            if (id == ((int)ParamDef.DRAW_TraceDetect))
+            if (id == ((int)ParamDef.IDP_LIST_TRACE_ACTIVE))
             {
                 isneedTraceClear = true;
             }
             if (paramLib.IsZeroSpan())
             {
                 Xmin = 0;
-                Xmax = paramLib.GetSamplingPointsValue(OsaClassLibrary.TraceIndex.Temp) - 1;
+                Xmax = paramLib.GetSamplingPointsValue(OsaClassLibrary.TraceIndex.Active) - 1;
             }
             else
             {
-                Xmin = paramLib.GetParamDouble(ParamDef.DISP_StartWlForFactor);
-                Xmax = paramLib.GetParamDouble(ParamDef.DISP_StopWlForFactor);
+                Xmin = paramLib.GetParamDouble(ParamDef.IDP_NUM_GRAPH_START_WAVELENGTH);
+                Xmax = paramLib.GetParamDouble(ParamDef.IDP_NUM_GRAPH_STOP_WAVELENGTH);
             }
             SetGraphDatas(base.PointCount, GraphLibrary.WriteType.MultiOver, Ymax, Ymin, Xmax, Xmin);
 
@@ -719,7 +721,7 @@ namespace OsaView
         /// </summary>
         protected override void CreateGraphData(int traceNo)
         {
-            int sample = (int)paramLib.GetSamplingPointsValue(TraceIndex.Temp);
+            int sample = (int)paramLib.GetSamplingPointsValue(TraceIndex.Active);
             try
             {
                 // データ初期化要求時は全てClear値とする。
@@ -855,11 +857,11 @@ namespace OsaView
         {
             if (m_WaveInfo == null) { return; }
 
-            long selekey = paramLib.GetParamValue(ParamDef.DRAW_TraceDetect);
+            long selekey = paramLib.GetParamValue(ParamDef.IDP_LIST_TRACE_ACTIVE);
             int drawTrace;
             GraphLibrary.WaveInfo wave;
             int maxCnt = base.WaveMaxCnt;
-            bool isMeasPhase = (paramLib.GetMeasurementPhase() == (long)ParamMeasPhase.SmsrMeas);
+            bool isMeasPhase = (paramLib.GetMeasurementPhase() == (long)MeasPhaseList.Auto_Measure);
 
             for (int j = 0; j < maxCnt; j++)
             {
@@ -1057,12 +1059,12 @@ namespace OsaView
             if (paramLib.IsZeroSpan())
             {
                 Xmin = 0;
-                Xmax = paramLib.GetSamplingPointsValue(OsaClassLibrary.TraceIndex.Temp) - 1;
+                Xmax = paramLib.GetSamplingPointsValue(OsaClassLibrary.TraceIndex.Active) - 1;
             }
             else
             {
-                Xmin = paramLib.GetParamDouble(ParamDef.DISP_StartWlForFactor);
-                Xmax = paramLib.GetParamDouble(ParamDef.DISP_StopWlForFactor);
+                Xmin = paramLib.GetParamDouble(ParamDef.IDP_NUM_GRAPH_START_WAVELENGTH);
+                Xmax = paramLib.GetParamDouble(ParamDef.IDP_NUM_GRAPH_STOP_WAVELENGTH);
             }
             SetGraphDatas(base.PointCount, GraphLibrary.WriteType.MultiOver, Ymax, Ymin, Xmax, Xmin);
         }
@@ -1079,15 +1081,15 @@ namespace OsaView
             double graphYMax = 0.0;
             double graphYMin = 0.0;
 
-            if (id != ((int)ParamDef.DRAW_TraceDetect))
+            if (id != ((int)ParamDef.IDP_LIST_TRACE_ACTIVE))
             {
-                if (((int)ParamDef.DRAW_TraceMode1 <= id) && (id <= (int)ParamDef.DRAW_TraceMode10))
+                if (((int)ParamDef.IDP_LIST_COND_TRACE_TYPE_A <= id) && (id <= (int)ParamDef.IDP_LIST_COND_TRACE_TYPE_J))
                 {
                     // Relies on DRAW_TraceMode1..10 having consecutive ids, so the offset is the
                     // trace index 0..9.
-                    long nTraceIndex = id - (int)ParamDef.DRAW_TraceMode1;
+                    long nTraceIndex = id - (int)ParamDef.IDP_LIST_COND_TRACE_TYPE_A;
                     long nType = paramLib.GetValueTraceType((TraceIndex)nTraceIndex);
-                    if (nType == (long)TraceType.TYPE_NORMAL || nType == (long)TraceType.TYPE_COMPDISP || nType == (long)TraceType.TYPE_COMP)
+                    if (nType == (long)TraceTypeList.Write || nType == (long)COMPARE_DISPLAY_TYPE || nType == (long)TraceTypeList.Blank)
                     {
                         OverlapCrear(nTraceIndex);
                     }
@@ -1129,8 +1131,8 @@ namespace OsaView
         private bool CanDrawTrace(int targetTrace)
         {
             // ｵﾝ/ｵﾌ表示判定
-            if (DisplayOnOffType.Off ==
-                (DisplayOnOffType)paramLib.GetValueTraceDisplay((TraceIndex)targetTrace))
+            if (OnOffSwitch.SwOff ==
+                (OnOffSwitch)paramLib.GetValueTraceDisplay((TraceIndex)targetTrace))
             {
                 return false;
             }
@@ -1138,21 +1140,21 @@ namespace OsaView
             long type = paramLib.GetValueTraceType((TraceIndex)targetTrace);
 
             // 比較光TRの場合
-            if ((long)TraceType.TYPE_COMP == type)
+            if ((long)TraceTypeList.Blank == type)
             {
                 return false;
             }
 
             // 比較光表示で、トレースタイプが比較光表示と異なる場合
-            long nTraceType = paramLib.GetValueTraceType(TraceIndex.CmpSource);
-            if ((long)TraceType.TYPE_COMPDISP == nTraceType
+            long nTraceType = paramLib.GetValueTraceType(TraceIndex.Active);
+            if ((long)COMPARE_DISPLAY_TYPE == nTraceType
              && nTraceType != type)
             {
                 return false;
             }
             // 通常表示の場合で、トレースタイプが比較光表示のときは表示しない
-            if ((long)TraceType.TYPE_COMPDISP != nTraceType
-             && (long)TraceType.TYPE_COMPDISP == type)
+            if ((long)COMPARE_DISPLAY_TYPE != nTraceType
+             && (long)COMPARE_DISPLAY_TYPE == type)
             {
                 return false;
             }
@@ -1769,19 +1771,19 @@ namespace OsaView
         /// <param name="newvalue"></param>
         private void OnChangeDisplay(long id, object newvalue)
         {
-            m_nDisplayChangedOnNo = (int)(id - (int)ParamDef.DRAW_DisplayOnOffT1);
+            m_nDisplayChangedOnNo = (int)(id - (int)ParamDef.IDP_LIST_COND_TRACE_DISP_A);
 
-            if ((long)newvalue == (int)DisplayOnOffType.Off)
+            if ((long)newvalue == (int)OnOffSwitch.SwOff)
             {
                 // ON -> OFFになったのを確認する
-                if (m_lTraceType[m_nDisplayChangedOnNo] != (int)TraceType.TYPE_MEMORY)
+                if (m_lTraceType[m_nDisplayChangedOnNo] != (int)TraceTypeList.Fix)
                 {
                     OverlapCrear(m_nDisplayChangedOnNo);
                 }
             }
             else
             {
-                nowSample = (int)paramLib.GetSamplingPointsValue(TraceIndex.Temp);
+                nowSample = (int)paramLib.GetSamplingPointsValue(TraceIndex.Active);
             }
 
             DrawAll(false);
@@ -1814,10 +1816,10 @@ namespace OsaView
         /// <returns></returns>
         private bool IsCreateStopGraphData(int traceNo)
         {
-            long analyPhase = paramLib.GetParamValue(ParamDef.ANA_PhaseState);
-            if (analyPhase == (long)AnalysisPhase.SweepPhaseOn ||
-                (long)AnalysisPhase.CaliculatePhaseOn <= analyPhase &&
-                analyPhase <= (long)AnalysisPhase.CaliratePhaseOn)
+            long analyPhase = paramLib.GetParamValue(ParamDef.IDP_LIST_MEAS_PHASE);
+            if (analyPhase == (long)MeasPhaseList.Single_Measure ||
+                (long)MeasPhaseList.Repeat_Measure <= analyPhase &&
+                analyPhase <= (long)MeasPhaseList.Auto_Calibration)
             {
                 return true;
             }
@@ -1837,7 +1839,7 @@ namespace OsaView
         /// </summary>
         private void OnTraceStorageModeChanged(long id, object newvalue)
         {
-            long traceIndex = id - (int)ParamDef.DRAW_TraceMode1S;
+            long traceIndex = id - (int)ParamDef.IDP_LIST_COND_TRACE_STRAGE_A;
             long traceStorageMode = (long)newvalue;
 
             long preMode = m_lTraceStorageMode[traceIndex];

@@ -74,47 +74,47 @@ namespace OsaView
 
 				// Cards 1 to 7 and page-2 cards are bound to the APP_SELECT parameter with values
 				// 0 to 6 and 8 to 13; value 14 is never assigned.
-				ParamBaseView pView = paramArray[(int)ParamDef.APP_SELECT];
+				ParamBaseView pView = paramArray[(int)ParamDef.IDP_LIST_CARD_MENU_ITEM];
 				//Card1
 				if(m_Card1_1 == null)
 				{
-					m_Card1_1 = new MasterButtonInfo(SHARED_NAME+"Card1_1",pView,ButtonType.NORMAL,0);
+					m_Card1_1 = new MasterButtonInfo(SHARED_NAME+"Card1_1",pView,ButtonType.BUTTON_TYPE_RADIO,0);
 					m_Card1_1.AddNotification(ParaSetEnable);
 				}
 				//Card2
 				if(m_Card2_1 == null)
 				{
-					m_Card2_1 = new MasterButtonInfo(SHARED_NAME+"Card2_1",pView,ButtonType.NORMAL,1);
+					m_Card2_1 = new MasterButtonInfo(SHARED_NAME+"Card2_1",pView,ButtonType.BUTTON_TYPE_RADIO,1);
 					m_Card2_1.AddNotification(ParaSetEnable);
 				}
 				//Card3
 				if(m_Card3_1 == null)
 				{
-					m_Card3_1 = new MasterButtonInfo(SHARED_NAME+"Card3_1",pView,ButtonType.NORMAL,2);
+					m_Card3_1 = new MasterButtonInfo(SHARED_NAME+"Card3_1",pView,ButtonType.BUTTON_TYPE_RADIO,2);
 					m_Card3_1.AddNotification(ParaSetEnable);
 				}
 				//Card4
 				if(m_Card4_1 == null)
 				{
-					m_Card4_1 = new MasterButtonInfo(SHARED_NAME+"Card4_1",pView,ButtonType.NORMAL,3);
+					m_Card4_1 = new MasterButtonInfo(SHARED_NAME+"Card4_1",pView,ButtonType.BUTTON_TYPE_RADIO,3);
 					m_Card4_1.AddNotification(ParaSetEnable);
 				}
 				//Card5
 				if(m_Card5_1 == null)
 				{
-					m_Card5_1 = new MasterButtonInfo(SHARED_NAME+"Card5_1",pView,ButtonType.NORMAL,4);
+					m_Card5_1 = new MasterButtonInfo(SHARED_NAME+"Card5_1",pView,ButtonType.BUTTON_TYPE_RADIO,4);
 					m_Card5_1.AddNotification(ParaSetEnable);
 				}
 				//Card6
 				if(m_Card6_1 == null)
 				{
-					m_Card6_1 = new MasterButtonInfo(SHARED_NAME+"Card6_1",pView,ButtonType.NORMAL,5);
+					m_Card6_1 = new MasterButtonInfo(SHARED_NAME+"Card6_1",pView,ButtonType.BUTTON_TYPE_RADIO,5);
 					m_Card6_1.AddNotification(ParaSetEnable);
 				}
 				//Card7
 				if(m_Card7_1 == null)
 				{
-					m_Card7_1 = new MasterButtonInfo(SHARED_NAME+"Card7_1",pView,ButtonType.NORMAL,6);
+					m_Card7_1 = new MasterButtonInfo(SHARED_NAME+"Card7_1",pView,ButtonType.BUTTON_TYPE_RADIO,6);
 					m_Card7_1.AddNotification(ParaSetEnable);
 				}
 				//Card8
@@ -123,7 +123,7 @@ namespace OsaView
 					// Card 8 on each page is a plain short button with no parameter; SelectedValue
 					// 7 (page 1) or 15 (page 2) is the value ParameterSetEnable treats as NEXT or
 					// BACK.
-					m_Card8_1 = new MasterButtonInfo(SHARED_NAME+"Card8_1","",ButtonType.SHORT);
+					m_Card8_1 = new MasterButtonInfo(SHARED_NAME+"Card8_1","",ButtonType.BUTTON_TYPE_NON);
 					m_Card8_1.SelectedValue = 7;
 					m_Card8_1.AddNotification(ParaSetEnable);
 				}
@@ -131,43 +131,43 @@ namespace OsaView
 				if(m_Card1_2 == null)
 				{
 					// Page-2 values continue from 8, skipping the 7 used by the page-1 NEXT card.
-					m_Card1_2 = new MasterButtonInfo(SHARED_NAME+"Card1_2",pView,ButtonType.NORMAL,8);
+					m_Card1_2 = new MasterButtonInfo(SHARED_NAME+"Card1_2",pView,ButtonType.BUTTON_TYPE_RADIO,8);
 					m_Card1_2.AddNotification(ParaSetEnable);
 				}
 				//Card2_
 				if(m_Card2_2 == null)
 				{
-					m_Card2_2 = new MasterButtonInfo(SHARED_NAME+"Card2_2",pView,ButtonType.NORMAL,9);
+					m_Card2_2 = new MasterButtonInfo(SHARED_NAME+"Card2_2",pView,ButtonType.BUTTON_TYPE_RADIO,9);
 					m_Card2_2.AddNotification(ParaSetEnable);
 				}
 				//Card3_
 				if(m_Card3_2 == null)
 				{
-					m_Card3_2 = new MasterButtonInfo(SHARED_NAME+"Card3_2",pView,ButtonType.NORMAL,10);
+					m_Card3_2 = new MasterButtonInfo(SHARED_NAME+"Card3_2",pView,ButtonType.BUTTON_TYPE_RADIO,10);
 					m_Card3_2.AddNotification(ParaSetEnable);
 				}
 				//Card4
 				if(m_Card4_2 == null)
 				{
-					m_Card4_2 = new MasterButtonInfo(SHARED_NAME+"Card4_2",pView,ButtonType.NORMAL,11);
+					m_Card4_2 = new MasterButtonInfo(SHARED_NAME+"Card4_2",pView,ButtonType.BUTTON_TYPE_RADIO,11);
 					m_Card4_2.AddNotification(ParaSetEnable);
 				}
 				//Card5_
 				if(m_Card5_2 == null)
 				{
-					m_Card5_2 = new MasterButtonInfo(SHARED_NAME+"Card5_2",pView,ButtonType.NORMAL,12);
+					m_Card5_2 = new MasterButtonInfo(SHARED_NAME+"Card5_2",pView,ButtonType.BUTTON_TYPE_RADIO,12);
 					m_Card5_2.AddNotification(ParaSetEnable);
 				}
 				//Card6_
 				if(m_Card6_2 == null)
 				{
-					m_Card6_2 = new MasterButtonInfo(SHARED_NAME+"Card6_2",pView,ButtonType.NORMAL,13);
+					m_Card6_2 = new MasterButtonInfo(SHARED_NAME+"Card6_2",pView,ButtonType.BUTTON_TYPE_RADIO,13);
 					m_Card6_2.AddNotification(ParaSetEnable);
 				}
 				//Card8_
 				if(m_Card8_2 == null)
 				{
-					m_Card8_2 = new MasterButtonInfo(SHARED_NAME+"Card8_2","",ButtonType.SHORT);
+					m_Card8_2 = new MasterButtonInfo(SHARED_NAME+"Card8_2","",ButtonType.BUTTON_TYPE_NON);
 					m_Card8_2.SelectedValue = 15;
 					m_Card8_2.AddNotification(ParaSetEnable);
 				}
@@ -195,35 +195,35 @@ namespace OsaView
 				if(SaPlatform.CurrentDialog != null)
 					SaPlatform.CurrentDialog.Close();
 			}
-			if(CardPageNo == CardPage.PAGE1)
+			if(CardPageNo == CardPage.PAGE_1)
 			{
 				switch(FKey)
 				{
-					case 9:	//Application
-						subMenu = m_menuAray[(int)MenuKind.MEN_APPLICATION];
+					case 9:	//Wavelength
+						subMenu = m_menuAray[(int)OSA_Menu.MENU_WAVELENGTH];
 						break;
-					case 10:	//Measure Mode
-						subMenu = m_menuAray[(int)MenuKind.MEN_MEASURE_MODE];
+					case 10:	//Level Scale
+						subMenu = m_menuAray[(int)OSA_Menu.MENU_LEVELSCALE];
 						break;
-					case 11:	//Cal
-						subMenu = m_menuAray[(int)MenuKind.MEN_STATUS_CAL];
+					case 11:	//Res/VBW/Avg
+						subMenu = m_menuAray[(int)OSA_Menu.MENU_RESVBWAVG];
 						break;
-					case 12:	//Marker
-						subMenu = m_menuAray[(int)MenuKind.MEN_MARKER];
+					case 12:	//Peak/Dip
+						subMenu = m_menuAray[(int)OSA_Menu.MENU_PEAKDIP];
 						break;
-					case 13:	//Zone Marker
-						subMenu = m_menuAray[(int)MenuKind.MEN_ZONE_MARKER];
+					case 13:	//Analysis
+						subMenu = m_menuAray[(int)OSA_Menu.MENU_ANALYSIS];
 						break;
-					case 14:	//Other1
-						subMenu = m_menuAray[(int)MenuKind.MEN_OTHERS];
+					case 14:	//Trace
+						subMenu = m_menuAray[(int)OSA_Menu.MENU_TRACE];
 						break;
-					case 15:	//Other2
+					case 15:	//Application
 						// The Other2 card opens whichever menu the OPEN_CLOSE_MENU setting
 						// selects.
 						subMenu = m_menuAray[GetOpenMenuID()];
 						break;
 					case 16:	//NEXT
-						CardPageNo = CardPage.PAGE2;
+						CardPageNo = CardPage.PAGE_2;
 						break;
 
 				}
@@ -232,22 +232,22 @@ namespace OsaView
 			{
 				switch(FKey)
 				{
-					case 9: //Display
-						subMenu = m_menuAray[(int)MenuKind.MEN_DISPLAY];
+					case 9: //Measure Mode
+						subMenu = m_menuAray[(int)OSA_Menu.MENU_MEASUREMODE];
 						break;
-					case 10: //Output
-						subMenu = m_menuAray[(int)MenuKind.MEN_OUTPUT];
+					case 10: //Cal
+						subMenu = m_menuAray[(int)OSA_Menu.MENU_CAL1];
 						break;
-					case 11: //Time View
-						subMenu = m_menuAray[(int)MenuKind.MEN_SCAN_TIME_VIEW];
+					case 11: //Marker
+						subMenu = m_menuAray[(int)OSA_Menu.MENU_MARKER];
 						break;
-					case 12: //Tool
-						subMenu = m_menuAray[(int)MenuKind.MEN_TOOLS];
+					case 12: //Zone Marker
+						subMenu = m_menuAray[(int)OSA_Menu.MENU_ZONE_MARKER];
 						break;
-					case 13: //CONFIG
-						subMenu = m_menuAray[(int)MenuKind.MEN_CONFIG];
+					case 13: //Others
+						subMenu = m_menuAray[(int)OSA_Menu.MENU_OTHER];
 						break;
-					case 14: //OPT
+					case 14: //Config
 						// Sent on a separate thread so the button handler returns without waiting
 						// for the activation command.
 						Thread threadSendOpt = new Thread(new ThreadStart(SendConfigActive));
@@ -255,7 +255,7 @@ namespace OsaView
 						// Key 15 on page 2 has no case, so it does nothing.
 						break;
 					case 16: //BACK
-						CardPageNo = CardPage.PAGE1;
+						CardPageNo = CardPage.PAGE_1;
 						break;
 				}
 			}
@@ -265,7 +265,7 @@ namespace OsaView
 		}
 		protected override void LoadCardMenu(CardPage ePageNo)
 		{
-			if( ePageNo == CardPage.PAGE1 )
+			if( ePageNo == CardPage.PAGE_1 )
 			{
 				//PAGE1
 				Card1 = m_Card1_1;
@@ -294,18 +294,18 @@ namespace OsaView
 		protected void SetPowerMonitorError()
 		{
 			// MEAS_PHASE 7 is the power-monitor phase, per SetMeasPhaseErrorString.
-			if(ViewParamLib.GetInstance().GetParamValue(ParamDef.MEAS_PHASE) == 7)
+			if(ViewParamLib.GetInstance().GetParamValue(ParamDef.IDP_LIST_MEAS_PHASE) == 7)
 			{
-				string msg = ErrorControl.GetErrorMessage( OSA_ErrorCode.POWERMONITOR_APP_SELECT );
+				string msg = ErrorControl.GetErrorMessage( OSA_ErrorCode.Error_0212 );
 				SetErrorMsg(msg);
 			}
 		}
 
 		protected void SetAutoMeasureError()
 		{
-			if(ViewParamLib.GetInstance().GetParamValue(ParamDef.MEAS_PHASE) == 5)
+			if(ViewParamLib.GetInstance().GetParamValue(ParamDef.IDP_LIST_MEAS_PHASE) == 5)
 			{
-				string msg = ErrorControl.GetErrorMessage( OSA_ErrorCode.AUTOMEASURE_APP_SELECT );
+				string msg = ErrorControl.GetErrorMessage( OSA_ErrorCode.Error_0211 );
 				SetErrorMsg(msg);
 			}
 		}
@@ -314,7 +314,7 @@ namespace OsaView
 		{
 			if( ViewParamLib.GetInstance().IsCalExec() )
 			{
-				string msg = ErrorControl.GetErrorMessage( OSA_ErrorCode.AUTO_CALIBRATION_ON_CHANGE_SETTING );
+				string msg = ErrorControl.GetErrorMessage( OSA_ErrorCode.Error_0216 );
 				SetErrorMsg(msg);
 			}
 		}
@@ -324,24 +324,24 @@ namespace OsaView
 		/// </summary>
 		protected void SetMeasPhaseErrorString()
 		{
-			OSA_ErrorCode errorCode = OSA_ErrorCode.UNKNOWN;
-			long lVal = ViewParamLib.GetInstance().GetParamValue(ParamDef.MEAS_PHASE);
+			OSA_ErrorCode errorCode = OSA_ErrorCode.Error_0000;
+			long lVal = ViewParamLib.GetInstance().GetParamValue(ParamDef.IDP_LIST_MEAS_PHASE);
 			switch( lVal ) 
 			{
 				case 6:	// Cal
 				case 8:	// Cal
-					errorCode = OSA_ErrorCode.AUTO_CALIBRATION_ON_CHANGE_SETTING;
+					errorCode = OSA_ErrorCode.Error_0216;
 					break;
 				case 7:	// Power Monitor
-					errorCode = OSA_ErrorCode.POWERMONITOR_APP_SELECT;
+					errorCode = OSA_ErrorCode.Error_0212;
 					break;
 				case 5:	// Auto Measure
-					errorCode = OSA_ErrorCode.AUTOMEASURE_APP_SELECT;
+					errorCode = OSA_ErrorCode.Error_0211;
 					break;
 				default:
 				break;
 			}
-			if( errorCode != OSA_ErrorCode.UNKNOWN )
+			if( errorCode != OSA_ErrorCode.Error_0000 )
 			{
 				SetErrorMsg(ErrorControl.GetErrorMessage(errorCode));
 			}
@@ -380,7 +380,7 @@ namespace OsaView
 			{
 				if(paramLib.IsApplicationOn())
 				{
-					SetErrorMsg(ErrorControl.GetErrorMessage(OSA_ErrorCode.UNSETTINGABLE_WITH_APP_ON));
+					SetErrorMsg(ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0221));
 					SetAllButtonEnabled(false);
 					return true;
 				}
@@ -389,7 +389,7 @@ namespace OsaView
 			{
 				if(paramLib.IsNormalize())
 				{
-					SetErrorMsg(ErrorControl.GetErrorMessage(OSA_ErrorCode.UNSETTINGABLE_UNDER_NORMALIZE));
+					SetErrorMsg(ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0230));
 					SetAllButtonEnabled(false);
 					return true;
 				}
@@ -398,7 +398,7 @@ namespace OsaView
 			{
 				if(paramLib.IsActTraceCalc())
 				{
-					SetErrorMsg(ErrorControl.GetErrorMessage(OSA_ErrorCode.UNSETTINGABLE_UNDER_CTRACE_CALC));
+					SetErrorMsg(ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0238));
 					SetAllButtonEnabled(false);
 					return true;
 				}
@@ -407,7 +407,7 @@ namespace OsaView
 			{
 				if(paramLib.IsZeroSpan())
 				{
-					SetErrorMsg(ErrorControl.GetErrorMessage(OSA_ErrorCode.UNSETTINGABLE_UNDER_ZEROSAPN));
+					SetErrorMsg(ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0232));
 					SetAllButtonEnabled(false);
 					return true;
 				}
@@ -471,38 +471,38 @@ namespace OsaView
 		/// <returns>Menu ID</returns>
 		private long GetOpenMenuID()
 		{
-			long val = ViewParamLib.GetInstance().GetParamValue( ParamDef.OPEN_CLOSE_MENU );
+			long val = ViewParamLib.GetInstance().GetParamValue( ParamDef.IDP_LIST_APP_TYPE );
 
 			// Any value without a case, including 0, falls back to MEN_OPEN_2.
-			long retVal = (long)MenuKind.MEN_OPEN_2;
+			long retVal = (long)OSA_Menu.MENU_APPLICATION;
 			switch(val)
 			{
 				case 1:
-					retVal = (long)MenuKind.MEN_OPEN_2_2;
+					retVal = (long)OSA_Menu.MENU_DFB_LD;
 					break;
-				case 2:	//Detector
-					retVal = (long)MenuKind.MEN_OPEN_3;	//Detc1
+				case 2:	//FP-LD
+					retVal = (long)OSA_Menu.MENU_FP_LD;
 					break;
-				case 3:	//Atten
-					retVal = (long)MenuKind.MEN_OPEN_4;	//Atten
+				case 3:	//LED
+					retVal = (long)OSA_Menu.MENU_LED;
 					break;
-				case 4:	//NF Atten
-					retVal = (long)MenuKind.MEN_OPEN_5;	//AttenOver
+				case 4:	//PMD
+					retVal = (long)OSA_Menu.MENU_PMD;
 					break;
-				case 6:	//CAL SW
-					retVal = (long)MenuKind.MEN_OPEN_7;	//CalSw
+				case 6:	//WDM
+					retVal = (long)OSA_Menu.MENU_WDM;
 					break;
-				case 5:	//Config
-					retVal = (long)MenuKind.MEN_OPEN_6;	//CONFIG
+				case 5:	//Opt Amp
+					retVal = (long)OSA_Menu.MENU_OPTAMP1;
 					break;
-				case 7:	//SWEEP
-					retVal = (long)MenuKind.MEN_OPEN_8;	//Sweep
+				case 7:	//LD
+					retVal = (long)OSA_Menu.MENU_LD_MODULE;
 					break;
-				case 8:	//Sampling Point
-					retVal = (long)MenuKind.MEN_OPEN_9;	//Sampling
+				case 8:	//Opt Amp(Multi)
+					retVal = (long)OSA_Menu.MENU_OAMP_MLT1;
 					break;
 				case 9:
-					retVal = (long)MenuKind.MEN_OPEN_10;
+					retVal = (long)OSA_Menu.MENU_WDM_FLT;
 					break;
 			}
 			return retVal;
@@ -515,7 +515,7 @@ namespace OsaView
 		private bool ParameterSetEnable(long setVal)
 		{
 			bool bResult = true;
-			long lVal = ViewParamLib.GetInstance().GetParamValue( ParamDef.MEAS_PHASE );
+			long lVal = ViewParamLib.GetInstance().GetParamValue( ParamDef.IDP_LIST_MEAS_PHASE );
 			//POWER MONITOR
 			if( lVal == 7 )
 			{
@@ -523,10 +523,10 @@ namespace OsaView
 				switch(setVal)
 				{
 					case 1:
-						bResult = OSACommonDef.GetOptionStatus(SaPlatform, OSAOption.OPT_33);
+						bResult = OSACommonDef.GetOptionStatus(SaPlatform, OSAOption.MModeFiberInterface);
 						if(!bResult)
 						{
-							ErrorControl.SendError(OSA_ErrorCode.POWERMONITOR_APP_SELECT);
+							ErrorControl.SendError(OSA_ErrorCode.Error_0212);
 						}
 						break;
 					case 7:		// NEXT
@@ -536,7 +536,7 @@ namespace OsaView
 						bResult = true;
 						break;
 					default:
-						ErrorControl.SendError(OSA_ErrorCode.POWERMONITOR_APP_SELECT);
+						ErrorControl.SendError(OSA_ErrorCode.Error_0212);
 						break;
 				}
 			}
@@ -551,7 +551,7 @@ namespace OsaView
 						bResult = true;
 						break;
 					default:
-						ErrorControl.SendError(OSA_ErrorCode.AUTOMEASURE_APP_SELECT);
+						ErrorControl.SendError(OSA_ErrorCode.Error_0211);
 						break;
 				}
 			}
@@ -566,7 +566,7 @@ namespace OsaView
 						bResult = true;
 						break;
 					default:
-						ErrorControl.SendError(OSA_ErrorCode.AUTO_CALIBRATION_ON_CHANGE_SETTING);
+						ErrorControl.SendError(OSA_ErrorCode.Error_0216);
 						break;
 				}
 			}
@@ -577,18 +577,18 @@ namespace OsaView
 		{
 			// In remote mode with the power-monitor application (APP_SELECT 13) selected, resets
 			// the selection to 0 and returns to page 1 of the application menu.
-			if((SaPlatform.RemoteLocalStatus == RemoteLocalType.REMOTE_MODE) &&
-				(ViewParamLib.GetInstance().GetParamValue(ParamDef.APP_SELECT) == 13))//PM=13
+			if((SaPlatform.RemoteLocalStatus == RemoteLocalType.Remote) &&
+				(ViewParamLib.GetInstance().GetParamValue(ParamDef.IDP_LIST_CARD_MENU_ITEM) == 13))//PM=13
 			{
 				//remote設定を App Select=Spectum(スペクトラム PM=0)に戻す
 				DocMsg message = new DocMsg();
-				message.SaDocMsgKind = DocMsgKind.PARAM;
-				message.Type = DocMsgType.ALL;
-				message.ID = (long)ParamDef.APP_SELECT;
+				message.SaDocMsgKind = DocMsgKind.SETUP;
+				message.Type = DocMsgType.SETUP_CHG_PARAM;
+				message.ID = (long)ParamDef.IDP_LIST_CARD_MENU_ITEM;
 				message.Obj = 0L;
 				SaPlatform.SendToDocument(message);
-				SaPlatform.LoadMenu(m_menuAray[(int)MenuKind.MEN_APPLICATION]);
-				CardPageNo = CardPage.PAGE1;
+				SaPlatform.LoadMenu(m_menuAray[(int)OSA_Menu.MENU_WAVELENGTH]);
+				CardPageNo = CardPage.PAGE_1;
 			}
 		}
 	}

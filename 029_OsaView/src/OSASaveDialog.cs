@@ -32,7 +32,7 @@ namespace OsaView
 			m_szPathName= path;
 			// Configuration saves keep the ".xml" set at the field; every other save ID, image and
 			// normal data included, switches to ".csv".
-			if (id != OSADocCtrlMsg_ID.OSA_SAVE_CONFIGURE)
+			if (id != OSADocCtrlMsg_ID.PARAMETER)
 			{
 				m_szSaveExt = ".csv";
 			}
@@ -92,7 +92,7 @@ namespace OsaView
 			{
 				// A failure in any key path is logged and swallowed, so a throw from a save or
 				// confirm step never escapes the key event.
-				SaPlatform.OutputEventLog( AppMainPlatform.LogWrapperPlatform.EventType.ERR,
+				SaPlatform.OutputEventLog( AppMainPlatform.LogWrapperPlatform.EventType.Other,
 								this.ToString(), @"OnKeyDown -> " + err.Message );
 			}
 		}
@@ -171,7 +171,7 @@ namespace OsaView
 			// become the file name.
 			if ( inputAndExtLen <= 0 )	// 入力文字数が０の場合
 			{
-				ErrorControlCommon.SendError( ErrorCode.ERR_NOINPUT_STRING_ERROR );
+				ErrorControlCommon.SendError( ErrorCode.SaveRecall_SaveFileNameEmpty );
 				return;
 			}
 
@@ -192,19 +192,19 @@ namespace OsaView
 				switch(FileControl.IsWritableStatus(m_FileName))
 				{
 					case FileControl.ErrorCodeId.FILE_WRITE_READONLY :
-						ErrorControlCommon.SendError( ErrorCode.ERR_NONE );
+						ErrorControlCommon.SendError( ErrorCode.SaveRecall_ReadOnly );
 						return;
 					case FileControl.ErrorCodeId.FILE_WRITE_PATH_ERROR :
-						ErrorControlCommon.SendError( ErrorCode.ERR_FILENAME_INPUT_ERROR );
+						ErrorControlCommon.SendError( ErrorCode.InvalidCharacter_Main );
 						return;
 					case FileControl.ErrorCodeId.FILE_WRITE_OVER :
-						ErrorControlCommon.SendError( ErrorCode.ERR_FILE_SAVE_NODISKSPACE_ERROR );
+						ErrorControlCommon.SendError( ErrorCode.SaveRecall_EmptyCapacity );
 						return;
 					case FileControl.ErrorCodeId.FILE_WRITE_EXIST :
 						isOverWrite = true;
 						break;
 					case FileControl.ErrorCodeId.FILE_WRITE_ERROR :
-						ErrorControlCommon.SendError( ErrorCode.ERR_FILE_SAVE_NODISKSPACE_ERROR );
+						ErrorControlCommon.SendError( ErrorCode.SaveRecall_WriteError );
 						return;
 					default :
 						break;
@@ -216,7 +216,7 @@ namespace OsaView
 					// then happens only from the Yes callback into SendMsgToSave.
 					SaPlatform.CloseDialog();
 					MsgConfirm	confirmMsgEvent = new MsgConfirm(SaPlatform, SaEvents);
-					MessageInfo message = new MessageInfo(ErrorControlCommon.GetErrorMessage(ErrorCode.ERROR_OUT_OVERWRITE_ERROR));
+					MessageInfo message = new MessageInfo(ErrorControlCommon.GetErrorMessage(ErrorCode.Confirmation_FileOverwrite));
 					confirmMsgEvent.SetMessage(message, new ConfirmMsgDelegate(this.SendMsgToSave), "Yes", "No", false);
 					SaPlatform.DisplayMessage(confirmMsgEvent);
 					return;
@@ -245,25 +245,25 @@ namespace OsaView
 			if (bYes)
 			{
 				DocMsg						docMsg;
-				if( (m_Id == OSADocCtrlMsg_ID.OSA_SAVE_IMAGE_DATA) || (m_Id == OSADocCtrlMsg_ID.OSA_SAVE_NORMAL_DATA) )
+				if( (m_Id == OSADocCtrlMsg_ID.CSV_ACTIVE_TRACE) || (m_Id == OSADocCtrlMsg_ID.CSV_ALL_TRACE) )
 				{
 					//"保存中．．．"を画面に表示
-					ErrorControlCommon.SendMessage( "Now Saving...","", ErrorCode.ERR_NONE );
+					ErrorControlCommon.SendMessage( "Now Saving...","", ErrorCode.SaveRecall_Completed );
 					docMsg					= new DocMsg();
-					docMsg.SaDocMsgKind		= DocMsgKind.APP_CTRL;
-					docMsg.Type				= m_Type;
+					docMsg.SaDocMsgKind		= DocMsgKind.CONTROL;
+					docMsg.Type				= (DocMsgType)m_Type;
 					docMsg.ID				= (long)m_Id;
 					docMsg.Obj				= m_FileName;
 					docMsg.Sync				= true;	// 画面処理が終わるまで待つ
 					SaPlatform.SendToDocument( docMsg );
 				}
 				docMsg					= new DocMsg();
-				docMsg.SaDocMsgKind		= DocMsgKind.OSA_CTRL;
-				docMsg.Type				= OSADocCtrlMsgApp_Type.OSA_USER_PREF;
+				docMsg.SaDocMsgKind		= DocMsgKind.SETUP;
+				docMsg.Type				= DocMsgType.SETUP_CHG_PARAM;
 				docMsg.ID				= (long)DialogParameter.ID;
 				docMsg.Obj				= m_paramStr;
 				SaPlatform.SendToDocument( docMsg );
-				if (m_Id == OSADocCtrlMsg_ID.OSA_SAVE_CONFIGURE)
+				if (m_Id == OSADocCtrlMsg_ID.PARAMETER)
 				{
 					// Forwarding to the manager happens only when AppMgrStat is 0; an app whose
 					// short name is "CONFIG" asks the manager directly, any other sends a

@@ -110,7 +110,7 @@ namespace OsaView
             // 
             this.m_numSLevel.BackColor = System.Drawing.Color.Black;
             this.m_numSLevel.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numSLevel.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.Unit;
+            this.m_numSLevel.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numSLevel.CurrentText = "0";
             this.m_numSLevel.CurrentValue = new decimal(new int[] {
             0,
@@ -222,7 +222,7 @@ namespace OsaView
             // 
             this.m_numThreshold.BackColor = System.Drawing.Color.Black;
             this.m_numThreshold.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numThreshold.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.Unit;
+            this.m_numThreshold.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numThreshold.CurrentText = "0";
             this.m_numThreshold.CurrentValue = new decimal(new int[] {
             0,
@@ -287,7 +287,7 @@ namespace OsaView
             // 
             this.m_numSThreshold.BackColor = System.Drawing.Color.Black;
             this.m_numSThreshold.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numSThreshold.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.Unit;
+            this.m_numSThreshold.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numSThreshold.CurrentText = "0";
             this.m_numSThreshold.CurrentValue = new decimal(new int[] {
             0,
@@ -394,20 +394,20 @@ namespace OsaView
 		{
 			ViewParamLib LibObj = ViewParamLib.GetInstance();
 
-            this.m_rdoPeakType.SetParameter(base.SaPlatform, (ViewParamList)LibObj.GetParameter(ParamDef.RDO_OPTAMP_CHANNEL_TYPE));
+            this.m_rdoPeakType.SetParameter(base.SaPlatform, (ViewParamList)LibObj.GetParameter(ParamDef.IDP_LIST_OAMP_MULTI_WL_DETECTION_TYPE));
             this.m_rdoPeakType.SelectButtonChanged += new SelectButtonChangedEventHandler(this.m_rdoPeakType_SelectButtonChanged);
 
 			this.m_numSLevel.SaPlatform = base.SaPlatform;
 			this.m_numSLevel.EventsCol	= base.SaEvents;
-			this.m_numSLevel.Parameter	= (ViewParamNum)LibObj.GetParameter( ParamDef.NUM_OPTAMP_CHANNEL_SLEVEL );
+			this.m_numSLevel.Parameter	= (ViewParamNum)LibObj.GetParameter( ParamDef.IDP_NUM_OAMP_MULTI_SLICE_LEVEL );
 
             this.m_numSThreshold.SaPlatform = base.SaPlatform;
             this.m_numSThreshold.EventsCol = base.SaEvents;
-            this.m_numSThreshold.Parameter = (ViewParamNum)LibObj.GetParameter(ParamDef.NUM_OPTAMP_CHANNEL_SEARCH_THR);
+            this.m_numSThreshold.Parameter = (ViewParamNum)LibObj.GetParameter(ParamDef.IDP_NUM_OAMP_MULTI_SEARCH_THRESHOLD);
 
             this.m_numThreshold.SaPlatform = base.SaPlatform;
             this.m_numThreshold.EventsCol = base.SaEvents;
-            this.m_numThreshold.Parameter = (ViewParamNum)LibObj.GetParameter(ParamDef.NUM_OPTAMP_CHANNEL_THR);
+            this.m_numThreshold.Parameter = (ViewParamNum)LibObj.GetParameter(ParamDef.IDP_NUM_OAMP_MULTI_PEAK_THRESHOLD_CUT_LEVEL);
 
             // Called directly so the cut-level control's enabled state matches the peak type
             // loaded from the parameter before the dialog is shown; the handler ignores its sender
@@ -477,19 +477,19 @@ namespace OsaView
 		{
             this.m_rdoPeakType.ParamValDecide();
 
-            if (this.m_numSLevel.CurrentStatus == CustomGUI.NumericUpDown.ControlCurrentStatus.On)
+            if (this.m_numSLevel.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE)
             {
                 this.m_numSLevel.OnInputAccept();
             }
             this.m_numSLevel.ParamValDecide();
 
-            if (this.m_numThreshold.CurrentStatus == CustomGUI.NumericUpDown.ControlCurrentStatus.On)
+            if (this.m_numThreshold.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE)
             {
                 this.m_numThreshold.OnInputAccept();
             }
             this.m_numThreshold.ParamValDecide();
 
-            if (this.m_numSThreshold.CurrentStatus == CustomGUI.NumericUpDown.ControlCurrentStatus.On)
+            if (this.m_numSThreshold.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE)
             {
                 this.m_numSThreshold.OnInputAccept();
             }
@@ -529,7 +529,7 @@ namespace OsaView
             // The cut-level threshold only applies to the peak-level-within-range type; for other
             // types the control is disabled, though its value is still decided when Set is
             // pressed.
-            if (this.m_rdoPeakType.SetValue == (long)(OSAConst.OPTAMP_CHANNEL_PEAK_TYPE.PEAK_LEVEL_WITHIN_RANGE))
+            if (this.m_rdoPeakType.SetValue == (long)(WDMPeakTypList.Threshold))
             {
                 this.m_numThreshold.Enabled = true;
             }

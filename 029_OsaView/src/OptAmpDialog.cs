@@ -121,8 +121,8 @@ namespace OsaView
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.m_BtnSet = new AppMainPlatform.CustomGUI.FocusOut();
-			this.m_btnCancel = new AppMainPlatform.CustomGUI.FocusOut();
+			this.m_BtnSet = new FocusOut();
+			this.m_btnCancel = new FocusOut();
 			this.m_numMaskedSpan = new OsaClassLibrary.OSACustomNumUpDown();
 			this.lblFittingSpan = new System.Windows.Forms.Label();
 			this.lblMaskedSpan = new System.Windows.Forms.Label();
@@ -146,8 +146,8 @@ namespace OsaView
 			this.lblUnitdB4 = new System.Windows.Forms.Label();
 			this.m_numPolLoss = new OsaClassLibrary.OSACustomNumUpDown();
 			this.lblPolLoss = new System.Windows.Forms.Label();
-			this.m_rdoNfSelect = new OsaClassLibrary.OSACustomRadioCtrl();
-			this.m_rdoASEFitting = new OsaClassLibrary.OSACustomRadioCtrl();
+			this.m_rdoNfSelect = new OSACustomRadioCtrl();
+			this.m_rdoASEFitting = new OSACustomRadioCtrl();
 			this.SuspendLayout();
 			// 
 			// ctrlIcon
@@ -180,7 +180,7 @@ namespace OsaView
 			// 
 			this.m_numMaskedSpan.BackColor = System.Drawing.Color.Black;
 			this.m_numMaskedSpan.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.m_numMaskedSpan.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DecimalPlace;
+			this.m_numMaskedSpan.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
 			this.m_numMaskedSpan.CurrentText = "0";
 			this.m_numMaskedSpan.CurrentValue = new System.Decimal(new int[] {
 																				 0,
@@ -308,7 +308,7 @@ namespace OsaView
 			// 
 			this.m_numFittingSpan.BackColor = System.Drawing.Color.Black;
 			this.m_numFittingSpan.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.m_numFittingSpan.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DecimalPlace;
+			this.m_numFittingSpan.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
 			this.m_numFittingSpan.CurrentText = "0";
 			this.m_numFittingSpan.CurrentValue = new System.Decimal(new int[] {
 																				  0,
@@ -364,7 +364,7 @@ namespace OsaView
 			// 
 			this.m_numPinLoss.BackColor = System.Drawing.Color.Black;
 			this.m_numPinLoss.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.m_numPinLoss.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DecimalPlace;
+			this.m_numPinLoss.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
 			this.m_numPinLoss.CurrentText = "0";
 			this.m_numPinLoss.CurrentValue = new System.Decimal(new int[] {
 																			  0,
@@ -419,7 +419,7 @@ namespace OsaView
 			// 
 			this.m_numPoutLoss.BackColor = System.Drawing.Color.Black;
 			this.m_numPoutLoss.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.m_numPoutLoss.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DecimalPlace;
+			this.m_numPoutLoss.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
 			this.m_numPoutLoss.CurrentText = "0";
 			this.m_numPoutLoss.CurrentValue = new System.Decimal(new int[] {
 																			   0,
@@ -474,7 +474,7 @@ namespace OsaView
 			// 
 			this.m_numNfCal.BackColor = System.Drawing.Color.Black;
 			this.m_numNfCal.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.m_numNfCal.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DecimalPlace;
+			this.m_numNfCal.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
 			this.m_numNfCal.CurrentText = "0";
 			this.m_numNfCal.CurrentValue = new System.Decimal(new int[] {
 																			0,
@@ -529,7 +529,7 @@ namespace OsaView
 			// 
 			this.m_numObpflvl.BackColor = System.Drawing.Color.Black;
 			this.m_numObpflvl.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.m_numObpflvl.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DecimalPlace;
+			this.m_numObpflvl.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
 			this.m_numObpflvl.CurrentText = "0";
 			this.m_numObpflvl.CurrentValue = new System.Decimal(new int[] {
 																			  0,
@@ -584,7 +584,7 @@ namespace OsaView
 			// 
 			this.m_numOBPFBw.BackColor = System.Drawing.Color.Black;
 			this.m_numOBPFBw.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.m_numOBPFBw.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DecimalPlace;
+			this.m_numOBPFBw.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
 			this.m_numOBPFBw.CurrentText = "0";
 			this.m_numOBPFBw.CurrentValue = new System.Decimal(new int[] {
 																			 0,
@@ -712,7 +712,7 @@ namespace OsaView
 			// 
 			this.m_numPolLoss.BackColor = System.Drawing.Color.Black;
 			this.m_numPolLoss.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.m_numPolLoss.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DecimalPlace;
+			this.m_numPolLoss.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
 			this.m_numPolLoss.CurrentText = "0";
 			this.m_numPolLoss.CurrentValue = new System.Decimal(new int[] {
 																			  0,
@@ -876,27 +876,27 @@ namespace OsaView
 			ViewParamLib paramLib = ViewParamLib.GetInstance();
 
 			// 測定タイプの取得
-			long measType = paramLib.GetParamValue(ParamDef.MeasType);
+			long measType = paramLib.GetParamValue(ParamDef.IDP_LIST_OAMP_METHOD);
 
 			// NF Select
-			m_rdoNfSelect.SetParameter(SaPlatform, paramLib.GetParameter(ParamDef.OptAmpNfSelect));
+			m_rdoNfSelect.SetParameter(SaPlatform, paramLib.GetParameter(ParamDef.IDP_LIST_OAMP_NF_SELECT));
 			// The handler is attached only after SetParameter, so loading the stored value does
 			// not go through it.
 			m_rdoNfSelect.SelectButtonChanged += new SelectButtonChangedEventHandler(m_rdoNFSelect_SelectButtonChanged);
 			m_rdoNfSelect.Visible = true;
 
 			// EDFA/DFBの場合は、ASE Filtering,Fitting Span,Masked Spanは描画しない
-			if(measType != (int)OptAmpMeasType.EDFAAnalysis &&
-				measType != (int)OptAmpMeasType.DFBAnalysis)
+			if(measType != (int)AmpMethList.Pulse_Method &&
+				measType != (int)AmpMethList.WDM_Measure)
 			{
 				// ASE Filtering
-				m_rdoASEFitting.SetParameter(SaPlatform, paramLib.GetParameter(ParamDef.OptAmpAseFitting));
+				m_rdoASEFitting.SetParameter(SaPlatform, paramLib.GetParameter(ParamDef.IDP_LIST_OAMP_ASE_FITTING));
 				m_rdoASEFitting.Visible = true;
 
 				// Fitting Span
 				m_numFittingSpan.SaPlatform = SaPlatform;
 				m_numFittingSpan.EventsCol = SaEvents;
-				m_numFittingSpan.Parameter = paramLib.GetParameter(ParamDef.OptAmpFittingSpan);
+				m_numFittingSpan.Parameter = (ViewParamNum)paramLib.GetParameter(ParamDef.IDP_NUM_OAMP_FITTING_SPAN);
 				m_numFittingSpan.Visible = true;
 				lblFittingSpan.Visible = true;
 				lblUninm1.Visible = true;
@@ -904,7 +904,7 @@ namespace OsaView
 				// Masked Span
 				m_numMaskedSpan.SaPlatform = SaPlatform;
 				m_numMaskedSpan.EventsCol = SaEvents;
-				m_numMaskedSpan.Parameter = paramLib.GetParameter(ParamDef.OptAmpMaskedSpan);
+				m_numMaskedSpan.Parameter = (ViewParamNum)paramLib.GetParameter(ParamDef.IDP_NUM_OAMP_MASKED_SPAN);
 				m_numMaskedSpan.Visible = true;
 				lblMaskedSpan.Visible = true;
 				lblUnirnm2.Visible = true;
@@ -919,35 +919,35 @@ namespace OsaView
 			// Pin Loss
 			m_numPinLoss.SaPlatform = SaPlatform;
 			m_numPinLoss.EventsCol = SaEvents;
-			m_numPinLoss.Parameter = paramLib.GetParameter(ParamDef.OptAmpPinLoss);
+			m_numPinLoss.Parameter = (ViewParamNum)paramLib.GetParameter(ParamDef.IDP_NUM_OAMP_PIN_LOSS);
 
 			// Pout Loss
 			m_numPoutLoss.SaPlatform = SaPlatform;
 			m_numPoutLoss.EventsCol = SaEvents;
-			m_numPoutLoss.Parameter = paramLib.GetParameter(ParamDef.OptAmpPoutLoss);
+			m_numPoutLoss.Parameter = (ViewParamNum)paramLib.GetParameter(ParamDef.IDP_NUM_OAMP_POUT_LOSS);
 
 			// Nf Cal
 			m_numNfCal.SaPlatform = SaPlatform;
 			m_numNfCal.EventsCol = SaEvents;
-			m_numNfCal.Parameter = paramLib.GetParameter(ParamDef.OptAmpNfCal);
+			m_numNfCal.Parameter = (ViewParamNum)paramLib.GetParameter(ParamDef.IDP_NUM_OAMP_NF_CAL);
 
 			// O.BPF Lvl Cal
 			m_numObpflvl.SaPlatform = SaPlatform;
 			m_numObpflvl.EventsCol = SaEvents;
-			m_numObpflvl.Parameter = paramLib.GetParameter(ParamDef.OptAmpObpfLvlCal);
+			m_numObpflvl.Parameter = (ViewParamNum)paramLib.GetParameter(ParamDef.IDP_NUM_OAMP_OPTICAL_BPF_LEVEL_CAL);
 
 			// O.BPF BW
 			m_numOBPFBw.SaPlatform = SaPlatform;
 			m_numOBPFBw.EventsCol = SaEvents;
-			m_numOBPFBw.Parameter = paramLib.GetParameter(ParamDef.OptAmpObpfBw);
+			m_numOBPFBw.Parameter = (ViewParamNum)paramLib.GetParameter(ParamDef.IDP_NUM_OAMP_OPTICAL_BPF_BAND_WIDTH);
 
 			// OPT+EDFAの場合のみ、Pol Lossを描画
-			if(measType == (int)OptAmpMeasType.OptEdfaAnalysis)
+			if(measType == (int)AmpMethList.Polarization_Nulling)
 			{
 				// Pol Loss
 				m_numPolLoss.SaPlatform = SaPlatform;
 				m_numPolLoss.EventsCol = SaEvents;
-				m_numPolLoss.Parameter = paramLib.GetParameter(ParamDef.OptAmpPolLoss);
+				m_numPolLoss.Parameter = (ViewParamNum)paramLib.GetParameter(ParamDef.IDP_NUM_OAMP_POL_LOSS);
 				m_numPolLoss.Visible = true;
 				lblPolLoss.Visible = true;
 				lblUnitdB4.Visible = true;
@@ -1063,7 +1063,7 @@ namespace OsaView
 			ViewParamLib paramLib = ViewParamLib.GetInstance();
 
 			// 測定タイプの取得
-			long measType = paramLib.GetParamValue(ParamDef.MeasType);
+			long measType = paramLib.GetParamValue(ParamDef.IDP_LIST_OAMP_METHOD);
 
 			// NF Select
 			m_rdoNfSelect.ParamValDecide();
@@ -1082,7 +1082,7 @@ namespace OsaView
 				if(m_numtbl[i].Enabled == true)
 				{
 					// 編集確定処理
-					if(m_numtbl[i].CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.EDITED)
+					if(m_numtbl[i].CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE)
 					{
 						m_numtbl[i].OnInputAccept();
 					}
@@ -1123,7 +1123,7 @@ namespace OsaView
 				m_numMaskedSpan.CurrentValue = numFittingSpan;
 				// Marked NORMAL so the clamped value counts as unedited. SendDatas then stores it
 				// without calling OnInputAccept.
-				m_numMaskedSpan.setCurrentStatus(AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.NORMAL);
+				m_numMaskedSpan.setCurrentStatus(AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.NORMALINPUTMODE);
 				m_numMaskedSpan.Focus();
 				return false;
 			}

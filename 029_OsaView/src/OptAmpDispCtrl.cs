@@ -749,47 +749,47 @@ namespace OsaView
 		{
 			//PinLoss
 			this.m_PinLoss.ParameterSet( m_ParamLib.GetParameter(
-                ParamDef.E_PID_OPTAMP_LOSS_PIN), false );
+                ParamDef.IDP_NUM_OAMP_PIN_LOSS), false );
 			//OpticalBPFBandWidth
 			this.m_OpticalBPFBandWidth.ParameterSet( m_ParamLib.GetParameter(
-                ParamDef.E_PID_OPTAMP_OPT_BPF_WIDTH ), false );
+                ParamDef.IDP_NUM_OAMP_OPTICAL_BPF_BAND_WIDTH ), false );
 			//OpticalBPFLevelCalibration
 			this.m_OpticalBPFLevelCalibration.ParameterSet( m_ParamLib.GetParameter(
-                ParamDef.E_PID_OPTAMP_OPT_BPF_CAL ), false );
+                ParamDef.IDP_NUM_OAMP_OPTICAL_BPF_LEVEL_CAL ), false );
 			//PolLoss
 			this.m_PolLoss.ParameterSet( m_ParamLib.GetParameter(
-                ParamDef.E_PID_OPTAMP_POLARIZATION ), false );
+                ParamDef.IDP_NUM_OAMP_POL_LOSS ), false );
 			//FittingSpan
 			this.m_FittingSpan.ParameterSet( m_ParamLib.GetParameter(
-                ParamDef.E_PID_OPTAMP_FITTING ), false );
+                ParamDef.IDP_NUM_OAMP_FITTING_SPAN ), false );
 			//NFalibration
 			this.m_NFCalibration.ParameterSet( m_ParamLib.GetParameter(
-                ParamDef.E_PID_OPTAMP_NF_CORRECT ), false );
+                ParamDef.IDP_NUM_OAMP_NF_CAL ), false );
 			// These three narrow right-column controls take right-aligned values across their full
 			// width, so their numbers line up under one another.
 			this.m_NFCalibration.SetValueTextAlign( ContentAlignment.MiddleRight );
 			this.m_NFCalibration.SetValueWidth( this.m_NFCalibration.Width );
 			//TestPoutLoss
 			this.m_TestPoutLoss.ParameterSet( m_ParamLib.GetParameter(
-                ParamDef.E_PID_OPTAMP_LOSS_POUT ), false );
+                ParamDef.IDP_NUM_OAMP_POUT_LOSS ), false );
 			this.m_TestPoutLoss.SetValueTextAlign( ContentAlignment.MiddleRight );
 			this.m_TestPoutLoss.SetValueWidth( this.m_TestPoutLoss.Width );
 			//MaskedSpan
 			this.m_MaskedSpan.ParameterSet( m_ParamLib.GetParameter(
-                ParamDef.E_PID_OPTAMP_MASK ), false );
+                ParamDef.IDP_NUM_OAMP_MASKED_SPAN ), false );
 			this.m_MaskedSpan.SetValueTextAlign( ContentAlignment.MiddleRight );
 			this.m_MaskedSpan.SetValueWidth( this.m_MaskedSpan.Width );
 			
 			//NFSelect
 			this.m_NFSelect.ParameterSet( m_ParamLib.GetParameter(
-                ParamDef.E_PID_OPTAMP_NF_TYPE ), false );
+                ParamDef.IDP_LIST_OAMP_NF_SELECT ), false );
 			// Centered so the NF type reads evenly between the "(" and ")" labels drawn on either
 			// side of it.
 			this.m_NFSelect.SetValueTextAlign( ContentAlignment.MiddleCenter );
 
 			//ï™îÕìùåv
 			this.m_lblMethod.ParameterSet( m_ParamLib.GetParameter(
-                ParamDef.E_PID_OPTAMP_CALCULATE_METHOD ), false );
+                ParamDef.IDP_LIST_OAMP_METHOD ), false );
 			// Setting the width before the alignment lets the method name be centered across the
 			// whole 120-pixel control.
 			this.m_lblMethod.SetValueWidth( this.m_lblMethod.Width );
@@ -798,7 +798,7 @@ namespace OsaView
 			// Registers OnChangeMethod to run after the calculation method parameter changes, so
 			// the fitting, mask and polarization fields follow the method without the panel being
 			// rebuilt.
-			m_ParamLib.GetParameter(ParamDef.E_PID_OPTAMP_CALCULATE_METHOD).AddAfterNotification(new AppMainPlatform.AfterFuncDelegate(OnChangeMethod));
+			m_ParamLib.GetParameter(ParamDef.IDP_LIST_OAMP_METHOD).AddAfterNotification(new AppMainPlatform.AfterFuncDelegate(OnChangeMethod));
 			
 			// Starts with an empty result so the value labels replace their designer placeholder
 			// text, and so ClearDatas has an object to clear before any real result arrives.
@@ -858,7 +858,7 @@ namespace OsaView
 			// Visibility follows the method value alone. 0 and 1 show fitting and mask only, 2
 			// also shows the polarization loss fields, 3 and 4 hide all of them. Any other value
 			// matches no case, so the fields keep whatever visibility they last had.
-			switch ( m_ParamLib.GetParamValue( ParamDef.E_PID_OPTAMP_CALCULATE_METHOD ) )
+			switch ( m_ParamLib.GetParamValue( ParamDef.IDP_LIST_OAMP_METHOD ) )
 			{
 				case 0 :
 				case 1 :	

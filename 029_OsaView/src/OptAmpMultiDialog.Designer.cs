@@ -112,7 +112,7 @@ namespace OsaView
             // 
             this.m_numPoint.BackColor = System.Drawing.Color.Black;
             this.m_numPoint.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numPoint.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.ValueFloat;
+            this.m_numPoint.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numPoint.CurrentText = "0";
             this.m_numPoint.CurrentValue = new decimal(new int[] {
             0,
@@ -213,7 +213,7 @@ namespace OsaView
             // 
             this.m_numFittingSpan.BackColor = System.Drawing.Color.Black;
             this.m_numFittingSpan.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numFittingSpan.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.ValueFloat;
+            this.m_numFittingSpan.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numFittingSpan.CurrentText = "0";
             this.m_numFittingSpan.CurrentValue = new decimal(new int[] {
             0,
@@ -291,7 +291,7 @@ namespace OsaView
             // 
             this.m_numMaskedSpan.BackColor = System.Drawing.Color.Black;
             this.m_numMaskedSpan.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numMaskedSpan.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.ValueFloat;
+            this.m_numMaskedSpan.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numMaskedSpan.CurrentText = "0";
             this.m_numMaskedSpan.CurrentValue = new decimal(new int[] {
             0,
@@ -446,7 +446,7 @@ namespace OsaView
             // 
             this.m_numNFCal.BackColor = System.Drawing.Color.Black;
             this.m_numNFCal.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numNFCal.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.ValueFloat;
+            this.m_numNFCal.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numNFCal.CurrentText = "0";
             this.m_numNFCal.CurrentValue = new decimal(new int[] {
             0,
@@ -501,7 +501,7 @@ namespace OsaView
             // 
             this.m_numPinLoss.BackColor = System.Drawing.Color.Black;
             this.m_numPinLoss.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numPinLoss.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.ValueFloat;
+            this.m_numPinLoss.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numPinLoss.CurrentText = "0";
             this.m_numPinLoss.CurrentValue = new decimal(new int[] {
             0,
@@ -556,7 +556,7 @@ namespace OsaView
             // 
             this.m_numPoutLoss.BackColor = System.Drawing.Color.Black;
             this.m_numPoutLoss.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numPoutLoss.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.ValueFloat;
+            this.m_numPoutLoss.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numPoutLoss.CurrentText = "0";
             this.m_numPoutLoss.CurrentValue = new decimal(new int[] {
             0,
@@ -641,7 +641,7 @@ namespace OsaView
             // 
             this.m_numBPFLvl.BackColor = System.Drawing.Color.Black;
             this.m_numBPFLvl.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numBPFLvl.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.ValueFloat;
+            this.m_numBPFLvl.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numBPFLvl.CurrentText = "0";
             this.m_numBPFLvl.CurrentValue = new decimal(new int[] {
             0,
@@ -726,7 +726,7 @@ namespace OsaView
             // 
             this.m_numBPFBW.BackColor = System.Drawing.Color.Black;
             this.m_numBPFBW.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numBPFBW.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.ValueFloat;
+            this.m_numBPFBW.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numBPFBW.CurrentText = "0";
             this.m_numBPFBW.CurrentValue = new decimal(new int[] {
             0,

@@ -25,71 +25,71 @@ namespace OsaView
             ViewParamLib viewParmLib = ViewParamLib.GetInstance();
 
             //--- Optical Detection Type ---
-            m_rdoDetectionType.SetParameter(SaPlatform, (AppMainPlatform.ViewParamList)viewParmLib.GetParameter(ParamDef.USR_APPLAMP_DETECTION_TYPE));
+            m_rdoDetectionType.SetParameter(SaPlatform, (AppMainPlatform.ViewParamList)viewParmLib.GetParameter(ParamDef.IDP_LIST_OAMP_MULTI_DETECTION_TYPE));
             m_rdoDetectionType.SelectButtonChanged += new SelectButtonChangedEventHandler(m_rdoDetectionType_SelectButtonChanged);
 
             //--- Point Mode ---
             m_rdoPointMode.GrpWidthOffset = 140;
-            m_rdoPointMode.SetParameter(SaPlatform, (AppMainPlatform.ViewParamList)viewParmLib.GetParameter(ParamDef.USR_APPLAMP_POINT_MODE));
+            m_rdoPointMode.SetParameter(SaPlatform, (AppMainPlatform.ViewParamList)viewParmLib.GetParameter(ParamDef.IDP_LIST_OAMP_MULTI_NOISE_POSITION_MODE));
             m_rdoPointMode.SelectButtonChanged += new SelectButtonChangedEventHandler(m_rdoPointMode_SelectButtonChanged);
 
             //--- FWHM Point ---
             m_numPoint.SaPlatform = SaPlatform;
             m_numPoint.EventsCol = SaEvents;
-            m_numPoint.Parameter = (AppMainPlatform.ViewParamNum)viewParmLib.GetParameter(ParamDef.USR_APPLAMP_POINT_FWHM);
+            m_numPoint.Parameter = (AppMainPlatform.ViewParamNum)viewParmLib.GetParameter(ParamDef.IDP_NUM_OAMP_MULTI_NOISE_POSITION);
 
             //--- Limited Fitting Area ---
-            m_rdoFittingCurve.SetParameter(SaPlatform, (AppMainPlatform.ViewParamList)viewParmLib.GetParameter(ParamDef.USR_APPLAMP_FITTING_CURVE));
+            m_rdoFittingCurve.SetParameter(SaPlatform, (AppMainPlatform.ViewParamList)viewParmLib.GetParameter(ParamDef.IDP_LIST_OAMP_MULTI_FITTING_CURVE));
 
             //--- Range ---
             m_rdoFittingSpan.GrpWidthOffset = 140;
-            m_rdoFittingSpan.SetParameter(SaPlatform, (AppMainPlatform.ViewParamList)viewParmLib.GetParameter(ParamDef.USR_APPLAMP_FITTING_SPAN));
+            m_rdoFittingSpan.SetParameter(SaPlatform, (AppMainPlatform.ViewParamList)viewParmLib.GetParameter(ParamDef.IDP_LIST_OAMP_MULTI_FITTING_SPAN_MODE));
             m_rdoFittingSpan.SelectButtonChanged += new SelectButtonChangedEventHandler(m_rdoFittingSpan_SelectButtonChanged);
 
             //--- Fitting Span ---
             m_numFittingSpan.SaPlatform = SaPlatform;
             m_numFittingSpan.EventsCol = SaEvents;
-            m_numFittingSpan.Parameter = (AppMainPlatform.ViewParamNum)viewParmLib.GetParameter(ParamDef.USR_APPLAMP_FITTING_SPAN_VAL);
+            m_numFittingSpan.Parameter = (AppMainPlatform.ViewParamNum)viewParmLib.GetParameter(ParamDef.IDP_NUM_OAMP_MULTI_FITTING_SPAN);
 
             //--- Masked Span ---
             m_numMaskedSpan.SaPlatform = SaPlatform;
             m_numMaskedSpan.EventsCol = SaEvents;
-            m_numMaskedSpan.Parameter = (AppMainPlatform.ViewParamNum)viewParmLib.GetParameter(ParamDef.USR_APPLAMP_FITTING_MASKED_SPAN);
+            m_numMaskedSpan.Parameter = (AppMainPlatform.ViewParamNum)viewParmLib.GetParameter(ParamDef.IDP_NUM_OAMP_MULTI_MASKED_SPAN);
 
             //--- ASE Dsiplay Leval ---
-            m_rdoASEDisp.SetParameter(SaPlatform, (AppMainPlatform.ViewParamList)viewParmLib.GetParameter(ParamDef.USR_APPLAMP_ASE_DISP_LEVEL));
+            m_rdoASEDisp.SetParameter(SaPlatform, (AppMainPlatform.ViewParamList)viewParmLib.GetParameter(ParamDef.IDP_LIST_OAMP_MULTI_FITTING_CURVE_DISPLAY));
 
             //--- NF Select ---
-            m_rdoNFSelect.SetParameter(SaPlatform, (AppMainPlatform.ViewParamList)viewParmLib.GetParameter(ParamDef.USR_APPLAMP_NF_SELECT));
+            m_rdoNFSelect.SetParameter(SaPlatform, (AppMainPlatform.ViewParamList)viewParmLib.GetParameter(ParamDef.IDP_LIST_OAMP_MULTI_NF_SELECT));
             m_rdoNFSelect.SelectButtonChanged += new SelectButtonChangedEventHandler(m_rdoNFSelect_SelectButtonChanged);
 
             //--- Actual Resolution ---
-            m_rdoActRes.SetParameter(SaPlatform, (AppMainPlatform.ViewParamList)viewParmLib.GetParameter(ParamDef.USR_APPLAMP_ACT_RESOLUTION));
+            m_rdoActRes.SetParameter(SaPlatform, (AppMainPlatform.ViewParamList)viewParmLib.GetParameter(ParamDef.IDP_LIST_OAMP_MULTI_ACTUAL_RESOLUTION));
 
             //--- NF Calibration ---
             m_numNFCal.SaPlatform = SaPlatform;
             m_numNFCal.EventsCol = SaEvents;
-            m_numNFCal.Parameter = (AppMainPlatform.ViewParamNum)viewParmLib.GetParameter(ParamDef.USR_APPLAMP_NFCAL);
+            m_numNFCal.Parameter = (AppMainPlatform.ViewParamNum)viewParmLib.GetParameter(ParamDef.IDP_NUM_OAMP_MULTI_NF_CAL);
 
             //--- Pin Loss (Offset) ---
             m_numPinLoss.SaPlatform = SaPlatform;
             m_numPinLoss.EventsCol = SaEvents;
-            m_numPinLoss.Parameter = (AppMainPlatform.ViewParamNum)viewParmLib.GetParameter(ParamDef.USR_APPLAMP_PIN_LOSS);
+            m_numPinLoss.Parameter = (AppMainPlatform.ViewParamNum)viewParmLib.GetParameter(ParamDef.IDP_NUM_OAMP_MULTI_PIN_LOSS);
 
             //--- Pout Loss (Offset) ---
             m_numPoutLoss.SaPlatform = SaPlatform;
             m_numPoutLoss.EventsCol = SaEvents;
-            m_numPoutLoss.Parameter = (AppMainPlatform.ViewParamNum)viewParmLib.GetParameter(ParamDef.USR_APPLAMP_POUT_Loss);
+            m_numPoutLoss.Parameter = (AppMainPlatform.ViewParamNum)viewParmLib.GetParameter(ParamDef.IDP_NUM_OAMP_MULTI_POUT_LOSS);
 
             // BPF Lvl.
             m_numBPFLvl.SaPlatform = SaPlatform;
             m_numBPFLvl.EventsCol = SaEvents;
-            m_numBPFLvl.Parameter = (AppMainPlatform.ViewParamNum)viewParmLib.GetParameter(ParamDef.USR_APPLAMP_BPF_LVL);
+            m_numBPFLvl.Parameter = (AppMainPlatform.ViewParamNum)viewParmLib.GetParameter(ParamDef.IDP_NUM_OAMP_MULTI_OPTICAL_BPF_LEVEL_CAL);
 
             // BPF BW.
             m_numBPFBW.SaPlatform = SaPlatform;
             m_numBPFBW.EventsCol = SaEvents;
-            m_numBPFBW.Parameter = (AppMainPlatform.ViewParamNum)viewParmLib.GetParameter(ParamDef.USR_APPLAMP_BPF_BW);
+            m_numBPFBW.Parameter = (AppMainPlatform.ViewParamNum)viewParmLib.GetParameter(ParamDef.IDP_NUM_OAMP_MULTI_OPTICAL_BPF_BAND_WIDTH);
 
             // The handlers run once by hand so enabled states match the loaded values. The
             // detection type handler also calls the point or range handler, and those are then run
@@ -187,7 +187,7 @@ namespace OsaView
                 {
                     // A field still being typed in is accepted first, so ParamValDecide commits
                     // the typed value and not the old one.
-                    if (m_numtbl[uiCntNum].CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.During_Input)
+                    if (m_numtbl[uiCntNum].CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE)
                     {
                         m_numtbl[uiCntNum].OnInputAccept();
                     }
@@ -225,7 +225,7 @@ namespace OsaView
                 if (decFittingSpan < decMaskedSpan)
                 {
                     m_numMaskedSpan.CurrentValue = decFittingSpan;
-                    m_numMaskedSpan.setCurrentStatus(AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.Nomal);
+                    m_numMaskedSpan.setCurrentStatus(AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.NORMALINPUTMODE);
                     m_numMaskedSpan.Focus();
                     return false;
                 }
@@ -322,13 +322,13 @@ namespace OsaView
                 case 2:     // Custom
                     // Custom reloads the stored value, so switching modes discards any unsaved
                     // edit in the field.
-                    numDef = (decimal)param.GetParamDouble(ParamDef.USR_APPLAMP_POINT_FWHM);
+                    numDef = (decimal)param.GetParamDouble(ParamDef.IDP_NUM_OAMP_MULTI_NOISE_POSITION);
                     m_numPoint.CurrentValue = numDef;
                     isEnabled = true;
                     break;
 
                 case 1:     // Typical
-                    long spot = param.GetParamValue(ParamDef.SPL_BASE);
+                    long spot = param.GetParamValue(ParamDef.IDP_LIST_OAMP_MULTI_PIN);
 
                     // Without wave data for the current spot no span is known, so the field shows
                     // the placeholder instead of a number.
@@ -391,7 +391,7 @@ namespace OsaView
 
             if (m_rdoFittingSpan.SetValue == 1)
             {
-                numDef = (decimal)param.GetParamDouble(ParamDef.USR_APPLAMP_FITTING_SPAN_VAL);
+                numDef = (decimal)param.GetParamDouble(ParamDef.IDP_NUM_OAMP_MULTI_FITTING_SPAN);
                 m_numFittingSpan.CurrentValue = numDef;
                 isEnabled = true;
             }

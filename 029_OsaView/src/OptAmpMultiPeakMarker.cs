@@ -36,8 +36,8 @@ namespace OsaView
             }
 
             // パラメタ変更通知
-            paramLib.GetParameter(ParamDef.PEAK_MLT_SEARCH).AddAfterNotification(Update);
-            paramLib.GetParameter(ParamDef.AMP_PEAK_SPH).AddAfterNotification(Update);
+            paramLib.GetParameter(ParamDef.IDP_LIST_SCALE_LEVEL_UNIT).AddAfterNotification(Update);
+            paramLib.GetParameter(ParamDef.IDP_LIST_OAMP_MULTI_DISPLAY_MODE).AddAfterNotification(Update);
         }
 
         /// <summary>
@@ -53,7 +53,7 @@ namespace OsaView
 
             int peakCount = (int)OptAmpMultiResultData.GetInstance().PeakCount;
 
-            if ((false == CanDisplay(AppTypeList.ANAL_TYPE_AMP_MULTI))          // 対象の解析タイプ以外
+            if ((false == CanDisplay(AppTypeList.OptAmp_Multi_Test))          // 対象の解析タイプ以外
                     || (!OptAmpMultiResultData.GetInstance().Valid))            // 正常でない場合
             {
                 SetObjectEnable(peakMarker, false);
@@ -89,13 +89,13 @@ namespace OsaView
         protected override bool CanDisplay(AppTypeList type)
         {
             // 光アンプ補正モードでのマーカー設定/表示仕様をさだめる
-            long search = paramLib.GetParamValue(ParamDef.AMP_PEAK_SPH);
+            long search = paramLib.GetParamValue(ParamDef.IDP_LIST_OAMP_MULTI_DISPLAY_MODE);
 
             if (base.CanDisplay(type) == false)                 // 対象の解析タイプ以外
             {
                 return false;
             }
-            else if (search == (long)MultiSearch.DIP)           // ディップモードは非対応
+            else if (search == (long)AmpMultiDispTypList.Table)           // ディップモードは非対応
             {
                 return false;
             }

@@ -202,7 +202,7 @@ namespace OsaView
             // The scale is read on every call, so the array returned follows the current display
             // setting and is not cached. Only the first PeakCount entries are meaningful; the rest
             // hold double.MinValue or values from an earlier result.
-            if( ViewParamLib.GetInstance().GetParamValue(ParamDef.SCALE_TYPE) == (long)Define.ALL_DEF.LOGARITHMIC_SCALE)
+            if( ViewParamLib.GetInstance().GetParamValue(ParamDef.IDP_LIST_SCALE_LEVEL_UNIT) == (long)LogLinList.Log)
             {
                 return m_PeaksLog;
             }
@@ -460,9 +460,9 @@ namespace OsaView
                     // example wave 1550.0 and width 0.4 give [1549.8, 1550.2]. In any other mode
                     // left equals right, and the dot segment holds only points at exactly that
                     // wavelength.
-                    if (param.GetParamValue(ParamDef.MODE_N6) == (long)PW_FITTING_MODE.PW_FITTING_MASK)
+                    if (param.GetParamValue(ParamDef.IDP_LIST_OAMP_MULTI_DETECTION_TYPE) == (long)AmpMultiDetectType.Area)
                     {
-                        double maskWidth = param.GetParamDouble(ParamDef.MASK_WIDTH);
+                        double maskWidth = param.GetParamDouble(ParamDef.IDP_NUM_OAMP_MULTI_MASKED_SPAN);
                         left = signalWave - maskWidth / 2;
                         right = signalWave + maskWidth / 2;
                     }
@@ -835,7 +835,7 @@ namespace OsaView
             ViewParamLib param = ViewParamLib.GetInstance();
 
             double signalWave = result.DoubleSignalWave;
-            double pullIn = param.GetParamDouble(ParamDef.PULL_IN_WIDTH);
+            double pullIn = param.GetParamDouble(ParamDef.IDP_NUM_OAMP_MULTI_FITTING_SPAN);
             // Example: a signal at 1550.0 with a pull-in width of 1.0 gives left 1549.5 and right
             // 1550.5.
             double left = signalWave - pullIn / 2;

@@ -579,45 +579,45 @@ namespace OsaView
 
       // Each of these handlers rebuilds its label whenever one of the related parameters changes,
       // so the labels follow later edits without a call to Setdatas.
-      m_ParamLib.GetParameter(OsaClassLibrary.ParamDef.GAIN_PARA_FITMASK_FIT_MODE).
+      m_ParamLib.GetParameter(OsaClassLibrary.ParamDef.IDP_LIST_OAMP_MULTI_DETECTION_TYPE).
         AddAfterNotification(new AppMainPlatform.AfterFuncDelegate(this.SetFittingMaskedSpanText));
 
       m_Method.SetParameter((AppMainPlatform.ViewParamList)
-        m_ParamLib.GetParameter(OsaClassLibrary.ParamDef.GAIN_PARA_METHOD));
+        m_ParamLib.GetParameter(OsaClassLibrary.ParamDef.IDP_LIST_OAMP_MULTI_METHOD));
 
       m_PeakSliceLevel.ParameterSet((AppMainPlatform.ParamBaseView)
-        m_ParamLib.GetParameter(OsaClassLibrary.ParamDef.GAIN_PARA_LVL), false);
+        m_ParamLib.GetParameter(OsaClassLibrary.ParamDef.IDP_NUM_OAMP_MULTI_SLICE_LEVEL), false);
       m_PeakSliceLevel.SetValueTextAlign(ContentAlignment.MiddleRight);
 
-      m_ParamLib.GetParameter(OsaClassLibrary.ParamDef.GAIN_PARA_PIN).
+      m_ParamLib.GetParameter(OsaClassLibrary.ParamDef.IDP_NUM_OAMP_MULTI_PIN_LOSS).
         AddAfterNotification(new AppMainPlatform.AfterFuncDelegate(this.SetPinPoutLossText));
-      m_ParamLib.GetParameter(OsaClassLibrary.ParamDef.GAIN_PARA_POUT).
+      m_ParamLib.GetParameter(OsaClassLibrary.ParamDef.IDP_NUM_OAMP_MULTI_POUT_LOSS).
         AddAfterNotification(new AppMainPlatform.AfterFuncDelegate(this.SetPinPoutLossText));
 
-      m_ParamLib.GetParameter(OsaClassLibrary.ParamDef.GAIN_PARA_FITMASK_MASK_AUTO_MODE).
+      m_ParamLib.GetParameter(OsaClassLibrary.ParamDef.IDP_LIST_OAMP_MULTI_FITTING_SPAN_MODE).
         AddAfterNotification(new AppMainPlatform.AfterFuncDelegate(this.SetFittingMaskedSpanText));
-      m_ParamLib.GetParameter(OsaClassLibrary.ParamDef.GAIN_PARA_FITMASK_MASK_L).
+      m_ParamLib.GetParameter(OsaClassLibrary.ParamDef.IDP_LIST_OAMP_MULTI_PIN).
         AddAfterNotification(new AppMainPlatform.AfterFuncDelegate(this.SetFittingMaskedSpanText));
-      m_ParamLib.GetParameter(OsaClassLibrary.ParamDef.GAIN_PARA_FITMASK_FIT_L).
+      m_ParamLib.GetParameter(OsaClassLibrary.ParamDef.IDP_NUM_OAMP_MULTI_FITTING_SPAN).
         AddAfterNotification(new AppMainPlatform.AfterFuncDelegate(this.SetFittingMaskedSpanText));
-      m_ParamLib.GetParameter(OsaClassLibrary.ParamDef.GAIN_PARA_FITMASK_FIT_R).
-        AddAfterNotification(new AppMainPlatform.AfterFuncDelegate(this.SetFittingMaskedSpanText));
-
-      m_ParamLib.GetParameter(OsaClassLibrary.ParamDef.GAIN_PARA_FITMASK_MASK_AUTO_R).
-        AddAfterNotification(new AppMainPlatform.AfterFuncDelegate(this.SetFittingMaskedSpanText));
-      m_ParamLib.GetParameter(OsaClassLibrary.ParamDef.GAIN_PARA_FITMASK_MASK_R).
+      m_ParamLib.GetParameter(OsaClassLibrary.ParamDef.IDP_NUM_OAMP_MULTI_MASKED_SPAN).
         AddAfterNotification(new AppMainPlatform.AfterFuncDelegate(this.SetFittingMaskedSpanText));
 
-      m_ParamLib.GetParameter(OsaClassLibrary.ParamDef.GAIN_PARA_NF_SEL).
+      m_ParamLib.GetParameter(OsaClassLibrary.ParamDef.IDP_LIST_OAMP_MULTI_NOISE_POSITION_MODE).
+        AddAfterNotification(new AppMainPlatform.AfterFuncDelegate(this.SetFittingMaskedSpanText));
+      m_ParamLib.GetParameter(OsaClassLibrary.ParamDef.IDP_NUM_OAMP_MULTI_NOISE_POSITION).
+        AddAfterNotification(new AppMainPlatform.AfterFuncDelegate(this.SetFittingMaskedSpanText));
+
+      m_ParamLib.GetParameter(OsaClassLibrary.ParamDef.IDP_LIST_OAMP_MULTI_NF_SELECT).
        AddAfterNotification(new AppMainPlatform.AfterFuncDelegate(this.SetNFSelectText));
 
       m_NFCal.ParameterSet((AppMainPlatform.ParamBaseView)
-        m_ParamLib.GetParameter(OsaClassLibrary.ParamDef.GAIN_PARA_NF_CAL), false);
+        m_ParamLib.GetParameter(OsaClassLibrary.ParamDef.IDP_NUM_OAMP_MULTI_NF_CAL), false);
       m_PeakSliceLevel.SetValueTextAlign(ContentAlignment.MiddleRight);
 
       // Changing the first display number scrolls the table by rebuilding the row strings from the
       // current result.
-      m_ParamLib.GetParameter(OsaClassLibrary.ParamDef.FIRST_DISP_NO).
+      m_ParamLib.GetParameter(OsaClassLibrary.ParamDef.IDP_NUM_OAMP_MULTI_PAGE_TOP_NO).
         AddAfterNotification(new AppMainPlatform.AfterFuncDelegate(this.SetResultTable));
 
       // Fills the labels once at start, because the notifications fire only on later changes.
@@ -626,7 +626,7 @@ namespace OsaView
       // The current value is passed here because the handler otherwise runs only on a change
       // notification. SetNFSelectText unboxes newvalue to long, so it must be given a boxed long
       // and never null.
-      SetNFSelectText(0, m_ParamLib.GetParamValue(OsaClassLibrary.ParamDef.GAIN_PARA_NF_SEL));
+      SetNFSelectText(0, m_ParamLib.GetParamValue(OsaClassLibrary.ParamDef.IDP_LIST_OAMP_MULTI_NF_SELECT));
 
       // Runs last, so that the pen, font and subscriptions are in place before the result is
       // loaded.
@@ -661,7 +661,7 @@ namespace OsaView
 
       // The display parameter is 1-based and the detail array is 0-based. A first display number
       // of 17 gives startNo 16, so the 16 rows show peaks 17 to 32.
-      long startNo = m_ParamLib.GetParamValue(OsaClassLibrary.ParamDef.GAIN_PARA_FIRST_DISP_NO) - 1;
+      long startNo = m_ParamLib.GetParamValue(OsaClassLibrary.ParamDef.IDP_NUM_OAMP_MULTI_PAGE_TOP_NO) - 1;
       int count = m_Result.PeakCount;
       long no = 0;
       OsaClassLibrary.ResultOptAmpMultiDetail det = null;
@@ -713,8 +713,8 @@ namespace OsaView
 
       // Pin and Pout are read from parameters, not from the result.
       m_PinPoutLoss.Text = string.Format("{0:# #0.00} / {1:# #0.00}"
-        , m_ParamLib.GetParamDouble(OsaClassLibrary.ParamDef.GAIN_PARA_PIN)
-        , m_ParamLib.GetParamDouble(OsaClassLibrary.ParamDef.GAIN_PARA_POUT));
+        , m_ParamLib.GetParamDouble(OsaClassLibrary.ParamDef.IDP_NUM_OAMP_MULTI_PIN_LOSS)
+        , m_ParamLib.GetParamDouble(OsaClassLibrary.ParamDef.IDP_NUM_OAMP_MULTI_POUT_LOSS));
     }
 
 
@@ -728,9 +728,9 @@ namespace OsaView
         return;
       }
 
-      long fitMode = m_ParamLib.GetParamValue(OsaClassLibrary.ParamDef.GAIN_PARA_FITMASK_FIT_MODE);
-      long maskMode = m_ParamLib.GetParamValue(OsaClassLibrary.ParamDef.GAIN_PARA_FITMASK_MASK_AUTO_MODE);
-      long modeR = m_ParamLib.GetParamValue(OsaClassLibrary.ParamDef.GAIN_PARA_FITMASK_MASK_AUTO_R);
+      long fitMode = m_ParamLib.GetParamValue(OsaClassLibrary.ParamDef.IDP_LIST_OAMP_MULTI_DETECTION_TYPE);
+      long maskMode = m_ParamLib.GetParamValue(OsaClassLibrary.ParamDef.IDP_LIST_OAMP_MULTI_FITTING_SPAN_MODE);
+      long modeR = m_ParamLib.GetParamValue(OsaClassLibrary.ParamDef.IDP_LIST_OAMP_MULTI_NOISE_POSITION_MODE);
 
       // Fit mode 0 shows the noise position, driven by the R auto mode. Any other fit mode shows a
       // fitting / mask pair driven by the mask auto mode.
@@ -745,15 +745,15 @@ namespace OsaView
           default:
             return;
 
-          case (long)OsaClassLibrary.GainParaItemFitMaskAutoMode.Center:
+          case (long)OsaClassLibrary.AmpMultiPointMode.Center:
             lblFitMaskUnit.Visible = false;
             m_FitMask.Text = "Auto(Center)";
             break;
 
-          case (long)OsaClassLibrary.GainParaItemFitMaskAutoMode.Res:
+          case (long)OsaClassLibrary.AmpMultiPointMode.Res:
             Decimal res = 0.0M;
             string resTxt = string.Empty;
-            long rangeMode = m_ParamLib.GetParamValue(OsaClassLibrary.ParamDef.GAIN_PARA_FITMASK_MASK_L);
+            long rangeMode = m_ParamLib.GetParamValue(OsaClassLibrary.ParamDef.IDP_LIST_OAMP_MULTI_PIN);
             // When range data is absent the resolution value and its unit are hidden, and only
             // "Auto(Res)" is shown.
             bool rangeOn = m_ParamLib.IsWaveDataExist((int)rangeMode);
@@ -802,9 +802,9 @@ namespace OsaView
             m_FitMask.Text = resTxt;
             break;
 
-          case (long)OsaClassLibrary.GainParaItemFitMaskAutoMode.FixedSpan:
+          case (long)OsaClassLibrary.AmpMultiPointMode.Manual:
             lblFitMaskUnit.Visible = true;
-            m_FitMask.Text = string.Format("{0:#0.00}", m_ParamLib.GetParamDouble(OsaClassLibrary.ParamDef.GAIN_PARA_FITMASK_MASK_R));
+            m_FitMask.Text = string.Format("{0:#0.00}", m_ParamLib.GetParamDouble(OsaClassLibrary.ParamDef.IDP_NUM_OAMP_MULTI_NOISE_POSITION));
             break;
         }
       }
@@ -817,15 +817,15 @@ namespace OsaView
         // printed.
         switch (maskMode)
         {
-          case (long)OsaClassLibrary.GainParaItemFitMaskAutoMode.Center:
+          case (long)OsaClassLibrary.AmpMultiPointMode.Center:
             m_FitMask.Text = string.Format("Auto / {0:#0.00}"
-              , m_ParamLib.GetParamDouble(OsaClassLibrary.ParamDef.GAIN_PARA_FITMASK_FIT_R));
+              , m_ParamLib.GetParamDouble(OsaClassLibrary.ParamDef.IDP_NUM_OAMP_MULTI_MASKED_SPAN));
             break;
 
           default:
             m_FitMask.Text = string.Format("{0:#0.00} / {1:#0.00}"
-              , m_ParamLib.GetParamDouble(OsaClassLibrary.ParamDef.GAIN_PARA_FITMASK_FIT_L)
-              , m_ParamLib.GetParamDouble(OsaClassLibrary.ParamDef.GAIN_PARA_FITMASK_FIT_R));
+              , m_ParamLib.GetParamDouble(OsaClassLibrary.ParamDef.IDP_NUM_OAMP_MULTI_FITTING_SPAN)
+              , m_ParamLib.GetParamDouble(OsaClassLibrary.ParamDef.IDP_NUM_OAMP_MULTI_MASKED_SPAN));
             break;
         }
       }

@@ -51,7 +51,7 @@ namespace OsaView
 		private System.Windows.Forms.Label lblTitleGain;
 		private System.Windows.Forms.Label lblTitleNF;
 		private System.Windows.Forms.Label lblNFCal;
-		private OsaView.DispParts.ValueDispCtrl m_NFCal;
+		private ValueDispCtrl m_NFCal;
 		private OsaView.OptAmpMultiTraceData optAmpMultiTraceData1;
 		private OptAmpMultiTraceData optAmpMultiTraceData2;
 		private OsaView.OptAmpMultiTraceData optAmpMultiTraceData3;
@@ -134,14 +134,14 @@ namespace OsaView
 			this.lblFitMask = new System.Windows.Forms.Label();
 			this.m_FitMask = new System.Windows.Forms.Label();
 			this.lblNFCal = new System.Windows.Forms.Label();
-			this.m_NFCal = new OsaView.DispParts.ValueDispCtrl();
+			this.m_NFCal = new ValueDispCtrl();
 			this.optAmpMultiTraceData1 = new OsaView.OptAmpMultiTraceData();
 			this.optAmpMultiTraceData2 = new OsaView.OptAmpMultiTraceData();
 			this.optAmpMultiTraceData3 = new OsaView.OptAmpMultiTraceData();
 			this.optAmpMultiTraceData4 = new OsaView.OptAmpMultiTraceData();
 			this.lblFitMaskUnit = new System.Windows.Forms.Label();
 			this.lblSLevel = new System.Windows.Forms.Label();
-			this.m_PeakSliceLevel = new OsaView.DispParts.ValueDispCtrl();
+			this.m_PeakSliceLevel = new ValueDispCtrl();
 			this.lbldBm = new System.Windows.Forms.Label();
 			this.lbldB = new System.Windows.Forms.Label();
 			this.m_lblSliceLevelResult = new System.Windows.Forms.Label();
@@ -572,31 +572,31 @@ namespace OsaView
 
 			// Each handler rereads every value it needs from the parameter library, so the same
 			// handler can serve several parameters and ignores the id and new value it is given.
-			m_ParamLib.GetParameter(ParamDef.P_OPTAMP_MULTI_FIT_MODE).AddAfterNotification(new AfterFuncDelegate(SetFittingMaskedSpanText));
-			m_Method.SetParameter(m_ParamLib.GetParameter(ParamDef.P_OPTAMP_MULTI_ANALYSIS_METHOD));
-			m_PeakSliceLevel.ParameterSet(m_ParamLib.GetParameter(ParamDef.P_OPTAMP_MULTI_PEAK_SLICE_LEVEL), false);
+			m_ParamLib.GetParameter(ParamDef.IDP_LIST_OAMP_MULTI_DETECTION_TYPE).AddAfterNotification(new AfterFuncDelegate(SetFittingMaskedSpanText));
+			m_Method.SetParameter((ViewParamList)m_ParamLib.GetParameter(ParamDef.IDP_LIST_OAMP_MULTI_METHOD));
+			m_PeakSliceLevel.ParameterSet(m_ParamLib.GetParameter(ParamDef.IDP_NUM_OAMP_MULTI_SLICE_LEVEL), false);
 			m_PeakSliceLevel.SetValueTextAlign(ContentAlignment.MiddleRight);
 
-			m_ParamLib.GetParameter(ParamDef.P_OPTAMP_MULTI_PIN_LOSS_COMPENSATION).AddAfterNotification(new AfterFuncDelegate(SetPinPoutLossText));
-			m_ParamLib.GetParameter(ParamDef.P_OPTAMP_MULTI_POUT_LOSS_COMPENSATION).AddAfterNotification(new AfterFuncDelegate(SetPinPoutLossText));
-			m_ParamLib.GetParameter(ParamDef.P_OPTAMP_MULTI_MASK_SPAN_SET_TYPE).AddAfterNotification(new AfterFuncDelegate(SetFittingMaskedSpanText));
-			m_ParamLib.GetParameter(ParamDef.P_OPTAMP_MULTI_ANALYSIS_WAVEADR) .AddAfterNotification(new AfterFuncDelegate(SetFittingMaskedSpanText));
-			m_ParamLib.GetParameter(ParamDef.P_OPTAMP_MULTI_FIT_SPAN)         .AddAfterNotification(new AfterFuncDelegate(SetFittingMaskedSpanText));
-			m_ParamLib.GetParameter(ParamDef.P_OPTAMP_MULTI_MASK_SPAN)        .AddAfterNotification(new AfterFuncDelegate(SetFittingMaskedSpanText));
-			m_ParamLib.GetParameter(ParamDef.P_OPTAMP_MULTI_FIT_SPAN_TYPE)    .AddAfterNotification(new AfterFuncDelegate(SetFittingMaskedSpanText));
-			m_ParamLib.GetParameter(ParamDef.P_OPTAMP_MULTI_NOISE_POS_SPAN)   .AddAfterNotification(new AfterFuncDelegate(SetFittingMaskedSpanText));
-			m_ParamLib.GetParameter(ParamDef.P_OPTAMP_MULTI_NF_SELECT)        .AddAfterNotification(new AfterFuncDelegate(SetNFSelectText));
-			m_NFCal.ParameterSet(m_ParamLib.GetParameter(ParamDef.P_OPTAMP_MULTI_NF_CAL), false);
+			m_ParamLib.GetParameter(ParamDef.IDP_NUM_OAMP_MULTI_PIN_LOSS).AddAfterNotification(new AfterFuncDelegate(SetPinPoutLossText));
+			m_ParamLib.GetParameter(ParamDef.IDP_NUM_OAMP_MULTI_POUT_LOSS).AddAfterNotification(new AfterFuncDelegate(SetPinPoutLossText));
+			m_ParamLib.GetParameter(ParamDef.IDP_LIST_OAMP_MULTI_FITTING_SPAN_MODE).AddAfterNotification(new AfterFuncDelegate(SetFittingMaskedSpanText));
+			m_ParamLib.GetParameter(ParamDef.IDP_LIST_OAMP_MULTI_PIN) .AddAfterNotification(new AfterFuncDelegate(SetFittingMaskedSpanText));
+			m_ParamLib.GetParameter(ParamDef.IDP_NUM_OAMP_MULTI_FITTING_SPAN)         .AddAfterNotification(new AfterFuncDelegate(SetFittingMaskedSpanText));
+			m_ParamLib.GetParameter(ParamDef.IDP_NUM_OAMP_MULTI_MASKED_SPAN)        .AddAfterNotification(new AfterFuncDelegate(SetFittingMaskedSpanText));
+			m_ParamLib.GetParameter(ParamDef.IDP_LIST_OAMP_MULTI_NOISE_POSITION_MODE)    .AddAfterNotification(new AfterFuncDelegate(SetFittingMaskedSpanText));
+			m_ParamLib.GetParameter(ParamDef.IDP_NUM_OAMP_MULTI_NOISE_POSITION)   .AddAfterNotification(new AfterFuncDelegate(SetFittingMaskedSpanText));
+			m_ParamLib.GetParameter(ParamDef.IDP_LIST_OAMP_MULTI_NF_SELECT)        .AddAfterNotification(new AfterFuncDelegate(SetNFSelectText));
+			m_NFCal.ParameterSet(m_ParamLib.GetParameter(ParamDef.IDP_NUM_OAMP_MULTI_NF_CAL), false);
 			m_PeakSliceLevel.SetValueTextAlign(ContentAlignment.MiddleRight);
 
 			// Changing the selected peak only redraws the four rows; the summary values above them
 			// are not refreshed here.
-			m_ParamLib.GetParameter(ParamDef.P_OPTAMP_MULTI_PEAK_SELECTED).AddAfterNotification(new AfterFuncDelegate(SetResultTable));
+			m_ParamLib.GetParameter(ParamDef.IDP_NUM_OAMP_MULTI_PAGE_TOP_NO).AddAfterNotification(new AfterFuncDelegate(SetResultTable));
 
 			// 結果データ表示
 			SetPinPoutLossText( 0, null );
 			SetFittingMaskedSpanText( 0, null );
-			SetNFSelectText( 0, m_ParamLib.GetParamValue(ParamDef.P_OPTAMP_MULTI_NF_SELECT) );
+			SetNFSelectText( 0, m_ParamLib.GetParamValue(ParamDef.IDP_LIST_OAMP_MULTI_NF_SELECT) );
 			// Setdatas must run after m_PeakDatas is filled, because SetResultTable indexes the
 			// row array.
 			Setdatas();
@@ -650,8 +650,8 @@ namespace OsaView
 			// The custom format puts a space between the sign and the digits, so -5.5 shows as "-
 			// 5.50", matching the layout of the designer placeholder text.
 			m_PinPoutLoss.Text	= string.Format("{0:# #0.00} / {1:# #0.00}",
-												m_ParamLib.GetParamDouble(ParamDef.P_OPTAMP_MULTI_PIN_LOSS_COMPENSATION),
-												m_ParamLib.GetParamDouble(ParamDef.P_OPTAMP_MULTI_POUT_LOSS_COMPENSATION));
+												m_ParamLib.GetParamDouble(ParamDef.IDP_NUM_OAMP_MULTI_PIN_LOSS),
+												m_ParamLib.GetParamDouble(ParamDef.IDP_NUM_OAMP_MULTI_POUT_LOSS));
 		}
 
 
@@ -664,9 +664,9 @@ namespace OsaView
 		{
 			if(m_ParamLib == null)	return;
 
-			long	iMode		= m_ParamLib.GetParamValue(ParamDef.P_OPTAMP_MULTI_FIT_MODE);
-			long	iFitSpanType= m_ParamLib.GetParamValue(ParamDef.P_OPTAMP_MULTI_FIT_SPAN_TYPE);
-			long	iSpanSet	= m_ParamLib.GetParamValue(ParamDef.P_OPTAMP_MULTI_MASK_SPAN_SET_TYPE);
+			long	iMode		= m_ParamLib.GetParamValue(ParamDef.IDP_LIST_OAMP_MULTI_DETECTION_TYPE);
+			long	iFitSpanType= m_ParamLib.GetParamValue(ParamDef.IDP_LIST_OAMP_MULTI_NOISE_POSITION_MODE);
+			long	iSpanSet	= m_ParamLib.GetParamValue(ParamDef.IDP_LIST_OAMP_MULTI_FITTING_SPAN_MODE);
 
 			// A mode of 0 shows the noise position setting and any other mode shows the fitting
 			// and mask spans, so the same label pair is reused with different captions.
@@ -681,7 +681,7 @@ namespace OsaView
 					break;
 				case 1: // Resolution Width
 					{
-						long	iWaveKind	= m_ParamLib.GetParamValue(ParamDef.P_OPTAMP_MULTI_ANALYSIS_WAVEADR);
+						long	iWaveKind	= m_ParamLib.GetParamValue(ParamDef.IDP_LIST_OAMP_MULTI_PIN);
 						// Without wave data there is no resolution to show, so the text falls back
 						// to "Auto(Res)" and the nm unit is hidden.
 						bool	bValid		= m_ParamLib.IsWaveDataExist((int)iWaveKind);
@@ -718,7 +718,7 @@ namespace OsaView
 					}
 				case 2: // Wavelength Width
 					lblFitMaskUnit.Visible	= true;
-					m_FitMask.Text			= string.Format("{0:#0.00}", m_ParamLib.GetParamDouble(ParamDef.P_OPTAMP_MULTI_NOISE_POS_SPAN));
+					m_FitMask.Text			= string.Format("{0:#0.00}", m_ParamLib.GetParamDouble(ParamDef.IDP_NUM_OAMP_MULTI_NOISE_POSITION));
 					break;
 				}
 			}
@@ -729,13 +729,13 @@ namespace OsaView
 				// In Auto only the mask span is a number and the fitting span is shown as "Auto".
 				if(iSpanSet == 0)	// Auto
 				{
-					m_FitMask.Text	= string.Format("Auto / {0:#0.00}", m_ParamLib.GetParamDouble(ParamDef.P_OPTAMP_MULTI_MASK_SPAN));
+					m_FitMask.Text	= string.Format("Auto / {0:#0.00}", m_ParamLib.GetParamDouble(ParamDef.IDP_NUM_OAMP_MULTI_MASKED_SPAN));
 				}
 				else				// Manual
 				{
 					m_FitMask.Text	= string.Format("{0:#0.00} / {1:#0.00}",
-												m_ParamLib.GetParamDouble(ParamDef.P_OPTAMP_MULTI_FIT_SPAN),
-												m_ParamLib.GetParamDouble(ParamDef.P_OPTAMP_MULTI_MASK_SPAN));
+												m_ParamLib.GetParamDouble(ParamDef.IDP_NUM_OAMP_MULTI_FITTING_SPAN),
+												m_ParamLib.GetParamDouble(ParamDef.IDP_NUM_OAMP_MULTI_MASKED_SPAN));
 				}
 			}
 		}
@@ -763,7 +763,7 @@ namespace OsaView
 		/// </summary>
 		protected virtual void SetResultTable(long id, object newvalue)
 		{
-			long	lSelect				= m_ParamLib.GetParamValue(ParamDef.P_OPTAMP_MULTI_PEAK_SELECTED);
+			long	lSelect				= m_ParamLib.GetParamValue(ParamDef.IDP_NUM_OAMP_MULTI_PAGE_TOP_NO);
 			// The selected peak number is 1-based and the result array is 0-based, so subtracting
 			// one makes the top row show the selected peak. A selection of 5 fills rows with
 			// DetailOut[4] to DetailOut[7], labelled 5 to 8.

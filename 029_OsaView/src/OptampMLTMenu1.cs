@@ -52,27 +52,27 @@ namespace OsaView
             if (null != menuArray && null != paramArray)
             {
                 // function1
-                this.Button1 = new ButtonInfo(paramArray[(long)ParamDef.OPTAMPMLT_METHOD], ButtonType.MAINPARAMVIEW, menuArray[(long)OSA_Menu.OPMD_TRACE_SEL]);
+                this.Button1 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_OAMP_MULTI_METHOD], ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(long)OSA_Menu.MENU_OAMP_MLT_METHOD]);
                 // function2
-                this.Button2 = new ButtonInfo("Channel\nParameter", ButtonType.MENU_DIALOG, m_DlgChParam, menuArray[(long)OSA_Menu.COMMON_PARA_DIALOG]);
+                this.Button2 = new ButtonInfo("Channel\nParameter", ButtonType.BUTTON_TYPE_DIALOG, m_DlgChParam, menuArray[(long)OSA_Menu.MENU_PARAMS_SET]);
                 // function3
-                this.Button3 = new ButtonInfo("Opt Amp Test\nParameter", ButtonType.MENU_DIALOG, m_DlgParam, menuArray[(long)OSA_Menu.COMMON_PARA_DIALOG]);
+                this.Button3 = new ButtonInfo("Opt Amp Test\nParameter", ButtonType.BUTTON_TYPE_DIALOG, m_DlgParam, menuArray[(long)OSA_Menu.MENU_PARAMS_SET]);
                 // function4
-                this.Button4 = new ButtonInfo(paramArray[(long)ParamDef.OPTAMPMLT_WRITETO], ButtonType.MAINPARAMVIEW, menuArray[(long)OSA_Menu.OPTAMPMLT_WRITE]);
+                this.Button4 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_OAMP_MULTI_WRITE_TO], ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(long)OSA_Menu.MENU_OAMP_MLT_WRITE_TO]);
                 // function5
-                this.Button5 = new ButtonInfo(paramArray[(long)ParamDef.OPTAMPMLT_DISPLAY], ButtonType.MAINPARAMVIEW, menuArray[(long)OSA_Menu.OPMD_METHOD_SEL]);
+                this.Button5 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_OAMP_MULTI_DISPLAY_MODE], ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(long)OSA_Menu.MENU_OAMP_MLT_DISP]);
                 // function6
                 this.Button6 = new ButtonInfo("Off", ButtonType.NORMAL);
                 // function7
                 this.Button7.ButtonText = "More 1/2";
                 // 次メニュー設定(MORE)
-                this.NextMenu = menuArray[(long)OSA_Menu.OPTAMPMLT2];
+                this.NextMenu = menuArray[(long)OSA_Menu.MENU_OAMP_MLT2];
                 // 前メニュー
-                this.BackMenu = menuArray[(long)OSA_Menu.CALC];
+                this.BackMenu = menuArray[(long)OSA_Menu.MENU_APPLICATION];
                 // ダイアログメニューの記憶
-                this.m_DialogMenu = menuArray[(long)OSA_Menu.COMMON_PARA_DIALOG];
+                this.m_DialogMenu = menuArray[(long)OSA_Menu.MENU_PARAMS_SET];
                 // Write toのエラー文字列設定
-                this.Button4.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.CODE_CEF_3007);
+                this.Button4.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0210);
             }
         }
 
@@ -116,10 +116,10 @@ namespace OsaView
 		public override void OnFunctionButton6_Down()
 		{
 			DocMsg docmsg = new DocMsg();
-			docmsg.SaDocMsgKind = DocMsgKind.SA_DOCMSG_KIND_2;
-			docmsg.Type = DocMsgType.PARAMETER;
-			docmsg.ID = (long)OSA_Flag.OPTAMPTEST_OPEN_CLOSE;
-			docmsg.Obj = (object)(long)OSA_OPEN.OSA_OFF;
+			docmsg.SaDocMsgKind = DocMsgKind.SETUP;
+			docmsg.Type = DocMsgType.SETUP_CHG_PARAM;
+			docmsg.ID = (long)ParamDef.IDP_LIST_APP_TYPE;
+			docmsg.Obj = (object)(long)AppTypeList.Off;
 			this.SaPlatform.SendToDocument(docmsg);
 			this.SaPlatform.LoadMenu(this.BackMenu);
 			base.OnFunctionButton6_Down();
@@ -132,10 +132,10 @@ namespace OsaView
 		{
 			// Enable state is set from the sweep check first; the error string below only matters
 			// while a sweep is running.
-			SetAllButtonEnabled(CheckType.SWEEP);
+			SetAllButtonEnabled(CheckType.PwrMonAutoMeasCal);
 			if (ViewParamLib.GetInstance().IsSweeping())
 			{
-				this.Button4.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.CODE_CEF_3007);
+				this.Button4.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0210);
 			}
 		}
 	}
@@ -177,9 +177,9 @@ namespace OsaView
 			m_ParamLib = ViewParamLib.GetInstance();
 
 			m_docMsg = new DocMsg();
-			m_docMsg.SaDocMsgKind = DocMsgKind.SA_DOCMSG_KIND_2;
-			m_docMsg.Type = DocMsgType.PARAMETER;
-			m_docMsg.ID = (long)ParamDef.OPTAMPTEST_CHNO_1TO16;
+			m_docMsg.SaDocMsgKind = DocMsgKind.SETUP;
+			m_docMsg.Type = DocMsgType.SETUP_CHG_PARAM;
+			m_docMsg.ID = (long)ParamDef.IDP_NUM_OAMP_MULTI_PAGE_TOP_NO;
 		}
 
 		public override void Initialize(MenuInfo[] menuArray)
@@ -190,9 +190,9 @@ namespace OsaView
             if (null != menuArray && null != paramArray)
             {
                 // function1
-                this.Button1 = new ButtonInfo(paramArray[(long)ParamDef.OPTAMPTEST_CH_AVERAGING], ButtonType.MAINPARAMVIEW, menuArray[(long)OSA_Menu.AVERAGING]);
+                this.Button1 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_OAMP_MULTI_PIN], ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(long)OSA_Menu.MENU_OAMP_MLT_PIN1]);
                 // function2
-                this.Button2 = new ButtonInfo(paramArray[(long)ParamDef.OPTAMPMLT_DISPLAYMODE], ButtonType.MAINPARAMVIEW, menuArray[(long)OSA_Menu.OPTAMPMLT_DISPLAY]);
+                this.Button2 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_OAMP_MULTI_POUT], ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(long)OSA_Menu.MENU_OAMP_MLT_POUT1]);
                 // function4
                 this.Button4 = new ButtonInfo("Next\nPage", ButtonType.NORMAL);
                 // function5
@@ -202,9 +202,9 @@ namespace OsaView
                 // function7
                 this.Button7.ButtonText = "More 2/2";
                 // 次メニュー設定(MORE)
-                this.NextMenu = menuArray[(long)OSA_Menu.OPTAMPMLT1];
+                this.NextMenu = menuArray[(long)OSA_Menu.MENU_OAMP_MLT1];
                 // 前メニュー
-                this.BackMenu = menuArray[(long)OSA_Menu.CALC];
+                this.BackMenu = menuArray[(long)OSA_Menu.MENU_APPLICATION];
             }
         }
 
@@ -284,10 +284,10 @@ namespace OsaView
         {
 			// ドキュメントへメッセージ送信
 			DocMsg docMsg = new DocMsg();
-			docMsg.SaDocMsgKind = DocMsgKind.SA_DOCMSG_KIND_2;
-			docMsg.Type = DocMsgType.PARAMETER;
-			docMsg.ID = (long)OSA_Flag.OPTAMPTEST_OPEN_CLOSE;
-			docMsg.Obj = (object)(long)OSA_OPEN.OSA_OFF;
+			docMsg.SaDocMsgKind = DocMsgKind.SETUP;
+			docMsg.Type = DocMsgType.SETUP_CHG_PARAM;
+			docMsg.ID = (long)ParamDef.IDP_LIST_APP_TYPE;
+			docMsg.Obj = (object)(long)AppTypeList.Off;
 			this.SaPlatform.SendToDocument(docMsg);
 			this.SaPlatform.LoadMenu(this.BackMenu);
             base.OnFunctionButton6_Down();
@@ -299,11 +299,11 @@ namespace OsaView
         private void SetErrorString()
         {
             // While sweeping, the averaging and display-mode buttons show the sweep error text.
-            SetAllButtonEnabled(CheckType.SWEEP);
+            SetAllButtonEnabled(CheckType.PwrMonAutoMeasCal);
             if (ViewParamLib.GetInstance().IsSweeping())
             {
-                this.Button1.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.CODE_CEF_3007);
-                this.Button2.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.CODE_CEF_3007);
+                this.Button1.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0210);
+                this.Button2.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0210);
             }
         }
 
@@ -314,7 +314,7 @@ namespace OsaView
         {
             if (null != m_ParamLib)
             {
-                long val = m_ParamLib.GetParamValue(ParamDef.OPTAMPMLT_DISPLAY);
+                long val = m_ParamLib.GetParamValue(ParamDef.IDP_LIST_OAMP_MULTI_DISPLAY_MODE);
                 if (this.LastMenu is MenuOptampMLTDisplay)
                 {
                     val = ((MenuOptampMLTDisplay)LastMenu).SetVal;
@@ -357,9 +357,9 @@ namespace OsaView
             ParamBaseView[] paramArray = this.GetParamArray();
             if ((menuArray != null) && (paramArray != null))
             {
-                this.Button1 = new ButtonInfo("Trace\n& Table", paramArray[(long)ParamDef.OPTAMPMLT_DISPLAY], ButtonType.MAINPARAMSETCHOICES, 0);
-                this.Button2 = new ButtonInfo(paramArray[(long)ParamDef.OPTAMPMLT_DISPLAY], ButtonType.MAINPARAMSETCHOICES, 1);
-                this.BackMenu = menuArray[(long)OSA_Menu.OPTAMPMLT1];
+                this.Button1 = new ButtonInfo("Trace\n& Table", paramArray[(long)ParamDef.IDP_LIST_OAMP_MULTI_DISPLAY_MODE], ButtonType.BUTTON_TYPE_RADIO, 0);
+                this.Button2 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_OAMP_MULTI_DISPLAY_MODE], ButtonType.BUTTON_TYPE_RADIO, 1);
+                this.BackMenu = menuArray[(long)OSA_Menu.MENU_OAMP_MLT1];
             }
         }
 
@@ -371,17 +371,17 @@ namespace OsaView
         {
             base.OnFunctionButtonDownEvent(sender, eventarg, FKey);
 
-            switch ((SaFunctionKeyNum)FKey)
+            switch (FKey)
             {
-                case SaFunctionKeyNum.FUNCTIONKEY_1:
+                case MENUKEYINFO.Functionkey1:
                     m_SetVal = 0;
                     this.SaPlatform.LoadMenu(this.BackMenu);
                     break;
-                case SaFunctionKeyNum.FUNCTIONKEY_2:
+                case MENUKEYINFO.Functionkey2:
                     m_SetVal = 1;
                     this.SaPlatform.LoadMenu(this.BackMenu);
                     break;
-                case SaFunctionKeyNum.FUNCTIONKEY_3:
+                case MENUKEYINFO.Functionkey3:
                     m_SetVal = 2;
                     this.SaPlatform.LoadMenu(this.BackMenu);
                     break;
@@ -390,11 +390,11 @@ namespace OsaView
             }
 
             // Key 8 resets the pending choice to the stored value before going back, so page 2
-            // does not use a choice that was never made. It is read from the APPMODE parameter,
+            // does not use a choice that was never made. It is read from the application type parameter,
             // not from the display parameter.
-            if ((SaFunctionKeyNum)FKey == SaFunctionKeyNum.FUNCTIONKEY_8)
+            if (FKey == MENUKEYINFO.Functionkey8)
             {
-                m_SetVal = ViewParamLib.GetInstance().GetParamValue(ParamDef.APPMODE);// Load Menu前に戻す
+                m_SetVal = ViewParamLib.GetInstance().GetParamValue(ParamDef.IDP_LIST_APP_TYPE);// Load Menu前に戻す
                 this.BackMenu.BeforeLoadMenu();// 念のためBackメニューのBeforeLoadMenuで表示状態を戻しておく
             }
         }
@@ -425,10 +425,10 @@ namespace OsaView
             ParamBaseView[] paramArray = this.GetParamArray();
             if ((menuArray != null) && (paramArray != null))
             {
-                this.Button1 = new ButtonInfo(paramArray[(long)ParamDef.OPTAMPMLT_METHOD], ButtonType.MAINPARAMSETCHOICES, 0);
-                this.Button2 = new ButtonInfo(paramArray[(long)ParamDef.OPTAMPMLT_METHOD], ButtonType.MAINPARAMSETCHOICES, 1);
-                this.Button3 = new ButtonInfo(paramArray[(long)ParamDef.OPTAMPMLT_METHOD], ButtonType.MAINPARAMSETCHOICES, 2);
-                this.BackMenu = menuArray[(long)OSA_Menu.OPTAMPMLT1];
+                this.Button1 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_OAMP_MULTI_METHOD], ButtonType.BUTTON_TYPE_RADIO, 0);
+                this.Button2 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_OAMP_MULTI_METHOD], ButtonType.BUTTON_TYPE_RADIO, 1);
+                this.Button3 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_OAMP_MULTI_METHOD], ButtonType.BUTTON_TYPE_RADIO, 2);
+                this.BackMenu = menuArray[(long)OSA_Menu.MENU_OAMP_MLT1];
             }
         }
 
@@ -439,25 +439,25 @@ namespace OsaView
         {
             base.OnFunctionButtonDownEvent(sender, eventarg, FKey);
 
-            switch ((SaFunctionKeyNum)FKey)
+            switch (FKey)
             {
-                case SaFunctionKeyNum.FUNCTIONKEY_1:
+                case MENUKEYINFO.Functionkey1:
                     m_SetVal = 0;
                     this.SaPlatform.LoadMenu(this.BackMenu);
                     break;
-                case SaFunctionKeyNum.FUNCTIONKEY_2:
+                case MENUKEYINFO.Functionkey2:
                     m_SetVal = 1;
                     this.SaPlatform.LoadMenu(this.BackMenu);
                     break;
-                case SaFunctionKeyNum.FUNCTIONKEY_3:
+                case MENUKEYINFO.Functionkey3:
                     m_SetVal = 2;
                     this.SaPlatform.LoadMenu(this.BackMenu);
                     break;
-                case SaFunctionKeyNum.FUNCTIONKEY_4:
+                case MENUKEYINFO.Functionkey4:
                     m_SetVal = 3;
                     this.SaPlatform.LoadMenu(this.BackMenu);
                     break;
-                case SaFunctionKeyNum.FUNCTIONKEY_5:
+                case MENUKEYINFO.Functionkey5:
                     m_SetVal = 4;
                     this.SaPlatform.LoadMenu(this.BackMenu);
                     break;
@@ -465,9 +465,9 @@ namespace OsaView
                     break;
             }
 
-            if ((SaFunctionKeyNum)FKey == SaFunctionKeyNum.FUNCTIONKEY_8)
+            if (FKey == MENUKEYINFO.Functionkey8)
             {
-                m_SetVal = ViewParamLib.GetInstance().GetParamValue(ParamDef.OPTAMPMLT_METHOD);// Load Menu前に戻す
+                m_SetVal = ViewParamLib.GetInstance().GetParamValue(ParamDef.IDP_LIST_OAMP_MULTI_METHOD);// Load Menu前に戻す
                 this.BackMenu.BeforeLoadMenu();// 念のためBackメニューのBeforeLoadMenuで表示状態を戻しておく
             }
         }
@@ -494,10 +494,10 @@ namespace OsaView
             ParamBaseView[] paramArray = this.GetParamArray();
             if ((menuArray != null) && (paramArray != null))
             {
-                this.Button1 = new ButtonInfo(paramArray[(long)ParamDef.OPTAMPMLT_WRITETO], ButtonType.MAINPARAMSETCHOICES, 0);
-                this.Button2 = new ButtonInfo(paramArray[(long)ParamDef.OPTAMPMLT_WRITETO], ButtonType.MAINPARAMSETCHOICES, 1);
-                this.BackMenu = menuArray[(long)OSA_Menu.OPTAMPMLT1];
-                string errStr = ErrorControl.GetErrorMessage(OSA_ErrorCode.CODE_CEF_3007);
+                this.Button1 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_OAMP_MULTI_WRITE_TO], ButtonType.BUTTON_TYPE_RADIO, 0);
+                this.Button2 = new ButtonInfo(paramArray[(long)ParamDef.IDP_LIST_OAMP_MULTI_WRITE_TO], ButtonType.BUTTON_TYPE_RADIO, 1);
+                this.BackMenu = menuArray[(long)OSA_Menu.MENU_OAMP_MLT1];
+                string errStr = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0210);
                 this.Button1.ErrorMessage = errStr;
                 this.Button2.ErrorMessage = errStr;
             }
@@ -510,10 +510,10 @@ namespace OsaView
         {
             base.OnFunctionButtonDownEvent(sender, eventarg, FKey);
 
-            switch ((SaFunctionKeyNum)FKey)
+            switch (FKey)
             {
-                case SaFunctionKeyNum.FUNCTIONKEY_1:
-                case SaFunctionKeyNum.FUNCTIONKEY_2:
+                case MENUKEYINFO.Functionkey1:
+                case MENUKEYINFO.Functionkey2:
                     this.SaPlatform.LoadMenu(this.BackMenu);
                     break;
                 default:

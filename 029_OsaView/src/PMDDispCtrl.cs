@@ -292,13 +292,13 @@ namespace OsaView
         private void SetParameter()
         {
             //### Auto/Normalize
-            m_AutoNormal.ParameterSet(m_ParamLib.GetParameter(ParamDef.PMD_AUTO_NORMAL_PMD), false);
+            m_AutoNormal.ParameterSet(m_ParamLib.GetParameter(ParamDef.IDP_LIST_PMD_AUTO_NORMAL), false);
             // The auto/normal value is centred in its box, unlike the right-aligned numeric
             // fields.
             m_AutoNormal.SetValueTextAlign(ContentAlignment.MiddleCenter);
 
             //### Mode Coupling Factor
-            m_ModeCouplingFactor.ParameterSet(m_ParamLib.GetParameter(ParamDef.PMD_COPPLING_FACTOR), false);
+            m_ModeCouplingFactor.ParameterSet(m_ParamLib.GetParameter(ParamDef.IDP_NUM_PMD_MODE_COUPLING_FACTOR), false);
             m_ModeCouplingFactor.SetValueTextAlign(ContentAlignment.MiddleRight);
             // The value area is given the whole width of the control, so the right alignment is
             // measured across all of it.

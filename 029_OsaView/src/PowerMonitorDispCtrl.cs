@@ -134,14 +134,14 @@ namespace OsaView
 		/// </summary>
 		public void Initialize()
 		{
-			// The wavelength field is bound to MARKER1_WAVELENGTH, so it follows marker 1.
+			// The wavelength field is bound to the power monitor wavelength parameter.
 			ViewParamLib paraLib = ViewParamLib.GetInstance();
-			m_lblPowerWl.ParameterSet(paraLib.GetParameter(ParamDef.MARKER1_WAVELENGTH), false);
+			m_lblPowerWl.ParameterSet(paraLib.GetParameter(ParamDef.IDP_LIST_POWER_MONITOR_WAVELENGTH), false);
 			m_lblPowerWl.SetValueTextAlign(System.Drawing.ContentAlignment.MiddleLeft);
 
 			// コールバック関数の登録
-			ViewParamNum paraNum = paraLib.GetParameter(ParamDef.POWER_MONITOR_SW);
-			// Visibility follows every change of POWER_MONITOR_SW through this callback.
+			ParamBase paraNum = paraLib.GetParameter(ParamDef.IDP_LIST_POWER_MONITOR);
+			// Visibility follows every change of the power monitor switch through this callback.
 			paraNum.AddAfterNotification(new AfterFuncDelegate(OnChangePowerMonitor));
 
 			// Called once directly so the first state is right before any change notice arrives;
@@ -195,7 +195,7 @@ namespace OsaView
 			ViewParamLib paraLib = ViewParamLib.GetInstance();
 			// The panel is shown only while the switch value is 0, and is refreshed before it
 			// becomes visible.
-			if (paraLib.GetParamValue(ParamDef.POWER_MONITOR_SW) == 0)
+			if (paraLib.GetParamValue(ParamDef.IDP_LIST_POWER_MONITOR) == 0)
 			{
 				SetResult();
 				this.Visible = true;

@@ -44,9 +44,9 @@ namespace OsaView
 
             // パラメタ通知登録
 			// 解析タイプ
-            paramLib.GetParameter( ParamDef.ANA_TYPE ).AddAfterNotification(Update);
+            paramLib.GetParameter( ParamDef.IDP_LIST_ANAL_TYPE ).AddAfterNotification(Update);
 			// RMS 中心波長の表示スイッチ
-            paramLib.GetParameter( ParamDef.ANA_RMS_DISPLAY ).AddAfterNotification(Update);
+            paramLib.GetParameter( ParamDef.IDP_LIST_LAMBDA_MARKER_SWITCH ).AddAfterNotification(Update);
         }
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace OsaView
 			res = (ResultRMS)result;
 			
 			// 対象の解析モードでない場合
-			if ((false == CanDisplay(AnalTypeList.ANAL_RMS))
+			if ((false == CanDisplay(AnalTypeList.RMS))
 					|| (!res.bValid))									// RMS データ無効
 			{
 				SetObjectEnable(line, false);
@@ -151,7 +151,7 @@ namespace OsaView
 			}
 
 			// 「RMS中心波長」表示しない
-			if (IsSwitchAnalysis(ParamDef.ANA_RMS_DISPLAY) == false)
+			if (IsSwitchAnalysis(ParamDef.IDP_LIST_LAMBDA_MARKER_SWITCH) == false)
 			{
 				return false;
 			}

@@ -49,10 +49,10 @@ namespace OsaView
 
             // The coefficient and the cut level are both shown directly, so changes to either must
             // repaint.
-            paramLib.GetParameter(ParamDef.RES_DISP_ANAL_TYPE).AddAfterNotification(new AfterFuncDelegate(Update));
-            paramLib.GetParameter(ParamDef.RMS_PARAM_COEFF).AddAfterNotification(new AfterFuncDelegate(Update));
-            paramLib.GetParameter(ParamDef.RMS_PARAM_CUT_LVL).AddAfterNotification(new AfterFuncDelegate(Update));
-            paramLib.GetParameter(ParamDef.RES_DISP_ACTIVE_SIDE).AddAfterNotification(new AfterFuncDelegate(Update));
+            paramLib.GetParameter(ParamDef.IDP_LIST_ANAL_TYPE).AddAfterNotification(new AfterFuncDelegate(Update));
+            paramLib.GetParameter(ParamDef.IDP_NUM_ANAL_RMS_K_SIGMA).AddAfterNotification(new AfterFuncDelegate(Update));
+            paramLib.GetParameter(ParamDef.IDP_NUM_ANAL_RMS_SLICE_LEVEL).AddAfterNotification(new AfterFuncDelegate(Update));
+            paramLib.GetParameter(ParamDef.IDP_LIST_TRACE_ACTIVE).AddAfterNotification(new AfterFuncDelegate(Update));
         }
 
         public override void Update(object result)
@@ -72,8 +72,8 @@ namespace OsaView
             string strSigma = ParamLib.SIGMA;
             UInt32 pt = 10;
 
-            double coeff = this.paramLib.GetParamDouble(ParamDef.RMS_PARAM_COEFF);
-            double dbCutLvl = this.paramLib.GetParamDouble(ParamDef.RMS_PARAM_CUT_LVL);
+            double coeff = this.paramLib.GetParamDouble(ParamDef.IDP_NUM_ANAL_RMS_K_SIGMA);
+            double dbCutLvl = this.paramLib.GetParamDouble(ParamDef.IDP_NUM_ANAL_RMS_SLICE_LEVEL);
 
             ViewParamLib viewParamLib = ViewParamLib.GetInstance();
 

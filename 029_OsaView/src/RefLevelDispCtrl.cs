@@ -111,27 +111,27 @@ namespace OsaView
 		public void Initialize()
 		{
 			ViewParamLib paramLib = ViewParamLib.GetInstance();
-			paramLib.GetParameter(ParamDef.LIN_OFFSET_CH).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
-			paramLib.GetParameter(ParamDef.LIN_OFFSET_ENABLE).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
-			paramLib.GetParameter(ParamDef.LIN_SCALE_CH1_REF).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
-			paramLib.GetParameter(ParamDef.LIN_SCALE_CH2_REF).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
-			paramLib.GetParameter(ParamDef.LIN_SCALE_CH1_SCALE).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
-			paramLib.GetParameter(ParamDef.LIN_SCALE_CH2_SCALE).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
-			paramLib.GetParameter(ParamDef.REF_LEVEL_MODE).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
-			paramLib.GetParameter(ParamDef.REF_LEVEL_UNIT).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
-			paramLib.GetParameter(ParamDef.LEVEL_SCALE).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
+			paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_REF_ABS).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
+			paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_REF_REL).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
+			paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_REF_NORM).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
+			paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_LINEAR_ABS).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
+			paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_LINEAR_REL).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
+			paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_LINEAR_NORM).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
+			paramLib.GetParameter(ParamDef.IDP_LIST_SCALE_LEVEL_UNIT).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
+			paramLib.GetParameter(ParamDef.IDP_LIST_SCALE_LEVEL_NORMALIZE).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
+			paramLib.GetParameter(ParamDef.IDP_LIST_TRACE_ACTIVE).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
 			
 			// Meas. rangeに変更がある場合はすべて、Ref. levelが更新される必要がある。
-			paramLib.GetParameter(ParamDef.MEAS_RANGE_ADVANCE).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
-			paramLib.GetParameter(ParamDef.MEAS_RANGE_ADVANCE_VIRTUAL).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
-			paramLib.GetParameter(ParamDef.MEAS_RANGE_ADVANCE_LINEAR).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
-			paramLib.GetParameter(ParamDef.MEAS_RANGE_ADVANCE_VIRTUAL_LIN).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
-			paramLib.GetParameter(ParamDef.MEAS_RANGE).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
-			paramLib.GetParameter(ParamDef.MEAS_RANGE_VIRTUAL).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
-			paramLib.GetParameter(ParamDef.MEAS_RANGE_LINEAR).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
-			paramLib.GetParameter(ParamDef.MEAS_RANGE_VIRTUAL_LIN).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
-			paramLib.GetParameter(ParamDef.MEAS_CENTER_1).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
-			paramLib.GetParameter(ParamDef.MEAS_CENTER_2).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
+			paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_A).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
+			paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_B).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
+			paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_C).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
+			paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_D).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
+			paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_E).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
+			paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_F).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
+			paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_G).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
+			paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_H).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
+			paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_I).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
+			paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_J).AddAfterNotification( new AfterFuncDelegate(UpdateDisplayString) );
 
 			// Fills the labels at once instead of waiting for the first change; the id and value
 			// are ignored, so zero and null are enough.
@@ -150,7 +150,7 @@ namespace OsaView
 
 			// A mode of 0 selects the reference level title, and any other value selects the
 			// linear level title.
-			if(paramLib.GetParamValue(ParamDef.REF_LEVEL_MODE) == 0)
+			if(paramLib.GetParamValue(ParamDef.IDP_LIST_SCALE_LEVEL_UNIT) == 0)
 			{
 				m_lblTitle.Text = TITLE_REFLEVEL;
 			}

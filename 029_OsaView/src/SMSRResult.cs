@@ -45,11 +45,11 @@ namespace OsaView
             }
 
             // パラメータライブラリから通知先登録
-            paramLib.GetParameter(ParamDef.RES_DISP_ANAL_TYPE).AddAfterNotification(new AfterFuncDelegate(Update));
+            paramLib.GetParameter(ParamDef.IDP_LIST_ANAL_TYPE).AddAfterNotification(new AfterFuncDelegate(Update));
             // The side-mode setting selects the label in slot 1, so changing it must trigger a
             // redraw.
-            paramLib.GetParameter(ParamDef.SMSR_PARAM_SIDE_MODE).AddAfterNotification(new AfterFuncDelegate(Update));
-            paramLib.GetParameter(ParamDef.RES_DISP_ACTIVE_SIDE).AddAfterNotification(new AfterFuncDelegate(Update));
+            paramLib.GetParameter(ParamDef.IDP_LIST_ANAL_SMSR_SIDE_MODE).AddAfterNotification(new AfterFuncDelegate(Update));
+            paramLib.GetParameter(ParamDef.IDP_LIST_TRACE_ACTIVE).AddAfterNotification(new AfterFuncDelegate(Update));
         }
 
         public override void Update(object result)
@@ -69,9 +69,9 @@ namespace OsaView
 
             // The label is the list entry at the current parameter value; a value outside the list
             // bounds throws here.
-            string[] list = this.paramLib.GetParameter(ParamDef.SMSR_PARAM_SIDE_MODE).GetList();
+            string[] list = this.paramLib.GetParameter(ParamDef.IDP_LIST_ANAL_SMSR_SIDE_MODE).GetList();
             UInt32 pt = 10;
-            Int64 indexPar = this.paramLib.GetParamValue(ParamDef.SMSR_PARAM_SIDE_MODE);
+            Int64 indexPar = this.paramLib.GetParamValue(ParamDef.IDP_LIST_ANAL_SMSR_SIDE_MODE);
             string strPType = list[indexPar];
 
             string strDelta = ParamLib.DELTA;

@@ -40,7 +40,7 @@ namespace OsaView
 
             // パラメタ通知登録
 			// 解析タイプ
-            paramLib.GetParameter( ParamDef.ANA_TYPE ).AddAfterNotification(Update);
+            paramLib.GetParameter( ParamDef.IDP_LIST_ANAL_TYPE ).AddAfterNotification(Update);
         }
 
         /// <summary>
@@ -58,7 +58,7 @@ namespace OsaView
 			this.res = (ResultSpectPower)result;
 			
 			// 対象の解析モードでない場合
-			if ((false == CanDisplay(AnalTypeList.ANAL_SPECTRUM))
+			if ((false == CanDisplay(AnalTypeList.Spectrum_Power))
 					|| (false == res.bValid))							// パワー データ無効
 			{
 				SetObjectEnable(line, false);

@@ -47,14 +47,14 @@ namespace OsaView
 
             // Only the analysis type and the active side affect this block; there is no analysis
             // setting to watch.
-            paramLib.GetParameter(ParamDef.RES_DISP_ANAL_TYPE).AddAfterNotification(new AfterFuncDelegate(Update));
-            paramLib.GetParameter(ParamDef.RES_DISP_ACTIVE_SIDE).AddAfterNotification(new AfterFuncDelegate(Update));
+            paramLib.GetParameter(ParamDef.IDP_LIST_ANAL_TYPE).AddAfterNotification(new AfterFuncDelegate(Update));
+            paramLib.GetParameter(ParamDef.IDP_LIST_TRACE_ACTIVE).AddAfterNotification(new AfterFuncDelegate(Update));
         }
 
         public override void Update(object result)
         {
             if (IsNullParamLib()) return;
-            if (!this.CanDisplay(AnalTypeList.SPECT_POWER)) {
+            if (!this.CanDisplay(AnalTypeList.Spectrum_Power)) {
                 GraphObjectBase[] tmp = text;
                 this.SetObjectEnable(tmp, false);
                 this.osaGraph.IsNeedRedraw = true;

@@ -47,11 +47,11 @@ namespace OsaView
 
             // パラメタ通知登録
 			// スペクトル解析 範囲 START
-            paramLib.GetParameter(ParamDef.SPEC_START).AddAfterNotification(OnWaveLengthChanged);
+            paramLib.GetParameter(ParamDef.IDP_NUM_GRAPH_START_WAVELENGTH).AddAfterNotification(OnWaveLengthChanged);
 			// スペクトル解析 範囲 END
-            paramLib.GetParameter(ParamDef.SPEC_END).AddAfterNotification(OnWaveLengthChanged);
+            paramLib.GetParameter(ParamDef.IDP_NUM_GRAPH_STOP_WAVELENGTH).AddAfterNotification(OnWaveLengthChanged);
 			// スパンサイズ
-            paramLib.GetParameter(ParamDef.SPAN_SIZE).AddAfterNotification(OnWaveLengthChanged);
+            paramLib.GetParameter(ParamDef.IDP_NUM_COND_SPAN_WAVELENGTH).AddAfterNotification(OnWaveLengthChanged);
 
 			// Loads start and end right away so the first sweep has a range before any parameter
 			// changes.
@@ -76,7 +76,7 @@ namespace OsaView
 			}
 
 			// 水平線の長さ
-			long samplingPoint = paramLib.GetSamplingPointsValue(TraceIndex.SMPL_POINTS);
+			long samplingPoint = paramLib.GetSamplingPointsValue(TraceIndex.Active);
 			// Maps the stop sample index to the axis: with start 1500, end 1600, StopPoint 250 and
 			// 501 points, the result is 1550.
 			double stopLen = this.start + (this.end - this.start) * this.traceCollection.StopPoint / (samplingPoint - 1);
@@ -137,7 +137,7 @@ namespace OsaView
 			bool isUnder = false;
 
 			// 時間
-			if (paramLib.GetParamDouble(ParamDef.SWEEP_TIME) < 0.5)
+			if (paramLib.GetParamDouble(ParamDef.IDP_NUM_SWEEP_TIME) < 0.5)
 			{
 				isUnder = true;
 			}
@@ -177,12 +177,12 @@ namespace OsaView
 			{
 				// At zero span the X axis counts samples, so the range is 0 to points - 1.
 				start = 0;
-                end = paramLib.GetSamplingPointsValue(TraceIndex.SMPL_POINTS) - 1;
+                end = paramLib.GetSamplingPointsValue(TraceIndex.Active) - 1;
 			}
 			else
 			{
-				start = paramLib.GetParamDouble(ParamDef.SPEC_START);
-				end = paramLib.GetParamDouble(ParamDef.SPEC_END);
+				start = paramLib.GetParamDouble(ParamDef.IDP_NUM_GRAPH_START_WAVELENGTH);
+				end = paramLib.GetParamDouble(ParamDef.IDP_NUM_GRAPH_STOP_WAVELENGTH);
 			}
 		}
 	}

@@ -22,15 +22,13 @@ namespace OsaView
 			ParamBaseView[] paramArray = this.GetParamArray();
 			if( menuArray != null && paramArray != null )
 			{
-				// Labels differ from the menus they open (for example Wave Length opens
-				// MEN_APPLICATION); the label is what is shown and the menu kind is what loads.
-				Button1 = new ButtonInfo( "Wave Length", ButtonType.ASSIGN_MENU, menuArray[(int)MenuKind.MEN_APPLICATION] );
-				Button2 = new ButtonInfo( "Level Scale", ButtonType.ASSIGN_MENU, menuArray[(int)MenuKind.MEN_MEASURE_MODE] );
-				Button3 = new ButtonInfo( "ResVBWAvg", ButtonType.ASSIGN_MENU, menuArray[(int)MenuKind.MEN_STATUS_CAL] );
-				Button4 = new ButtonInfo( "Search", ButtonType.ASSIGN_MENU, menuArray[(int)MenuKind.MEN_MARKER] );
-				Button5 = new ButtonInfo( "Analysis", ButtonType.ASSIGN_MENU, menuArray[(int)MenuKind.MEN_ZONE_MARKER] );
-				Button6 = new ButtonInfo( "Trace", ButtonType.ASSIGN_MENU, menuArray[(int)MenuKind.MEN_OTHERS] );
-				Button7 = new ButtonInfo( "Save", ButtonType.ASSIGN_MENU, menuArray[(int)MenuKind.MEM_SAVE_1] );
+				Button1 = new ButtonInfo( "Wave Length", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_WAVELENGTH] );
+				Button2 = new ButtonInfo( "Level Scale", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_LEVELSCALE] );
+				Button3 = new ButtonInfo( "ResVBWAvg", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_RESVBWAVG] );
+				Button4 = new ButtonInfo( "Search", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_PEAKDIP] );
+				Button5 = new ButtonInfo( "Analysis", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_ANALYSIS] );
+				Button6 = new ButtonInfo( "Trace", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_TRACE] );
+				Button7 = new ButtonInfo( "Save", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_SAVE] );
 			}
 		}
 	}

@@ -21,15 +21,13 @@ namespace OsaView
             ParamBaseView[] paramArray = this.GetParamArray();
             if (menuArray != null && paramArray != null)
             {
-                // Second top page; its labels likewise do not match their targets, e.g.
-                // Application opens MEN_OPEN_2.
-                Button1 = new ButtonInfo("Application", ButtonType.ASSIGN_MENU, menuArray[(int)MenuKind.MEN_OPEN_2]);
-                Button2 = new ButtonInfo("MeasureMode", ButtonType.ASSIGN_MENU, menuArray[(int)MenuKind.MEN_DISPLAY]);
-                Button3 = new ButtonInfo("Cal", ButtonType.ASSIGN_MENU, menuArray[(int)MenuKind.MEN_OUTPUT]);
-                Button4 = new ButtonInfo("Marker", ButtonType.ASSIGN_MENU, menuArray[(int)MenuKind.MEN_SCAN_TIME_VIEW]);
-				Button5 = new ButtonInfo("Zone Marker", ButtonType.ASSIGN_MENU, menuArray[(int)MenuKind.MEN_TOOLS]);
-                Button6 = new ButtonInfo("Others", ButtonType.ASSIGN_MENU, menuArray[(int)MenuKind.MEN_CONFIG]);
-                Button7 = new ButtonInfo("Test", ButtonType.ASSIGN_MENU, menuArray[(int)MenuKind.MEN_DEBUG]);
+                Button1 = new ButtonInfo("Application", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_APPLICATION]);
+                Button2 = new ButtonInfo("MeasureMode", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_MEASUREMODE]);
+                Button3 = new ButtonInfo("Cal", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_CAL1]);
+                Button4 = new ButtonInfo("Marker", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_MARKER]);
+				Button5 = new ButtonInfo("Zone Marker", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_ZONE_MARKER]);
+                Button6 = new ButtonInfo("Others", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_OTHER]);
+                Button7 = new ButtonInfo("Test", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)OSA_Menu.MENU_TEST]);
             }
         }
     }

@@ -44,16 +44,16 @@ namespace OsaView
                 text[i] = new StrObject(graphInstance);
             }
 
-            paramLib.GetParameter(ParamDef.RES_DISP_ANAL_TYPE).AddAfterNotification(new AfterFuncDelegate(Update));
+            paramLib.GetParameter(ParamDef.IDP_LIST_ANAL_TYPE).AddAfterNotification(new AfterFuncDelegate(Update));
             // The cut level is displayed, so a change to it repaints this block.
-            paramLib.GetParameter(ParamDef.RES_THRSH_CUT_LVL).AddAfterNotification(new AfterFuncDelegate(Update));
-            paramLib.GetParameter(ParamDef.RES_DISP_ACTIVE_SIDE).AddAfterNotification(new AfterFuncDelegate(Update));
+            paramLib.GetParameter(ParamDef.IDP_NUM_ANAL_THRESHOLD_CUT_LEVEL).AddAfterNotification(new AfterFuncDelegate(Update));
+            paramLib.GetParameter(ParamDef.IDP_LIST_TRACE_ACTIVE).AddAfterNotification(new AfterFuncDelegate(Update));
         }
 
         public override void Update(object result)
         {
             if (IsNullParamLib()) return;
-            if (!this.CanDisplay(AnalTypeList.THRESHOLD)) {
+            if (!this.CanDisplay(AnalTypeList.Threshold)) {
                 GraphObjectBase[] tmp = text;
                 this.SetObjectEnable(tmp, false);
                 this.osaGraph.IsNeedRedraw = true;
@@ -67,7 +67,7 @@ namespace OsaView
             string strLambda = ParamLib.DELTA;
             UInt32 pt = 10;
 
-            double dbCutLvl = this.paramLib.GetParamDouble(ParamDef.RES_THRSH_CUT_LVL);
+            double dbCutLvl = this.paramLib.GetParamDouble(ParamDef.IDP_NUM_ANAL_THRESHOLD_CUT_LEVEL);
 
             this.text[0].SetData(this.AddOffsetPoint(this.points[0]), "Threshold");
             this.text[1].SetData(this.AddOffsetPoint(this.points[1]), "Cut Lvl");

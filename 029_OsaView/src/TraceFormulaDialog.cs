@@ -164,10 +164,10 @@ namespace OsaView
 		private void SetParameter()
 		{
 			ViewParamLib paramLib = ViewParamLib.GetInstance();
-			trace1Param = paramLib.GetParamCaluclateTrace1(TraceIndex.INVALID);
+			trace1Param = (ViewParamList)paramLib.GetParamCaluclateTrace1(TraceIndex.Active);
 			m_RdoTrace1.SetParameter(SaPlatform, trace1Param);
 
-			trace2Param = paramLib.GetParamCaluclateTrace2(TraceIndex.INVALID);
+			trace2Param = (ViewParamList)paramLib.GetParamCaluclateTrace2(TraceIndex.Active);
 			m_RdoTrace2.SetParameter(SaPlatform, trace2Param);
             m_RdoTrace1.SelectButtonChanged += new SelectButtonChangedEventHandler(OnChangeSelectButton);
             m_RdoTrace2.SelectButtonChanged += new SelectButtonChangedEventHandler(OnChangeSelectButton);
@@ -204,8 +204,8 @@ namespace OsaView
             set[0] = m_RdoTrace1.SetValue;
             set[1] = m_RdoTrace2.SetValue;
             DocMsg msg = new DocMsg();
-			msg.SaDocMsgKind = DocMsgKind.SETDATA;
-            msg.Type = DocMsgType.TRACEFORMULA_INPUTSET;
+			msg.SaDocMsgKind = DocMsgKind.CONTROL;
+            msg.Type = (DocMsgType)OSADocMsgAppCtrl_Type.OSA_CTRL_FORMULA;
             msg.Obj = set;
             SaPlatform.SendToDocument(msg);
 			this.Close();

@@ -48,41 +48,41 @@ namespace OsaView
 			base.Initialize(graphInstance);
 
 			//function / triggered notification
-			this.paramLib.GetParameter(ParamDef.PARAM_MARERUSE).AddAfterNotification(new AfterFuncDelegate(this.Update));
+			this.paramLib.GetParameter(ParamDef.IDP_LIST_TRACE_MARKER_SWITCH).AddAfterNotification(new AfterFuncDelegate(this.Update));
 			// Every one of these parameters routes to Update, and Update always refreshes the
 			// peak-to-peak pair first, so a change to any of them redraws both kinds of marker.
-			this.paramLib.GetParameter(ParamDef.PARAM_MARERWL).AddAfterNotification(new AfterFuncDelegate(this.Update));
-			this.paramLib.GetParameter(ParamDef.PARAM_MARERCTRWL).AddAfterNotification(new AfterFuncDelegate(this.Update));
+			this.paramLib.GetParameter(ParamDef.IDP_NUM_TRACE_MARKER_WAVE).AddAfterNotification(new AfterFuncDelegate(this.Update));
+			this.paramLib.GetParameter(ParamDef.IDP_LIST_COND_CENTER_WAVELENGTH).AddAfterNotification(new AfterFuncDelegate(this.Update));
 
 			/* WL WL_SHIFT */
-			this.paramLib.GetParameter(ParamDef.PARAM_MARERA1TR3WL).AddAfterNotification(new AfterFuncDelegate(this.Update));
-			this.paramLib.GetParameter(ParamDef.PARAM_MARERB1TR3WL).AddAfterNotification(new AfterFuncDelegate(this.Update));
-			this.paramLib.GetParameter(ParamDef.PARAM_MARERA3TR1WL).AddAfterNotification(new AfterFuncDelegate(this.Update));
-			this.paramLib.GetParameter(ParamDef.PARAM_MARERB3TR1WL).AddAfterNotification(new AfterFuncDelegate(this.Update));
-			this.paramLib.GetParameter(ParamDef.PARAM_MARERA1TR4WL).AddAfterNotification(new AfterFuncDelegate(this.Update));
-			this.paramLib.GetParameter(ParamDef.PARAM_MARERB1TR4WL).AddAfterNotification(new AfterFuncDelegate(this.Update));
-			this.paramLib.GetParameter(ParamDef.PARAM_MARERA4TR1WL).AddAfterNotification(new AfterFuncDelegate(this.Update));
-			this.paramLib.GetParameter(ParamDef.PARAM_MARERB4TR1WL).AddAfterNotification(new AfterFuncDelegate(this.Update));
-			this.paramLib.GetParameter(ParamDef.PARAM_MARERA2TR3WL).AddAfterNotification(new AfterFuncDelegate(this.Update));
-			this.paramLib.GetParameter(ParamDef.PARAM_MARERB2TR3WL).AddAfterNotification(new AfterFuncDelegate(this.Update));
-			this.paramLib.GetParameter(ParamDef.PARAM_MARERA3TR2WL).AddAfterNotification(new AfterFuncDelegate(this.Update));
+			this.paramLib.GetParameter(ParamDef.IDP_NUM_TRACE_MARKER_WAVE_RAW).AddAfterNotification(new AfterFuncDelegate(this.Update));
+			this.paramLib.GetParameter(ParamDef.IDP_NUM_TRACE_MARKER_FREQ).AddAfterNotification(new AfterFuncDelegate(this.Update));
+			this.paramLib.GetParameter(ParamDef.IDP_NUM_TRACE_MARKER_FREQ_RAW).AddAfterNotification(new AfterFuncDelegate(this.Update));
+			this.paramLib.GetParameter(ParamDef.IDP_NUM_TRACE_MARKER_POINT).AddAfterNotification(new AfterFuncDelegate(this.Update));
+			this.paramLib.GetParameter(ParamDef.IDP_NUM_PP_PEAK_POINT).AddAfterNotification(new AfterFuncDelegate(this.Update));
+			this.paramLib.GetParameter(ParamDef.IDP_NUM_PP_DIP_POINT).AddAfterNotification(new AfterFuncDelegate(this.Update));
+			this.paramLib.GetParameter(ParamDef.IDP_NUM_PP_PEAK_WAVE).AddAfterNotification(new AfterFuncDelegate(this.Update));
+			this.paramLib.GetParameter(ParamDef.IDP_LIST_TRACE_ACTIVE).AddAfterNotification(new AfterFuncDelegate(this.Update));
+			this.paramLib.GetParameter(ParamDef.IDP_LIST_MARKER_VALUE_UNIT).AddAfterNotification(new AfterFuncDelegate(this.Update));
+			this.paramLib.GetParameter(ParamDef.IDP_NUM_GRAPH_START_WAVELENGTH).AddAfterNotification(new AfterFuncDelegate(this.Update));
+			this.paramLib.GetParameter(ParamDef.IDP_NUM_GRAPH_STOP_WAVELENGTH).AddAfterNotification(new AfterFuncDelegate(this.Update));
 			/* WL WL_SHIFT */
 
 			/* WL WL_OFFSET (Double) */
-			this.paramLib.GetParameter(ParamDef.PARAM_MARERA1TR2WLOFFSET).AddAfterNotification(new AfterFuncDelegate(this.Update));
-			this.paramLib.GetParameter(ParamDef.PARAM_MARERB1TR2WLOFFSET).AddAfterNotification(new AfterFuncDelegate(this.Update));
-			this.paramLib.GetParameter(ParamDef.PARAM_MARERA2TR1WLOFFSET).AddAfterNotification(new AfterFuncDelegate(this.Update));
-			this.paramLib.GetParameter(ParamDef.PARAM_MARERB2TR1WLOFFSET).AddAfterNotification(new AfterFuncDelegate(this.Update));
-			this.paramLib.GetParameter(ParamDef.PARAM_MARERA1TR3WLOFFSET).AddAfterNotification(new AfterFuncDelegate(this.Update));
-			this.paramLib.GetParameter(ParamDef.PARAM_MARERB1TR3WLOFFSET).AddAfterNotification(new AfterFuncDelegate(this.Update));
-			this.paramLib.GetParameter(ParamDef.PARAM_MARERA3TR1WLOFFSET).AddAfterNotification(new AfterFuncDelegate(this.Update));
-			this.paramLib.GetParameter(ParamDef.PARAM_MARERB3TR1WLOFFSET).AddAfterNotification(new AfterFuncDelegate(this.Update));
-			this.paramLib.GetParameter(ParamDef.PARAM_MARERA1TR4WLOFFSET).AddAfterNotification(new AfterFuncDelegate(this.Update));
-			this.paramLib.GetParameter(ParamDef.PARAM_MARERB1TR4WLOFFSET).AddAfterNotification(new AfterFuncDelegate(this.Update));
+			this.paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_REF_ABS).AddAfterNotification(new AfterFuncDelegate(this.Update));
+			this.paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_REF_REL).AddAfterNotification(new AfterFuncDelegate(this.Update));
+			this.paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_REF_NORM).AddAfterNotification(new AfterFuncDelegate(this.Update));
+			this.paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_LOG_DIV_ABS).AddAfterNotification(new AfterFuncDelegate(this.Update));
+			this.paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_LOG_DIV_REL).AddAfterNotification(new AfterFuncDelegate(this.Update));
+			this.paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_LOG_DIV_NORM).AddAfterNotification(new AfterFuncDelegate(this.Update));
+			this.paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_LINEAR_ABS).AddAfterNotification(new AfterFuncDelegate(this.Update));
+			this.paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_LINEAR_REL).AddAfterNotification(new AfterFuncDelegate(this.Update));
+			this.paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_LINEAR_NORM).AddAfterNotification(new AfterFuncDelegate(this.Update));
+			this.paramLib.GetParameter(ParamDef.IDP_LIST_SCALE_LEVEL_UNIT).AddAfterNotification(new AfterFuncDelegate(this.Update));
 
 			/* PP */
-			this.paramLib.GetParameter(ParamDef.PARAM_MARERB2TR1WL).AddAfterNotification(new AfterFuncDelegate(this.Update));
-			this.paramLib.GetParameter(ParamDef.PARAM_MARERPPUSE).AddAfterNotification(new AfterFuncDelegate(this.Update));
+			this.paramLib.GetParameter(ParamDef.IDP_NUM_PP_DIP_WAVE).AddAfterNotification(new AfterFuncDelegate(this.Update));
+			this.paramLib.GetParameter(ParamDef.IDP_LIST_PEAK_TO_PEAK).AddAfterNotification(new AfterFuncDelegate(this.Update));
 		}
 
 		/// <summary>
@@ -111,7 +111,7 @@ namespace OsaView
 
 			// When the marker is switched off, only the single marker is hidden; the peak-to-peak
 			// pair refreshed above keeps its own state.
-			if (this.IsSwitchOff(ParamDef.PARAM_MARERUSE))
+			if (this.IsSwitchOff(ParamDef.IDP_LIST_TRACE_MARKER_SWITCH))
 			{
 				//表示域外
 				SetObjectEnable(this.marker, false);
@@ -136,11 +136,11 @@ namespace OsaView
 			if (true == paramLib.IsZeroSpan())
 			{
 				/* ゼロ幅の時は中心波長でマーカを表示 */
-				wl = paramLib.GetParamDouble(ParamDef.PARAM_MARERCTRWL);
+				wl = paramLib.GetParamDouble(ParamDef.IDP_LIST_COND_CENTER_WAVELENGTH);
 			}
 			else
 			{
-				wl = paramLib.GetParamDouble(ParamDef.PARAM_MARERWL);
+				wl = paramLib.GetParamDouble(ParamDef.IDP_NUM_TRACE_MARKER_WAVE);
 
 				/* Marker波長測定値が範囲外の時は、表示しない */
 				double offenseWlMax = 0, offenseWlMin = 0;
@@ -152,7 +152,7 @@ namespace OsaView
 			}
 			// When the trace is off or blank, the level becomes double.MinValue, and the clamp
 			// below then pins the marker to the graph floor.
-			if ((true == paramLib.IsActTraceOff()) || (true == paramLib.IsBlank(TraceIndex.TRACE_NULL)))
+			if ((true == paramLib.IsActTraceOff()) || (true == paramLib.IsBlank(TraceIndex.Active)))
 			{
 				//波形オフ
 				evaldata = double.MinValue;
@@ -215,7 +215,7 @@ namespace OsaView
 			Boolean isInRange = true;
 
 			/* PP用表示の場合に表示許可 */
-			if (this.IsSwitchOff(ParamDef.PARAM_MARERPPUSE))
+			if (this.IsSwitchOff(ParamDef.IDP_LIST_PEAK_TO_PEAK))
 			{
 				//表示域外
 				SetObjectEnable(ppmarker, false);
@@ -250,13 +250,13 @@ namespace OsaView
 			{
 				// In zero span the pair takes its wavelengths from a different pair of parameters
 				// than in normal sweep mode.
-				wl[0] = paramLib.GetParamDouble(ParamDef.PARAM_MARERA1TR2WL);
-				wl[1] = paramLib.GetParamDouble(ParamDef.PARAM_MARERB1TR2WL);					
+				wl[0] = paramLib.GetParamDouble(ParamDef.IDP_NUM_PP_PEAK_WAVE);
+				wl[1] = paramLib.GetParamDouble(ParamDef.IDP_NUM_PP_DIP_WAVE);					
 			}
 			else
 			{
-				wl[0] = paramLib.GetParamDouble(ParamDef.PARAM_MARERA2TR1WL);
-				wl[1] = paramLib.GetParamDouble(ParamDef.PARAM_MARERB2TR1WL);
+				wl[0] = paramLib.GetParamDouble(ParamDef.IDP_NUM_PP_PEAK_WAVE);
+				wl[1] = paramLib.GetParamDouble(ParamDef.IDP_NUM_PP_DIP_WAVE);
 
 				/* Marker波長測定値が範囲外の時は、表示しない */
 				double offenseWlMax = 0, offenseWlMin = 0;
@@ -274,7 +274,7 @@ namespace OsaView
 			{
 				isInRange = true;
 				
-				if ((true == paramLib.IsActTraceOff()) || (true == paramLib.IsBlank(TraceIndex.TRACE_NULL)))
+				if ((true == paramLib.IsActTraceOff()) || (true == paramLib.IsBlank(TraceIndex.Active)))
 				{
 					//波形オフ
 					evaldata[i] = double.MinValue;

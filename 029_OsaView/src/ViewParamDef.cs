@@ -277,7 +277,7 @@ namespace OsaView
             // down stores into slot 481.
             paramArray.SetValue ( new OSAEntryParam ( 480, 111, 1, PrefixDef.None, 3, 1, 1, 1 ), 480 );
             paramArray.SetValue ( new ViewParamNum ( 479, 125, 1 ), 479 );
-            paramArray.SetValue ( new ViewParamNum ( 480, 125, 1 ), 481 );
+            paramArray.SetValue ( new ViewParamNum ( 481, 125, 1 ), 481 );
             for ( i = 482; i <= 485; i++ )
             {
                 paramArray.SetValue ( new ViewParamList ( i, 125, 1 ), i );

@@ -168,7 +168,7 @@ namespace OsaView
 			//トレースモードは演算か非演算か。どちらかは取らないといけない
 			Enabled = true;
 			long TraceMode = GetValueTraceType(index);
-			if (TraceMode == (long)TraceTypeConstants.TTYPE_CALCULATE)
+			if (TraceMode == (long)TraceTypeList.Calculate)
 			{
 				// Calculated traces are shown as "operand1-operand2", using the display strings of
 				// the two source parameters.
@@ -176,24 +176,24 @@ namespace OsaView
 				strStorage += STORAGE_CALC;
 				strStorage += GetParamString(GetParamCaluclateTrace2(index));
 			}
-			else if (TraceMode == (long )TraceTypeConstants.TTYPE_NORMAL)
+			else if (TraceMode == (long )TraceTypeList.Write)
 			{
 				switch (GetValueTraceStrageMode(index))
 				{
-					case (long)TraceStorageConstants.TSTYPE_AVG:
+					case (long)TraceStrageList.Sweep_Average:
 						strStorage = STORAGE_AVG;
 						break;
-					case (long)TraceStorageConstants.TSTYPE_MIN:
+					case (long)TraceStrageList.Min_Hold:
 						strStorage = STORAGE_MIN;
 						break;
-					case (long)TraceStorageConstants.TSTYPE_MAX:
+					case (long)TraceStrageList.Max_Hold:
 						strStorage = STORAGE_MAX;
 						break;
-					case (long)TraceStorageConstants.TSTYPE_NORMAL:
+					case (long)TraceStrageList.Off:
 						strStorage = STORAGE_OFF;
 						Enabled = false;
 						break;
-					case (long)TraceStorageConstants.TSTYPE_OVERLAP:
+					case (long)TraceStrageList.Overlap:
 						strStorage = STORAGE_OVL;
 						break;
 				}
@@ -212,7 +212,7 @@ namespace OsaView
 			ArrayList al = new ArrayList();
 
 			//解析処理自体が全演算の場合は先に全演算以外設定を調査
-			long GAType = GetValueTraceType(TraceIndex.NONE_INDEX);
+			long GAType = GetValueTraceType(TraceIndex.Active);
 			// The literal 2 and the 0 or 1 below are compared against the trace type values. With
 			// the all-calculate type only traces of that same type are listed; otherwise traces of
 			// type 0 or 1 are listed.
@@ -220,7 +220,7 @@ namespace OsaView
 			{
 				// Walks TraceIndex from TRACE_A to TRACE_J inclusive, which relies on those enum
 				// values being contiguous. Indices are stored boxed as long.
-				for (TraceIndex i = TraceIndex.TRACE_A; i <= TraceIndex.TRACE_J; i++ )
+				for (TraceIndex i = TraceIndex.A; i <= TraceIndex.J; i++ )
 					if (GetValueTraceType(i) == GAType)
 					{
 						al.Add((long)i);
@@ -228,7 +228,7 @@ namespace OsaView
 			}
 			else
 			{
-				for (TraceIndex i = TraceIndex.TRACE_A; i <= TraceIndex.TRACE_J; i++)
+				for (TraceIndex i = TraceIndex.A; i <= TraceIndex.J; i++)
 				{
 					long l = GetValueTraceType(i);
 					if (l == 1 || l == 0)
@@ -284,7 +284,7 @@ namespace OsaView
 			String strLambdaFreq = "";
 
 			//波長 or 周波数軸の判定
-			if (GetParamValue(ParamDef.PARAM_ID_LAMBDA_OR_FREQ) == (long)LAMBDA_FREQ.LEVEL_FREQ)  //周波数軸
+			if (GetParamValue(ParamDef.IDP_LIST_MARKER_VALUE_UNIT) == (long)WavFreqList.Frequency)  //周波数軸
 			{
 				strLambdaFreq = FREQ;
 			}
@@ -302,12 +302,12 @@ namespace OsaView
 		protected override double[] GetTraceWl(TraceIndex index)
 		{
 			//アクティブトレース指定時
-			if (index == TraceIndex.NONE_INDEX)
+			if (index == TraceIndex.Active)
 			{
 				return ViewTraceCollection.GetInstance().GetActiveTrace().GetWlDatas();
 			}
 			//TraceA～Jの場合
-			else if (index >= TraceIndex.TRACE_A && index <= TraceIndex.TRACE_J)
+			else if (index >= TraceIndex.A && index <= TraceIndex.J)
 			{
 				return ViewTraceCollection.GetInstance().GetTraceData((int)index).GetWlDatas();
 			}
@@ -320,12 +320,12 @@ namespace OsaView
 		protected override double[] GetTraceLevel(TraceIndex index)
 		{
 			//アクティブトレース指定時
-			if (index == TraceIndex.NONE_INDEX)
+			if (index == TraceIndex.Active)
 			{
 				return ViewTraceCollection.GetInstance().GetActiveTrace().GetLevelDatas();
 			}
 			//TraceA～Jの場合
-			else if (index >= TraceIndex.TRACE_A && index <= TraceIndex.TRACE_J)
+			else if (index >= TraceIndex.A && index <= TraceIndex.J)
 			{
 				return ViewTraceCollection.GetInstance().GetTraceData((int)index).GetLevelDatas();
 			}
@@ -341,9 +341,9 @@ namespace OsaView
 		/// <param name="strUnitY">表示Level単位</param>
 		public void GetDispStrTrace(ref string strValueX, ref string strUnitX, ref string strValueY, ref string strUnitY)
 		{
-			if (GetParamValue(ParamDef.PARAM_ID_LAMBDA_OR_FREQ) == (long)LAMBDA_FREQ.LEVEL_FREQ)	//周波数軸の場合
+			if (GetParamValue(ParamDef.IDP_LIST_MARKER_VALUE_UNIT) == (long)WavFreqList.Frequency)	//周波数軸の場合
 			{
-				double dTraceFreq = GetParamDouble((ParamDef.PARAM_ID_MKR_TRACE_FREQ));
+				double dTraceFreq = GetParamDouble((ParamDef.IDP_NUM_TRACE_MARKER_FREQ));
 				// A frequency marker is valid only within [0, 1000). Outside that range both
 				// values are shown as invalid, and the level is formatted from double.MinValue so
 				// its unit still follows the scale rules.
@@ -380,10 +380,10 @@ namespace OsaView
 		/// <param name="strUnitY"></param>
 		public void GetDispPPStrTrace(ref string strValueX, ref string strUnitY)
 		{
-			double[] levels = GetTraceLevel(TraceIndex.NONE_INDEX);
+			double[] levels = GetTraceLevel(TraceIndex.Active);
 
-			long PeakIndex = GetParamValue(ParamDef.PARAM_ID_WAVE_PEAK_PEAK_PEAK_MKR);
-			long BottomIndex = GetParamValue(ParamDef.PARAM_ID_WAVE_PEAK_PEAK_BOTTOM_MKR);
+			long PeakIndex = GetParamValue(ParamDef.IDP_NUM_PP_PEAK_POINT);
+			long BottomIndex = GetParamValue(ParamDef.IDP_NUM_PP_DIP_POINT);
 
 			double PeakLevel;
 			double BottomLevel;
@@ -398,8 +398,8 @@ namespace OsaView
 				// The marker parameters are read again here rather than using PeakIndex and
 				// BottomIndex. A non-negative index must fall inside the active trace's level
 				// array.
-				PeakLevel = levels[GetParamValue(ParamDef.PARAM_ID_WAVE_PEAK_PEAK_PEAK_MKR)];
-				BottomLevel = levels[GetParamValue(ParamDef.PARAM_ID_WAVE_PEAK_PEAK_BOTTOM_MKR)];
+				PeakLevel = levels[GetParamValue(ParamDef.IDP_NUM_PP_PEAK_POINT)];
+				BottomLevel = levels[GetParamValue(ParamDef.IDP_NUM_PP_DIP_POINT)];
 			}
 
 			// Values at or below -999.99 include the double.MinValue set above when either
@@ -412,7 +412,7 @@ namespace OsaView
 			}
 
 			// Linear
-			if (GetParamValue(ParamDef.PARAM_ID_LOG) == 0) 
+			if (GetParamValue(ParamDef.IDP_LIST_SCALE_LEVEL_UNIT) == 0) 
 			{
 				// Adds half of the last kept digit, with the same sign as the value, and then
 				// truncates toward zero. Together this rounds half away from zero to two decimals.
@@ -428,7 +428,7 @@ namespace OsaView
 			// log and normalize rules. On a linear scale the unit is then forced to dB.
 			strValueX = GetDispMarkerLevel(PeakLevel - BottomLevel, ref strUnitY);
 
-			if (GetParamValue(ParamDef.PARAM_ID_LOG) == 0) 
+			if (GetParamValue(ParamDef.IDP_LIST_SCALE_LEVEL_UNIT) == 0) 
 			{
 				strUnitY = DB_UNIT;
 			}
@@ -442,10 +442,10 @@ namespace OsaView
 		/// <param name="dDipPoint">ボトム点のレベル値</param>
 		public void GetDispPPdoubleTrace(ref double dPeakPoint, ref double dDipPoint)
 		{
-			double[] levels = GetTraceLevel(TraceIndex.NONE_INDEX);
+			double[] levels = GetTraceLevel(TraceIndex.Active);
 
-			long PeakIndex = GetParamValue(ParamDef.PARAM_ID_WAVE_PEAK_PEAK_PEAK_MKR);
-			long BottomIndex = GetParamValue(ParamDef.PARAM_ID_WAVE_PEAK_PEAK_BOTTOM_MKR);
+			long PeakIndex = GetParamValue(ParamDef.IDP_NUM_PP_PEAK_POINT);
+			long BottomIndex = GetParamValue(ParamDef.IDP_NUM_PP_DIP_POINT);
 
 			// -1 on either index means there is no Peak-Peak result. Both outputs are then set to
 			// -1, which is a level value and not double.MinValue, so callers must check it
@@ -471,9 +471,9 @@ namespace OsaView
 			string strValue;
 			double dValueX;
 
-			if (GetParamValue(ParamDef.PARAM_ID_LAMBDA_OR_FREQ) == (long)LAMBDA_FREQ.LEVEL_FREQ)	//周波数軸の場合
+			if (GetParamValue(ParamDef.IDP_LIST_MARKER_VALUE_UNIT) == (long)WavFreqList.Frequency)	//周波数軸の場合
 			{
-				dValueX = GetParamDouble((ParamDef.PARAM_ID_MKR_TRACE_FREQ));
+				dValueX = GetParamDouble((ParamDef.IDP_NUM_TRACE_MARKER_FREQ));
 				unit = FREQ_UINT;
 				// The spaces inside the custom format are literal, which splits the digits into
 				// groups of three. For example, 193.41 is shown as "193.410 00".
@@ -507,9 +507,9 @@ namespace OsaView
 		/// <param name="strUnitY">表示Level単位</param>
 		public void GetDispStrDelta(ref string strValueX, ref string strUnitX, ref string strValueY, ref string strUnitY)
 		{
-			if (GetParamValue(ParamDef.PARAM_ID_LAMBDA_OR_FREQ) == (long)LAMBDA_FREQ.LEVEL_FREQ)	//周波数軸の場合
+			if (GetParamValue(ParamDef.IDP_LIST_MARKER_VALUE_UNIT) == (long)WavFreqList.Frequency)	//周波数軸の場合
 			{
-				double dDeltaFreq = GetParamDouble((ParamDef.PARAM_ID_MKR_DELTA_FREQ));
+				double dDeltaFreq = GetParamDouble((ParamDef.IDP_NUM_DELTA_MARKER_FREQ));
 				if (dDeltaFreq < FREQ_MAX && dDeltaFreq >= 0)
 				{
 					strValueX = GetDispStrDeltaWL(ref strUnitX);
@@ -553,10 +553,10 @@ namespace OsaView
 			string strValue;
 			double dValueX;
 
-			if (GetParamValue(ParamDef.PARAM_ID_LAMBDA_OR_FREQ) == (long)LAMBDA_FREQ.LEVEL_FREQ)	//周波数軸の場合
+			if (GetParamValue(ParamDef.IDP_LIST_MARKER_VALUE_UNIT) == (long)WavFreqList.Frequency)	//周波数軸の場合
 			{
-				dValueX = GetParamDouble((ParamDef.PARAM_ID_MKR_DELTA_FREQ));
-				double dTraceFreq = GetParamDouble((ParamDef.PARAM_ID_MKR_TRACE_FREQ));
+				dValueX = GetParamDouble((ParamDef.IDP_NUM_DELTA_MARKER_FREQ));
+				double dTraceFreq = GetParamDouble((ParamDef.IDP_NUM_TRACE_MARKER_FREQ));
 				strUnit = FREQ_UINT;
 				// The frequency difference is valid only when the trace marker frequency is within
 				// [0, 1000). The delta marker frequency is not range-checked here.
@@ -611,7 +611,7 @@ namespace OsaView
 				{
 					//ノーマライズさもとのマーカレベル計算方法は判定が3つともfalseの時のみマイナス単位なので、
 					//波長軸上にワット単位でマーカを打つと一瞬ワット単位になるが、それの回避。
-					if (!IsNormalize() && GetValueTraceType(TraceIndex.NONE_INDEX) != (long)TraceTypeConstants.TTYPE_CALCULATE)
+					if (!IsNormalize() && GetValueTraceType(TraceIndex.Active) != (long)TraceTypeList.Calculate)
 					{
 						// Absolute linear mode shows the plain ratio of the two levels. A zero
 						// trace level gives infinity or NaN from the division and is not guarded.
@@ -656,11 +656,11 @@ namespace OsaView
 
 			// A PARAM_ID_LOG value of 0 selects the log scale here. In log mode the unit is dBm
 			// for an absolute level, or dB when normalized or on a calculated active trace.
-			if (GetParamValue(ParamDef.PARAM_ID_LOG) == 0)	//Log
+			if (GetParamValue(ParamDef.IDP_LIST_SCALE_LEVEL_UNIT) == 0)	//Log
 			{
 				//ノーマライズさもとのマーカレベル計算方法は判定が3つともfalseの時のみマイナス単位なので、
 				//波長軸上にワット単位でマーカを打つと一瞬ワット単位になるが、それの回避。
-				if (!IsNormalize() && GetValueTraceType(TraceIndex.NONE_INDEX) != (long)TraceTypeConstants.TTYPE_CALCULATE)
+				if (!IsNormalize() && GetValueTraceType(TraceIndex.Active) != (long)TraceTypeList.Calculate)
 				{
 					strUnit = DBM_UNIT;
 				}
@@ -673,7 +673,7 @@ namespace OsaView
 			{
 				//ノーマライズさもとのマーカレベル計算方法は判定が3つともfalseの時のみマイナス単位なので、
 				//波長軸上にワット単位でマーカを打つと一瞬ワット単位になるが、それの回避。
-				if (!IsNormalize() && GetValueTraceType(TraceIndex.NONE_INDEX) != (long)TraceTypeConstants.TTYPE_CALCULATE)
+				if (!IsNormalize() && GetValueTraceType(TraceIndex.Active) != (long)TraceTypeList.Calculate)
 				{
 					// An absolute linear level is formatted in watts with a prefix by the library
 					// call, and the returned unit comes from that call. double.MinValue skips it
@@ -721,9 +721,9 @@ namespace OsaView
 			string strValue;
 			double dValue;
 
-			if (GetParamValue(ParamDef.PARAM_ID_LAMBDA_OR_FREQ) == (long)LAMBDA_FREQ.LEVEL_FREQ)	//周波数軸の場合
+			if (GetParamValue(ParamDef.IDP_LIST_MARKER_VALUE_UNIT) == (long)WavFreqList.Frequency)	//周波数軸の場合
 			{
-				dValue = GetParamDouble((ParamDef.PARAM_ID_MKR_LAMBDAA_FREQ));
+				dValue = GetParamDouble((ParamDef.IDP_NUM_LAMBDA_MARKER_A_FREQ));
 				if (dValue < FREQ_MAX && dValue >= 0)
 				{
 					strValue = dValue.ToString("## ##0.000 00");
@@ -750,9 +750,9 @@ namespace OsaView
 			string strValue;
 			double dValue;
 
-			if (GetParamValue(ParamDef.PARAM_ID_LAMBDA_OR_FREQ) == (long)LAMBDA_FREQ.LEVEL_FREQ)	//周波数軸の場合
+			if (GetParamValue(ParamDef.IDP_LIST_MARKER_VALUE_UNIT) == (long)WavFreqList.Frequency)	//周波数軸の場合
 			{
-				dValue = GetParamDouble((ParamDef.PARAM_ID_MKR_LAMBDAB_FREQ));
+				dValue = GetParamDouble((ParamDef.IDP_NUM_LAMBDA_MARKER_B_FREQ));
 				if (dValue < FREQ_MAX && dValue >= 0)
 				{
 					strValue = dValue.ToString("## ##0.000 00");
@@ -779,10 +779,10 @@ namespace OsaView
 			string strValue;
 			double dValue;
 
-			if (GetParamValue(ParamDef.PARAM_ID_LAMBDA_OR_FREQ) == (long)LAMBDA_FREQ.LEVEL_FREQ)	//周波数軸の場合
+			if (GetParamValue(ParamDef.IDP_LIST_MARKER_VALUE_UNIT) == (long)WavFreqList.Frequency)	//周波数軸の場合
 			{
-				double dLambdaA = GetParamDouble((ParamDef.PARAM_ID_MKR_LAMBDAA_FREQ));
-				double dLambdaB = GetParamDouble((ParamDef.PARAM_ID_MKR_LAMBDAB_FREQ));
+				double dLambdaA = GetParamDouble((ParamDef.IDP_NUM_LAMBDA_MARKER_A_FREQ));
+				double dLambdaB = GetParamDouble((ParamDef.IDP_NUM_LAMBDA_MARKER_B_FREQ));
 				// The range check tests only the upper bound of A and the lower bound of B.
 				if (dLambdaA < FREQ_MAX && dLambdaB >= 0)
 				{
@@ -810,7 +810,7 @@ namespace OsaView
 		{
 			string strUnit;
 
-			if (GetParamValue(ParamDef.PARAM_ID_LAMBDA_OR_FREQ) == (long)LAMBDA_FREQ.LEVEL_FREQ)	//周波数軸の場合
+			if (GetParamValue(ParamDef.IDP_LIST_MARKER_VALUE_UNIT) == (long)WavFreqList.Frequency)	//周波数軸の場合
 			{
 				strUnit = FREQ_UINT;
 			}
@@ -831,13 +831,13 @@ namespace OsaView
 			double LevelC = GetDoubleLevelC();
 			string strValue = String.Empty;
 
-			if (GetParamValue(ParamDef.PARAM_ID_LOG) == 0)	//Log
+			if (GetParamValue(ParamDef.IDP_LIST_SCALE_LEVEL_UNIT) == 0)	//Log
 			{
 				strValue = LevelC.ToString("##0.000");
 
 				//ノーマライズさもとのマーカレベル計算方法は判定が3つともfalseの時のみマイナス単位なので、
 				//波長軸上にワット単位でマーカを打つと一瞬ワット単位になるが、それの回避。
-				if (!IsNormalize() && GetValueTraceType(TraceIndex.NONE_INDEX) != (long)TraceTypeConstants.TTYPE_CALCULATE)
+				if (!IsNormalize() && GetValueTraceType(TraceIndex.Active) != (long)TraceTypeList.Calculate)
 				{
 					strUnit = DBM_UNIT;
 				}
@@ -850,10 +850,10 @@ namespace OsaView
 			{
 				//ノーマライズさもとのマーカレベル計算方法は判定が3つともfalseの時のみマイナス単位なので、
 				//波長軸上にワット単位でマーカを打つと一瞬ワット単位になるが、それの回避。
-				if (!IsNormalize() && GetValueTraceType(TraceIndex.NONE_INDEX) != (long)TraceTypeConstants.TTYPE_CALCULATE)
+				if (!IsNormalize() && GetValueTraceType(TraceIndex.Active) != (long)TraceTypeList.Calculate)
 				{
 					//リニアレベルに表示する場合は、ＯＳＡパネル上で表示通りの単位を使用する。
-					GetLevelMkrStrValueForWUnit(ParamDef.PARAM_ID_MKR_LEVELC_LINEAR, ref strValue, ref strUnit);
+					GetLevelMkrStrValueForWUnit(ParamDef.IDP_NUM_LMKR_C_LIN_ABS, ref strValue, ref strUnit);
 				}
 				else
 				{
@@ -873,13 +873,13 @@ namespace OsaView
 			double LevelD = GetDoubleLevelD();
 			string strValue = string.Empty;
 
-			if (GetParamValue(ParamDef.PARAM_ID_LOG) == 0)	//Log
+			if (GetParamValue(ParamDef.IDP_LIST_SCALE_LEVEL_UNIT) == 0)	//Log
 			{
 				strValue = LevelD.ToString("##0.000");
 
 				//ノーマライズさもとのマーカレベル計算方法は判定が3つともfalseの時のみマイナス単位なので、
 				//波長軸上にワット単位でマーカを打つと一瞬ワット単位になるが、それの回避。
-				if (!IsNormalize() && GetValueTraceType(TraceIndex.NONE_INDEX) != (long)TraceTypeConstants.TTYPE_CALCULATE)
+				if (!IsNormalize() && GetValueTraceType(TraceIndex.Active) != (long)TraceTypeList.Calculate)
 				{
 					strUnit = DBM_UNIT;
 				}
@@ -892,10 +892,10 @@ namespace OsaView
 			{
 				//ノーマライズさもとのマーカレベル計算方法は判定が3つともfalseの時のみマイナス単位なので、
 				//波長軸上にワット単位でマーカを打つと一瞬ワット単位になるが、それの回避。
-				if (!IsNormalize() && GetValueTraceType(TraceIndex.NONE_INDEX) != (long)TraceTypeConstants.TTYPE_CALCULATE)
+				if (!IsNormalize() && GetValueTraceType(TraceIndex.Active) != (long)TraceTypeList.Calculate)
 				{
 					//リニアレベルに表示する場合は、ＯＳＡパネル上で表示通りの単位を使用する。
-					GetLevelMkrStrValueForWUnit(ParamDef.PARAM_ID_MKR_LEVELD_LINEAR, ref strValue, ref strUnit);
+					GetLevelMkrStrValueForWUnit(ParamDef.IDP_NUM_LMKR_D_LIN_ABS, ref strValue, ref strUnit);
 				}
 				else
 				{
@@ -1040,15 +1040,15 @@ namespace OsaView
 		}
 		public string GetSpanWaveLengthEntryDisp()
 		{
-			return GetWaveLengthEntryDisp(ParamDef.PARAM_ID_SPAN_ENTRY);
+			return GetWaveLengthEntryDisp(ParamDef.IDP_NUM_COND_SPAN_WAVELENGTH);
 		}
 		public string GetStartWaveLengthEntryDisp()
 		{
-			return GetWaveLengthEntryDisp(ParamDef.PARAM_ID_START_ENTRY);
+			return GetWaveLengthEntryDisp(ParamDef.IDP_NUM_COND_START_WAVELENGTH);
 		}
 		public string GetStopWaveLengthEntryDisp()
 		{
-			return GetWaveLengthEntryDisp(ParamDef.PARAM_ID_STOP_ENTRY);
+			return GetWaveLengthEntryDisp(ParamDef.IDP_NUM_COND_STOP_WAVELENGTH);
 		}
 		private string GetWaveLengthEntryDisp(ParamDef id)
 		{
@@ -1061,7 +1061,7 @@ namespace OsaView
 			string strUnit = string.Empty;
 
 			string strValue = string.Empty;
-			OSAEntryParamW param = (OSAEntryParamW)GetParameter(ParamDef.PARAM_ID_REFLINLEVEL_ENTRY);
+			OSAEntryParamW param = (OSAEntryParamW)GetParameter(ParamDef.IDP_NUM_LEVEL_LINEAR_ABS);
 			strValue = OSACommonDef.GetDesignatedDispResoString(GetParamDouble(param),ref strUnit,1);
 			return strValue + strUnit + param.Unit;
 		}
@@ -1070,14 +1070,14 @@ namespace OsaView
 			string strUnit = string.Empty;
 			// Only the prefix produced for the reference level is used here. The returned string
 			// is discarded. Marker D below uses 1 digit instead of 4.
-			OSACommonDef.GetDesignatedDispResoString(GetParamDouble(ParamDef.PARAM_ID_REFLINLEVEL_ENTRY), ref strUnit, 4);
-			return GetLevelLinearEntryDisp(ParamDef.PARAM_ID_MKR_LEVELC_LINEAR,strUnit);
+			OSACommonDef.GetDesignatedDispResoString(GetParamDouble(ParamDef.IDP_NUM_LEVEL_LINEAR_ABS), ref strUnit, 4);
+			return GetLevelLinearEntryDisp(ParamDef.IDP_NUM_LMKR_C_LIN_ABS,strUnit);
 		}
 		public string GetLevelMarkerDLevelLinearAbsoluteEntryDisp()
 		{
 			string strUnit = string.Empty;
-			OSACommonDef.GetDesignatedDispResoString(GetParamDouble(ParamDef.PARAM_ID_REFLINLEVEL_ENTRY), ref strUnit, 1);
-			return GetLevelLinearEntryDisp(ParamDef.PARAM_ID_MKR_LEVELD_LINEAR,strUnit);
+			OSACommonDef.GetDesignatedDispResoString(GetParamDouble(ParamDef.IDP_NUM_LEVEL_LINEAR_ABS), ref strUnit, 1);
+			return GetLevelLinearEntryDisp(ParamDef.IDP_NUM_LMKR_D_LIN_ABS,strUnit);
 		}
 		public string GetLevelLinearEntryDisp(ParamDef id)
 		{
@@ -1097,19 +1097,19 @@ namespace OsaView
 		}
 		public string GetTraceMarkerFrequencyEntryDisp()
 		{
-			return GetFrequencyEntryDisp(ParamDef.PARAM_ID_MKR_TRACE_FREQ);
+			return GetFrequencyEntryDisp(ParamDef.IDP_NUM_TRACE_MARKER_FREQ);
 		}
 		public string GetDeltaMarkerFrequencyEntryDisp()
 		{
-			return GetFrequencyEntryDisp(ParamDef.PARAM_ID_MKR_DELTA_FREQ);
+			return GetFrequencyEntryDisp(ParamDef.IDP_NUM_DELTA_MARKER_FREQ);
 		}
 		public string GetLambdaMarkerAFrequencyEntryDisp()
 		{
-			return GetFrequencyEntryDisp(ParamDef.PARAM_ID_MKR_LAMBDAA_FREQ);
+			return GetFrequencyEntryDisp(ParamDef.IDP_NUM_LAMBDA_MARKER_A_FREQ);
 		}
 		public string GetLambdaMarkerBFrequencyEntryDisp()
 		{
-			return GetFrequencyEntryDisp(ParamDef.PARAM_ID_MKR_LAMBDAB_FREQ);
+			return GetFrequencyEntryDisp(ParamDef.IDP_NUM_LAMBDA_MARKER_B_FREQ);
 		}
 		private string GetFrequencyEntryDisp(ParamDef id)
 		{
@@ -1131,7 +1131,7 @@ namespace OsaView
 		{
 			// When the active trace is shown as an overlap display, no single level applies, so
 			// the method returns the "no level" value at once.
-			if (GetValueTraceDisplay(TraceIndex.NONE_INDEX) == (long)DisplayConstants.DISP_OVERLAP)
+			if (GetValueTraceStrageMode(TraceIndex.Active) == (long)TraceStrageList.Overlap)
 				return double.MinValue;
 
 
@@ -1145,11 +1145,11 @@ namespace OsaView
 			{
 				double wlValue = GetDoubleTraceWL();
 
-				bRet = GetPointfromWaveLengthAddCorr(TraceIndex.NONE_INDEX, wlValue, ref PointIndex);		//レベル検索用のデータ番号を取得（補正値込み）
+				bRet = GetPointfromWaveLengthAddCorr(TraceIndex.Active, wlValue, ref PointIndex);		//レベル検索用のデータ番号を取得（補正値込み）
 			}
 			else	//ゼロスパンの時
 			{
-				PointIndex = GetParamValue(ParamDef.PARAM_ID_MKR_TRACE_POS);
+				PointIndex = GetParamValue(ParamDef.IDP_NUM_TRACE_MARKER_POINT);
 				bRet = true;
 			}
 
@@ -1157,7 +1157,7 @@ namespace OsaView
 			{
 				// The returned point index must lie inside the active trace's level array. A
 				// failed lookup leaves the result at double.MinValue.
-				dLevel = GetTraceLevel(TraceIndex.NONE_INDEX)[PointIndex];
+				dLevel = GetTraceLevel(TraceIndex.Active)[PointIndex];
 			}
 
 			return dLevel;
@@ -1173,17 +1173,17 @@ namespace OsaView
 			{
 				double wlValue = GetDoubleDeltaWL();
 
-				bRet = GetPointfromWaveLengthAddCorr(TraceIndex.NONE_INDEX, wlValue, ref PointIndex);		//レベル検索用のデータ番号を取得（補正値込み）
+				bRet = GetPointfromWaveLengthAddCorr(TraceIndex.Active, wlValue, ref PointIndex);		//レベル検索用のデータ番号を取得（補正値込み）
 			}
 			else	//ゼロスパンの時
 			{
-				PointIndex = GetParamValue(ParamDef.PARAM_ID_MKR_DELTA_POS);
+				PointIndex = GetParamValue(ParamDef.IDP_NUM_DELTA_MARKER_POINT);
 				bRet = true;
 			}
 
 			if (bRet)
 			{
-				dLevel = GetTraceLevel(TraceIndex.NONE_INDEX)[PointIndex];
+				dLevel = GetTraceLevel(TraceIndex.Active)[PointIndex];
 			}
 
 			return dLevel;
@@ -1203,7 +1203,7 @@ namespace OsaView
 			string strRange = string.Empty;
 			// The prefix range (for example m or µ) is taken from the reference level using 4
 			// digits. The marker value is then shown with that same prefix, so both use one scale.
-			dValue = GetParamDouble(ParamDef.PARAM_ID_REFLINLEVEL_ENTRY);
+			dValue = GetParamDouble(ParamDef.IDP_NUM_LEVEL_LINEAR_ABS);
 			OSACommonDef.GetDesignatedDispResoString(dValue, ref strRange, 4);
 
 			//接頭辞を付けた文字を作る。

@@ -77,7 +77,7 @@ namespace OsaView
                 m_TraceDatas[i] = new ViewTraceData(i);
             }
             m_isTraceErase = new bool[(long)TraceIndex.MAX];
-            m_TraceStatus = TraceStatList.TRACE_INVALID;
+            m_TraceStatus = TraceStatList.None;
         }
 
         /**************************************************************************
@@ -130,15 +130,15 @@ namespace OsaView
         public ViewTraceData GetActiveWriteTrace()
         {
             ViewParamLib param = m_ParamLib;
-            TraceIndex traceIndex = (TraceIndex)param.GetParamValue(ParamDef.A_TRACE);//アクティブトレース
+            TraceIndex traceIndex = (TraceIndex)param.GetParamValue(ParamDef.IDP_LIST_TRACE_ACTIVE);//アクティブトレース
             TraceTypeList traceType = (TraceTypeList)param.GetValueTraceType(traceIndex);//アクティブトレースの状態
-            if (traceType != TraceTypeList.TRACE_OFF)
+            if (traceType != TraceTypeList.Write)
             {
                 long i = 0;
-                for (; i <= (long)TraceIndex.TR9; i++)
+                for (; i <= (long)TraceIndex.J; i++)
                 {
                     TraceTypeList type = (TraceTypeList)param.GetValueTraceType((TraceIndex)i);
-                    if (type == TraceTypeList.TRACE_OFF)
+                    if (type == TraceTypeList.Write)
                     {
                         traceIndex = (TraceIndex)i;
                         break;
@@ -147,12 +147,12 @@ namespace OsaView
 
                 // This second pass repeats the first one exactly, so when the first pass finds
                 // nothing, this one finds nothing either.
-                if (i > (long)TraceIndex.TR9)
+                if (i > (long)TraceIndex.J)
                 {
-                    for (i = 0; i <= (long)TraceIndex.TR9; i++)
+                    for (i = 0; i <= (long)TraceIndex.J; i++)
                     {
                         TraceTypeList type = (TraceTypeList)param.GetValueTraceType((TraceIndex)i);
-                        if (type == TraceTypeList.TRACE_OFF)
+                        if (type == TraceTypeList.Write)
                         {
                             traceIndex = (TraceIndex)i;
                             break;
@@ -171,7 +171,7 @@ namespace OsaView
         public ViewTraceData GetActiveTrace()
         {
             ViewParamLib param = m_ParamLib;
-            TraceIndex traceIndex = (TraceIndex)param.GetParamValue(ParamDef.A_TRACE);		//アクティブトレース
+            TraceIndex traceIndex = (TraceIndex)param.GetParamValue(ParamDef.IDP_LIST_TRACE_ACTIVE);		//アクティブトレース
             return m_TraceDatas[(long)traceIndex];
         }
 
@@ -212,7 +212,7 @@ namespace OsaView
         public void ClearAirVacCorrectNum()
         {
             //トレース毎の補正値初期化へ(真空大気補正しない)       
-            for (TraceIndex trIndex = TraceIndex.TR1; trIndex <= TraceIndex.LIGHT_CALIB; trIndex++)
+            for (TraceIndex trIndex = TraceIndex.A; trIndex <= TraceIndex.J; trIndex++)
             {
                 m_TraceDatas[(int)trIndex].AirVacCorrectNum = 0.0;
             }
@@ -222,7 +222,7 @@ namespace OsaView
         {
             ViewParamLib param = m_ParamLib;
 
-            for (TraceIndex trIndex = TraceIndex.TR1; trIndex <= TraceIndex.LIGHT_CALIB; trIndex++)
+            for (TraceIndex trIndex = TraceIndex.A; trIndex <= TraceIndex.J; trIndex++)
             {
                 m_AirVacCorrectNum[(int)trIndex] = param.GetAirVacCorrNum(trIndex);//波長補正値取得
             }
@@ -236,7 +236,7 @@ namespace OsaView
         {
             GetAirVacuumChangedValue();
 
-            for (TraceIndex trIndex = TraceIndex.TR1; trIndex <= TraceIndex.LIGHT_CALIB; trIndex++)
+            for (TraceIndex trIndex = TraceIndex.A; trIndex <= TraceIndex.J; trIndex++)
             {
                 m_TraceDatas[(int)trIndex].ChangeAirVacuum(m_AirVacCorrectNum[(int)trIndex], isRecall);
             }
@@ -249,13 +249,13 @@ namespace OsaView
          **************************************************************************/
         public void WaveLengthSetBackAirVac()
         {
-            for (TraceIndex trIndex = TraceIndex.TR1; trIndex <= TraceIndex.LIGHT_CALIB; trIndex++)
+            for (TraceIndex trIndex = TraceIndex.A; trIndex <= TraceIndex.J; trIndex++)
             {
                 m_TraceDatas[(int)trIndex].SetWaveLengthDatas();
             }
 
             //波長補正＋切捨て後の補正値
-            for (TraceIndex index = TraceIndex.TR1; index <= TraceIndex.LIGHT_CALIB; index++)
+            for (TraceIndex index = TraceIndex.A; index <= TraceIndex.J; index++)
             {
                 // Resets the stored corrections once the wavelengths have been restored, so a
                 // later ChangeAirVacuum starts from zero.

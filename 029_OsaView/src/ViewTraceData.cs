@@ -106,7 +106,7 @@ namespace OsaView
                 isdataInZeroSpan = m_ParamLib.IsZeroSpan();
                 if (isdataInZeroSpan)
                 {
-                    centerWaveInZeroSpan = (double)m_ParamLib.GetDoubleCenterWavelength(TraceIndex.WDM);
+                    centerWaveInZeroSpan = (double)m_ParamLib.GetDoubleCenterWavelength((TraceIndex)MyIndex);
                 }
 
                 SetDelegate();
@@ -140,7 +140,7 @@ namespace OsaView
                 {
                     // The zero-span centre is always taken from the WDM trace, whatever this
                     // trace's index is, and is kept for the later conversion to normal span.
-                    centerWaveInZeroSpan = (double)m_ParamLib.GetDoubleCenterWavelength(TraceIndex.WDM);
+                    centerWaveInZeroSpan = (double)m_ParamLib.GetDoubleCenterWavelength((TraceIndex)MyIndex);
                 }
                 m_nDataStart = (int)data.StartPoint;
                 int count = (int)data.Count;
@@ -225,7 +225,7 @@ namespace OsaView
             // Every buffer slot is cleared, not only the current sampling-point count, so points
             // beyond a later, larger count also read as empty.
             long DATALEN = 50001;
-            long points = m_ParamLib.GetSamplingPointsValue(TraceIndex.WDM);
+            long points = m_ParamLib.GetSamplingPointsValue((TraceIndex)MyIndex);
 
             for (long i = 0; i < DATALEN; i++)
             {
@@ -244,7 +244,7 @@ namespace OsaView
         //***************
         public void ChangeAirVacuum(double correct, bool isRecall)
         {
-            bool targetInAir = m_ParamLib.IsAir(TraceIndex.WDM);
+            bool targetInAir = m_ParamLib.IsAir((TraceIndex)MyIndex);
             bool thisInAir = m_ParamLib.IsAir((TraceIndex)m_nIndex);
 
             // On recall, nothing changes when both traces are in the same medium. This keeps a
@@ -316,8 +316,8 @@ namespace OsaView
         private void CreateDataZeroSpanToZeroSpan()
         {
             // Adding 0.5 rounds the point count to the nearest whole number before truncation.
-            long points = (long)(m_ParamLib.GetSamplingPointsValue(TraceIndex.WDM) + 0.5);
-            double centerF = m_ParamLib.GetDoubleCenterWavelength(TraceIndex.WDM);
+            long points = (long)(m_ParamLib.GetSamplingPointsValue((TraceIndex)MyIndex) + 0.5);
+            double centerF = m_ParamLib.GetDoubleCenterWavelength((TraceIndex)MyIndex);
             double centerTarget = m_ParamLib.GetDoubleCenterWavelength((TraceIndex)m_nIndex);
             centerTarget += airVacCorrectNum;
 
@@ -336,7 +336,7 @@ namespace OsaView
         //ゼロSpanの時の波長から通常スパンの時の波長に変換する処理
         private void CreateDataZeroSpanToNormalSpan()
         {
-            long points = (long)(m_ParamLib.GetSamplingPointsValue(TraceIndex.WDM) + 0.5);
+            long points = (long)(m_ParamLib.GetSamplingPointsValue((TraceIndex)MyIndex) + 0.5);
             // The middle sample of the zero-span trace stands for the level measured at the centre
             // wavelength.
             double meaLevel = orgLvlDatas[points / 2];
@@ -345,8 +345,8 @@ namespace OsaView
             // Wavelengths are compared as integers in thousandths of a nanometre, so small float
             // differences do not stop a match. For example, 1550.1234 nm becomes 1550123.
             long cWLint3 = (long)((centerWaveInZeroSpan + airVacCorrectNum) * E3);
-            double startwl = m_ParamLib.GetDoubleStartWavelength(TraceIndex.WDM);
-            double nmSpan = m_ParamLib.GetDoubleStopWavelength(TraceIndex.WDM) - startwl;
+            double startwl = m_ParamLib.GetDoubleStartWavelength((TraceIndex)MyIndex);
+            double nmSpan = m_ParamLib.GetDoubleStopWavelength((TraceIndex)MyIndex) - startwl;
             long dataOffset = (long)(airVacCorrectNum * E3);
 
             for (long i = 0; i < points; ++i)
@@ -379,11 +379,11 @@ namespace OsaView
         //通常スパンの時の波長からゼロスパンの時の波長に変換する処理
         private void CreateDataNormalSpanToZeroSpan()
         {
-            long points = (long)(m_ParamLib.GetSamplingPointsValue(TraceIndex.WDM) + 0.5);
+            long points = (long)(m_ParamLib.GetSamplingPointsValue((TraceIndex)MyIndex) + 0.5);
             if (m_ParamLib.IsZeroSpan())
             {
 
-                double centerWave = m_ParamLib.GetDoubleCenterWavelength(TraceIndex.WDM);
+                double centerWave = m_ParamLib.GetDoubleCenterWavelength((TraceIndex)MyIndex);
                 centerWave += airVacCorrectNum;
 
                 long index = 0;
@@ -409,7 +409,7 @@ namespace OsaView
         //***************
         private void SetXDatasInZeroSpan()
         {
-            long points = m_ParamLib.GetSamplingPointsValue(TraceIndex.WDM);
+            long points = m_ParamLib.GetSamplingPointsValue((TraceIndex)MyIndex);
 
             for (int i = 0; i < points; i++)
             {
@@ -421,7 +421,7 @@ namespace OsaView
         //***************
         private void SetXDatasInNormalSpan(TraceIndex index)
         {
-            long points = m_ParamLib.GetSamplingPointsValue(TraceIndex.WDM);
+            long points = m_ParamLib.GetSamplingPointsValue((TraceIndex)MyIndex);
             double startF = m_ParamLib.GetDoubleStartWavelength(index);
             double stopF = m_ParamLib.GetDoubleStopWavelength(index);
             // points - 1 intervals span start to stop inclusive. For example, 1000 to 1010 with 11
@@ -440,7 +440,7 @@ namespace OsaView
         // 補正前のデータに戻す
         private void ResetToOrgData()
         {
-            long points = (long)(m_ParamLib.GetSamplingPointsValue(TraceIndex.WDM) + 0.5);
+            long points = (long)(m_ParamLib.GetSamplingPointsValue((TraceIndex)MyIndex) + 0.5);
             for (long i = 0; i < points; i++)
             {
                 m_dLvlDatas[i] = orgLvlDatas[i];

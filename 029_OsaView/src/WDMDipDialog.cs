@@ -217,7 +217,7 @@ namespace OsaView
             // 
             this.m_numNoiseBW.BackColor = System.Drawing.Color.Black;
             this.m_numNoiseBW.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numNoiseBW.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.OutsideOfControl;
+            this.m_numNoiseBW.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numNoiseBW.CurrentText = "0";
             this.m_numNoiseBW.CurrentValue = (new decimal(new int[] {
             0,
@@ -363,7 +363,7 @@ namespace OsaView
             // 
             this.m_numRightBandWidth.BackColor = System.Drawing.Color.Black;
             this.m_numRightBandWidth.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numRightBandWidth.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.OutsideOfControl;
+            this.m_numRightBandWidth.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numRightBandWidth.CurrentText = "0";
             this.m_numRightBandWidth.CurrentValue = (new decimal(new int[] {
             0,
@@ -438,7 +438,7 @@ namespace OsaView
             // 
             this.m_numRightNoisePosition.BackColor = System.Drawing.Color.Black;
             this.m_numRightNoisePosition.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numRightNoisePosition.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.OutsideOfControl;
+            this.m_numRightNoisePosition.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numRightNoisePosition.CurrentText = "0";
             this.m_numRightNoisePosition.CurrentValue = (new decimal(new int[] {
             0,
@@ -513,7 +513,7 @@ namespace OsaView
             // 
             this.m_numLeftBandWidth.BackColor = System.Drawing.Color.Black;
             this.m_numLeftBandWidth.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numLeftBandWidth.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.OutsideOfControl;
+            this.m_numLeftBandWidth.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numLeftBandWidth.CurrentText = "0";
             this.m_numLeftBandWidth.CurrentValue = (new decimal(new int[] {
             0,
@@ -588,7 +588,7 @@ namespace OsaView
             // 
             this.m_numLeftNoisePosition.BackColor = System.Drawing.Color.Black;
             this.m_numLeftNoisePosition.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numLeftNoisePosition.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.OutsideOfControl;
+            this.m_numLeftNoisePosition.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numLeftNoisePosition.CurrentText = "0";
             this.m_numLeftNoisePosition.CurrentValue = (new decimal(new int[] {
             0,
@@ -678,7 +678,7 @@ namespace OsaView
             // 
             this.m_numNoiseMaskSpan.BackColor = System.Drawing.Color.Black;
             this.m_numNoiseMaskSpan.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numNoiseMaskSpan.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.OutsideOfControl;
+            this.m_numNoiseMaskSpan.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numNoiseMaskSpan.CurrentText = "0";
             this.m_numNoiseMaskSpan.CurrentValue = (new decimal(new int[] {
             0,
@@ -753,7 +753,7 @@ namespace OsaView
             // 
             this.m_numNoiseFittingSpan.BackColor = System.Drawing.Color.Black;
             this.m_numNoiseFittingSpan.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numNoiseFittingSpan.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.OutsideOfControl;
+            this.m_numNoiseFittingSpan.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numNoiseFittingSpan.CurrentText = "0";
             this.m_numNoiseFittingSpan.CurrentValue = (new decimal(new int[] {
             0,
@@ -891,37 +891,37 @@ namespace OsaView
             ViewParamLib	viewlib;
 
 			viewlib = ViewParamLib.GetInstance();
-			m_numDipType.SetParameter(SaPlatform, (ViewParamList)viewlib.GetParameter(ParamDef.OAP_WDM_DIP_TYPE));
-			m_numNoise.SetParameter(SaPlatform, (ViewParamList)viewlib.GetParameter(ParamDef.OAP_WDM_DIP_NOISE));	
-			m_rdoNoiseType.SetParameter(SaPlatform, (ViewParamList)viewlib.GetParameter(ParamDef.WDM_NOISE_TYPE));
+			m_numDipType.SetParameter(SaPlatform, (ViewParamList)viewlib.GetParameter(ParamDef.IDP_LIST_WDM_DIP_TYPE));
+			m_numNoise.SetParameter(SaPlatform, (ViewParamList)viewlib.GetParameter(ParamDef.IDP_LIST_WDM_DIP_RES_NORMALIZE));	
+			m_rdoNoiseType.SetParameter(SaPlatform, (ViewParamList)viewlib.GetParameter(ParamDef.IDP_LIST_WDM_NOISE_DETECTION_TYPE));
             // Subscribing after SetParameter keeps the initial load from raising the handler; the
             // explicit calls at the end of this method do that instead.
             m_rdoNoiseType.SelectButtonChanged += new SelectButtonChangedEventHandler(this.m_rdoNoiseType_SelectButtonChanged);
-			m_rdoFittingType.SetParameter(SaPlatform, (ViewParamList)viewlib.GetParameter(ParamDef.WDM_NOISE_FITTING_TYPE));
-			m_rdoFittingDisplay.SetParameter(SaPlatform, (ViewParamList)viewlib.GetParameter(ParamDef.WDM_NOISE_FITTING_DISPLAY));
-			m_rdoAreaType.SetParameter(SaPlatform, (ViewParamList)viewlib.GetParameter(ParamDef.WDM_NOISE_AREA_TYPE));
+			m_rdoFittingType.SetParameter(SaPlatform, (ViewParamList)viewlib.GetParameter(ParamDef.IDP_LIST_WDM_FITTING_CURVE));
+			m_rdoFittingDisplay.SetParameter(SaPlatform, (ViewParamList)viewlib.GetParameter(ParamDef.IDP_LIST_WDM_FITTING_CURVE_DISPLAY));
+			m_rdoAreaType.SetParameter(SaPlatform, (ViewParamList)viewlib.GetParameter(ParamDef.IDP_LIST_WDM_AREA_TYPE));
             m_rdoAreaType.SelectButtonChanged += new SelectButtonChangedEventHandler(this.m_rdoAreaType_SelectButtonChanged);
 			m_numNoiseBW.SaPlatform = SaPlatform;
 			m_numNoiseBW.EventsCol = SaEvents;
-			m_numNoiseBW.Parameter = (ViewParamNum)viewlib.GetParameter(ParamDef.WDM_NOISE_BW);
+			m_numNoiseBW.Parameter = (ViewParamNum)viewlib.GetParameter(ParamDef.IDP_NUM_WDM_NOISE_BAND_WIDTH);
 			m_numNoiseFittingSpan.SaPlatform = SaPlatform;
 			m_numNoiseFittingSpan.EventsCol = SaEvents;
-			m_numNoiseFittingSpan.Parameter = (ViewParamNum)viewlib.GetParameter(ParamDef.WDM_NOISE_FITTING_SPAN);
+			m_numNoiseFittingSpan.Parameter = (ViewParamNum)viewlib.GetParameter(ParamDef.IDP_NUM_WDM_CH_NOISE_FITTING_SPAN);
 			m_numNoiseMaskSpan.SaPlatform = SaPlatform;
 			m_numNoiseMaskSpan.EventsCol = SaEvents;
-			m_numNoiseMaskSpan.Parameter = (ViewParamNum)viewlib.GetParameter(ParamDef.WDM_NOISE_MASK_SPAN);
+			m_numNoiseMaskSpan.Parameter = (ViewParamNum)viewlib.GetParameter(ParamDef.IDP_NUM_WDM_CH_NOISE_MASK_SPAN);
 			m_numLeftNoisePosition.SaPlatform = SaPlatform;
 			m_numLeftNoisePosition.EventsCol = SaEvents;
-			m_numLeftNoisePosition.Parameter = (ViewParamNum)viewlib.GetParameter(ParamDef.WDM_NOISE_LEFT_POSITION);
+			m_numLeftNoisePosition.Parameter = (ViewParamNum)viewlib.GetParameter(ParamDef.IDP_NUM_WDM_LEFT_AREA_NOISE_POSITION);
 			m_numLeftBandWidth.SaPlatform = SaPlatform;
 			m_numLeftBandWidth.EventsCol = SaEvents;
-			m_numLeftBandWidth.Parameter = (ViewParamNum)viewlib.GetParameter(ParamDef.WDM_NOISE_LEFT_WIDTH);
+			m_numLeftBandWidth.Parameter = (ViewParamNum)viewlib.GetParameter(ParamDef.IDP_NUM_WDM_LEFT_AREA_SPAN);
 			m_numRightNoisePosition.SaPlatform = SaPlatform;
 			m_numRightNoisePosition.EventsCol = SaEvents;
-			m_numRightNoisePosition.Parameter = (ViewParamNum)viewlib.GetParameter(ParamDef.WDM_NOISE_RIGHT_POSITION);
+			m_numRightNoisePosition.Parameter = (ViewParamNum)viewlib.GetParameter(ParamDef.IDP_NUM_WDM_RIGHT_AREA_NOISE_POSITION);
 			m_numRightBandWidth.SaPlatform = SaPlatform;
 			m_numRightBandWidth.EventsCol = SaEvents;
-			m_numRightBandWidth.Parameter = (ViewParamNum)viewlib.GetParameter(ParamDef.WDM_NOISE_RIGHT_WIDTH);
+			m_numRightBandWidth.Parameter = (ViewParamNum)viewlib.GetParameter(ParamDef.IDP_NUM_WDM_RIGHT_AREA_SPAN);
 
             // Updates Enable status of Parameters
             m_rdoNoiseType_SelectButtonChanged(null, null);
@@ -1024,21 +1024,21 @@ namespace OsaView
 			m_rdoAreaType.ParamValDecide();
 
 			// Noise BW 設定
-			if(m_numNoiseBW.CurrentStatus == OSACustomNumUpDown.ControlCurrentStatus.Inputting)
+			if(m_numNoiseBW.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE)
 			{
 				m_numNoiseBW.OnInputAccept();
 			}
 			m_numNoiseBW.ParamValDecide();
 
 			// Noiseフィッティング スパン 設定
-			if(m_numNoiseFittingSpan.CurrentStatus == OSACustomNumUpDown.ControlCurrentStatus.Inputting)
+			if(m_numNoiseFittingSpan.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE)
 			{
 				m_numNoiseFittingSpan.OnInputAccept();
 			}
 			m_numNoiseFittingSpan.ParamValDecide();
 
 			// Noiseフィッティング マスク幅 設定
-			if(m_numNoiseMaskSpan.CurrentStatus == OSACustomNumUpDown.ControlCurrentStatus.Inputting)
+			if(m_numNoiseMaskSpan.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE)
 			{
 				m_numNoiseMaskSpan.OnInputAccept();
 			}
@@ -1046,28 +1046,28 @@ namespace OsaView
 
 
 			// Noise BW エリア  Noise位置 設定
-			if(m_numLeftNoisePosition.CurrentStatus == OSACustomNumUpDown.ControlCurrentStatus.Inputting)
+			if(m_numLeftNoisePosition.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE)
 			{
 				m_numLeftNoisePosition.OnInputAccept();
 			}
 			m_numLeftNoisePosition.ParamValDecide();
 
 			// Noise BW エリア  スパン  設定
-			if(m_numLeftBandWidth.CurrentStatus == OSACustomNumUpDown.ControlCurrentStatus.Inputting)
+			if(m_numLeftBandWidth.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE)
 			{
 				m_numLeftBandWidth.OnInputAccept();
 			}
 			m_numLeftBandWidth.ParamValDecide();
 
 			// Noise BW エリア  右側 Noise位置 設定
-			if(m_numRightNoisePosition.CurrentStatus == OSACustomNumUpDown.ControlCurrentStatus.Inputting)
+			if(m_numRightNoisePosition.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE)
 			{
 				m_numRightNoisePosition.OnInputAccept();
 			}
 			m_numRightNoisePosition.ParamValDecide();
 
 			// Noise BW エリア  右側 スパン 設定
-			if(m_numRightBandWidth.CurrentStatus == OSACustomNumUpDown.ControlCurrentStatus.Inputting)
+			if(m_numRightBandWidth.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE)
 			{
 				m_numRightBandWidth.OnInputAccept();
 			}
@@ -1105,7 +1105,7 @@ namespace OsaView
 			if(fittingSpan < maksSpan)
 			{
 				m_numNoiseMaskSpan.CurrentValue = fittingSpan;
-				m_numNoiseMaskSpan.setCurrentStatus( OSACustomNumUpDown.ControlCurrentStatus.Normal );
+				m_numNoiseMaskSpan.setCurrentStatus( AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.NORMALINPUTMODE );
 				m_numNoiseMaskSpan.Focus();
 				return false;
 			}

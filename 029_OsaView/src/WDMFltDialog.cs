@@ -245,7 +245,7 @@ namespace OsaView
             // 
             this.m_numBWPassBandSpan.BackColor = System.Drawing.Color.Black;
             this.m_numBWPassBandSpan.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numBWPassBandSpan.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.OnlySmallButtonsArea;
+            this.m_numBWPassBandSpan.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numBWPassBandSpan.CurrentText = "0";
             this.m_numBWPassBandSpan.CurrentValue = new decimal(new int[] {
             0,
@@ -310,7 +310,7 @@ namespace OsaView
             // 
             this.m_numBWCutLevelB.BackColor = System.Drawing.Color.Black;
             this.m_numBWCutLevelB.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numBWCutLevelB.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.OnlySmallButtonsArea;
+            this.m_numBWCutLevelB.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numBWCutLevelB.CurrentText = "0";
             this.m_numBWCutLevelB.CurrentValue = new decimal(new int[] {
             0,
@@ -385,7 +385,7 @@ namespace OsaView
             // 
             this.m_numBWCutLevelA.BackColor = System.Drawing.Color.Black;
             this.m_numBWCutLevelA.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numBWCutLevelA.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.OnlySmallButtonsArea;
+            this.m_numBWCutLevelA.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numBWCutLevelA.CurrentText = "0";
             this.m_numBWCutLevelA.CurrentValue = new decimal(new int[] {
             0,
@@ -472,7 +472,7 @@ namespace OsaView
             // 
             this.m_numSLevel.BackColor = System.Drawing.Color.Black;
             this.m_numSLevel.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numSLevel.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.OnlySmallButtonsArea;
+            this.m_numSLevel.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numSLevel.CurrentText = "0";
             this.m_numSLevel.CurrentValue = new decimal(new int[] {
             0,
@@ -537,7 +537,7 @@ namespace OsaView
             // 
             this.m_numSearchThreshold.BackColor = System.Drawing.Color.Black;
             this.m_numSearchThreshold.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numSearchThreshold.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.OnlySmallButtonsArea;
+            this.m_numSearchThreshold.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numSearchThreshold.CurrentText = "0";
             this.m_numSearchThreshold.CurrentValue = new decimal(new int[] {
             0,
@@ -653,7 +653,7 @@ namespace OsaView
             // 
             this.m_numSignalSpan.BackColor = System.Drawing.Color.Black;
             this.m_numSignalSpan.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numSignalSpan.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.OnlySmallButtonsArea;
+            this.m_numSignalSpan.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numSignalSpan.CurrentText = "0";
             this.m_numSignalSpan.CurrentValue = new decimal(new int[] {
             0,
@@ -756,7 +756,7 @@ namespace OsaView
             // 
             this.m_numChannelCutLevel.BackColor = System.Drawing.Color.Black;
             this.m_numChannelCutLevel.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numChannelCutLevel.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.OnlySmallButtonsArea;
+            this.m_numChannelCutLevel.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numChannelCutLevel.CurrentText = "0";
             this.m_numChannelCutLevel.CurrentValue = new decimal(new int[] {
             0,
@@ -847,7 +847,7 @@ namespace OsaView
             // 
             this.m_numTWCutLevelB.BackColor = System.Drawing.Color.Black;
             this.m_numTWCutLevelB.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numTWCutLevelB.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.OnlySmallButtonsArea;
+            this.m_numTWCutLevelB.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numTWCutLevelB.CurrentText = "0";
             this.m_numTWCutLevelB.CurrentValue = new decimal(new int[] {
             0,
@@ -922,7 +922,7 @@ namespace OsaView
             // 
             this.m_numTWCutLevelA.BackColor = System.Drawing.Color.Black;
             this.m_numTWCutLevelA.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numTWCutLevelA.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.OnlySmallButtonsArea;
+            this.m_numTWCutLevelA.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numTWCutLevelA.CurrentText = "0";
             this.m_numTWCutLevelA.CurrentValue = new decimal(new int[] {
             0,
@@ -1010,7 +1010,7 @@ namespace OsaView
             // 
             this.m_numRippleSpan.BackColor = System.Drawing.Color.Black;
             this.m_numRippleSpan.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.m_numRippleSpan.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.OnlySmallButtonsArea;
+            this.m_numRippleSpan.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
             this.m_numRippleSpan.CurrentText = "0";
             this.m_numRippleSpan.CurrentValue = new decimal(new int[] {
             0,
@@ -1130,45 +1130,45 @@ namespace OsaView
             ViewParamLib paramLib = ViewParamLib.GetInstance();
 
             //DetectionParameter
-            m_rdoHMesuredValue.SetParameter(SaPlatform, (ViewParamList)paramLib.GetParameter(ParamDef.EQL_ANL_HORIZONTAL_FT));
-            m_rdoDetectionType.SetParameter(SaPlatform, (ViewParamList)paramLib.GetParameter(ParamDef.EQL_ANL_CHANNEL_DTCT_TYPE));
+            m_rdoHMesuredValue.SetParameter(SaPlatform, (ViewParamList)paramLib.GetParameter(ParamDef.IDP_LIST_WDM_FLT_UNIT_HORIZONTAL));
+            m_rdoDetectionType.SetParameter(SaPlatform, (ViewParamList)paramLib.GetParameter(ParamDef.IDP_LIST_WDM_FLT_CHANNEL_DETECTION_TYPE));
             // Subscribe to SelectButtonChanged only after SetParameter has loaded the selection,
             // so the handler is not triggered while the control is being filled.
             m_rdoDetectionType.SelectButtonChanged += new SelectButtonChangedEventHandler(m_rdoDetectionType_SelectButtonChanged);
             m_numChannelCutLevel.SaPlatform = SaPlatform;
             m_numChannelCutLevel.EventsCol = SaEvents;
-            m_numChannelCutLevel.Parameter = (ViewParamNum)paramLib.GetParameter(ParamDef.EQL_ANL_CHANNEL_CUT_LEVEL);
+            m_numChannelCutLevel.Parameter = (ViewParamNum)paramLib.GetParameter(ParamDef.IDP_NUM_WDM_FLT_CHANNEL_DETECTION_CUT_LEVEL);
             m_numTWCutLevelA.SaPlatform = SaPlatform;
             m_numTWCutLevelA.EventsCol = SaEvents;
-            m_numTWCutLevelA.Parameter = (ViewParamNum)paramLib.GetParameter(ParamDef.EQL_ANL_THRESHOLD_CUT_LEVEL_A);
+            m_numTWCutLevelA.Parameter = (ViewParamNum)paramLib.GetParameter(ParamDef.IDP_NUM_WDM_FLT_THRESHOLD_WAVE_CUT_LEVEL_A);
             m_numTWCutLevelB.SaPlatform = SaPlatform;
             m_numTWCutLevelB.EventsCol = SaEvents;
-            m_numTWCutLevelB.Parameter = (ViewParamNum)paramLib.GetParameter(ParamDef.EQL_ANL_THRESHOLD_CUT_LEVEL_B);
-            m_rdoBWAnalysisType.SetParameter(SaPlatform, (ViewParamList)paramLib.GetParameter(ParamDef.EQL_ANL_BW_ANALYZE_TYPE));
+            m_numTWCutLevelB.Parameter = (ViewParamNum)paramLib.GetParameter(ParamDef.IDP_NUM_WDM_FLT_THRESHOLD_WAVE_CUT_LEVEL_B);
+            m_rdoBWAnalysisType.SetParameter(SaPlatform, (ViewParamList)paramLib.GetParameter(ParamDef.IDP_LIST_WDM_FLT_BW_ANAL_TYPE));
             m_rdoBWAnalysisType.SelectButtonChanged += new SelectButtonChangedEventHandler(m_rdoBWAnalysisType_SelectButtonChanged);
             m_numBWCutLevelA.SaPlatform = SaPlatform;
             m_numBWCutLevelA.EventsCol = SaEvents;
-            m_numBWCutLevelA.Parameter = (ViewParamNum)paramLib.GetParameter(ParamDef.EQL_ANL_BW_CUT_LEVEL_A);
+            m_numBWCutLevelA.Parameter = (ViewParamNum)paramLib.GetParameter(ParamDef.IDP_NUM_WDM_FLT_BW_PASS_BAND_CUT_LEVEL_A);
             m_numBWCutLevelB.SaPlatform = SaPlatform;
             m_numBWCutLevelB.EventsCol = SaEvents;
-            m_numBWCutLevelB.Parameter = (ViewParamNum)paramLib.GetParameter(ParamDef.EQL_ANL_BW_CUT_LEVEL_B);
+            m_numBWCutLevelB.Parameter = (ViewParamNum)paramLib.GetParameter(ParamDef.IDP_NUM_WDM_FLT_BW_PASS_BAND_CUT_LEVEL_B);
             m_numBWPassBandSpan.SaPlatform = SaPlatform;
             m_numBWPassBandSpan.EventsCol = SaEvents;
-            m_numBWPassBandSpan.Parameter = (ViewParamNum)paramLib.GetParameter(ParamDef.EQL_ANL_PASSBAND_WIDTH);
+            m_numBWPassBandSpan.Parameter = (ViewParamNum)paramLib.GetParameter(ParamDef.IDP_NUM_WDM_FLT_PASS_BAND_SPAN);
             m_numSLevel.SaPlatform = SaPlatform;
             m_numSLevel.EventsCol = SaEvents;
-            m_numSLevel.Parameter = (ViewParamNum)paramLib.GetParameter(ParamDef.EQL_ANL_S_LEVEL);
+            m_numSLevel.Parameter = (ViewParamNum)paramLib.GetParameter(ParamDef.IDP_NUM_WDM_FLT_SLICE_LEVEL);
             m_numSearchThreshold.SaPlatform = SaPlatform;
             m_numSearchThreshold.EventsCol = SaEvents;
-            m_numSearchThreshold.Parameter = (ViewParamNum)paramLib.GetParameter(ParamDef.EQL_ANL_S_THRESHOLD);
-            m_rdoLevelDetectionType.SetParameter(SaPlatform, (ViewParamList)paramLib.GetParameter(ParamDef.EQL_ANL_LEVEL_DTCT_TYPE));
+            m_numSearchThreshold.Parameter = (ViewParamNum)paramLib.GetParameter(ParamDef.IDP_NUM_WDM_FLT_SEARCH_THRESHOLD);
+            m_rdoLevelDetectionType.SetParameter(SaPlatform, (ViewParamList)paramLib.GetParameter(ParamDef.IDP_LIST_WDM_FLT_LEVEL_DETECTION_TYPE));
             m_rdoLevelDetectionType.SelectButtonChanged += new SelectButtonChangedEventHandler(m_rdoLevelDetectionType_SelectButtonChanged);
             m_numSignalSpan.SaPlatform = SaPlatform;
             m_numSignalSpan.EventsCol = SaEvents;
-            m_numSignalSpan.Parameter = (ViewParamNum)paramLib.GetParameter(ParamDef.EQL_ANL_DTCT_CH_BANDWIDTH);
+            m_numSignalSpan.Parameter = (ViewParamNum)paramLib.GetParameter(ParamDef.IDP_NUM_WDM_FLT_SIGMA_POWER_SIGNAL_SPAN);
             m_numRippleSpan.SaPlatform = SaPlatform;
             m_numRippleSpan.EventsCol = SaEvents;
-            m_numRippleSpan.Parameter = (ViewParamNum)paramLib.GetParameter(ParamDef.EQL_ANL_RIPPLE_FACTOR_WIDTH);
+            m_numRippleSpan.Parameter = (ViewParamNum)paramLib.GetParameter(ParamDef.IDP_NUM_WDM_FLT_RIPPLE_SPAN);
 
             // Runs the three enable/disable handlers once by hand, because subscribing to
             // SelectButtonChanged does not fire it; without these calls the dependent inputs would
@@ -1293,54 +1293,54 @@ namespace OsaView
             // accepted yet. OnInputAccept turns that text into the control's value, so
             // ParamValDecide commits what the user typed rather than the earlier value. The same
             // pattern repeats for every numeric field below.
-            if (this.m_numChannelCutLevel.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.InputCurrent)
+            if (this.m_numChannelCutLevel.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE)
             {
                 this.m_numChannelCutLevel.OnInputAccept();
             }
             this.m_numChannelCutLevel.ParamValDecide();
-            if (this.m_numTWCutLevelA.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.InputCurrent)
+            if (this.m_numTWCutLevelA.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE)
             {
                 this.m_numTWCutLevelA.OnInputAccept();
             }
             this.m_numTWCutLevelA.ParamValDecide();
-            if (this.m_numTWCutLevelB.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.InputCurrent)
+            if (this.m_numTWCutLevelB.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE)
             {
                 this.m_numTWCutLevelB.OnInputAccept();
             }
             this.m_numTWCutLevelB.ParamValDecide();
             m_rdoBWAnalysisType.ParamValDecide();
-            if (this.m_numBWCutLevelA.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.InputCurrent)
+            if (this.m_numBWCutLevelA.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE)
             {
                 this.m_numBWCutLevelA.OnInputAccept();
             }
             this.m_numBWCutLevelA.ParamValDecide();
-            if (this.m_numBWCutLevelB.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.InputCurrent)
+            if (this.m_numBWCutLevelB.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE)
             {
                 this.m_numBWCutLevelB.OnInputAccept();
             }
             this.m_numBWCutLevelB.ParamValDecide();
-            if (this.m_numBWPassBandSpan.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.InputCurrent)
+            if (this.m_numBWPassBandSpan.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE)
             {
                 this.m_numBWPassBandSpan.OnInputAccept();
             }
             this.m_numBWPassBandSpan.ParamValDecide();
-            if (this.m_numSLevel.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.InputCurrent)
+            if (this.m_numSLevel.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE)
             {
                 this.m_numSLevel.OnInputAccept();
             }
             this.m_numSLevel.ParamValDecide();
-            if (this.m_numSearchThreshold.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.InputCurrent)
+            if (this.m_numSearchThreshold.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE)
             {
                 this.m_numSearchThreshold.OnInputAccept();
             }
             this.m_numSearchThreshold.ParamValDecide();
             m_rdoLevelDetectionType.ParamValDecide();
-            if (this.m_numSignalSpan.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.InputCurrent)
+            if (this.m_numSignalSpan.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE)
             {
                 this.m_numSignalSpan.OnInputAccept();
             }
             this.m_numSignalSpan.ParamValDecide();
-            if (this.m_numRippleSpan.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.InputCurrent)
+            if (this.m_numRippleSpan.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE)
             {
                 this.m_numRippleSpan.OnInputAccept();
             }

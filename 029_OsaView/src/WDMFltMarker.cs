@@ -55,8 +55,8 @@ namespace OsaView
 			}
 
 			#region ファンクション/トリガ通知の登録	
-            this.paramLib.GetParameter(ParamDef.WDM_PEAK_VALUE_UP_DWN).AddAfterNotification(new AfterFuncDelegate(this.Update));
-            this.paramLib.GetParameter(ParamDef.WDM_FLT_DSP_STATUS).AddAfterNotification(new AfterFuncDelegate(this.Update));
+            this.paramLib.GetParameter(ParamDef.IDP_LIST_WDM_FLT_MEAS_ITEM).AddAfterNotification(new AfterFuncDelegate(this.Update));
+            this.paramLib.GetParameter(ParamDef.IDP_LIST_WDM_FLT_DISPLAY_MODE).AddAfterNotification(new AfterFuncDelegate(this.Update));
 			#endregion ファンクション/トリガ通知の登録
 		}
 
@@ -76,7 +76,7 @@ namespace OsaView
 			int count = (Int32)WDMFltResultData.GetInstance().PeakCount;
 			// When the display is not allowed or the result is invalid, every marker in the pool
 			// is hidden.
-			if(!this.CanDisplay(AppTypeList.WDM_FLT)||!WDMFltResultData.GetInstance().Valid)
+			if(!this.CanDisplay(AppTypeList.WDM_Flt_Test)||!WDMFltResultData.GetInstance().Valid)
 			{
 				//表示域外
 				SetObjectEnable(this.peakMarker, false);
@@ -120,7 +120,7 @@ namespace OsaView
 		{
 			// The value is read before the base check, but it is only used once that check has
 			// passed.
-			long dispType = paramLib.GetParamValue(ParamDef.WDM_FLT_DSP_STATUS);
+			long dispType = paramLib.GetParamValue(ParamDef.IDP_LIST_WDM_FLT_DISPLAY_MODE);
 
 			// 基底クラスチェック
 			if (base.CanDisplay(type) == false)
@@ -129,7 +129,7 @@ namespace OsaView
 			}
 
 			// 全体表示時は対象外
-			if (dispType == (long)WdmFltDspStatus.ALLMASK)
+			if (dispType == (long)WDMFltDispTypList.Table)
 			{
 				return false;
 			}
@@ -143,10 +143,10 @@ namespace OsaView
 		/// <returns>ピークのみかどうかの判定結果</returns>
 		private bool IsPeakOnly()
 		{
-			long dispType = paramLib.GetParamValue(ParamDef.WDM_FLT_DSP_STATUS);
+			long dispType = paramLib.GetParamValue(ParamDef.IDP_LIST_WDM_FLT_DISPLAY_MODE);
 
 			// ピークオンリー表示ではないとき
-			if (dispType == (long)WdmFltPkUpdownMd.PEAK)
+			if (dispType == (long)WDMFltDispTypList.Trace_Table)
 			{
 				return false;
 			}

@@ -147,7 +147,7 @@ namespace OsaView
             m_result = result;
             m_PeakCount = (long)result.PeakCount;
 
-            OsaClassLibrary.ResultWDMDetail[] detail = result.FltDetail;
+            OsaClassLibrary.ResultWDMFLTDetail[] detail = result.FltDetail;
 
             // Log and linear copies are built in the same pass so the display can switch scale
             // without recomputing. Entries at or beyond m_PeakCount keep older values.
@@ -177,7 +177,7 @@ namespace OsaView
         {
             // Mask mode 0 shows log values, and any other value shows linear ones. The full fixed
             // array is returned, so callers must limit reads to PeakCount.
-            if (ViewParamLib.GetInstance().GetParamValue(ParamDef.WDM_MASK_MODE) == 0)
+            if (ViewParamLib.GetInstance().GetParamValue(ParamDef.IDP_LIST_SCALE_LEVEL_UNIT) == 0)
             {
                 return m_PeaksLog;
             }

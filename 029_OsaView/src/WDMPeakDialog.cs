@@ -75,8 +75,8 @@ namespace OsaView
 			this.m_numSLevel = new OsaClassLibrary.OSACustomNumUpDown();
 			this.m_numThreshold = new OsaClassLibrary.OSACustomNumUpDown();
 			this.m_numSignalWidth = new OsaClassLibrary.OSACustomNumUpDown();
-			this.m_btnCancel = new AppMainPlatform.FocusOut();
-			this.m_BtnSet = new AppMainPlatform.FocusOut();
+			this.m_btnCancel = new FocusOut();
+			this.m_BtnSet = new FocusOut();
 			this.m_numPeakType = new OsaView.OSACustomRadioCtrl();
 			this.m_rdoSignalLevel = new OsaView.OSACustomRadioCtrl();
 			this.grpSignalWavelength.SuspendLayout();
@@ -215,7 +215,7 @@ namespace OsaView
 			// 
 			this.m_numSearchTh.BackColor = System.Drawing.Color.Black;
 			this.m_numSearchTh.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.m_numSearchTh.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.Velocity;
+			this.m_numSearchTh.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
 			this.m_numSearchTh.CurrentText = "0";
 			this.m_numSearchTh.CurrentValue = new decimal(new int[] {
             0,
@@ -270,7 +270,7 @@ namespace OsaView
 			// 
 			this.m_numSLevel.BackColor = System.Drawing.Color.Black;
 			this.m_numSLevel.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.m_numSLevel.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.Velocity;
+			this.m_numSLevel.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
 			this.m_numSLevel.CurrentText = "0";
 			this.m_numSLevel.CurrentValue = new decimal(new int[] {
             0,
@@ -325,7 +325,7 @@ namespace OsaView
 			// 
 			this.m_numThreshold.BackColor = System.Drawing.Color.Black;
 			this.m_numThreshold.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.m_numThreshold.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.Velocity;
+			this.m_numThreshold.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
 			this.m_numThreshold.CurrentText = "0";
 			this.m_numThreshold.CurrentValue = new decimal(new int[] {
             0,
@@ -380,7 +380,7 @@ namespace OsaView
 			// 
 			this.m_numSignalWidth.BackColor = System.Drawing.Color.Black;
 			this.m_numSignalWidth.BorderStyles = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.m_numSignalWidth.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.Velocity;
+			this.m_numSignalWidth.CurrentAddArea = AppMainPlatform.CustomGUI.NumericUpDown.ControlAddArea.DIALOG_MANYENTRY;
 			this.m_numSignalWidth.CurrentText = "0";
 			this.m_numSignalWidth.CurrentValue = new decimal(new int[] {
             0,
@@ -519,7 +519,7 @@ namespace OsaView
 			ViewParamLib viewParamLib = ViewParamLib.GetInstance();
 
 			// Peak Type
-			m_numPeakType.SetParameter(base.SaPlatform, (ViewParamList)viewParamLib.GetParameter(ParamDef.PALAM_RESULT_PEAK_THRESHOLD_WDM));
+			m_numPeakType.SetParameter(base.SaPlatform, (ViewParamList)viewParamLib.GetParameter(ParamDef.IDP_LIST_WDM_PEAK_TYPE));
 			m_numPeakType.SelectButtonChanged += new SelectButtonChangedEventHandler(m_numPeakType_SelectButtonChanged);
 
 			// S.Level
@@ -527,26 +527,26 @@ namespace OsaView
 			m_numSLevel.EventsCol = base.SaEvents;
 			// A cast failure here means the parameter registry gave back a type other than
 			// ViewParamNum for this key.
-			m_numSLevel.Parameter = (ViewParamNum)viewParamLib.GetParameter(ParamDef.PARAM_RESULT_PEAK_SLEVEL);
+			m_numSLevel.Parameter = (ViewParamNum)viewParamLib.GetParameter(ParamDef.IDP_NUM_WDM_PEAK_SLICE_LEVEL);
 
 			// Search Threshold
 			m_numSearchTh.SaPlatform = base.SaPlatform;
 			m_numSearchTh.EventsCol = base.SaEvents;
-			m_numSearchTh.Parameter = (ViewParamNum)viewParamLib.GetParameter(ParamDef.PARAM_RESULT_PEAK_SEARCH_THRESHOLD);
+			m_numSearchTh.Parameter = (ViewParamNum)viewParamLib.GetParameter(ParamDef.IDP_NUM_WDM_PEAK_SEARCH_THRESHOLD);
 
 			// Threshold
 			m_numThreshold.SaPlatform = base.SaPlatform;
 			m_numThreshold.EventsCol = base.SaEvents;
-			m_numThreshold.Parameter = (ViewParamNum)viewParamLib.GetParameter(ParamDef.PARAM_RESULT_PEAK_THRESHOLD);
+			m_numThreshold.Parameter = (ViewParamNum)viewParamLib.GetParameter(ParamDef.IDP_NUM_WDM_PEAK_THRESHOLD_CUT_LEVEL);
 
 			// Area
-			m_rdoSignalLevel.SetParameter(base.SaPlatform, (ViewParamList)viewParamLib.GetParameter(ParamDef.PARAM_RESULT_PEAK_AREA));
+			m_rdoSignalLevel.SetParameter(base.SaPlatform, (ViewParamList)viewParamLib.GetParameter(ParamDef.IDP_LIST_WDM_SIGNAL_DETECTION_TYPE));
 			m_rdoSignalLevel.SelectButtonChanged += new SelectButtonChangedEventHandler(m_rdoSignalLevel_SelectButtonChanged);
 
 			// Signal Span
 			m_numSignalWidth.SaPlatform = base.SaPlatform;
 			m_numSignalWidth.EventsCol = base.SaEvents;
-			m_numSignalWidth.Parameter = (ViewParamNum)viewParamLib.GetParameter(ParamDef.PARAM_RESULT_PEAK_AREAWIDTH);
+			m_numSignalWidth.Parameter = (ViewParamNum)viewParamLib.GetParameter(ParamDef.IDP_NUM_WDM_SIGMA_POWER_SIGNAL_BW);
 
 			// Runs both selection handlers once by hand so the Cut Level and Signal Span inputs
 			// start enabled or disabled to match the loaded parameters. The handlers ignore sender
@@ -621,7 +621,7 @@ namespace OsaView
 			this.m_numPeakType.ParamValDecide();
 
 			// S.Level
-			if (m_numSLevel.CurrentStatus == OsaClassLibrary.OSACustomNumUpDown.ControlCurrentStatus.InputArea)
+			if (m_numSLevel.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE)
 			{
 				// Commits text still being typed in the field. Without this, ParamValDecide would
 				// store the value from before the edit.
@@ -630,14 +630,14 @@ namespace OsaView
 			m_numSLevel.ParamValDecide();
 
 			// Search Threshold
-			if (m_numSearchTh.CurrentStatus == OsaClassLibrary.OSACustomNumUpDown.ControlCurrentStatus.InputArea)
+			if (m_numSearchTh.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE)
 			{
 				m_numSearchTh.OnInputAccept();
 			}
 			m_numSearchTh.ParamValDecide();
 
 			// Threshold
-			if (m_numThreshold.CurrentStatus == OsaClassLibrary.OSACustomNumUpDown.ControlCurrentStatus.InputArea)
+			if (m_numThreshold.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE)
 			{
 				m_numThreshold.OnInputAccept();
 			}
@@ -647,7 +647,7 @@ namespace OsaView
 			this.m_rdoSignalLevel.ParamValDecide();
 
 			// Signal Span
-			if (m_numSignalWidth.CurrentStatus == OsaClassLibrary.OSACustomNumUpDown.ControlCurrentStatus.InputArea)
+			if (m_numSignalWidth.CurrentStatus == AppMainPlatform.CustomGUI.NumericUpDown.ControlCurrentStatus.DIRECTINPUTMODE)
 			{
 				m_numSignalWidth.OnInputAccept();
 			}

@@ -245,7 +245,7 @@ namespace OsaView
         {
             // Mask mode 0 selects log values. The fitting getters below use the display's
             // log-scale setting instead.
-            if (ViewParamLib.GetInstance().GetParamValue(ParamDef.WDM_MASK_MODE) == 0)
+            if (ViewParamLib.GetInstance().GetParamValue(ParamDef.IDP_LIST_SCALE_LEVEL_UNIT) == 0)
             {
                 return m_PeaksLog;
             }
@@ -255,7 +255,7 @@ namespace OsaView
         //**********************
         public PointData[] GetDipDatas()
         {
-            if (ViewParamLib.GetInstance().GetParamValue(ParamDef.WDM_MASK_MODE) == 0)
+            if (ViewParamLib.GetInstance().GetParamValue(ParamDef.IDP_LIST_SCALE_LEVEL_UNIT) == 0)
             {
                 return m_DipsLog;
             }
@@ -354,10 +354,10 @@ namespace OsaView
             {
                 ResultWDMDetail detail = result.Detail[i];
                 // ロックされていたらピーク中心波長+- ロックスパン/2、されていなければGUIのFittingの範囲設定値の幅の固定値を取得する
-                if (paramLib.GetParamValue(ParamDef.WDM_DR_SPAN_LOCK) == 0)
+                if (paramLib.GetParamValue(ParamDef.IDP_LIST_WDM_AREA_TYPE) == 0)
                 {
                     double wl = detail.DoubleWave;
-                    double range = paramLib.GetParamDouble(ParamDef.WDM_DR_SPAN);
+                    double range = paramLib.GetParamDouble(ParamDef.IDP_NUM_WDM_CH_NOISE_FITTING_SPAN);
                     left = wl - range / 2.0;
                     right = wl + range / 2.0;
                 }
@@ -367,14 +367,14 @@ namespace OsaView
                     //その場合でも、4スパンを検証する処理は実施する。
                     double center = paramLib.GetDoubleCenterWavelength(TraceIndex.Active);
                     double centerMask = (double)paramLib.GetParamDouble(
-                        ParamDef.WDM_DR_SPAN_CENTER);
+                        ParamDef.IDP_NUM_WDM_LEFT_AREA_NOISE_POSITION);
                     double leftMask = (double)paramLib.GetParamDouble(
-                        ParamDef.WDM_DR_SPAN_LEFT);
+                        ParamDef.IDP_NUM_WDM_LEFT_AREA_SPAN);
                     // Locked mode places the edges relative to the active trace centre rather than
                     // to each peak, so every peak shares the same left and right bounds.
                     left = center - centerMask + leftMask / 2.0;
-                    centerMask = (double)paramLib.GetParamDouble(ParamDef.WDM_DR_SPAN_RIGHT_CENTER);
-                    double rightMask = (double)paramLib.GetParamDouble(ParamDef.WDM_DR_SPAN_RIGHT);
+                    centerMask = (double)paramLib.GetParamDouble(ParamDef.IDP_NUM_WDM_RIGHT_AREA_NOISE_POSITION);
+                    double rightMask = (double)paramLib.GetParamDouble(ParamDef.IDP_NUM_WDM_RIGHT_AREA_SPAN);
                     right = center + centerMask - rightMask / 2.0;
                 }
 
@@ -388,7 +388,7 @@ namespace OsaView
                 dataCount[i] = detail.CurvePoint;
                 double[] waveCurve = detail.GetWaveCurve();
                 double[] levelCurve = detail.GetLevelCurve();
-                double[] waveCurveInt = detail.GetWaveCurveInt();
+                int[] waveCurveInt = detail.GetWaveCurveInt();
 
                 leftCount[i] = 0;
                 rightCount[i] = 0;

@@ -59,60 +59,60 @@ namespace OsaView
         {
             paramLib = ViewParamLib.GetInstance();
 
-            paramLib.GetParameter(ParamDef.PARM_ADVIEW_SCALE).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
-            paramLib.GetParameter(ParamDef.PARM_ADVIEW_LEVEL_SCALE1).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
-            paramLib.GetParameter(ParamDef.PARM_ADVIEW_LEVEL_SCALE2).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
-            paramLib.GetParameter(ParamDef.PARM_ADVIEW_LEVEL_SCALE3).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
-            paramLib.GetParameter(ParamDef.PARM_ADVIEW_REF_LIN_LEVEL).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
-            paramLib.GetParameter(ParamDef.PARM_ADVIEW_REF_LIN_LEVEL1).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
-            paramLib.GetParameter(ParamDef.PARM_ADVIEW_REF_LIN_LEVEL2).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
-            paramLib.GetParameter(ParamDef.PARM_ADVIEW_REF_LIN_LEVEL3).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
-            paramLib.GetParameter(ParamDef.PARM_ADVIEW_REF_LOG_LEVEL1).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
-            paramLib.GetParameter(ParamDef.PARM_ADVIEW_REF_LOG_LEVEL2).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
-            paramLib.GetParameter(ParamDef.PARM_ADVIEW_REF_LOG_LEVEL3).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
+            paramLib.GetParameter(ParamDef.IDP_LIST_SCALE_LEVEL_UNIT).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
+            paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_LOG_DIV_ABS).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
+            paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_LOG_DIV_NORM).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
+            paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_LOG_DIV_REL).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
+            paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_LINEAR_ABS).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
+            paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_LINEAR_REL).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
+            paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_LINEAR_NORM).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
+            paramLib.GetParameter(ParamDef.IDP_LIST_SCALE_LEVEL_NORMALIZE).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
+            paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_REF_ABS).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
+            paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_REF_REL).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
+            paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_REF_NORM).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
 
-            paramLib.GetParameter(ParamDef.PARM_COLORDISP_SCALE).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
-            paramLib.GetParameter(ParamDef.PARM_COLORDISP_REF_LOG_LEVEL1).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
-            paramLib.GetParameter(ParamDef.PARM_COLORDISP_REF_LOG_LEVEL2).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
-            paramLib.GetParameter(ParamDef.PARM_COLORDISP_REF_LOG_LEVEL3).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
-            paramLib.GetParameter(ParamDef.PARM_COLORDISP_REF_LOG_LEVEL4).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
-            paramLib.GetParameter(ParamDef.PARM_COLORDISP_REF_LIN_LEVEL1).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
-            paramLib.GetParameter(ParamDef.PARM_COLORDISP_REF_LIN_LEVEL2).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
-            paramLib.GetParameter(ParamDef.PARM_COLORDISP_REF_LIN_LEVEL3).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
-            paramLib.GetParameter(ParamDef.PARM_COLORDISP_REF_LIN_LEVEL4).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
-            paramLib.GetParameter(ParamDef.PARM_COLORDISP_REF_LOG_LEVEL).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
-            paramLib.GetParameter(ParamDef.PARM_COLORDISP_REF_LIN_LEVEL).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
+            paramLib.GetParameter(ParamDef.IDP_LIST_TRACE_ACTIVE).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_A).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_B).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_C).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_D).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_E).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_F).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_G).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_H).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_I).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_J).AddAfterNotification(new AfterFuncDelegate(OnScaleLevelChanged));
             
             OnScaleLevelChanged(0, null);
 
             // Placement handlers are registered after the text handlers, so for parameters in both
             // lists the text is set first.
-            paramLib.GetParameter(ParamDef.PARM_ADVIEW_SCALE).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_LIST_SCALE_LEVEL_UNIT).AddAfterNotification(
                     new AfterFuncDelegate(SetLabelPosition));
-            paramLib.GetParameter(ParamDef.PARM_ADVIEW_REF_LIN_LEVEL).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_NUM_LEVEL_LINEAR_ABS).AddAfterNotification(
                     new AfterFuncDelegate(SetLabelPosition));
 
-            paramLib.GetParameter(ParamDef.PARM_COLORDISP_SCALE).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_LIST_TRACE_ACTIVE).AddAfterNotification(
                     new AfterFuncDelegate(SetLabelPosition));
-            paramLib.GetParameter(ParamDef.PARM_COLORDISP_REF_LOG_LEVEL1).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_A).AddAfterNotification(
                     new AfterFuncDelegate(SetLabelPosition));
-            paramLib.GetParameter(ParamDef.PARM_COLORDISP_REF_LOG_LEVEL2).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_B).AddAfterNotification(
                     new AfterFuncDelegate(SetLabelPosition));
-            paramLib.GetParameter(ParamDef.PARM_COLORDISP_REF_LOG_LEVEL3).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_C).AddAfterNotification(
                     new AfterFuncDelegate(SetLabelPosition));
-            paramLib.GetParameter(ParamDef.PARM_COLORDISP_REF_LOG_LEVEL4).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_D).AddAfterNotification(
                     new AfterFuncDelegate(SetLabelPosition));
-            paramLib.GetParameter(ParamDef.PARM_COLORDISP_REF_LIN_LEVEL1).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_E).AddAfterNotification(
                     new AfterFuncDelegate(SetLabelPosition));
-            paramLib.GetParameter(ParamDef.PARM_COLORDISP_REF_LIN_LEVEL2).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_F).AddAfterNotification(
                     new AfterFuncDelegate(SetLabelPosition));
-            paramLib.GetParameter(ParamDef.PARM_COLORDISP_REF_LIN_LEVEL3).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_G).AddAfterNotification(
                     new AfterFuncDelegate(SetLabelPosition));
-            paramLib.GetParameter(ParamDef.PARM_COLORDISP_REF_LIN_LEVEL4).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_H).AddAfterNotification(
                     new AfterFuncDelegate(SetLabelPosition));
-            paramLib.GetParameter(ParamDef.PARM_COLORDISP_REF_LOG_LEVEL).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_I).AddAfterNotification(
                             new AfterFuncDelegate(SetLabelPosition));
-            paramLib.GetParameter(ParamDef.PARM_COLORDISP_REF_LIN_LEVEL).AddAfterNotification(
+            paramLib.GetParameter(ParamDef.IDP_LIST_COND_TRACE_TYPE_J).AddAfterNotification(
                     new AfterFuncDelegate(SetLabelPosition));
             
             SetLabelPosition(0, null);
@@ -286,19 +286,19 @@ namespace OsaView
         /// </summary>
         private void GetScaleVal(ref double max, ref double middle, ref double min, ref double div, ref string baseUnit)
         {
-            long l_quadPart = paramLib.GetParamValue(ParamDef.PARM_ADVIEW_SCALE);
+            long l_quadPart = paramLib.GetParamValue(ParamDef.IDP_LIST_SCALE_LEVEL_UNIT);
 
             double dRefLinLevel = paramLib.GetRefLinLevelDouble();
             baseUnit = ((ViewParamNum)paramLib.GetRefLinLevelParam()).Unit;
 
-            if (l_quadPart == ConstDef.ADVIEW_SCALE_LOG)
+            if (l_quadPart == (long)LogLinList.Log)
             {
-                LevelScaleKind eLevScaleType = paramLib.GetLevelScaleKind(TraceIndex.TRACE_INDEX_NONE);
+                LevelScaleKind eLevScaleType = paramLib.GetLevelScaleKind(TraceIndex.Active);
                 switch (eLevScaleType)
                 {
-                    case LevelScaleKind.LEVELSCALE_LOG:
+                    case LevelScaleKind.Absolute:
                         {
-                            div = paramLib.GetParamDouble(ParamDef.PARM_ADVIEW_LEVEL_SCALE1);
+                            div = paramLib.GetParamDouble(ParamDef.IDP_NUM_LEVEL_LOG_DIV_ABS);
                             // Log scale, 10 divisions below the reference. With reference -10 and
                             // 5 per division, the range is -10 to -60 with -35 in the middle.
                             min = dRefLinLevel - div * 10;
@@ -306,9 +306,9 @@ namespace OsaView
                             middle = dRefLinLevel - div * 5;
                             break;
                         }
-                    case LevelScaleKind.LEVELSCALE_NORMAL:
+                    case LevelScaleKind.Normalize:
                         {
-                            div = paramLib.GetParamDouble(ParamDef.PARM_ADVIEW_LEVEL_SCALE2);
+                            div = paramLib.GetParamDouble(ParamDef.IDP_NUM_LEVEL_LOG_DIV_NORM);
                             // 12 divisions centred on the reference. With reference 0 and 2 per
                             // division, the range is -12 to 12.
                             min = dRefLinLevel - div * 6;
@@ -316,9 +316,9 @@ namespace OsaView
                             middle = dRefLinLevel;
                             break;
                         }
-                    case LevelScaleKind.LEVELSCALE_LOG_NOAUTORANGE:
+                    case LevelScaleKind.Relative:
                         {
-                            div = paramLib.GetParamDouble(ParamDef.PARM_ADVIEW_LEVEL_SCALE3);
+                            div = paramLib.GetParamDouble(ParamDef.IDP_NUM_LEVEL_LOG_DIV_REL);
                             min = dRefLinLevel - div * 10;
                             max = dRefLinLevel;
                             middle = dRefLinLevel - div * 5;
@@ -356,9 +356,9 @@ namespace OsaView
             int graphHeight = this.Height - TOP_OFFSET - BOTTOM_OFFSET;
             double yPand = graphHeight / (margin * 1.0);
 
-            if(paramLib.GetParamValue(ParamDef.PARM_ADVIEW_SCALE) == ConstDef.ADVIEW_SCALE_LOG)
+            if(paramLib.GetParamValue(ParamDef.IDP_LIST_SCALE_LEVEL_UNIT) == (long)LogLinList.Log)
             {
-                long tempTraceType = paramLib.GetValueTraceType(TraceIndex.TRACE_INDEX_NONE);
+                long tempTraceType = paramLib.GetValueTraceType(TraceIndex.Active);
                 // A non-normalised trace type 2 has its top at the first grid line, so the top and
                 // middle labels move up to steps 0 and 6.
                 if (!paramLib.IsNormalize() && tempTraceType == 2)

@@ -35,8 +35,8 @@ namespace OsaView
             this.marker.PenSize = 1;
             this.marker.PenStyle = 0;
 
-            this.paramLib.GetParameter(ParamDef.PARAM_ZONEMRK).AddAfterNotification(new AfterFuncDelegate(this.Update));
-            this.paramLib.GetParameter(ParamDef.PARAM_ZONEMRKWL).AddAfterNotification(new AfterFuncDelegate(this.Update));
+            this.paramLib.GetParameter(ParamDef.IDP_LIST_ZONE_MARKER_SWITCH).AddAfterNotification(new AfterFuncDelegate(this.Update));
+            this.paramLib.GetParameter(ParamDef.IDP_NUM_ZONE_MARKER_CENTER).AddAfterNotification(new AfterFuncDelegate(this.Update));
         }
 
         /// <summary>
@@ -52,7 +52,7 @@ namespace OsaView
 			}
 
 			/* 使用スイッチがOFF:描画を行わない */
-			if (this.IsSwitchOff(ParamDef.PARAM_ZONEMRK))
+			if (this.IsSwitchOff(ParamDef.IDP_LIST_ZONE_MARKER_SWITCH))
 			{
 				//表示域外
 				SetObjectEnable(this.marker, false);
@@ -65,8 +65,8 @@ namespace OsaView
 
 			// The zone edges are centre ± span/2. For example, with centre 1550 and span 10, the x
 			// values are 1545 and 1555.
-			double wlCenter = paramLib.GetParamDouble(ParamDef.PARAM_ZONEPOSWL);
-			double wlSpan   = paramLib.GetParamDouble(ParamDef.PARAM_ZONESPANWL);
+			double wlCenter = paramLib.GetParamDouble(ParamDef.IDP_NUM_ZONE_MARKER_CENTER);
+			double wlSpan   = paramLib.GetParamDouble(ParamDef.IDP_NUM_ZONE_MARKER_WIDTH);
 			double wlHigh = wlCenter - (wlSpan / 2.0);
 			double wlLow  = wlCenter + (wlSpan / 2.0);
 

@@ -5,9 +5,9 @@
  * path or of a path under bin/ is looked up without regard to case; a rooted path whose first
  * component is missing from / but present on drive C (\\x, or C:\\x after Mono's Process.Start
  * dropped the drive) is taken from drive C, and the links of a drive path are resolved. It also
- * answers a mono process's reads of /proc/<pid>/exe and /proc/<pid>/maps of another mono process with the .exe that process runs
- * in place of the runtime binary, so Process.ProcessName and GetProcessesByName give the
- * program's name. */
+ * answers a mono process's reads of /proc/<pid>/exe and /proc/<pid>/maps of another mono process
+ * with the .exe that process runs in place of the runtime binary, so Process.ProcessName and
+ * GetProcessesByName give the program's name. */
 #define _GNU_SOURCE
 #pragma GCC diagnostic ignored "-Wformat-truncation"
 #include <ctype.h>

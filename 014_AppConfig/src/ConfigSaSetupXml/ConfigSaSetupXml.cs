@@ -178,12 +178,13 @@ namespace AppConfig.ConfigSaSetupXml
                             this.ApplicationDataFilter(ref AppInfo, ArrApp);
                         }
                     }
-                    // Keyed by the directory, file and registry type strings. Every record fills
-                    // these tables, oldest first, including records older than the package.
+                    // Keyed by the trace, digitizer and correction type strings, the kinds that
+                    // GetApplicationFoldersFromHistory merges. Every record fills these tables,
+                    // oldest first, including records older than the package.
                     Hashtable hashtable = new Hashtable();
-                    hashtable.Add(this.m_ConfigSaSetupXml.GetDataTypeString(FileKind.Directory), new Hashtable());
-                    hashtable.Add(this.m_ConfigSaSetupXml.GetDataTypeString(FileKind.File), new Hashtable());
-                    hashtable.Add(this.m_ConfigSaSetupXml.GetDataTypeString(FileKind.Registry), new Hashtable());
+                    hashtable.Add(this.m_ConfigSaSetupXml.GetDataTypeString(FileKind.Trace), new Hashtable());
+                    hashtable.Add(this.m_ConfigSaSetupXml.GetDataTypeString(FileKind.Digitizer), new Hashtable());
+                    hashtable.Add(this.m_ConfigSaSetupXml.GetDataTypeString(FileKind.Correction), new Hashtable());
                     for (int n = FileList.Count; n > 0; n--)
                     {
                         string fileName = FileList[n - 1].ToString();

@@ -436,8 +436,8 @@ namespace AppConfig.LicenseXml
                 return false;
             }
             string str = "";
-            // Every value other than SoftLicense is checked as a wave license.
-            str = ((enLicenseType == enLicenseFileType.SoftLicense) ? "SOFT_LICENSE" : "WAVE_LICENSE");
+            // Every value other than Soft is checked as a wave license.
+            str = ((enLicenseType == enLicenseFileType.Soft) ? "SOFT_LICENSE" : "WAVE_LICENSE");
             string xpathString = "/SignalAnalyzerProject/ProjectDefine/Attribute[@Name='Type']";
             flag = this.m_XmlBase.IsElementDataMatch(xpathString, "Installer");
             if (!flag)

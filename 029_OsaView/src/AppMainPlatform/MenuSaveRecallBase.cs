@@ -41,8 +41,8 @@ namespace AppMainPlatform
 		base.Initialize(menuArray);
 		if (menuArray != null)
 		{
-			Button7 = new ButtonInfo("Set", ButtonType.Normal);
-			Button8 = new ButtonInfo("Cancel", ButtonType.Normal);
+			Button7 = new ButtonInfo("Set", ButtonType.BUTTON_TYPE_NON);
+			Button8 = new ButtonInfo("Cancel", ButtonType.BUTTON_TYPE_NON);
 		}
 	}
 
@@ -53,7 +53,7 @@ namespace AppMainPlatform
 		int activeIndex = m_FileListDialog.GetActiveIndex();
 		if (activeIndex < 0)
 		{
-			ErrorControlCommon.SendError(ErrorCode.ERR30012);
+			ErrorControlCommon.SendError(ErrorCode.SaveRecall_NoItemSelected);
 			return;
 		}
 		ParamBaseView[] paramArray = GetParamArray();
@@ -96,10 +96,10 @@ namespace AppMainPlatform
 		switch (errorCodeId)
 		{
 		case FileControl.ErrorCodeId.OutOfDriveError:
-			ErrorControlCommon.SendError(ErrorCode.ERR30005);
+			ErrorControlCommon.SendError(ErrorCode.SaveRecall_NoDisk);
 			break;
 		case FileControl.ErrorCodeId.DirectoryNotExistError:
-			ErrorControlCommon.SendError(ErrorCode.ERR30010);
+			ErrorControlCommon.SendError(ErrorCode.SaveRecall_NoFolder);
 			break;
 		}
 	}

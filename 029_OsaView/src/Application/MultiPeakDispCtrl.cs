@@ -99,7 +99,7 @@ namespace OsaView.Application
             this.lblTest = new System.Windows.Forms.Label();
             this.Line = new System.Windows.Forms.Label();
             this.m_lblSliceLevelResult = new System.Windows.Forms.Label();
-            this.m_PeakSliceLevel = new OsaView.Application.ValueDispCtrl();
+            this.m_PeakSliceLevel = new ValueDispCtrl();
             this.m_lblPeakCount = new System.Windows.Forms.Label();
             this.lblSLevel = new System.Windows.Forms.Label();
             this.lbldB = new System.Windows.Forms.Label();
@@ -130,10 +130,10 @@ namespace OsaView.Application
             this.lblTitleLevel3 = new System.Windows.Forms.Label();
             this.lblPeakCount = new System.Windows.Forms.Label();
             this.lblSignalLevel = new System.Windows.Forms.Label();
-            this.m_SignalLevel = new OsaView.Application.ValueDispCtrl();
-            this.m_SigmaPowBW = new OsaView.Application.DispValueDispCtrl();
-            this.m_SigmaPow = new OsaView.Application.DisplayLabel();
-            this.m_SigmaPowUnit = new OsaView.Application.DisplayLabel();
+            this.m_SignalLevel = new ValueDispCtrl();
+            this.m_SigmaPowBW = new DispValueDispCtrl();
+            this.m_SigmaPow = new DisplayLabel();
+            this.m_SigmaPowUnit = new DisplayLabel();
             this.SuspendLayout();
             // 
             // lblTest
@@ -584,18 +584,18 @@ namespace OsaView.Application
             m_PeakDatas[13] = multiPeakData14;
             m_PeakDatas[14] = multiPeakData15;
             //파라미터 Slice Level 설정
-            m_PeakSliceLevel.ParameterSet(m_ParamLib.GetParameter(ParamDef.PEAK_SEARCH_PKWDM_SLICE_LEVEL), false);
+            m_PeakSliceLevel.ParameterSet(m_ParamLib.GetParameter(ParamDef.IDP_NUM_WDM_PEAK_SLICE_LEVEL), false);
             m_PeakSliceLevel.SetValueTextAlign(ContentAlignment.MiddleRight);
 
-            m_SignalLevel.ParameterSet(m_ParamLib.GetParameter(ParamDef.ANA_PEAK_SIGNAL_LEVEL), false);
+            m_SignalLevel.ParameterSet(m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_SIGNAL_DETECTION_TYPE), false);
             // The same signal level parameter drives the bracketed bandwidth group next to the
             // signal level value.
-            m_SigmaPow.ParameterSet(m_ParamLib.GetParameter(ParamDef.ANA_PEAK_SIGNAL_LEVEL), 1);
-            m_SigmaPowUnit.ParameterSet(m_ParamLib.GetParameter(ParamDef.ANA_PEAK_SIGNAL_LEVEL), 1);
-            m_SigmaPowBW.ParameterSet(m_ParamLib.GetParameter(ParamDef.ANA_PEAK_SIGNAL_LEVEL), 1, m_ParamLib.GetParameter(ParamDef.ANA_PEAK_SIGNAL_BW), false);
+            m_SigmaPow.ParameterSet(LabelType.Visible, 1, (ParamBaseView)m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_SIGNAL_DETECTION_TYPE));
+            m_SigmaPowUnit.ParameterSet(LabelType.Visible, 1, (ParamBaseView)m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_SIGNAL_DETECTION_TYPE));
+            m_SigmaPowBW.ParameterSet(m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_SIGNAL_DETECTION_TYPE), 1, m_ParamLib.GetParameter(ParamDef.IDP_NUM_WDM_SIGMA_POWER_SIGNAL_BW), false);
 
             //파라미터 After Notification이벤트 처리 루틴에 Delegate형식으로 이벤트 핸들러 등록
-            m_ParamLib.GetParameter(ParamDef.ANA_PEAK_WDM_PEAK_INDEX).AddAfterNotification(SetResultTable);
+            m_ParamLib.GetParameter(ParamDef.IDP_NUM_WDM_PAGE_TOP_NO).AddAfterNotification(SetResultTable);
 
             // Must run after the slot array is filled, because the first table refresh indexes
             // m_PeakDatas.
@@ -635,7 +635,7 @@ namespace OsaView.Application
             long i;
             // The parameter holds a 1-based peak number; subtracting 1 gives the index into
             // m_Result.Detail, and values of 0 or below clamp to the first peak.
-            long ln_peakIndex = m_ParamLib.GetParamValue(ParamDef.ANA_PEAK_WDM_PEAK_INDEX) - 1;
+            long ln_peakIndex = m_ParamLib.GetParamValue(ParamDef.IDP_NUM_WDM_PAGE_TOP_NO) - 1;
             if (ln_peakIndex < 0) ln_peakIndex = 0;
             // Fills the fifteen slots with consecutive peaks starting at the chosen one, e.g. peak
             // number 4 with PeakCount 10 shows peaks 4 to 10 in slots 0 to 6 and hides slots 7 to

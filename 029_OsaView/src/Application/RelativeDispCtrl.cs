@@ -90,10 +90,10 @@ namespace OsaView.Application
 			this.lbldB = new System.Windows.Forms.Label();
 			this.lblSLevel = new System.Windows.Forms.Label();
 			this.m_lblPeakCount = new System.Windows.Forms.Label();
-			this.m_PeakSliceLevel = new OsaView.Application.ValueDispCtrl();
+			this.m_PeakSliceLevel = new ValueDispCtrl();
 			this.m_lblSliceLevelResult = new System.Windows.Forms.Label();
 			this.lblRef = new System.Windows.Forms.Label();
-			this.m_lblRef = new OsaView.Application.ValueDispCtrl();
+			this.m_lblRef = new ValueDispCtrl();
 			this.lblTitle = new System.Windows.Forms.Label();
 			this.m_lblSpacing1 = new System.Windows.Forms.Label();
 			this.m_lblSpacing2 = new System.Windows.Forms.Label();
@@ -401,20 +401,20 @@ namespace OsaView.Application
 			m_lblSpacings[ 2 ] = m_lblSpacing3;
 			m_lblSpacings[ 3 ] = m_lblSpacing4;
 
-			m_PeakSliceLevel.ParameterSet( m_ParamLib.GetParameter( ParamDef.PARAM_VIEW_PEAK_SLICE_LEVEL ), false );
+			m_PeakSliceLevel.ParameterSet( m_ParamLib.GetParameter( ParamDef.IDP_NUM_WDM_PEAK_SLICE_LEVEL ), false );
 			m_PeakSliceLevel.SetValueTextAlign( ContentAlignment.MiddleRight );
 
-			m_lblRef.ParameterSet( m_ParamLib.GetParameter( ParamDef.PARAM_VIEW_REF ), false );
+			m_lblRef.ParameterSet( m_ParamLib.GetParameter( ParamDef.IDP_NUM_WDM_REF_NO ), false );
 			m_lblRef.SetValueTextAlign( ContentAlignment.MiddleRight );
 
 			// A change of reference peak or page rebuilds only the table; peak count and slice
 			// level stay as last read.
-			m_ParamLib.GetParameter( ParamDef.PARAM_VIEW_REF ).AddAfterNotification( new AfterFuncDelegate( this.SetResultTable ) );
-			m_ParamLib.GetParameter( ParamDef.PARAM_VIEW_PAGE ).AddAfterNotification( new AfterFuncDelegate( this.SetResultTable ) );
+			m_ParamLib.GetParameter( ParamDef.IDP_NUM_WDM_REF_NO ).AddAfterNotification( new AfterFuncDelegate( this.SetResultTable ) );
+			m_ParamLib.GetParameter( ParamDef.IDP_NUM_WDM_PAGE_TOP_NO ).AddAfterNotification( new AfterFuncDelegate( this.SetResultTable ) );
 
 			// Ch.49-54 add FromHere 2005.12.21
-			m_ParamLib.GetParameter( ParamDef.PARAM_VIEW_SIGNAL_LEVEL ).AddAfterNotification( new AfterFuncDelegate( this.SetSignalLevelString ) );
-			m_ParamLib.GetParameter( ParamDef.PARAM_VIEW_SIGNAL_LEVEL_NM ).AddAfterNotification( new AfterFuncDelegate( this.SetSignalLevelString ) );
+			m_ParamLib.GetParameter( ParamDef.IDP_LIST_WDM_SIGNAL_DETECTION_TYPE ).AddAfterNotification( new AfterFuncDelegate( this.SetSignalLevelString ) );
+			m_ParamLib.GetParameter( ParamDef.IDP_NUM_WDM_SIGMA_POWER_SIGNAL_BW ).AddAfterNotification( new AfterFuncDelegate( this.SetSignalLevelString ) );
 			// Called once directly so the signal-level text is right before the first notification
 			// arrives.
 			SetSignalLevelString( 0, null );
@@ -447,8 +447,8 @@ namespace OsaView.Application
 			
 			// Both parameters are 1-based, so subtracting one gives indexes into Detail. The
 			// reference index is not checked against PeakCount.
-			long ParamRef = m_ParamLib.GetParamValue( ParamDef.PARAM_VIEW_REF ) - 1;
-			long ParamPage = m_ParamLib.GetParamValue( ParamDef.PARAM_VIEW_PAGE ) - 1;
+			long ParamRef = m_ParamLib.GetParamValue( ParamDef.IDP_NUM_WDM_REF_NO ) - 1;
+			long ParamPage = m_ParamLib.GetParamValue( ParamDef.IDP_NUM_WDM_PAGE_TOP_NO ) - 1;
 			// Each page holds five rows. Example: page 3 shows peaks 3 to 7, since ParamPage is 2
 			// and rows 0 to 4 map to Detail[2] to Detail[6].
 			for( Count = 0; Count < (long)RelativeDataEnum.count; Count++ )
@@ -497,11 +497,11 @@ namespace OsaView.Application
 		void SetSignalLevelString( long id, object newvalue )
 		{
 			// 信号処理方式の取得
-			long	sig_chng = m_ParamLib.GetParamValue(ParamDef.PARAM_VIEW_SIGNAL_LEVEL); 
+			long	sig_chng = m_ParamLib.GetParamValue(ParamDef.IDP_LIST_WDM_SIGNAL_DETECTION_TYPE); 
 			// 分解能
-			double	res_nm= m_ParamLib.GetParamDouble(ParamDef.PARAM_VIEW_SIGNAL_LEVEL_NM); 
+			double	res_nm= m_ParamLib.GetParamDouble(ParamDef.IDP_NUM_WDM_SIGMA_POWER_SIGNAL_BW); 
 			
-			m_SignalLevel.Text = m_ParamLib.GetParamString(ParamDef.PARAM_VIEW_SIGNAL_LEVEL);
+			m_SignalLevel.Text = m_ParamLib.GetParamString(ParamDef.IDP_LIST_WDM_SIGNAL_DETECTION_TYPE);
 
 			// Mode 1 adds the resolution in nm to the mode name, for example " ( 0.10nm )".
 			if (sig_chng == 1)

@@ -189,7 +189,7 @@ namespace OsaView.Application
             string strRslt = "*";
             // The setting is read again on every call, so a change shows up on the next SetResult
             // without rebuilding the row.
-            long longSDipDispType = m_ParamLib.GetParamValue(ParamDef.DipData);
+            long longSDipDispType = m_ParamLib.GetParamValue(ParamDef.IDP_LIST_WDM_DIP_TYPE);
             // 0:L, 1:R, 2:A, 
             switch (val)
             {

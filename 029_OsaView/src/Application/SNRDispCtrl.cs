@@ -126,7 +126,7 @@ namespace OsaView.Application
 		private void InitializeComponent()
 		{
 			this.lblTest = new System.Windows.Forms.Label();
-			this.m_lblDipType = new OsaView.Application.ValueDispCtrl();
+			this.m_lblDipType = new ValueDispCtrl();
 			this.m_lblGainVari = new System.Windows.Forms.Label();
 			this.m_lblNormilze1 = new System.Windows.Forms.Label();
 			this.m_lblNormalize2 = new System.Windows.Forms.Label();
@@ -140,28 +140,28 @@ namespace OsaView.Application
 			this.snrData8 = new OsaView.Application.SNRData();
 			this.lblGainVari = new System.Windows.Forms.Label();
 			this.lbldB2 = new System.Windows.Forms.Label();
-			this.m_lblRambda = new OsaView.Application.DisplayLabel();
+			this.m_lblRambda = new DisplayLabel();
 			this.lblTitle1 = new System.Windows.Forms.Label();
 			this.lblTitle2 = new System.Windows.Forms.Label();
 			this.lblTitle3 = new System.Windows.Forms.Label();
 			this.Line = new System.Windows.Forms.Label();
 			this.m_lblSliceLevelResult = new System.Windows.Forms.Label();
-			this.m_PeakSliceLevel = new OsaView.Application.ValueDispCtrl();
+			this.m_PeakSliceLevel = new ValueDispCtrl();
 			this.m_lblPeakCount = new System.Windows.Forms.Label();
 			this.lblSLevel = new System.Windows.Forms.Label();
 			this.lbldB = new System.Windows.Forms.Label();
 			this.lbldBm = new System.Windows.Forms.Label();
-			this.m_lblDaltaLambda = new OsaView.Application.DispValueDispCtrl();
-			this.m_lblNoisePositionUnit = new OsaView.Application.DisplayLabel();
+			this.m_lblDaltaLambda = new DispValueDispCtrl();
+			this.m_lblNoisePositionUnit = new DisplayLabel();
 			this.lblPeakCount = new System.Windows.Forms.Label();
-			this.m_SigmaPowBW = new OsaView.Application.DispValueDispCtrl();
-			this.m_SigmaPow = new OsaView.Application.DisplayLabel();
-			this.m_SigmaPowUnit = new OsaView.Application.DisplayLabel();
+			this.m_SigmaPowBW = new DispValueDispCtrl();
+			this.m_SigmaPow = new DisplayLabel();
+			this.m_SigmaPowUnit = new DisplayLabel();
 			this.lblSignalLevel = new System.Windows.Forms.Label();
-			this.m_SignalLevel = new OsaView.Application.ValueDispCtrl();
+			this.m_SignalLevel = new ValueDispCtrl();
 			this.m_NoiseType = new System.Windows.Forms.Label();
-			this.m_Fitting = new OsaView.Application.DisplayLabel();
-			this.m_FittingType = new OsaView.Application.DispValueDispCtrl();
+			this.m_Fitting = new DisplayLabel();
+			this.m_FittingType = new DispValueDispCtrl();
 			this.lblNoiseType = new System.Windows.Forms.Label();
 			this.label1 = new System.Windows.Forms.Label();
 			base.SuspendLayout();
@@ -497,24 +497,24 @@ namespace OsaView.Application
 			m_SNRDatas[5] = snrData6;
 			m_SNRDatas[6] = snrData7;
 			m_SNRDatas[7] = snrData8;
-			m_PeakSliceLevel.ParameterSet(m_ParamLib.GetParameter(ParamDef.PEAK_SLICE_LEVEL), false);
+			m_PeakSliceLevel.ParameterSet(m_ParamLib.GetParameter(ParamDef.IDP_NUM_WDM_PEAK_SLICE_LEVEL), false);
 			m_PeakSliceLevel.SetValueTextAlign(ContentAlignment.MiddleRight);
-			m_lblDaltaLambda.ParameterSet(m_ParamLib.GetParameter(ParamDef.RESULT_TYPE), 0L, m_ParamLib.GetParameter(ParamDef.RESO_WL_FIT_DISP), bDisp: false);
-			m_lblRambda.ParameterSet(m_ParamLib.GetParameter(ParamDef.RESULT_TYPE), 0L);
-			m_lblNoisePositionUnit.ParameterSet(m_ParamLib.GetParameter(ParamDef.RESULT_TYPE), 0L);
-			m_ParamLib.GetParameter(ParamDef.RESO_NORMALIZE).AddAfterNotification(SetWDMNormlize);
-			m_ParamLib.GetParameter(ParamDef.RESO_NORMAL_WIDTH).AddAfterNotification(SetWDMNormlize);
-			m_ParamLib.GetParameter(ParamDef.RESULT_PEAK_NO).AddAfterNotification(SetResultTable);
-			m_SignalLevel.ParameterSet(m_ParamLib.GetParameter(ParamDef.S_LEVEL_RES), false);
-			m_SigmaPow.ParameterSet(m_ParamLib.GetParameter(ParamDef.S_LEVEL_RES), 1L);
-			m_SigmaPowUnit.ParameterSet(m_ParamLib.GetParameter(ParamDef.S_LEVEL_RES), 1L);
-			m_SigmaPowBW.ParameterSet(m_ParamLib.GetParameter(ParamDef.S_LEVEL_RES), 1L, m_ParamLib.GetParameter(ParamDef.S_LEVEL_NOISE_RESULTS), bDisp: false);
-			m_Fitting.ParameterSet(m_ParamLib.GetParameter(ParamDef.RESOSNR_SEARCH_SW), 1L);
-			m_FittingType.ParameterSet(m_ParamLib.GetParameter(ParamDef.RESOSNR_SEARCH_SW), 1L, m_ParamLib.GetParameter(ParamDef.RESOSNR_SEARCH_TYPE), bDisp: false);
-			m_ParamLib.GetParameter(ParamDef.RESOSNR_SEARCH_SW).AddAfterNotification(SetNoiseType);
-			m_ParamLib.GetParameter(ParamDef.RESOSNR_NPOS_NAME).AddAfterNotification(SetNoiseType);
-			m_ParamLib.GetParameter(ParamDef.RESOSNR_POSWL_DISP).AddAfterNotification(SetNoiseType);
-			m_ParamLib.GetParameter(ParamDef.RESOSNR_SEARCH_SW).AddAfterNotification(SetLRDisp);
+			m_lblDaltaLambda.ParameterSet(m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_DELTA_LAMBDA_SWITCH), 0L, m_ParamLib.GetParameter(ParamDef.IDP_NUM_WDM_DELTA_LAMBDA), bDisp: false);
+			m_lblRambda.ParameterSet(LabelType.Visible, 0L, (ParamBaseView)m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_DELTA_LAMBDA_SWITCH));
+			m_lblNoisePositionUnit.ParameterSet(LabelType.Visible, 0L, (ParamBaseView)m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_DELTA_LAMBDA_SWITCH));
+			m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_DIP_RES_NORMALIZE).AddAfterNotification(SetWDMNormlize);
+			m_ParamLib.GetParameter(ParamDef.IDP_NUM_WDM_NOISE_BAND_WIDTH).AddAfterNotification(SetWDMNormlize);
+			m_ParamLib.GetParameter(ParamDef.IDP_NUM_WDM_PAGE_TOP_NO).AddAfterNotification(SetResultTable);
+			m_SignalLevel.ParameterSet(m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_SIGNAL_DETECTION_TYPE), false);
+			m_SigmaPow.ParameterSet(LabelType.Visible, 1L, (ParamBaseView)m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_SIGNAL_DETECTION_TYPE));
+			m_SigmaPowUnit.ParameterSet(LabelType.Visible, 1L, (ParamBaseView)m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_SIGNAL_DETECTION_TYPE));
+			m_SigmaPowBW.ParameterSet(m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_SIGNAL_DETECTION_TYPE), 1L, m_ParamLib.GetParameter(ParamDef.IDP_NUM_WDM_SIGMA_POWER_SIGNAL_BW), bDisp: false);
+			m_Fitting.ParameterSet(LabelType.Visible, 1L, (ParamBaseView)m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_NOISE_DETECTION_TYPE));
+			m_FittingType.ParameterSet(m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_NOISE_DETECTION_TYPE), 1L, m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_FITTING_CURVE), bDisp: false);
+			m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_NOISE_DETECTION_TYPE).AddAfterNotification(SetNoiseType);
+			m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_DIP_TYPE).AddAfterNotification(SetNoiseType);
+			m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_AREA_TYPE).AddAfterNotification(SetNoiseType);
+			m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_NOISE_DETECTION_TYPE).AddAfterNotification(SetLRDisp);
 			// The handlers are called once directly so the labels match the current settings
 			// before any change notification arrives.
 			SetNoiseType(0L, null);
@@ -524,13 +524,13 @@ namespace OsaView.Application
 		private void SetNoiseType(long id, object newvalue)
 		{
 			string value = string.Empty;
-			if (m_ParamLib.GetParamValue(ParamDef.RESOSNR_SEARCH_SW) == 0L)
+			if (m_ParamLib.GetParamValue(ParamDef.IDP_LIST_WDM_NOISE_DETECTION_TYPE) == 0L)
 			{
-				value = m_ParamLib.GetParamString(ParamDef.RESOSNR_NPOS_NAME);
+				value = m_ParamLib.GetParamString(ParamDef.IDP_LIST_WDM_DIP_TYPE);
 				m_NoiseType.Text = $"Point({value})";
 				return;
 			}
-			value = m_ParamLib.GetParamString(ParamDef.RESOSNR_POSWL_DISP);
+			value = m_ParamLib.GetParamString(ParamDef.IDP_LIST_WDM_AREA_TYPE);
 			// "User Specify" is shown shortened, as "Area(User)".
 			if (value == "User Specify")
 			{
@@ -545,7 +545,7 @@ namespace OsaView.Application
 		/// </summary>
 		protected void SetLRDisp(long id, object newval)
 		{
-			if (m_ParamLib.GetParamString(ParamDef.RESOSNR_SEARCH_SW) == "Area")
+			if (m_ParamLib.GetParamString(ParamDef.IDP_LIST_WDM_NOISE_DETECTION_TYPE) == "Area")
 			{
 				lblTitle2.Visible = false;
 				lblTitle3.Visible = false;
@@ -583,7 +583,7 @@ namespace OsaView.Application
 		/// </summary>
 		private void SetResultTable(long id, object newval)
 		{
-			long paramValue = m_ParamLib.GetParamValue(ParamDef.RESULT_PEAK_NO);
+			long paramValue = m_ParamLib.GetParamValue(ParamDef.IDP_NUM_WDM_PAGE_TOP_NO);
 			int i = 0;
 			paramValue--;
 			for (i = 0; i < 8; i++)
@@ -609,9 +609,9 @@ namespace OsaView.Application
 		protected void SetWDMNormlize(long id, object newval)
 		{
 			double paramDouble = 0.0;
-			if (m_ParamLib.GetParamValue(ParamDef.RESO_NORMALIZE) == 0L)
+			if (m_ParamLib.GetParamValue(ParamDef.IDP_LIST_WDM_DIP_RES_NORMALIZE) == 0L)
 			{
-				paramDouble = m_ParamLib.GetParamDouble(ParamDef.RESO_NORMAL_WIDTH);
+				paramDouble = m_ParamLib.GetParamDouble(ParamDef.IDP_NUM_WDM_NOISE_BAND_WIDTH);
 				m_lblNormilze1.Text = $"SNR(/{paramDouble:0.0}nm)";
 				m_lblNormalize2.Text = $"SNR(/{paramDouble:0.0}nm)";
 			}

@@ -107,7 +107,7 @@ namespace OsaView.Application{
 		private string [] m_spcWaveLengthStr = new String[TABLE_DATA_COUNT -1];
 		private string [] m_spcFrequencyStr = new String[TABLE_DATA_COUNT -1];
 
-		private OsaClassLibrary.OnOffSwitch m_dipResNormalizeSwitch = OsaClassLibrary.OnOffSwitch.On;
+		private OsaClassLibrary.OnOffSwitch m_dipResNormalizeSwitch = OsaClassLibrary.OnOffSwitch.SwOn;
 
 		private DispValueDispCtrl m_FittingType;
 		private DisplayLabel m_Fitting;
@@ -206,8 +206,8 @@ namespace OsaView.Application{
 
 			// With normalisation Off, the header shows the resolution width, such as
 			// "SNR(/0.1nm)". The longer text needs a smaller left offset, 14 instead of 39.
-			if(m_dipResNormalizeSwitch == OsaClassLibrary.OnOffSwitch.Off){
-				SNR_ResolutionWave = m_ParamLib.GetParamDouble(ParamDef.DIP_RESOLUTION_WAVE);
+			if(m_dipResNormalizeSwitch == OsaClassLibrary.OnOffSwitch.SwOff){
+				SNR_ResolutionWave = m_ParamLib.GetParamDouble(ParamDef.IDP_NUM_WDM_NOISE_BAND_WIDTH);
 				strdB = string.Format("SNR(/{0:0.0}nm)", SNR_ResolutionWave);
 				dBLeft = 14;
 			}else{
@@ -263,23 +263,23 @@ namespace OsaView.Application{
 			this.lbldB = new System.Windows.Forms.Label();
 			this.lblSLevel = new System.Windows.Forms.Label();
 			this.m_lblPeakCount = new System.Windows.Forms.Label();
-			this.m_PeakSliceLevel = new AppMainPlatform.ValueDispCtrl();
+			this.m_PeakSliceLevel = new ValueDispCtrl();
 			this.m_lblSliceLevelResult = new System.Windows.Forms.Label();
 			this.lblTest = new System.Windows.Forms.Label();
 			this.Line = new System.Windows.Forms.Label();
 			this.lblGainVari = new System.Windows.Forms.Label();
 			this.m_lblGainVari = new System.Windows.Forms.Label();
 			this.lblNoiseType = new System.Windows.Forms.Label();
-			this.m_lblCenter = new AppMainPlatform.ValueDispCtrl();
+			this.m_lblCenter = new ValueDispCtrl();
 			this.lblCenter = new System.Windows.Forms.Label();
 			this.m_lblDeltaRambdaUnit = new AppMainPlatform.DisplayLabel();
-			this.m_lblSpan = new AppMainPlatform.ValueDispCtrl();
+			this.m_lblSpan = new ValueDispCtrl();
 			this.lblSpan = new System.Windows.Forms.Label();
-			this.m_lblStart = new AppMainPlatform.ValueDispCtrl();
+			this.m_lblStart = new ValueDispCtrl();
 			this.lblStart = new System.Windows.Forms.Label();
-			this.m_lblStop = new AppMainPlatform.ValueDispCtrl();
+			this.m_lblStop = new ValueDispCtrl();
 			this.lblStop = new System.Windows.Forms.Label();
-			this.m_lblDeltaRambda = new AppMainPlatform.DispValueDispCtrl();
+			this.m_lblDeltaRambda = new DispValueDispCtrl();
 			this.label2 = new System.Windows.Forms.Label();
 			this.label3 = new System.Windows.Forms.Label();
 			this.label4 = new System.Windows.Forms.Label();
@@ -288,7 +288,7 @@ namespace OsaView.Application{
 			this.label7 = new System.Windows.Forms.Label();
 			this.m_lblDeltaRambdaSw = new AppMainPlatform.DisplayLabel();
 			this.lblPeakCount = new System.Windows.Forms.Label();
-			this.m_FittingType = new AppMainPlatform.DispValueDispCtrl();
+			this.m_FittingType = new DispValueDispCtrl();
 			this.m_Fitting = new AppMainPlatform.DisplayLabel();
 			this.m_HideNoisePos = new AppMainPlatform.DisplayLabel();
 			this.m_NoiseType = new System.Windows.Forms.Label();
@@ -682,46 +682,46 @@ namespace OsaView.Application{
 			m_pen = new Pen(Color.White, 1);
 			m_font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 
-			m_PeakSliceLevel.ParameterSet(m_ParamLib.GetParameter(ParamDef.PEAK_SLICE), false);
+			m_PeakSliceLevel.ParameterSet(m_ParamLib.GetParameter(ParamDef.IDP_NUM_WDM_PEAK_SLICE_LEVEL), false);
 			m_PeakSliceLevel.SetValueTextAlign(ContentAlignment.MiddleRight);
 
-			m_lblCenter.ParameterSet(m_ParamLib.GetParameter(ParamDef.CENTER), false);
-			m_lblSpan.ParameterSet(m_ParamLib.GetParameter(ParamDef.SPAN), false);
-			m_lblStart.ParameterSet(m_ParamLib.GetParameter(ParamDef.START), false);
-			m_lblStop.ParameterSet(m_ParamLib.GetParameter(ParamDef.STOP), false);
+			m_lblCenter.ParameterSet(m_ParamLib.GetParameter(ParamDef.IDP_LIST_COND_CENTER_WAVELENGTH), false);
+			m_lblSpan.ParameterSet(m_ParamLib.GetParameter(ParamDef.IDP_NUM_COND_SPAN_WAVELENGTH), false);
+			m_lblStart.ParameterSet(m_ParamLib.GetParameter(ParamDef.IDP_NUM_COND_START_WAVELENGTH), false);
+			m_lblStop.ParameterSet(m_ParamLib.GetParameter(ParamDef.IDP_NUM_COND_STOP_WAVELENGTH), false);
 
 			// Δλを表示
-			m_lblDeltaRambdaUnit.ParameterSet(m_ParamLib.GetParameter(ParamDef.DELTA_LAMDA),0);
-			m_lblDeltaRambda.ParameterSet( m_ParamLib.GetParameter(ParamDef.DELTA_LAMDA),0,
-				m_ParamLib.GetParameter(ParamDef.DELTA_LAMDA_DISP), false);
-			m_lblDeltaRambdaSw.ParameterSet(m_ParamLib.GetParameter(ParamDef.DELTA_LAMDA), 1);
+			m_lblDeltaRambdaUnit.ParameterSet(LabelType.Visible, 0, (ParamBaseView)m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_DELTA_LAMBDA_SWITCH));
+			m_lblDeltaRambda.ParameterSet( m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_DELTA_LAMBDA_SWITCH),0,
+				m_ParamLib.GetParameter(ParamDef.IDP_NUM_WDM_DELTA_LAMBDA), false);
+			m_lblDeltaRambdaSw.ParameterSet(LabelType.Visible, 1, (ParamBaseView)m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_DELTA_LAMBDA_SWITCH));
 
-			m_ParamLib.GetParameter(ParamDef.NO_VIEW).AddAfterNotification(new AfterFuncDelegate(SetResultTable));
+			m_ParamLib.GetParameter(ParamDef.IDP_NUM_WDM_PAGE_TOP_NO).AddAfterNotification(new AfterFuncDelegate(SetResultTable));
 
-			m_ParamLib.GetParameter(ParamDef.DISP_START).AddAfterNotification(new AfterFuncDelegate(OnChangeWavelength));
-			m_ParamLib.GetParameter(ParamDef.DISP_STOP).AddAfterNotification(new AfterFuncDelegate(OnChangeWavelength));
-			m_ParamLib.GetParameter(ParamDef.DISP_WAVELENGTH_UNIT).AddAfterNotification(new AfterFuncDelegate(OnChangeWavelength));
-			m_ParamLib.GetParameter(ParamDef.SNR_NORMALIZE_SWITCH).AddAfterNotification(new AfterFuncDelegate(OnChangeDipResNormalize));
+			m_ParamLib.GetParameter(ParamDef.IDP_NUM_GRAPH_START_WAVELENGTH).AddAfterNotification(new AfterFuncDelegate(OnChangeWavelength));
+			m_ParamLib.GetParameter(ParamDef.IDP_NUM_GRAPH_STOP_WAVELENGTH).AddAfterNotification(new AfterFuncDelegate(OnChangeWavelength));
+			m_ParamLib.GetParameter(ParamDef.IDP_LIST_MARKER_VALUE_UNIT).AddAfterNotification(new AfterFuncDelegate(OnChangeWavelength));
+			m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_DIP_RES_NORMALIZE).AddAfterNotification(new AfterFuncDelegate(OnChangeDipResNormalize));
 
-			m_ParamLib.GetParameter(ParamDef.SIGNAL_LEVEL_TYPE ).AddAfterNotification(new AfterFuncDelegate(SetSignalLevelString));
-			m_ParamLib.GetParameter(ParamDef.SIGNAL_LEVEL_WAVE ).AddAfterNotification(new AfterFuncDelegate(SetSignalLevelString));
+			m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_SIGNAL_DETECTION_TYPE ).AddAfterNotification(new AfterFuncDelegate(SetSignalLevelString));
+			m_ParamLib.GetParameter(ParamDef.IDP_NUM_WDM_SIGMA_POWER_SIGNAL_BW ).AddAfterNotification(new AfterFuncDelegate(SetSignalLevelString));
 			// This is called once directly, because the notifications registered above fire only
 			// on later changes.
 			SetSignalLevelString(0, null);
 
 
 			// フィッティングON/OFF
-			m_Fitting.ParameterSet(
-				 m_ParamLib.GetParameter(ParamDef.NOISE_POSITION_SET), 1 );
+			m_Fitting.ParameterSet(LabelType.Visible, 1,
+				 (ParamBaseView)m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_NOISE_DETECTION_TYPE));
 			m_FittingType.ParameterSet(
-				 m_ParamLib.GetParameter(ParamDef.NOISE_POSITION_SET), 1,
-				 m_ParamLib.GetParameter(ParamDef.NOISE_FITTING_TYPE), false);
-			m_HideNoisePos.ParameterSet(
-				 m_ParamLib.GetParameter(ParamDef.NOISE_POSITION_SET), 1 );
+				 m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_NOISE_DETECTION_TYPE), 1,
+				 m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_FITTING_CURVE), false);
+			m_HideNoisePos.ParameterSet(LabelType.Visible, 1,
+				 (ParamBaseView)m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_NOISE_DETECTION_TYPE));
 
-			m_ParamLib.GetParameter(ParamDef.NOISE_POSITION_SET).AddAfterNotification(new AfterFuncDelegate(SetNoiseType));
-			m_ParamLib.GetParameter(ParamDef.NOISE_POS).AddAfterNotification(new AfterFuncDelegate(SetNoiseType));
-			m_ParamLib.GetParameter(ParamDef.NOISE_REGION).AddAfterNotification(new AfterFuncDelegate(SetNoiseType));
+			m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_NOISE_DETECTION_TYPE).AddAfterNotification(new AfterFuncDelegate(SetNoiseType));
+			m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_DIP_TYPE).AddAfterNotification(new AfterFuncDelegate(SetNoiseType));
+			m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_AREA_TYPE).AddAfterNotification(new AfterFuncDelegate(SetNoiseType));
 
 			// This fills in the noise text on startup, before any noise parameter changes.
 			SetNoiseType(0, null);
@@ -739,11 +739,11 @@ namespace OsaView.Application{
 
 			// A NOISE_POSITION_SET value of 0 means point mode, which shows the NOISE_POS text.
 			// Any other value means area mode, which shows NOISE_REGION.
-			if (0L == m_ParamLib.GetParamValue(ParamDef.NOISE_POSITION_SET)){
-				strPoint = m_ParamLib.GetParamString(ParamDef.NOISE_POS);
+			if (0L == m_ParamLib.GetParamValue(ParamDef.IDP_LIST_WDM_NOISE_DETECTION_TYPE)){
+				strPoint = m_ParamLib.GetParamString(ParamDef.IDP_LIST_WDM_DIP_TYPE);
 				m_NoiseType.Text = string.Format("Point({0})", strPoint);
 			}else{
-				strPoint = m_ParamLib.GetParamString(ParamDef.NOISE_REGION);
+				strPoint = m_ParamLib.GetParamString(ParamDef.IDP_LIST_WDM_AREA_TYPE);
 				// "User Specify" is shortened to "User" so that "Area(User)" fits the 108 px
 				// label.
 				if(strPoint == "User Specify")	strPoint = "User";
@@ -776,8 +776,8 @@ namespace OsaView.Application{
 			// NO_VIEW is the 1-based number of the first peak shown, so subtracting 1 turns it
 			// into an index into Detail. For example, NO_VIEW = 5 makes the first row show
 			// Detail[4] labelled "5".
-			long numberView = m_ParamLib.GetParamValue(ParamDef.NO_VIEW)-1;
-			long resolutionWide	= m_ParamLib.GetParamValue(ParamDef.DIP_RESOLUTION_WIDE);
+			long numberView = m_ParamLib.GetParamValue(ParamDef.IDP_NUM_WDM_PAGE_TOP_NO)-1;
+			long resolutionWide	= m_ParamLib.GetParamValue(ParamDef.IDP_LIST_WDM_DIP_RES_NORMALIZE);
 			int peakcount = m_Result.PeakCount;
 			long no;
 			double freqT1=0.0, freqG1, freqG2, spcFreq;
@@ -835,10 +835,10 @@ namespace OsaView.Application{
 		/// 信号レベル表示
 		/// </summary>
 		private void SetSignalLevelString(long id,object newvalue) {
-			long type	= m_ParamLib.GetParamValue( ParamDef.SIGNAL_LEVEL_TYPE ) ;
-			double wave = m_ParamLib.GetParamDouble( ParamDef.SIGNAL_LEVEL_WAVE ) ;
+			long type	= m_ParamLib.GetParamValue( ParamDef.IDP_LIST_WDM_SIGNAL_DETECTION_TYPE ) ;
+			double wave = m_ParamLib.GetParamDouble( ParamDef.IDP_NUM_WDM_SIGMA_POWER_SIGNAL_BW ) ;
 
-			m_SignalLevel.Text = m_ParamLib.GetParamString( ParamDef.SIGNAL_LEVEL_TYPE ) ;
+			m_SignalLevel.Text = m_ParamLib.GetParamString( ParamDef.IDP_LIST_WDM_SIGNAL_DETECTION_TYPE ) ;
 			// Only type 1 appends the wavelength, with two decimals. For example, 1550.125 gives "
 			// ( 1550.13nm )" after the type text.
 			if( type == 1L ){
@@ -852,7 +852,7 @@ namespace OsaView.Application{
 		/// <param name="val">比較文字</param>
 		private string GetSNRString(int val) {
 			string strValue = "*";
-			long noiseType = m_ParamLib.GetParamValue(ParamDef.NOISE_POSITION_SET) ;
+			long noiseType = m_ParamLib.GetParamValue(ParamDef.IDP_LIST_WDM_NOISE_DETECTION_TYPE) ;
 
 			// MainPeakWave values 0, 1 and 2 map to "L", "R" and "A". Any other value keeps "*".
 			switch ((SNRDataEnum)val) {
@@ -885,25 +885,25 @@ namespace OsaView.Application{
 			long freq;
 			long width;
 
-			m_lblStart.ParameterSet(m_ParamLib.GetParameter(ParamDef.DISP_START), false);
-			m_lblStop.ParameterSet(m_ParamLib.GetParameter(ParamDef.DISP_STOP), false);
-			systemMode = m_ParamLib.GetParamValue(ParamDef.DISP_WAVELENGTH_UNIT);
+			m_lblStart.ParameterSet(m_ParamLib.GetParameter(ParamDef.IDP_NUM_GRAPH_START_WAVELENGTH), false);
+			m_lblStop.ParameterSet(m_ParamLib.GetParameter(ParamDef.IDP_NUM_GRAPH_STOP_WAVELENGTH), false);
+			systemMode = m_ParamLib.GetParamValue(ParamDef.IDP_LIST_MARKER_VALUE_UNIT);
 			// A DISP_WAVELENGTH_UNIT value of 0 keeps the stored CENTER and SPAN parameters.
 			// Otherwise new view parameters are built from the display reference values.
 			if(systemMode == 0){		
-				m_lblCenter.ParameterSet(m_ParamLib.GetParameter(ParamDef.CENTER), false);
-				m_lblSpan.ParameterSet(m_ParamLib.GetParameter(ParamDef.SPAN), false);
+				m_lblCenter.ParameterSet(m_ParamLib.GetParameter(ParamDef.IDP_LIST_COND_CENTER_WAVELENGTH), false);
+				m_lblSpan.ParameterSet(m_ParamLib.GetParameter(ParamDef.IDP_NUM_COND_SPAN_WAVELENGTH), false);
 			} else {
-				freq = m_ParamLib.GetParamValue(ParamDef.DISP_REF_FREQ);	
-				viewParam = new OSAEntryParam((long)ParamDef.CENTER ,(long)ParamDef.DISP_REF_WAVE_D , (long)1 , PrefixDef.PREFIX_n ,2 , (long)1 ,(long)1,  (long)1);
+				freq = m_ParamLib.GetParamValue(ParamDef.IDP_NUM_LAMBDA_MARKER_A_FREQ);	
+				viewParam = new OSAEntryParam((long)ParamDef.IDP_LIST_COND_CENTER_WAVELENGTH ,(long)OSA_Menu.MENU_END , (long)1 , PrefixDef.FLOATING ,2 , (long)1 ,(long)1,  (long)1);
 				viewParam.ParameterSetNumVal("Center",false,135000,60000,175000,(long)100,"nm");
 				// This is integer division by 10, so any remainder is dropped. For example,
 				// 1934567 becomes 193456.
 				viewParam.BaseValue = freq / 10;
 				m_lblCenter.ParameterSet(viewParam,false);
 
-				width = m_ParamLib.GetParamValue(ParamDef.DISP_WIDTH);
-				viewParam = new OSAEntryParam((long)ParamDef.SPAN ,(long)ParamDef.DISP_REF_WAVE_D , (long)10 , PrefixDef.PREFIX_n,1, (long)10,(long)10,  (long)10);
+				width = m_ParamLib.GetParamValue(ParamDef.IDP_NUM_LAMBDA_MARKER_B_FREQ);
+				viewParam = new OSAEntryParam((long)ParamDef.IDP_NUM_COND_SPAN_WAVELENGTH ,(long)OSA_Menu.MENU_END , (long)10 , PrefixDef.FLOATING,1, (long)10,(long)10,  (long)10);
 				viewParam.ParameterSetNumVal("Span",false,50000,0,120000,(long)100,"nm");
 				// Width is also divided by 10 with truncation before it is shown as the span.
 				viewParam.BaseValue = width / 10;
@@ -919,9 +919,9 @@ namespace OsaView.Application{
 			// InvalidCastException. Only 0 turns normalisation Off; every other value turns it On.
 			if((long)newvalue == 0){
 				// This only stores the switch. The SNR header changes on the next repaint.
-				m_dipResNormalizeSwitch = OsaClassLibrary.OnOffSwitch.Off;
+				m_dipResNormalizeSwitch = OsaClassLibrary.OnOffSwitch.SwOff;
 			}else{
-				m_dipResNormalizeSwitch = OsaClassLibrary.OnOffSwitch.On;
+				m_dipResNormalizeSwitch = OsaClassLibrary.OnOffSwitch.SwOn;
 			}
 		}
 	}

@@ -154,18 +154,18 @@ namespace OsaView.Application
             m_lblNo.Text = index.ToString("##0");
 
             int nType;
-            nType = (int)m_ParamLib.GetParamValue(ParamDef.DispUnit);
+            nType = (int)m_ParamLib.GetParamValue(ParamDef.IDP_LIST_WDM_FLT_UNIT_HORIZONTAL);
 
             // The returned value is discarded, so this call changes nothing shown in the row.
-            m_ParamLib.GetValueTraceType(TraceIndex.TraceInvalid);
+            m_ParamLib.GetValueTraceType(TraceIndex.Active);
 
-            if (nType == (int)DispUnit.UnitWl)
+            if (nType == (int)WDMFltUnitHMeasVal.nm)
             {
                 m_lblChWl.Text = MeasureResultBase.GetStringValue(result.DblCHWl, 4, 3);
 
                 // With Peak, the columns hold peak position, channel level and the X/Y dB
                 // bandwidths; otherwise they hold peak level, ripple and the M/N dB wavelengths.
-                if (channel == (int)WDMFltMeanType.Peak)
+                if (channel == (int)WDMFltChDetectionType.Peak)
                 {
                     m_lblPkWlPkLvl.Text = MeasureResultBase.GetStringValue(result.DblPKWl, 4, 3);
                     m_lblChLvlRipple.Text = MeasureResultBase.GetStringValue(result.DblCHLvl, 3, 2);
@@ -187,7 +187,7 @@ namespace OsaView.Application
                 double dblFrequency = m_ParamLib.ConvertWlToFreqT(result.DblCHWl);
                 m_lblChWl.Text = MeasureResultBase.GetStringValue(dblFrequency, 3, 4);
 
-                if (channel == (int)WDMFltMeanType.Peak)
+                if (channel == (int)WDMFltChDetectionType.Peak)
                 {
                     dblFrequency = m_ParamLib.ConvertWlToFreqT(result.DblPKWl);
                     m_lblPkWlPkLvl.Text = MeasureResultBase.GetStringValue(dblFrequency, 3, 4);

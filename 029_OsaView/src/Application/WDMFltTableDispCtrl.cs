@@ -196,7 +196,7 @@ namespace OsaView.Application
       // Header text and the columns drawn depend on the measure item. Peak mode shows the peak
       // wavelength, channel level and two bandwidths. Otherwise the columns are peak level, ripple
       // and two wavelengths.
-      if (m_MeasItemNo == (long)ResultWDM.MEASURE_ITEM_NO.MEAS_PEAK_WDM_FLTER)
+      if (m_MeasItemNo == (long)WDMFltChDetectionType.Peak)
       {
         g.DrawString("PK Wl", m_font, Brushes.White, PK_LEFT + 23, BASE_TOP + 3);
         g.DrawString("(nm)", m_font, Brushes.White, PK_LEFT + 30, BASE_TOP + 18);
@@ -204,7 +204,7 @@ namespace OsaView.Application
         g.DrawString("CH Lvl", m_font, Brushes.White, CHLV_RIP_LEFT + 23, BASE_TOP + 3);
 
         // In linear trace mode the level unit reads dB instead of dBm.
-        if (m_TraceType != (long)TraceModeDef.TraceModeLin)
+        if (m_TraceType != (long)TraceTypeList.Calculate)
         { 
           g.DrawString("(dBm)", m_font, Brushes.White, CHLV_RIP_LEFT + 26, BASE_TOP + 18);
         }
@@ -223,7 +223,7 @@ namespace OsaView.Application
       {
         g.DrawString("PK Lvl", m_font, Brushes.White, PK_LEFT + 23, BASE_TOP + 3);
 
-        if (m_TraceType != (long)TraceModeDef.TraceModeLin)
+        if (m_TraceType != (long)TraceTypeList.Calculate)
         {
           g.DrawString("(dBm)", m_font, Brushes.White, PK_LEFT + 26, BASE_TOP + 18);
         }
@@ -264,7 +264,7 @@ namespace OsaView.Application
         g.DrawString(m_NoStr[i], m_font, Brushes.White, iLeft, iTop);
         g.DrawString(m_ChWlStr[i], m_font, Brushes.White, CH_WL_LEFT + 8, iTop);
 
-        if (m_MeasItemNo == (long)ResultWDM.MEASURE_ITEM_NO.MEAS_PEAK_WDM_FLTER)
+        if (m_MeasItemNo == (long)WDMFltChDetectionType.Peak)
         {
           g.DrawString(m_PkWlStr[i], m_font, Brushes.White, PK_LEFT + 8, iTop);
           g.DrawString(m_ChLvlStr[i], m_font, Brushes.White, CHLV_RIP_LEFT + 20, iTop);
@@ -309,13 +309,13 @@ namespace OsaView.Application
         this.m_lblPeakCount = new System.Windows.Forms.Label();
         this.lblTest = new System.Windows.Forms.Label();
         this.Line = new System.Windows.Forms.Label();
-        this.m_lblCenter = new OsaView.Application.ValueDispCtrl();
+        this.m_lblCenter = new ValueDispCtrl();
         this.lblCenter = new System.Windows.Forms.Label();
-        this.m_lblSpan = new OsaView.Application.ValueDispCtrl();
+        this.m_lblSpan = new ValueDispCtrl();
         this.lblSpan = new System.Windows.Forms.Label();
-        this.m_lblStart = new OsaView.Application.ValueDispCtrl();
+        this.m_lblStart = new ValueDispCtrl();
         this.lblStart = new System.Windows.Forms.Label();
-        this.m_lblStop = new OsaView.Application.ValueDispCtrl();
+        this.m_lblStop = new ValueDispCtrl();
         this.lblStop = new System.Windows.Forms.Label();
         this.label3 = new System.Windows.Forms.Label();
         this.label4 = new System.Windows.Forms.Label();
@@ -327,13 +327,13 @@ namespace OsaView.Application
         this.lblPassBand = new System.Windows.Forms.Label();
         this.m_lblTotalPower = new System.Windows.Forms.Label();
         this.label1 = new System.Windows.Forms.Label();
-        this.m_lblSliceLevel = new OsaView.Application.ValueDispCtrl();
+        this.m_lblSliceLevel = new ValueDispCtrl();
         this.lblRippleSpanUnit = new System.Windows.Forms.Label();
         this.lblSLevel = new System.Windows.Forms.Label();
-        this.m_lblRippleSpan = new OsaView.Application.ValueDispCtrl();
+        this.m_lblRippleSpan = new ValueDispCtrl();
         this.lblRippleSpan = new System.Windows.Forms.Label();
         this.m_lblPassBandUnit = new System.Windows.Forms.Label();
-        this.m_lblPassBand = new OsaView.Application.ValueDispCtrl();
+        this.m_lblPassBand = new ValueDispCtrl();
         this.SuspendLayout();
         // 
         // lbldBm
@@ -681,30 +681,30 @@ namespace OsaView.Application
       m_font = new Font("Arial", 9.75F, FontStyle.Bold, GraphicsUnit.Point, 0);
 
       //ChannelDetectType変化
-      m_ParamLib.GetParameter(ParamDef.PARAM_CHANNEL_DETECT_TYPE).AddAfterNotification(OnChangeChannelDetectType);
+      m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_FLT_CHANNEL_DETECTION_TYPE).AddAfterNotification(OnChangeChannelDetectType);
       // Called once by hand so the label matches the current value before any change notification
       // arrives.
       OnChangeChannelDetectType (0, null);
 
-      m_lblPassBand.ParameterSet((ParamBaseView)m_ParamLib.GetParameter(ParamDef.PARAM_PASS_BAND), false);
+      m_lblPassBand.ParameterSet((ParamBaseView)m_ParamLib.GetParameter(ParamDef.IDP_NUM_WDM_FLT_PASS_BAND_SPAN), false);
       m_lblPassBand.SetValueTextAlign(ContentAlignment.MiddleRight);
 
-      m_lblRippleSpan.ParameterSet((ParamBaseView)m_ParamLib.GetParameter(ParamDef.PARAM_RIPPLE_SPAN), false);
+      m_lblRippleSpan.ParameterSet((ParamBaseView)m_ParamLib.GetParameter(ParamDef.IDP_NUM_WDM_FLT_RIPPLE_SPAN), false);
 
-      m_lblSliceLevel.ParameterSet((ParamBaseView)m_ParamLib.GetParameter(ParamDef.PARAM_SLICE_LEVEL), false);
+      m_lblSliceLevel.ParameterSet((ParamBaseView)m_ParamLib.GetParameter(ParamDef.IDP_NUM_WDM_FLT_SLICE_LEVEL), false);
       m_lblSliceLevel.SetValueTextAlign(ContentAlignment.MiddleRight);
 
-      m_lblCenter.ParameterSet((ParamBaseView)m_ParamLib.GetParameter(ParamDef.PARAM_CENTER), false);
-      m_lblSpan.ParameterSet((ParamBaseView)m_ParamLib.GetParameter(ParamDef.PARAM_SPAN), false);
+      m_lblCenter.ParameterSet((ParamBaseView)m_ParamLib.GetParameter(ParamDef.IDP_LIST_COND_CENTER_WAVELENGTH), false);
+      m_lblSpan.ParameterSet((ParamBaseView)m_ParamLib.GetParameter(ParamDef.IDP_NUM_COND_SPAN_WAVELENGTH), false);
 
-      m_lblStart.ParameterSet((ParamBaseView)m_ParamLib.GetParameter(ParamDef.PARAM_START), false);
-      m_lblStop.ParameterSet((ParamBaseView)m_ParamLib.GetParameter(ParamDef.PARAM_STOP), false);
+      m_lblStart.ParameterSet((ParamBaseView)m_ParamLib.GetParameter(ParamDef.IDP_NUM_COND_START_WAVELENGTH), false);
+      m_lblStop.ParameterSet((ParamBaseView)m_ParamLib.GetParameter(ParamDef.IDP_NUM_COND_STOP_WAVELENGTH), false);
 
-      m_ParamLib.GetParameter(ParamDef.PARAM_WAVE_START).AddAfterNotification(OnChangeWavelength);
-      m_ParamLib.GetParameter(ParamDef.PARAM_WAVE_STOP).AddAfterNotification(OnChangeWavelength);
-      m_ParamLib.GetParameter(ParamDef.PARAM_CONDITION).AddAfterNotification(OnChangeWavelength);
+      m_ParamLib.GetParameter(ParamDef.IDP_NUM_GRAPH_START_WAVELENGTH).AddAfterNotification(OnChangeWavelength);
+      m_ParamLib.GetParameter(ParamDef.IDP_NUM_GRAPH_STOP_WAVELENGTH).AddAfterNotification(OnChangeWavelength);
+      m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_FLT_UNIT_HORIZONTAL).AddAfterNotification(OnChangeWavelength);
 
-      m_ParamLib.GetParameter(ParamDef.PARAM_WDMFLTSELECT).AddAfterNotification(SetResultTable);
+      m_ParamLib.GetParameter(ParamDef.IDP_NUM_WDM_FLT_CHANNEL_PAGE_TOP_NO).AddAfterNotification(SetResultTable);
 
       // This runs last, after the pen, font and value controls are set up, because SetResult and
       // the Invalidate call depend on them.
@@ -752,7 +752,7 @@ namespace OsaView.Application
       // The selection parameter is one-based, so subtracting 1 gives the result index shown in the
       // first row. For example, a selection of 3 makes the rows show results 2 to 17 by index,
       // labelled No. 3 to 18.
-      long SelectedFLTNo = m_ParamLib.GetParamValue(ParamDef.PARAM_WDMFLTSELECT) - 1;
+      long SelectedFLTNo = m_ParamLib.GetParamValue(ParamDef.IDP_NUM_WDM_FLT_CHANNEL_PAGE_TOP_NO) - 1;
       int PeakCount = (int)m_Result.PeakCount;
       long Num = 0;
       double d1 = 0;
@@ -828,15 +828,15 @@ namespace OsaView.Application
     /// 
     private void OnChangeChannelDetectType(long id, object newvalue)
     {
-      switch ((int)m_ParamLib.GetParamValue(ParamDef.PARAM_CHANNEL_DETECT_TYPE))
+      switch ((int)m_ParamLib.GetParamValue(ParamDef.IDP_LIST_WDM_FLT_CHANNEL_DETECTION_TYPE))
       {
-        case (int)ChannelDetectTypeDef.ChannelDetectTypePeak:
+        case (int)WDMFltChDetectionType.Peak:
           m_lblChDetectionType.Text = "Peak";
           break;
-        case (int)ChannelDetectTypeDef.ChannelDetectTypeThreshold:
+        case (int)WDMFltChDetectionType.Threshold:
           m_lblChDetectionType.Text = "Thr";
           break;
-        case (int)ChannelDetectTypeDef.ChannelDetectTypeRMS:
+        case (int)WDMFltChDetectionType.RMS:
           m_lblChDetectionType.Text = "RMS";
           break;
         // An unrecognised type leaves the previous label text unchanged.
@@ -852,23 +852,23 @@ namespace OsaView.Application
     /// 
     private void OnChangeWavelength(long id, object newvalue)
     {
-      m_lblStart.ParameterSet((ParamBaseView)m_ParamLib.GetParameter(ParamDef.PARAM_WAVE_START), false);
-      m_lblStop.ParameterSet((ParamBaseView)m_ParamLib.GetParameter(ParamDef.PARAM_WAVE_STOP), false);
+      m_lblStart.ParameterSet((ParamBaseView)m_ParamLib.GetParameter(ParamDef.IDP_NUM_GRAPH_START_WAVELENGTH), false);
+      m_lblStop.ParameterSet((ParamBaseView)m_ParamLib.GetParameter(ParamDef.IDP_NUM_GRAPH_STOP_WAVELENGTH), false);
 
       // When the condition is 0, the shared center and span parameters are shown directly.
       // Otherwise a local parameter is built from the wave center and span values.
-      if (m_ParamLib.GetParamValue(ParamDef.PARAM_CONDITION) == 0)
+      if (m_ParamLib.GetParamValue(ParamDef.IDP_LIST_WDM_FLT_UNIT_HORIZONTAL) == 0)
       {
-        m_lblCenter.ParameterSet((ParamBaseView)m_ParamLib.GetParameter(ParamDef.PARAM_CENTER), false);
-        m_lblSpan.ParameterSet((ParamBaseView)m_ParamLib.GetParameter(ParamDef.PARAM_SPAN), false);
+        m_lblCenter.ParameterSet((ParamBaseView)m_ParamLib.GetParameter(ParamDef.IDP_LIST_COND_CENTER_WAVELENGTH), false);
+        m_lblSpan.ParameterSet((ParamBaseView)m_ParamLib.GetParameter(ParamDef.IDP_NUM_COND_SPAN_WAVELENGTH), false);
       }
       else
       {
-        long ldVal = m_ParamLib.GetParamValue(ParamDef.PARAM_WAVE_CENTER);
-        ParamBaseView cvpBase = new OSAEntryParam((long)ParamDef.PARAM_CENTER,
+        long ldVal = m_ParamLib.GetParamValue(ParamDef.IDP_NUM_LAMBDA_MARKER_A_FREQ);
+        ParamBaseView cvpBase = new OSAEntryParam((long)ParamDef.IDP_LIST_COND_CENTER_WAVELENGTH,
                                                   111L,
                                                   1L,
-                                                  PrefixDef.PrefixNo,
+                                                  PrefixDef.FLOATING,
                                                   2,
                                                   1L,
                                                   1L,
@@ -880,11 +880,11 @@ namespace OsaView.Application
         cvpBase.BaseValue = (object)(ldVal/10L);
         m_lblCenter.ParameterSet(cvpBase, false);
 
-        ldVal = m_ParamLib.GetParamValue(ParamDef.PARAM_WAVE_SPAN);
-        ParamBaseView cvpBase1 = new OSAEntryParam((long)ParamDef.PARAM_SPAN,
+        ldVal = m_ParamLib.GetParamValue(ParamDef.IDP_NUM_LAMBDA_MARKER_B_FREQ);
+        ParamBaseView cvpBase1 = new OSAEntryParam((long)ParamDef.IDP_NUM_COND_SPAN_WAVELENGTH,
                                                    111L,
                                                    10L,
-                                                   PrefixDef.PrefixNo,
+                                                   PrefixDef.FLOATING,
                                                    1,
                                                    10L,
                                                    10L,
@@ -905,16 +905,16 @@ namespace OsaView.Application
       bool wFlg = false;
 
       // MeasItemNo
-      m_MeasItemNo = m_ParamLib.GetParamValue(ParamDef.PARAM_MEASURE_ITEM_NO_WDM);
+      m_MeasItemNo = m_ParamLib.GetParamValue(ParamDef.IDP_LIST_WDM_FLT_CHANNEL_DETECTION_TYPE);
 
       // wFlg is true for every measure item except the peak WDM filter.
-      wFlg = ((m_MeasItemNo == (long)ResultWDM.MEASURE_ITEM_NO.MEAS_PEAK_WDM_FLTER) ? false : true);
+      wFlg = ((m_MeasItemNo == (long)WDMFltChDetectionType.Peak) ? false : true);
 
       lblPassBand.Visible = wFlg;
 
       // In BW pass-band search, only the "BW" label is shown and the pass-band value and its unit
       // stay hidden. In other search types they follow wFlg.
-      if ((int)m_ParamLib.GetParamValue(ParamDef.PARAM_WDM_FLT_SEARCH_TYPE) == (int)WDMFLTSearchTypesDef.WDM_FLT_SEARCH_BW_PASS_BAND)
+      if ((int)m_ParamLib.GetParamValue(ParamDef.IDP_LIST_WDM_FLT_BW_ANAL_TYPE) == (int)WDMFltBWAnalysisType.BW)
       {
         lblPassBand.Text = "BW";
         m_lblPassBand.Visible = false;
@@ -939,10 +939,10 @@ namespace OsaView.Application
 
     private void OnChangeActiveTraceType(long id,object newvalue)
     {
-      m_TraceType = m_ParamLib.GetValueTraceType(TraceIndex.ACTIVE_TRACE);
+      m_TraceType = m_ParamLib.GetValueTraceType(TraceIndex.Active);
 
       // Total power and its dBm unit are hidden for a linear trace.
-      if( m_TraceType == (long)TraceModeDef.TraceModeLin )
+      if( m_TraceType == (long)TraceTypeList.Calculate )
       {
         label1.Visible = false;
         m_lblTotalPower.Visible = false;
@@ -958,28 +958,28 @@ namespace OsaView.Application
 
     private void OnChangeBwPassBandCutLvA(long id,object newvalue)
     {
-      m_BwPassBandCutLvAStr = ((ViewParamNum)m_ParamLib.GetParameter(ParamDef.PARAM_BW_PASSBAND_CUT_LV_A)).DisplayValue;
+      m_BwPassBandCutLvAStr = ((ViewParamNum)m_ParamLib.GetParameter(ParamDef.IDP_NUM_WDM_FLT_BW_PASS_BAND_CUT_LEVEL_A)).DisplayValue;
       PlusSpaceStr(ref m_BwPassBandCutLvAStr);
       m_BwPassBandCutLvAStr += "dB";
     }
 
     private void OnChangeBwPassBandCutLvB(long id,object newvalue)
     {
-      m_BwPassBandCutLvBStr = ((ViewParamNum)m_ParamLib.GetParameter(ParamDef.PARAM_BW_PASSBAND_CUT_LV_B)).DisplayValue;
+      m_BwPassBandCutLvBStr = ((ViewParamNum)m_ParamLib.GetParameter(ParamDef.IDP_NUM_WDM_FLT_BW_PASS_BAND_CUT_LEVEL_B)).DisplayValue;
       PlusSpaceStr(ref m_BwPassBandCutLvBStr);
       m_BwPassBandCutLvBStr += "dB";
     }
 
     private void OnChangeThresholdCutLvA(long id,object newvalue)
     {
-      m_ThresholdCutLvAStr = ((ViewParamNum)m_ParamLib.GetParameter(ParamDef.PARAM_THRESHOLD_CUT_LV_A)).DisplayValue;
+      m_ThresholdCutLvAStr = ((ViewParamNum)m_ParamLib.GetParameter(ParamDef.IDP_NUM_WDM_FLT_THRESHOLD_WAVE_CUT_LEVEL_A)).DisplayValue;
       PlusSpaceStr(ref m_ThresholdCutLvAStr);
       m_ThresholdCutLvAStr += "dB";
     }
 
     private void OnChangeThresholdCutLvB(long id,object newvalue)
     {
-      m_ThresholdCutLvBStr = ((ViewParamNum)m_ParamLib.GetParameter(ParamDef.PARAM_THRESHOLD_CUT_LV_B)).DisplayValue;
+      m_ThresholdCutLvBStr = ((ViewParamNum)m_ParamLib.GetParameter(ParamDef.IDP_NUM_WDM_FLT_THRESHOLD_WAVE_CUT_LEVEL_B)).DisplayValue;
       PlusSpaceStr(ref m_ThresholdCutLvBStr);
       m_ThresholdCutLvBStr += "dB";
     }

@@ -137,10 +137,10 @@ namespace OsaView.Application
 			// "##0" prints at least one digit, so index 0 shows "0".
 			m_lblNo.Text = index.ToString("##0");
 
-			ViewParamLib.UnitFreqWL nWaveUnit = (ViewParamLib.UnitFreqWL)m_ParamLib.GetParamValue(ParamDef.ID_UNIT_FREQWL);
+			WDMFltUnitHMeasVal nWaveUnit = (WDMFltUnitHMeasVal)m_ParamLib.GetParamValue(ParamDef.IDP_LIST_WDM_FLT_UNIT_HORIZONTAL);
 			// The return value is discarded; only the unit read above decides the branch.
 			m_ParamLib.GetValueTraceType(TraceIndex.Active);
-			if(nWaveUnit == ViewParamLib.UnitFreqWL.WL)
+			if(nWaveUnit == WDMFltUnitHMeasVal.nm)
 			{	//L[nm]
 
 				m_lblChWl.Text = MeasureResultBase.GetStringValue(result.DblCHWl,4,3);

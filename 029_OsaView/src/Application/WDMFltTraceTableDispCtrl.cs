@@ -540,30 +540,30 @@ namespace OsaView.Application
 			// Every parameter that changes a header text or header label set triggers HeaderSetup;
 			// the two span parameters feed the ripple header digits and the two power-level
 			// parameters feed the channel header digits.
-			m_ParamLib.GetParameter(ParamDef.PARAM_WDM_MEASURE_ITEM	).AddAfterNotification(HeaderSetup);
-			m_ParamLib.GetParameter(ParamDef.PARAM_WDM_DISPLAY_TYPE	  ).AddAfterNotification(HeaderSetup);
-			m_ParamLib.GetParameter(ParamDef.PARAM_WDM_POWER_LEVEL_DISP_L).AddAfterNotification(HeaderSetup);
-			m_ParamLib.GetParameter(ParamDef.PARAM_WDM_POWER_LEVEL_DISP_H).AddAfterNotification(HeaderSetup);
-			m_ParamLib.GetParameter(ParamDef.PARAM_WDM_PASS_BAND_R_WIDTH_SPAN		).AddAfterNotification(HeaderSetup);
-			m_ParamLib.GetParameter(ParamDef.PARAM_WDM_PASS_BAND_RANTAN_WIDTH_SPAN	).AddAfterNotification(HeaderSetup);
+			m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_FLT_UNIT_HORIZONTAL	).AddAfterNotification(HeaderSetup);
+			m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_FLT_MEAS_ITEM	  ).AddAfterNotification(HeaderSetup);
+			m_ParamLib.GetParameter(ParamDef.IDP_NUM_WDM_FLT_THRESHOLD_WAVE_CUT_LEVEL_A).AddAfterNotification(HeaderSetup);
+			m_ParamLib.GetParameter(ParamDef.IDP_NUM_WDM_FLT_THRESHOLD_WAVE_CUT_LEVEL_B).AddAfterNotification(HeaderSetup);
+			m_ParamLib.GetParameter(ParamDef.IDP_NUM_WDM_FLT_BW_PASS_BAND_CUT_LEVEL_A		).AddAfterNotification(HeaderSetup);
+			m_ParamLib.GetParameter(ParamDef.IDP_NUM_WDM_FLT_BW_PASS_BAND_CUT_LEVEL_B	).AddAfterNotification(HeaderSetup);
 			// Called once directly so the headers are right before any notification arrives.
 			HeaderSetup( 0, null );
 
-			m_ParamLib.GetParameter(ParamDef.PARAM_WDM_CHANNNEL_DETECTION_TYPE).AddAfterNotification(SetChennelDetectionType);
+			m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_FLT_CHANNEL_DETECTION_TYPE).AddAfterNotification(SetChennelDetectionType);
 			SetChennelDetectionType(0, null);
 
-			m_lblSliceLevel.ParameterSet((ParamBaseView)m_ParamLib.GetParameter(ParamDef.PARAM_WDM_SLICE_LEVEL),false);
+			m_lblSliceLevel.ParameterSet((ParamBaseView)m_ParamLib.GetParameter(ParamDef.IDP_NUM_WDM_FLT_SLICE_LEVEL),false);
 			m_lblSliceLevel.SetValueTextAlign(ContentAlignment.MiddleRight);
 			
-			m_lblPassBand.ParameterSet((ParamBaseView)m_ParamLib.GetParameter(ParamDef.PARAM_WDM_PASS_BAND_WIDTH_EV),false);
+			m_lblPassBand.ParameterSet((ParamBaseView)m_ParamLib.GetParameter(ParamDef.IDP_NUM_WDM_FLT_PASS_BAND_SPAN),false);
 			m_lblPassBand.SetValueTextAlign(ContentAlignment.MiddleRight);
 
-			m_lblRippleSpan.ParameterSet((ParamBaseView)m_ParamLib.GetParameter(ParamDef.PARAM_WDM_PASS_BAND_RANTAN_WIDTH_EV),false);
+			m_lblRippleSpan.ParameterSet((ParamBaseView)m_ParamLib.GetParameter(ParamDef.IDP_NUM_WDM_FLT_RIPPLE_SPAN),false);
 
 			// DISPLAY_TYPE notifies both HeaderSetup and SetResultTable, in that order of
 			// registration.
-			m_ParamLib.GetParameter(ParamDef.PARAM_WDM_DISPLAY_TYPE).AddAfterNotification(SetResultTable);
-			m_ParamLib.GetParameter(ParamDef.PARAM_WDM_PAGE).AddAfterNotification(SetResultTable);
+			m_ParamLib.GetParameter(ParamDef.IDP_LIST_WDM_FLT_MEAS_ITEM).AddAfterNotification(SetResultTable);
+			m_ParamLib.GetParameter(ParamDef.IDP_NUM_WDM_FLT_CHANNEL_PAGE_TOP_NO).AddAfterNotification(SetResultTable);
 			
 			Setdatas();
 		}
@@ -571,7 +571,7 @@ namespace OsaView.Application
 
 		private void SetChennelDetectionType(long id, object newvalue)
 		{
-			long paramValue = m_ParamLib.GetParamValue(ParamDef.PARAM_WDM_CHANNNEL_DETECTION_TYPE);
+			long paramValue = m_ParamLib.GetParamValue(ParamDef.IDP_LIST_WDM_FLT_CHANNEL_DETECTION_TYPE);
 			switch (paramValue)
 			{
 				// Any other detection type leaves the previous text, which starts as "Thr".
@@ -630,11 +630,11 @@ namespace OsaView.Application
 			
 			long i;
 			
-			long displayType = m_ParamLib.GetParamValue(ParamDef.PARAM_WDM_DISPLAY_TYPE);
+			long displayType = m_ParamLib.GetParamValue(ParamDef.IDP_LIST_WDM_FLT_MEAS_ITEM);
 			// PAGE is 1-based; one is taken off here to index FltDetail from zero.
-			long pageStartNum = m_ParamLib.GetParamValue(ParamDef.PARAM_WDM_PAGE) - 1;
+			long pageStartNum = m_ParamLib.GetParamValue(ParamDef.IDP_NUM_WDM_FLT_CHANNEL_PAGE_TOP_NO) - 1;
 			
-			int mode = (int)m_ParamLib.GetParamValue(ParamDef.PARAM_WDM_MEASURE_ITEM);
+			int mode = (int)m_ParamLib.GetParamValue(ParamDef.IDP_LIST_WDM_FLT_UNIT_HORIZONTAL);
 			
 			// Headers are rebuilt on every redraw, so labels follow parameter changes that did not
 			// notify HeaderSetup.
@@ -662,7 +662,7 @@ namespace OsaView.Application
 						// difference.
 						if ((m_Result.FltDetail[pageStartNum].DblCHWl != int.MinValue) && (m_Result.FltDetail[pageStartNum - 1].DblCHWl != int.MinValue))
 						{
-							if (mode == (int)WDMFltMeasureMode.WAVELENGTH)
+							if (mode == (int)WDMFltUnitHMeasVal.nm)
 							{
 								// Wavelength spacing is this channel minus the previous row's
 								// channel, e.g. 1550.92 - 1550.12 = 0.80 nm; frequency spacing is
@@ -684,7 +684,7 @@ namespace OsaView.Application
 						m_lblSpacings[i - 1].Visible = true;
 					}
 					// to set the value.
-					if (mode == (int)WDMFltMeasureMode.WAVELENGTH)
+					if (mode == (int)WDMFltUnitHMeasVal.nm)
 					{
 						// prev is updated after the spacing is computed and even for rows skipped
 						// above, so the next row always measures against the channel directly
@@ -717,11 +717,11 @@ namespace OsaView.Application
 		/// </summary>
 		private void SetMeasurItemDisplay(long measItem)
 		{
-			int mode = (int)m_ParamLib.GetParamValue(ParamDef.PARAM_WDM_MEASURE_ITEM);
+			int mode = (int)m_ParamLib.GetParamValue(ParamDef.IDP_LIST_WDM_FLT_UNIT_HORIZONTAL);
 			// theFlag is true for the channel view and false for the ripple view; the two views
 			// show mutually exclusive header labels.
 			bool theFlag = (measItem == (long)WDMFltDisplayType.CHANNEL);
-			if (mode == (int)WDMFltMeasureMode.WAVELENGTH)
+			if (mode == (int)WDMFltUnitHMeasVal.nm)
 			{
 				lblTitle1_1.Visible = theFlag;
 				lblTitle1_2.Visible = !theFlag;
@@ -739,7 +739,7 @@ namespace OsaView.Application
 			lblPassBand.Visible = theFlag;
 			// In EV pass-band units the pass-band value and its unit are hidden in both views, and
 			// only the label text changes.
-			if (m_ParamLib.GetParamValue(ParamDef.PARAM_WDM_PASS_BAND_UNIT) == (long)WDMFltPassBandUnit.EV)
+			if (m_ParamLib.GetParamValue(ParamDef.IDP_LIST_WDM_FLT_BW_ANAL_TYPE) == (long)WDMFltBWAnalysisType.BW)
 			{
 				lblPassBand.Text = "BW";
 				m_lblPassBand.Visible = false;
@@ -766,15 +766,15 @@ namespace OsaView.Application
              /// </summary>
 		private void HeaderSetup(long id, object newvalue)
 		{
-			int mode = (int)m_ParamLib.GetParamValue(ParamDef.PARAM_WDM_MEASURE_ITEM);
+			int mode = (int)m_ParamLib.GetParamValue(ParamDef.IDP_LIST_WDM_FLT_UNIT_HORIZONTAL);
 
-			long displayType = m_ParamLib.GetParamValue(ParamDef.PARAM_WDM_DISPLAY_TYPE);
+			long displayType = m_ParamLib.GetParamValue(ParamDef.IDP_LIST_WDM_FLT_MEAS_ITEM);
 			SetMeasurItemDisplay(displayType);
 			
-			long traceType = m_ParamLib.GetValueTraceType();
+			long traceType = m_ParamLib.GetValueTraceType(TraceIndex.Active);
 			// In LOG_B trace mode the absolute power in dBm has no meaning, so total power and its
 			// unit are hidden and level column headers are switched from dBm to dB.
-			if (traceType == (int)WaveDisplayTypeEnum.DL_WAVE_DISPLAY_LOG_B)
+			if (traceType == (int)TraceTypeList.Calculate)
 			{
 				label3.Visible = false;
 				m_lblTotalPower.Visible = false;
@@ -791,13 +791,13 @@ namespace OsaView.Application
 			if (displayType == 0)
 			{
 				// Channel
-				string wlStr =NumberOfDigits(((ViewParamNum)m_ParamLib.GetParameter(ParamDef.PARAM_WDM_POWER_LEVEL_DISP_L)).DisplayValue); 
-				string skStr =NumberOfDigits(((ViewParamNum)m_ParamLib.GetParameter(ParamDef.PARAM_WDM_POWER_LEVEL_DISP_H)).DisplayValue); 
+				string wlStr =NumberOfDigits(((ViewParamNum)m_ParamLib.GetParameter(ParamDef.IDP_NUM_WDM_FLT_THRESHOLD_WAVE_CUT_LEVEL_A)).DisplayValue); 
+				string skStr =NumberOfDigits(((ViewParamNum)m_ParamLib.GetParameter(ParamDef.IDP_NUM_WDM_FLT_THRESHOLD_WAVE_CUT_LEVEL_B)).DisplayValue); 
 				
-				if( mode == (int)WDMFltMeasureMode.WAVELENGTH )
+				if( mode == (int)WDMFltUnitHMeasVal.nm )
 				{
 					string str1 = "    No.    CH Wl(nm)      Spacing(nm)         PK Wl(nm)          CH Lvl(dBm)    ";
-					if (traceType == (int)WaveDisplayTypeEnum.DL_WAVE_DISPLAY_LOG_B)
+					if (traceType == (int)TraceTypeList.Calculate)
 					{
 						// The replacement has the same length as the original, so the columns
 						// after it keep their alignment.
@@ -813,7 +813,7 @@ namespace OsaView.Application
 				else
 				{
 					string str1 = "    No.   CH Freq(THz)   Spacing(GHz)       PK Freq(THz)      CH Lvl(dBm)   ";
-					if (traceType == (int)WaveDisplayTypeEnum.DL_WAVE_DISPLAY_LOG_B)
+					if (traceType == (int)TraceTypeList.Calculate)
 					{
 						str1=str1.Replace("CH Lvl(dBm)","  CH Lvl(dB)");
 					}
@@ -827,12 +827,12 @@ namespace OsaView.Application
 			else
 			{
 				// ripple
-				string wlStr =NumberOfDigits(((ViewParamNum)m_ParamLib.GetParameter(ParamDef.PARAM_WDM_PASS_BAND_R_WIDTH_SPAN)).DisplayValue); 
-				string skStr =NumberOfDigits(((ViewParamNum)m_ParamLib.GetParameter(ParamDef.PARAM_WDM_PASS_BAND_RANTAN_WIDTH_SPAN)).DisplayValue); 
-				if(mode == (int)WDMFltMeasureMode.WAVELENGTH)
+				string wlStr =NumberOfDigits(((ViewParamNum)m_ParamLib.GetParameter(ParamDef.IDP_NUM_WDM_FLT_BW_PASS_BAND_CUT_LEVEL_A)).DisplayValue); 
+				string skStr =NumberOfDigits(((ViewParamNum)m_ParamLib.GetParameter(ParamDef.IDP_NUM_WDM_FLT_BW_PASS_BAND_CUT_LEVEL_B)).DisplayValue); 
+				if(mode == (int)WDMFltUnitHMeasVal.nm)
 				{
 					string str1 = "    No.    CH Wl(nm)      Spacing(nm)        PK Lvl(dBm)          Ripple(dB)     ";
-					if (traceType == (int)WaveDisplayTypeEnum.DL_WAVE_DISPLAY_LOG_B)
+					if (traceType == (int)TraceTypeList.Calculate)
 					{
 						str1=str1.Replace("PK Lvl(dBm)"," PK Lvl(dB)");
 					}
@@ -843,7 +843,7 @@ namespace OsaView.Application
 				else
 				{
 					string str1 = "    No.   CH Freq(THz)   Spacing(GHz)       PK Lvl(dBm)          Ripple(dB)    ";
-					if (traceType == (int)WaveDisplayTypeEnum.DL_WAVE_DISPLAY_LOG_B)
+					if (traceType == (int)TraceTypeList.Calculate)
 					{
 						str1=str1.Replace("PK Lvl(dBm)"," PK Lvl(dB)");
 					}

@@ -85,6 +85,11 @@ namespace GraphLibrary
 
 
         #region Constractor・Destructor
+        /// <summary>Object of a graph not bound to a view parameter.</summary>
+        public LineObject(LineGraphThread graphthread) : this(graphthread, null, 0)
+        {
+        }
+
         /// <summary>
         /// コンストラクタ
         /// </summary>

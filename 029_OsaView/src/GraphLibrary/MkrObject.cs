@@ -74,6 +74,11 @@ namespace GraphLibrary
 
 
         #region Constractor・Destructor
+		/// <summary>Object of a graph not bound to a view parameter.</summary>
+		public MkrObject(LineGraphThread graphThread) : this(graphThread, null, 0)
+		{
+		}
+
         /// <summary>
 		/// コンストラクタ
 		/// </summary>

@@ -130,6 +130,11 @@ namespace GraphLibrary
 
 
         #region Constractor,Destractor
+		/// <summary>Object of a graph not bound to a view parameter.</summary>
+		public StrObject(LineGraphThread graphThread) : this(graphThread, null, 0)
+		{
+		}
+
         /// <summary>
 		/// コンストラクタ
 		/// </summary>
