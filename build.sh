@@ -9,4 +9,4 @@ dotnet build All.sln -nologo -v q -clp:ErrorsOnly
 mkdir -p bin && if [ -d runtime ]; then cp -r runtime/. bin/; fi
 . stubs/env.sh
 [ "${1:-}" = "--no-test" ] && exit 0
-xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test All.sln --no-build -nologo
+xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test All.sln --no-build -nologo -m:1
