@@ -72,17 +72,23 @@ void *LOGSV_Open(const char *name)
     return h;
 }
 
+/* A closed handle keeps its (small) block, marked closed, so that a second close of the same
+ * handle, as a finalizer may make after Dispose, does nothing. */
 void LOGSV_Close(Handle *h)
 {
-    if (!h) return;
-    munmap(h->q, sizeof(Queue));
-    close(h->fd);
-    free(h);
+    if (!h || !h->q) return;
+    pthread_mutex_lock(&mtx);
+    if (h->q) {
+        munmap(h->q, sizeof(Queue));
+        close(h->fd);
+        h->q = NULL;
+    }
+    pthread_mutex_unlock(&mtx);
 }
 
 static void put(Handle *h, int level, const char *key, const char *src, int lineno, const char *msg)
 {
-    if (!h) return;
+    if (!h || !h->q) return;
     lock(h);
     Queue *q = h->q;
     if (level <= q->level) {
@@ -112,7 +118,7 @@ void LOGSV_TraceLog(Handle *h, const char *key, const char *src, int lineno, con
 int LOGSV_LogOut(Handle *h, char *date, char *key, char *src, char *lineno, char *level, char *file, char *msg)
 {
     int ok = 0;
-    if (!h) return 0;
+    if (!h || !h->q) return 0;
     lock(h);
     Queue *q = h->q;
     if (q->tail != q->head) {
@@ -132,7 +138,7 @@ int LOGSV_LogOut(Handle *h, char *date, char *key, char *src, char *lineno, char
 
 void LOGSV_SetLogLevel(Handle *h, int level)
 {
-    if (!h) return;
+    if (!h || !h->q) return;
     lock(h);
     h->q->level = level;
     unlock(h);
