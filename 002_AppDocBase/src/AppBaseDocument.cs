@@ -3,7 +3,8 @@ using System.IO;
 using System.Collections;
 using AppMainPlatform;
 using AppLibBase;
-using AppMainPlatform.LogWrapperPlatform;
+using BaseMeasureSetParamInfo = AppLibBase.MEAS_SETPARAM_INFO;
+using static AppMainPlatform.LogWrapperPlatform;
 
 namespace AppDocBase
 {
@@ -168,7 +169,7 @@ namespace AppDocBase
 
 		public override ReturnStatus SendMessageToDocument(DocMsg msg)
 		{
-			ReturnStatus ret = ReturnStatus.NOP;
+			ReturnStatus ret = ReturnStatus.NO_ERROR;
 			long			cmd;
 
 			cmd = msg.ID;
@@ -327,7 +328,7 @@ namespace AppDocBase
 					m_MeasCtrlInfo.SetWaitReCapture( 0, false );
 
 					//---------------------------------
-					if( !m_MeasCtrl.MeasureStart() )
+					if( !m_MeasCtrl.MeasureStart( MEAS_ANALYSIS_TYPE.BY_CURRENT ) )
 					//---------------------------------
 					{
 						ret = ReturnStatus.ERROR;
@@ -360,7 +361,7 @@ namespace AppDocBase
 					if( rData != null ){
 						ViewMsg		outMsg = new ViewMsg();
 
-						outMsg.SaViewMsgType = ViewMsgType.DRAW_PLOT;
+						outMsg.SaViewMsgType = (ViewMsgType)AppViewMsgType.AV_UPDATE_RESULTDATA;
 						outMsg.Obj	= rData;
 
 						SaPlatform.SendToView( outMsg );
@@ -425,7 +426,7 @@ namespace AppDocBase
 
 
 				//call by remote
-				if (msg.Sender == SenderName.REMOTE)
+				if (msg.Sender == SenderName.Remote)
 				{
 					// Must be set before the remote process runs, because MeasureProcStart later
 					// reads IsRemote to decide whether a CLEAR resets the display.
@@ -461,13 +462,13 @@ namespace AppDocBase
 						if (m_PopLastError
 						&&	(SaPlatform.LastError != null) )
 						{
-							if( msg.Sender == SenderName.REMOTE )
+							if( msg.Sender == SenderName.Remote )
 							{
 								SaPlatform.LastError.strRemoteCommand = SaPlatform.Remote.GetCommandString();
 							}
 
 							msgView			= new ViewMsg();
-							msgView.SaViewMsgType = ViewMsgType.ERROR_MESSAGE;
+							msgView.SaViewMsgType = ViewMsgType.POP_LASTERROR;
 
 							SaPlatform.SendToView( msgView );
 						}
@@ -490,14 +491,14 @@ namespace AppDocBase
 		{
 			ReturnStatus		ret = base.OnChangeDisplay(nDisplayStatus);
 
-			if (SaPlatform.SaWndStatMode == WndStatMode.NORMAL	&&
+			if (SaPlatform.SaWndStatMode == WndStatMode.ACT	&&
 				nDisplayStatus == (int)WndStatDisplay.NORMAL		)
 			{
 				DocMsg				msgDoc = new DocMsg();
 
-				msgDoc.SaDocMsgKind = DocMsgKind.DOC;
+				msgDoc.SaDocMsgKind = DocMsgKind.CONTROL;
 		
-				msgDoc.Type	= DocMsgType.MANAGEMENT_DOCUMENT_CONTROL_RECEIVE;
+				msgDoc.Type	= DocMsgType.CTRL_APP_CMD;
 				msgDoc.ID	= ViewUpdate.DM_RESULT_DATA_PLOT;
 				msgDoc.Obj	= MEAS_READ_PROC_TYPE.CAPTURE;
 
@@ -550,7 +551,7 @@ namespace AppDocBase
 						{
 							ViewMsg		outMsg = new ViewMsg();
 
-							outMsg.SaViewMsgType = ViewMsgType.ERROR_MESSAGE;
+							outMsg.SaViewMsgType = ViewMsgType.POP_LASTERROR;
 
 							SaPlatform.SendToView( outMsg );
 						}
@@ -983,7 +984,7 @@ namespace AppDocBase
 		{
 			ViewMsg			msgView = new ViewMsg();
 
-			msgView.SaViewMsgType = ViewMsgType.CLEAR_ALL;
+			msgView.SaViewMsgType = (ViewMsgType)AppViewMsgType.AV_INIT_RESULT;
 
 			SaPlatform.SendToView( msgView );
 
@@ -1097,15 +1098,15 @@ namespace AppDocBase
 			}
 
 			DocMsg msgDoc = new DocMsg();
-			msgDoc.SaDocMsgKind = DocMsgKind.DOC;
+			msgDoc.SaDocMsgKind = DocMsgKind.CONTROL;
 
-			msgDoc.Type = DocMsgType.MANAGEMENT_DOCUMENT_CONTROL_RECEIVE;
+			msgDoc.Type = DocMsgType.CTRL_APP_CMD;
 			msgDoc.ID = EventDef.CMD_MGR_DOC_CTRL_RECV_REPLAY_START;
 			msgDoc.Obj = CParam;
 			// Sent asynchronously; with bShowError the request goes through the app manager,
 			// otherwise straight to Control.
 			msgDoc.Sync = false;		//非同期
-			msgDoc.Sender = SenderName.APPLICATION;
+			msgDoc.Sender = SenderName.Doc;
 
 			if (bShowError)
 			{
@@ -1139,13 +1140,13 @@ namespace AppDocBase
 			{
 				DocMsg			msgDoc = new DocMsg();
 
-				msgDoc.SaDocMsgKind = DocMsgKind.DOC;
+				msgDoc.SaDocMsgKind = DocMsgKind.CONTROL;
 		
-				msgDoc.Type		= DocMsgType.MANAGEMENT_DOCUMENT_CONTROL_RECEIVE;
+				msgDoc.Type		= DocMsgType.CTRL_APP_CMD;
 				msgDoc.ID		= EventDef.CMD_MGR_DOC_CTRL_RECV_REPLAY_END;
 				msgDoc.Obj		= null;
 				msgDoc.Sync		= true;		//同期
-				msgDoc.Sender	= SenderName.APPLICATION;
+				msgDoc.Sender	= SenderName.Doc;
             
 				ret = OnNotifyAppMgr( msgDoc );
 			}
@@ -1165,8 +1166,8 @@ namespace AppDocBase
 
 				DocMsg				msgDoc = new DocMsg();
 
-				msgDoc.Type				= DocMsgType.MANAGEMENT_DOCUMENT_CONTROL_RECEIVE;
-				msgDoc.SaDocMsgKind		= DocMsgKind.DOC;
+				msgDoc.Type				= DocMsgType.CTRL_APP_CMD;
+				msgDoc.SaDocMsgKind		= DocMsgKind.CONTROL;
 				msgDoc.ID				= EventDef.CMD_MGR_DOC_CTRL_STATUS_CLEAR;
 				msgDoc.Obj				= ChildList;
 				msgDoc.Sync				= true;		//同期

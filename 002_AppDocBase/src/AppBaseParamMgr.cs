@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using AppLibBase;
 using AppMainPlatform;
-using DCntlLibraryCs;
 
 
 namespace AppDocBase
@@ -136,10 +135,10 @@ namespace AppDocBase
 			paramArray[(int)TagID.MEAS_MODE] = new DocParamList((long)TagID.MEAS_MODE, "Meas Mode", true, true, IniLevel.SaveModule);
 
 			// 103
-			paramArray[(int)TagID.WARM_UP_MESSAGE] = new DocParamNum((long)TagID.WARM_UP_MESSAGE, "Warm-Up Message", false, false, IniLevel.System);
+			paramArray[(int)TagID.WARM_UP_MESSAGE] = new DocParamNum((long)TagID.WARM_UP_MESSAGE, "Warm-Up Message", false, false, IniLevel.SYSTEM_INI);
 
 			// 104
-			paramArray[(int)TagID.REFERENCE_CLOCK] = new DocParamList((long)TagID.REFERENCE_CLOCK, "Reference Clock", false, false, IniLevel.System);
+			paramArray[(int)TagID.REFERENCE_CLOCK] = new DocParamList((long)TagID.REFERENCE_CLOCK, "Reference Clock", false, false, IniLevel.SYSTEM_INI);
 
 			// 105
 			paramArray[(int)TagID.ACLR_TARGET] = new DocParamList((long)TagID.ACLR_TARGET, "ACP Target", true, true, IniLevel.SaveModule);
@@ -291,8 +290,8 @@ namespace AppDocBase
 				// Each string array below is indexed by the list value, so its order must match
 				// the enum or code values. The list maximum is the array length minus one.
 				string[] int1 = new string[Enum.GetValues(typeof(OnOffEnum)).Length];
-					int1[(int) OnOffEnum.OnEnum  ] = "On";
-					int1[(int) OnOffEnum.OffEnum ] = "Off";
+					int1[(int) OnOffEnum.On  ] = "On";
+					int1[(int) OnOffEnum.Off ] = "Off";
 
 				string[] int2 = new String[2];
 					int2[0] = "Idle";
@@ -445,11 +444,11 @@ namespace AppDocBase
 			DocMsgKind kind = msg.SaDocMsgKind;
 			switch(kind) 
 			{
-				case DocMsgKind.DEV_MSG:
+				case DocMsgKind.DATA:
 				{
 					switch (msg.Type)
 					{ 
-						case DocMsgType.SCPI_EXTREF_INFO:
+						case DocMsgType.DATA_REFCLOCK_UPDATE:
 							if (msg.Obj != null) 
 							{
 								// A null payload is ignored, and the status is left as it was.
@@ -539,7 +538,7 @@ namespace AppDocBase
 			if (!SystemInfo.Instance().GetHardOption(HARD_OPTION.Preamp))
 			{
 				rv = false;
-				BaseMessageControl.SetLastErrorMessage((int)BaseAppErrorEnum.PreampErr);
+				BaseMessageControl.SetLastErrorMessage((int)BaseMessageID.MSG_PREAMP_DISABLE);
 			}
 			return rv;
 		}
@@ -557,7 +556,7 @@ namespace AppDocBase
 				&& (long)newvalue == (int)DocParamDevice.TriggerSourceEnum.SGMarker)
 			{
 				rv = false;
-				BaseMessageControl.SetLastErrorMessage((int)BaseAppErrorEnum.T0118);
+				BaseMessageControl.SetLastErrorMessage((int)BaseMessageID.MSG_SG_MARKER_DISABLE);
 			}
 			else
 			{
@@ -663,7 +662,7 @@ namespace AppDocBase
 			if (time_mode == (long)DocParamDevice.CaptureTimeModeEnum.MANUAL 
 				&& time_len == (long) 1)
 			{
-				BaseMessageControl.SetLastErrorMessage((int)BaseAppErrorEnum.P2301);
+				BaseMessageControl.SetLastErrorMessage((int)BaseMessageID.MSG_CAPTURETIME_MANUAL_STORAGE);
 				return false;
 			}
 
@@ -686,7 +685,7 @@ namespace AppDocBase
 			long offsetOn    = m_ParamCtrl.GetParamValue(DocParam.ID.INPUT_LEVEL_OFFSET_ONOFF);
 			long offsetValue = m_ParamCtrl.GetParamValue(DocParam.ID.INPUT_LEVEL_OFFSET);
 			// Consider offset value
-			if (offsetOn == (long) OnOffEnum.OnEnum)
+			if (offsetOn == (long) OnOffEnum.On)
 			{
 				// Input Level is what the user sees with the offset included. Real Input Level is
 				// the level without it. The Reference Level adds the peak factor to the real
@@ -712,7 +711,7 @@ namespace AppDocBase
 			DocParamNum inputLevel     = (DocParamNum)SaParamArray[(int)TagID.INPUT_LEVEL];
 
 			// Offset On
-			if (offsetOn == (long) OnOffEnum.OnEnum)
+			if (offsetOn == (long) OnOffEnum.On)
 			{
 				offsetValue = m_ParamCtrl.GetParamValue(DocParam.ID.INPUT_LEVEL_OFFSET);
 			}
@@ -731,12 +730,12 @@ namespace AppDocBase
 			if (m_AppDoc.ProcStatus == APP_PROCESS_STATUS.Stop)
 			{
 				if (m_ParamCtrl.GetParamValue(DocParam.ID.INPUT_LEVEL_OFFSET_ONOFF)  
-					== (long) OnOffEnum.OffEnum)
+					== (long) OnOffEnum.Off)
 				{
 					// While the offset is Off, any change to the offset value switches it On. The
 					// On/Off handler then applies the shift to Input Level, so this branch does
 					// not apply it itself.
-					m_ParamCtrl.SetParamValue(DocParam.ID.INPUT_LEVEL_OFFSET_ONOFF, (long) OnOffEnum.OnEnum);
+					m_ParamCtrl.SetParamValue(DocParam.ID.INPUT_LEVEL_OFFSET_ONOFF, (long) OnOffEnum.On);
 				}
 				else
 				{
@@ -760,7 +759,7 @@ namespace AppDocBase
 			long offsetOn    = m_ParamCtrl.GetParamValue(DocParam.ID.INPUT_LEVEL_OFFSET_ONOFF);
 			long offsetValue = 0;	// Offset Value [dB]
 			// Offset On
-			if (offsetOn == (long) OnOffEnum.OnEnum)
+			if (offsetOn == (long) OnOffEnum.On)
 			{
 				// The offset is kept in 0.01 dB steps (resolution 100), but the trigger levels use
 				// whole dB. Integer division truncates, so 1050 becomes 10 and 1099 also becomes
@@ -828,7 +827,7 @@ namespace AppDocBase
 			// pre_amp ON/OFF
 			long preAmpOn = m_ParamCtrl.GetParamValue(DocParam.ID.PREAMP_ONOFF);
 			DocParamNum inputLevel = (DocParamNum)SaParamArray[(int)TagID.REAL_INPUT_LEVEL];
-			if (preAmpOn == (long) OnOffEnum.OnEnum)
+			if (preAmpOn == (long) OnOffEnum.On)
 			{
 				inputLevel.Min = INPUT_LEVEL_MIN_WITH_PREAMP;
 				inputLevel.Max = INPUT_LEVEL_MAX_WITH_PREAMP;
@@ -1083,7 +1082,7 @@ namespace AppDocBase
 			// Set Real Input Level
 			m_ParamCtrl.SetParamValue(DocParam.ID.REAL_INPUT_LEVEL, inputLevel);
 			// Set Input Level
-			if (offsetOn == (long) OnOffEnum.OnEnum)
+			if (offsetOn == (long) OnOffEnum.On)
 			{
 				inputLevelOffset += offsetValue;
 			}
@@ -1107,15 +1106,15 @@ namespace AppDocBase
 			long freqMax = 0;
 			switch(SystemInfo.Instance().GetMachineType())
 			{
-				case MachineType.MS2690A:
+				case MachineType.Type_MS2690A:
 					freqMax = MS2690A_FREQ_MAX;
 					break;
 
-				case MachineType.MS2691A:
+				case MachineType.Type_MS2691A:
 					freqMax = MS2691A_FREQ_MAX;
 					break;
 
-				case MachineType.MS2692A:
+				case MachineType.Type_MS2692A:
 					freqMax = MS2692A_FREQ_MAX;
 					break;
 			}
@@ -1130,9 +1129,9 @@ namespace AppDocBase
 		{
 			// Editing any trigger setting while stopped turns the trigger On if it is Off.
 			if (m_AppDoc.ProcStatus == APP_PROCESS_STATUS.Stop
-				&& m_ParamCtrl.GetParamValue(DocParam.ID.TRIGGER_SWITCH) == (long)OnOffEnum.OffEnum)
+				&& m_ParamCtrl.GetParamValue(DocParam.ID.TRIGGER_SWITCH) == (long)OnOffEnum.Off)
 			{
-				m_ParamCtrl.SetParamValue(DocParam.ID.TRIGGER_SWITCH, (long)OnOffEnum.OnEnum);
+				m_ParamCtrl.SetParamValue(DocParam.ID.TRIGGER_SWITCH, (long)OnOffEnum.On);
 			}
 		}
 

@@ -155,80 +155,80 @@ namespace AppDocBase
             // and "0" both give 0.
             RemoteCommandString[] onOffStrTbl =
             {
-                                   new RemoteCommandString("OFF", 0L, RemoteCommandString.CastType.BOTH),
-                                   new RemoteCommandString("ON", 1L, RemoteCommandString.CastType.BOTH),
-                                   new RemoteCommandString("0", 0L, RemoteCommandString.CastType.BOTH),
-                                   new RemoteCommandString("1", 1L, RemoteCommandString.CastType.BOTH),
+                                   new RemoteCommandString("OFF", 0L, RemoteCommandString.CastType.CST_INT64),
+                                   new RemoteCommandString("ON", 1L, RemoteCommandString.CastType.CST_INT64),
+                                   new RemoteCommandString("0", 0L, RemoteCommandString.CastType.CST_INT64),
+                                   new RemoteCommandString("1", 1L, RemoteCommandString.CastType.CST_INT64),
                                };
 
             RemoteCommandString[] fftSweptStrTbl =
             {
-                                      new RemoteCommandString("FFT", 0L, RemoteCommandString.CastType.BOTH),
-                                      new RemoteCommandString("SWEPt", 1L, RemoteCommandString.CastType.BOTH),
+                                      new RemoteCommandString("FFT", 0L, RemoteCommandString.CastType.CST_INT64),
+                                      new RemoteCommandString("SWEPt", 1L, RemoteCommandString.CastType.CST_INT64),
                                   };
 
             // This extends the on/off set with a third state, so "AMAXimum" and "2" both give 2.
             RemoteCommandString[] measStateStrTbl =
             {
-                                       new RemoteCommandString("OFF", 0L, RemoteCommandString.CastType.BOTH),
-                                       new RemoteCommandString("ON", 1L, RemoteCommandString.CastType.BOTH),
-                                       new RemoteCommandString("AMAXimum", 2L, RemoteCommandString.CastType.BOTH),
-                                       new RemoteCommandString("0", 0L, RemoteCommandString.CastType.BOTH),
-                                       new RemoteCommandString("1", 1L, RemoteCommandString.CastType.BOTH),
-                                       new RemoteCommandString("2", 2L, RemoteCommandString.CastType.BOTH),
+                                       new RemoteCommandString("OFF", 0L, RemoteCommandString.CastType.CST_INT64),
+                                       new RemoteCommandString("ON", 1L, RemoteCommandString.CastType.CST_INT64),
+                                       new RemoteCommandString("AMAXimum", 2L, RemoteCommandString.CastType.CST_INT64),
+                                       new RemoteCommandString("0", 0L, RemoteCommandString.CastType.CST_INT64),
+                                       new RemoteCommandString("1", 1L, RemoteCommandString.CastType.CST_INT64),
+                                       new RemoteCommandString("2", 2L, RemoteCommandString.CastType.CST_INT64),
                                    };
             // "EXTernal" and "EXTernal1" are aliases that both give 0. "IMMediate" gives 10, not
             // 2, so any consumer must compare against 10.
             RemoteCommandString[] triggerStrTbl =
             {
-                                     new RemoteCommandString("EXTernal", 0L, RemoteCommandString.CastType.BOTH),
-                                     new RemoteCommandString("EXTernal1", 0L, RemoteCommandString.CastType.BOTH),
-                                     new RemoteCommandString("SG", 1L, RemoteCommandString.CastType.BOTH),
-                                     new RemoteCommandString("IMMediate", 10L, RemoteCommandString.CastType.BOTH),
+                                     new RemoteCommandString("EXTernal", 0L, RemoteCommandString.CastType.CST_INT64),
+                                     new RemoteCommandString("EXTernal1", 0L, RemoteCommandString.CastType.CST_INT64),
+                                     new RemoteCommandString("SG", 1L, RemoteCommandString.CastType.CST_INT64),
+                                     new RemoteCommandString("IMMediate", 10L, RemoteCommandString.CastType.CST_INT64),
                                  };
 
             RemoteCommandString[] triggerSlopeStrTbl =
             {
-                                     new RemoteCommandString("POSitive", 0L, RemoteCommandString.CastType.BOTH),
-                                     new RemoteCommandString("NEGative", 1L, RemoteCommandString.CastType.BOTH),
+                                     new RemoteCommandString("POSitive", 0L, RemoteCommandString.CastType.CST_INT64),
+                                     new RemoteCommandString("NEGative", 1L, RemoteCommandString.CastType.CST_INT64),
                                  };
 
             RemoteCommandString[] fileFormatTbl =
            {
-                                     new RemoteCommandString("XML", 0L, RemoteCommandString.CastType.BOTH),
-                                     new RemoteCommandString("CSV", 1L, RemoteCommandString.CastType.BOTH)
+                                     new RemoteCommandString("XML", 0L, RemoteCommandString.CastType.CST_INT64),
+                                     new RemoteCommandString("CSV", 1L, RemoteCommandString.CastType.CST_INT64)
                                  };
 
             // The letters A to Z map to 0 to 25 in alphabetical order. For example, "C" gives 2
             // and "Z" gives 25.
             RemoteCommandString[] triggerSourceStrTbl =
            {
-                                  new RemoteCommandString("A", 0L, RemoteCommandString.CastType.BOTH),
-                                  new RemoteCommandString("B", 1L, RemoteCommandString.CastType.BOTH),
-                                  new RemoteCommandString("C", 2L, RemoteCommandString.CastType.BOTH),
-                                  new RemoteCommandString("D", 3L, RemoteCommandString.CastType.BOTH),
-                                  new RemoteCommandString("E", 4L, RemoteCommandString.CastType.BOTH),
-                                  new RemoteCommandString("F", 5L, RemoteCommandString.CastType.BOTH),
-                                  new RemoteCommandString("G", 6L, RemoteCommandString.CastType.BOTH),
-                                  new RemoteCommandString("H", 7L, RemoteCommandString.CastType.BOTH),
-                                  new RemoteCommandString("I", 8L, RemoteCommandString.CastType.BOTH),
-                                  new RemoteCommandString("J", 9L, RemoteCommandString.CastType.BOTH),
-                                  new RemoteCommandString("K", 10L, RemoteCommandString.CastType.BOTH),
-                                  new RemoteCommandString("L", 11L, RemoteCommandString.CastType.BOTH),
-                                  new RemoteCommandString("M", 12L, RemoteCommandString.CastType.BOTH),
-                                  new RemoteCommandString("N", 13L, RemoteCommandString.CastType.BOTH),
-                                  new RemoteCommandString("O", 14L, RemoteCommandString.CastType.BOTH),
-                                  new RemoteCommandString("P", 15L, RemoteCommandString.CastType.BOTH),
-                                  new RemoteCommandString("Q", 16L, RemoteCommandString.CastType.BOTH),
-                                  new RemoteCommandString("R", 17L, RemoteCommandString.CastType.BOTH),
-                                  new RemoteCommandString("S", 18L, RemoteCommandString.CastType.BOTH),
-                                  new RemoteCommandString("T", 19L, RemoteCommandString.CastType.BOTH),
-                                  new RemoteCommandString("U", 20L, RemoteCommandString.CastType.BOTH),
-                                  new RemoteCommandString("V", 21L, RemoteCommandString.CastType.BOTH),
-                                  new RemoteCommandString("W", 22L, RemoteCommandString.CastType.BOTH),
-                                  new RemoteCommandString("X", 23L, RemoteCommandString.CastType.BOTH),
-                                  new RemoteCommandString("Y", 24L, RemoteCommandString.CastType.BOTH),
-                                  new RemoteCommandString("Z", 25L, RemoteCommandString.CastType.BOTH),
+                                  new RemoteCommandString("A", 0L, RemoteCommandString.CastType.CST_INT64),
+                                  new RemoteCommandString("B", 1L, RemoteCommandString.CastType.CST_INT64),
+                                  new RemoteCommandString("C", 2L, RemoteCommandString.CastType.CST_INT64),
+                                  new RemoteCommandString("D", 3L, RemoteCommandString.CastType.CST_INT64),
+                                  new RemoteCommandString("E", 4L, RemoteCommandString.CastType.CST_INT64),
+                                  new RemoteCommandString("F", 5L, RemoteCommandString.CastType.CST_INT64),
+                                  new RemoteCommandString("G", 6L, RemoteCommandString.CastType.CST_INT64),
+                                  new RemoteCommandString("H", 7L, RemoteCommandString.CastType.CST_INT64),
+                                  new RemoteCommandString("I", 8L, RemoteCommandString.CastType.CST_INT64),
+                                  new RemoteCommandString("J", 9L, RemoteCommandString.CastType.CST_INT64),
+                                  new RemoteCommandString("K", 10L, RemoteCommandString.CastType.CST_INT64),
+                                  new RemoteCommandString("L", 11L, RemoteCommandString.CastType.CST_INT64),
+                                  new RemoteCommandString("M", 12L, RemoteCommandString.CastType.CST_INT64),
+                                  new RemoteCommandString("N", 13L, RemoteCommandString.CastType.CST_INT64),
+                                  new RemoteCommandString("O", 14L, RemoteCommandString.CastType.CST_INT64),
+                                  new RemoteCommandString("P", 15L, RemoteCommandString.CastType.CST_INT64),
+                                  new RemoteCommandString("Q", 16L, RemoteCommandString.CastType.CST_INT64),
+                                  new RemoteCommandString("R", 17L, RemoteCommandString.CastType.CST_INT64),
+                                  new RemoteCommandString("S", 18L, RemoteCommandString.CastType.CST_INT64),
+                                  new RemoteCommandString("T", 19L, RemoteCommandString.CastType.CST_INT64),
+                                  new RemoteCommandString("U", 20L, RemoteCommandString.CastType.CST_INT64),
+                                  new RemoteCommandString("V", 21L, RemoteCommandString.CastType.CST_INT64),
+                                  new RemoteCommandString("W", 22L, RemoteCommandString.CastType.CST_INT64),
+                                  new RemoteCommandString("X", 23L, RemoteCommandString.CastType.CST_INT64),
+                                  new RemoteCommandString("Y", 24L, RemoteCommandString.CastType.CST_INT64),
+                                  new RemoteCommandString("Z", 25L, RemoteCommandString.CastType.CST_INT64),
                               };
 
             // The values here run opposite to onOffStrTbl: "1" and "ON" give 0, while "0" and
@@ -236,44 +236,44 @@ namespace AppDocBase
             // use this mapping.
             RemoteCommandString[] onStateStrTbl =
             {
-                                    new RemoteCommandString("1", 0L, RemoteCommandString.CastType.BOTH),
-                                    new RemoteCommandString("0", 1L, RemoteCommandString.CastType.BOTH),
-                                    new RemoteCommandString("ON", 0L, RemoteCommandString.CastType.BOTH),
-                                    new RemoteCommandString("OFF", 1L, RemoteCommandString.CastType.BOTH),
+                                    new RemoteCommandString("1", 0L, RemoteCommandString.CastType.CST_INT64),
+                                    new RemoteCommandString("0", 1L, RemoteCommandString.CastType.CST_INT64),
+                                    new RemoteCommandString("ON", 0L, RemoteCommandString.CastType.CST_INT64),
+                                    new RemoteCommandString("OFF", 1L, RemoteCommandString.CastType.CST_INT64),
                                 };
 
             // CastType.NONE entries carry a string value equal to their key. The application name
             // is passed on as text and is not turned into a number.
             RemoteCommandString[] applicationStrTbl =
 {
-                                     new RemoteCommandString("SPECT", "SPECT", RemoteCommandString.CastType.NONE),
-                                     new RemoteCommandString("SIGANA", "SIGANA", RemoteCommandString.CastType.NONE),
-                                     new RemoteCommandString("SG", "SG", RemoteCommandString.CastType.NONE),
-                                     new RemoteCommandString("WIMAX", "WIMAX", RemoteCommandString.CastType.NONE),
-                                     new RemoteCommandString("WCDMA_BS", "WCDMA_BS", RemoteCommandString.CastType.NONE),
-                                     new RemoteCommandString("BER", "BER", RemoteCommandString.CastType.NONE),
-                                     new RemoteCommandString("3GLTE_DL", "3GLTE_DL", RemoteCommandString.CastType.NONE),
-                                     new RemoteCommandString("3GLTE_UL", "3GLTE_UL", RemoteCommandString.CastType.NONE),
-                                     new RemoteCommandString("ETC_DSRC", "ETC_DSRC", RemoteCommandString.CastType.NONE),
-                                     new RemoteCommandString("TDSCDMA", "TDSCDMA", RemoteCommandString.CastType.NONE),
-                                     new RemoteCommandString("WCDMAUL", "WCDMAUL", RemoteCommandString.CastType.NONE),
-                                     new RemoteCommandString("RNC", "RNC", RemoteCommandString.CastType.NONE),
-                                     new RemoteCommandString("PNOISE", "PNOISE", RemoteCommandString.CastType.NONE),
-                                     new RemoteCommandString("GSM", "GSM", RemoteCommandString.CastType.NONE),
-                                     new RemoteCommandString("WCDMADL", "WCDMADL", RemoteCommandString.CastType.NONE),
-                                     new RemoteCommandString("EXTDIG", "EXTDIG", RemoteCommandString.CastType.NONE),
-                                     new RemoteCommandString("UMTS", "UMTS", RemoteCommandString.CastType.NONE),
-                                     new RemoteCommandString("BBIF", "BBIF", RemoteCommandString.CastType.NONE),
-                                     new RemoteCommandString("RFDVT", "RFDVT", RemoteCommandString.CastType.NONE)
+                                     new RemoteCommandString("SPECT", "SPECT", RemoteCommandString.CastType.CST_STRING),
+                                     new RemoteCommandString("SIGANA", "SIGANA", RemoteCommandString.CastType.CST_STRING),
+                                     new RemoteCommandString("SG", "SG", RemoteCommandString.CastType.CST_STRING),
+                                     new RemoteCommandString("WIMAX", "WIMAX", RemoteCommandString.CastType.CST_STRING),
+                                     new RemoteCommandString("WCDMA_BS", "WCDMA_BS", RemoteCommandString.CastType.CST_STRING),
+                                     new RemoteCommandString("BER", "BER", RemoteCommandString.CastType.CST_STRING),
+                                     new RemoteCommandString("3GLTE_DL", "3GLTE_DL", RemoteCommandString.CastType.CST_STRING),
+                                     new RemoteCommandString("3GLTE_UL", "3GLTE_UL", RemoteCommandString.CastType.CST_STRING),
+                                     new RemoteCommandString("ETC_DSRC", "ETC_DSRC", RemoteCommandString.CastType.CST_STRING),
+                                     new RemoteCommandString("TDSCDMA", "TDSCDMA", RemoteCommandString.CastType.CST_STRING),
+                                     new RemoteCommandString("WCDMAUL", "WCDMAUL", RemoteCommandString.CastType.CST_STRING),
+                                     new RemoteCommandString("RNC", "RNC", RemoteCommandString.CastType.CST_STRING),
+                                     new RemoteCommandString("PNOISE", "PNOISE", RemoteCommandString.CastType.CST_STRING),
+                                     new RemoteCommandString("GSM", "GSM", RemoteCommandString.CastType.CST_STRING),
+                                     new RemoteCommandString("WCDMADL", "WCDMADL", RemoteCommandString.CastType.CST_STRING),
+                                     new RemoteCommandString("EXTDIG", "EXTDIG", RemoteCommandString.CastType.CST_STRING),
+                                     new RemoteCommandString("UMTS", "UMTS", RemoteCommandString.CastType.CST_STRING),
+                                     new RemoteCommandString("BBIF", "BBIF", RemoteCommandString.CastType.CST_STRING),
+                                     new RemoteCommandString("RFDVT", "RFDVT", RemoteCommandString.CastType.CST_STRING)
                                  };
 
             RemoteCommandString[] nullStrTbl =
             {
-                                   new RemoteCommandString("", 0L, RemoteCommandString.CastType.BOTH),
-                                   new RemoteCommandString("INT", 1L, RemoteCommandString.CastType.BOTH),
-                                   new RemoteCommandString("EXT", 2L, RemoteCommandString.CastType.BOTH),
-                                   new RemoteCommandString("INTU", 3L, RemoteCommandString.CastType.BOTH),
-                                   new RemoteCommandString("EXTU", 4L, RemoteCommandString.CastType.BOTH),
+                                   new RemoteCommandString("", 0L, RemoteCommandString.CastType.CST_INT64),
+                                   new RemoteCommandString("INT", 1L, RemoteCommandString.CastType.CST_INT64),
+                                   new RemoteCommandString("EXT", 2L, RemoteCommandString.CastType.CST_INT64),
+                                   new RemoteCommandString("INTU", 3L, RemoteCommandString.CastType.CST_INT64),
+                                   new RemoteCommandString("EXTU", 4L, RemoteCommandString.CastType.CST_INT64),
                                };
 
             // This parameter array is shared by several commands, including the reference level
@@ -289,23 +289,23 @@ namespace AppDocBase
             // through it.
             RemoteCommandParam[] cmdDoubleGainParam =
             {
-                                                     new RemoteCommandParam(0, 0, 1, null, GetCommonParamUnit(ParamUnit.NONE), 0, 0),
+                                                     new RemoteCommandParam(0, 0, 1, null, GetCommonParamUnit(ParamUnit.PRM_NOUNIT), 0, 0),
                                                  };
 
             // The frequency unit table comes from the common unit set.
             RemoteCommandParam[] cmdCenterFreqParam =
             {
-                                                     new RemoteCommandParam(0, 0, 1, null, GetCommonParamUnit(ParamUnit.FREQ), 0, 1)
+                                                     new RemoteCommandParam(0, 0, 1, null, GetCommonParamUnit(ParamUnit.PRM_HZ), 0, 1)
                                                  };
 
             RemoteCommandParam[] cmdOffsetLevelParam =
             {
-                                                      new RemoteCommandParam(0, 0, 1, null, GetCommonParamUnit(ParamUnit.DB), 0, 100),
+                                                      new RemoteCommandParam(0, 0, 1, null, GetCommonParamUnit(ParamUnit.PRM_DB), 0, 100),
                                                   };
 
             RemoteCommandParam[] cmdLevelParam =
             {
-                                                new RemoteCommandParam(0, 0, 1, null, GetCommonParamUnit(ParamUnit.DBM), 0, 100)
+                                                new RemoteCommandParam(0, 0, 1, null, GetCommonParamUnit(ParamUnit.PRM_DBM_DM), 0, 100)
                                             };
 
             RemoteCommandParam[] cmdAcpInstrumentStrParam =
@@ -331,7 +331,7 @@ namespace AppDocBase
             // The trigger delay uses the time unit table.
             RemoteCommandParam[] cmdTriggerDelayParam =
             {
-                                                       new RemoteCommandParam(0, 0, 1, null, GetCommonParamUnit(ParamUnit.TIME), 0, 1000000000)
+                                                       new RemoteCommandParam(0, 0, 1, null, GetCommonParamUnit(ParamUnit.PRM_SEC), 0, 1000000000)
                                                    };
 
             RemoteCommandParam[] cmdResultFormatParam =
@@ -354,7 +354,7 @@ namespace AppDocBase
 
             RemoteCommandParam[] cmdIQDataRateParam =
 {
-                                                      new RemoteCommandParam(0, 0, 1, null, GetCommonParamUnit(ParamUnit.FREQ), 0, 0)
+                                                      new RemoteCommandParam(0, 0, 1, null, GetCommonParamUnit(ParamUnit.PRM_HZ), 0, 0)
                                                   };
 
             // This is the only array that uses the application name table.
@@ -374,7 +374,7 @@ namespace AppDocBase
             // Every entry from here on is added in a fixed order. That order is the order the
             // name-list overload searches, and for repeated names it decides which entry is found
             // first.
-            ArrayList driveNameAll = FileControl.DriveNameAll;
+            ArrayList driveNameAll = new ArrayList(FileControl.DriveNameAll);
             // 実装するコマンドを以下に記述する(これ以外はサポート外)
             arrayList.Add(new RemoteCommandTable(
                 string.Empty,

@@ -75,8 +75,8 @@ namespace AppDocBase{
           // posts nothing and clears the sending application name.
           if(m_MessageIDTbl.Contains(szMeasureMode)){
             DocMsg dMsg = new DocMsg();
-            dMsg.SaDocMsgKind = DocMsgKind.DOCMSG_KIND_SCPI;
-            dMsg.Type = DocMsgType.DOCMSG_CMD_SET;
+            dMsg.SaDocMsgKind = DocMsgKind.CONTROL;
+            dMsg.Type = DocMsgType.CTRL_APP_CMD;
             // Posted asynchronously so this thread can return to waiting for the next event.
             dMsg.Sync = false;
             dMsg.ID = (long)m_MessageIDTbl[szMeasureMode];

@@ -1,11 +1,4 @@
-using ConstDefinition;
-using InfoParser;
-using MsgDirectFactory;
-using ScpiCommand;
-using ClassErrorResolver;
 using AppMainPlatform;
-using MeasCommonData;
-using PointData;
 
 
 namespace AppDocBase

@@ -5,8 +5,6 @@ using System.Text;
 using AppLibBase;
 using AppMainPlatform;
 using AppMainPlatform.ConfigXml;
-using ClassLibrary;
-using DCntlLibraryCs;
 
 namespace AppDocBase
 {
@@ -20,14 +18,14 @@ namespace AppDocBase
         /// this command.
         /// </summary>
         protected long m_ID;                       // 上位から受信したコマンドID
-        protected DocMsgType m_Type = DocMsgType.UNKNOWN; // 上位から受信したメッセージの種類
+        protected DocMsgType m_Type = DocMsgType.CTRL_APP_CMD; // 上位から受信したメッセージの種類
         
         /// <summary>
         /// Commands built with this constructor only answer messages whose Type is
-        /// DocMsgType.UNKNOWN, because ReceiveFunc needs both ID and Type to match.
+        /// DocMsgType.CTRL_APP_CMD, because ReceiveFunc needs both ID and Type to match.
         /// </summary>
         public BaseCommand(long ID)
-            : this(ID, DocMsgType.UNKNOWN)
+            : this(ID, DocMsgType.CTRL_APP_CMD)
         {
         }
         protected AppBaseDocument m_AppDoc = null;
@@ -193,6 +191,10 @@ namespace AppDocBase
             ID = 114;
             m_CommandTable.Add(ID, new CommandInitEvm(ID));
 
+            // Save all results (RemoteProcResultAll sends its request to this ID)
+            ID = 115;
+            m_CommandTable.Add(ID, new CommandResultAll(ID));
+
             // Exec digitize
             ID = 116;
             m_CommandTable.Add(ID, new CommandExecDigitize(ID));
@@ -254,7 +256,7 @@ namespace AppDocBase
             m_SaSetupInfoTable = m_AppDoc.SaSetupInfoTable;
 
             // AppLibBase.ConfigXmlではなくAppMainPlatform.ConfigXmlの定義を使用する
-            XML_INSTALL_APPLICATION_ITEM item = m_SaSetupInfoTable[m_Platform.AppInfo.FullName.ToUpper()] as XML_INSTALL_APPLICATION_ITEM;            
+            XML_INSTALL_APPLICATION_ITEM item = (XML_INSTALL_APPLICATION_ITEM)m_SaSetupInfoTable[m_Platform.AppInfo.FullName.ToUpper()];            
             m_AppInternalName = item.strInstallName;
         }
         #region 上位アプリ起動
@@ -335,7 +337,7 @@ namespace AppDocBase
             // Replay状態確認
             long digitizeMode = m_ParamCtrl.GetParamValue(130);
             // Always returns true, so ExecuteAppSync never stops at this step.
-            if (digitizeMode == (int)DigitizeModeEnum.REPLAY)
+            if (digitizeMode == (int)APP_REPLAY_STATUS.REPLAYING)
             {
                 // Replay用パラメータ設定
                 SetReplayinformation();
@@ -404,7 +406,7 @@ namespace AppDocBase
             // Ref.Levelのオフセット設定 
             long refLevelOffsetMode = m_ParamCtrl.GetParamValue(111);
             // Any value other than ON, including unknown ones, is sent as OFF.
-            string mode = (refLevelOffsetMode == (long)OnOffMode.ON) ? "ON" : "OFF";
+            string mode = (refLevelOffsetMode == (long)OnOffEnum.On) ? "ON" : "OFF";
             string cmdMessage = new StringBuilder("ROFFSETMD ", 32).Append(mode).ToString();
             aCmdList.Add(cmdMessage);
         }
@@ -427,7 +429,7 @@ namespace AppDocBase
             long refLevelOffsetMode = m_ParamCtrl.GetParamValue(111);
             // With the offset on it is taken out of the level, so the measuring level follows the
             // level at the mixer input rather than the displayed one.
-            if (refLevelOffsetMode == (long)OnOffMode.ON)
+            if (refLevelOffsetMode == (long)OnOffEnum.On)
             {
                 measureLevel = refLevel - roffset - BaseMeasDefine.APP_DEFAULT_MIXER_INPUT_LEVEL;
             }
@@ -442,7 +444,7 @@ namespace AppDocBase
             {
                 long poweHighPrecisionMode = m_ParamCtrl.GetParamValue(110);
                 // B2XXがある場合は、HighPowerPrecisionModeをON/OFF
-                if (poweHighPrecisionMode == (long)OnOffMode.ON)
+                if (poweHighPrecisionMode == (long)OnOffEnum.On)
                 {
                     hardwareOption = ",ON";
                     // HighPowerPrecisionModeがONの場合は、B2xx分のオフセットを足したレベルを入力レベルとする
@@ -492,7 +494,7 @@ namespace AppDocBase
         {
             long measureMode = m_ParamCtrl.GetParamValue(102);
             // Any mode other than CONTINUOUS gives the single-measure command.
-            string cmdMessage = (measureMode == (long)MeasureMode.CONTINUOUS) ? "CONTS" : "SNGLS-EX";
+            string cmdMessage = (measureMode == (long)APP_MEASURE_MODE.CONTINUOUS) ? "CONTS" : "SNGLS-EX";
             aCmdList.Add(cmdMessage);
         }
         /// <summary>
@@ -531,7 +533,7 @@ namespace AppDocBase
             // Does nothing unless digitize mode is REPLAY, so calling it in other modes is
             // harmless.
             long digitizeMode = m_ParamCtrl.GetParamValue(130);
-            if (digitizeMode == (int)DigitizeModeEnum.REPLAY)
+            if (digitizeMode == (int)APP_REPLAY_STATUS.REPLAYING)
             {
                 #region Replayパラメータ取得
                 string folderName = (string)((ParamBase)m_ParamCtrl.ParamArray[137]).BaseValue;     // ReplayFolder名取得
@@ -556,10 +558,10 @@ namespace AppDocBase
 
                 // The replay folder name must match an install table key in upper case; otherwise
                 // the lookup gives null and the next line throws.
-                XML_INSTALL_APPLICATION_ITEM XmlInstallApp_item = m_SaSetupInfoTable[folderName.ToUpper()] as XML_INSTALL_APPLICATION_ITEM;
+                XML_INSTALL_APPLICATION_ITEM XmlInstallApp_item = (XML_INSTALL_APPLICATION_ITEM)m_SaSetupInfoTable[folderName.ToUpper()];
                 string fullName = XmlInstallApp_item.strUserName;
 
-                appsync_ctrl.ReplayInfo.ParamInfo.ReplayMode = (OnOffEnum.ON);                                                           // オン
+                appsync_ctrl.ReplayInfo.ParamInfo.ReplayMode = (OnOffEnum.On);                                                           // オン
                 // Only the first character of the drive letter is sent.
                 appsync_ctrl.ReplayInfo.ParamInfo.Device = param.DriveLetter[0].ToString();                                                // ドライブ
                 appsync_ctrl.ReplayInfo.ParamInfo.Application = fullName;                                                                  // アプリケーション
@@ -612,7 +614,7 @@ namespace AppDocBase
 
             long digitizeMode = m_ParamCtrl.GetParamValue(130);
             // パラメータの整合性が取れたらXMLファイルを元にパラメータを更新
-            if (ret == ReturnStatus.NoError && digitizeMode == (int)DigitizeModeEnum.REPLAY)
+            if (ret == ReturnStatus.NoError && digitizeMode == (int)APP_REPLAY_STATUS.REPLAYING)
             {
                 // ===波形データ読み込み処理===
                 long driveid = m_ParamCtrl.GetParamValue(136);
@@ -748,7 +750,7 @@ namespace AppDocBase
             ReturnStatus ret = base.PreExecuteAppSync();
 
             long digitizeMode = m_ParamCtrl.GetParamValue(130);
-            if (ret == ReturnStatus.NoError && digitizeMode == (int)DigitizeModeEnum.REPLAY)
+            if (ret == ReturnStatus.NoError && digitizeMode == (int)APP_REPLAY_STATUS.REPLAYING)
             {
                 ret = ReturnStatus.IllegalReturn;
                 BaseMessageControl.SetLastErrorMessage(50);
@@ -968,7 +970,7 @@ namespace AppDocBase
         protected virtual bool OnCheckExecDigitize()
         {
             // 測定停止中でもキャプチャ中
-            if ((long)m_ParamArray[101].BaseValue == (long)ActionStatus.STOP)
+            if ((long)m_ParamArray[101].BaseValue == (long)APP_MEASURE_STATUS.IDLE)
             {
                 // Tested first so that stopped-but-capturing reports message 45 instead of the 46
                 // from the general test below.
@@ -987,7 +989,7 @@ namespace AppDocBase
             }
 
             // 測定停止中以外、またはキャプチャ中
-            if (((long)m_ParamArray[101].BaseValue != (long)ActionStatus.STOP) || (((int)m_AppDoc.MeasCtrl.ResultStatus & 1) != 0))
+            if (((long)m_ParamArray[101].BaseValue != (long)APP_MEASURE_STATUS.IDLE) || (((int)m_AppDoc.MeasCtrl.ResultStatus & 1) != 0))
             {
                 BaseMessageControl.SetLastErrorMessage(46);
                 return false;
@@ -1069,7 +1071,7 @@ namespace AppDocBase
             string filename = System.IO.Path.GetFileNameWithoutExtension(strXmlFilePath);
 
             // ステータスバー表示用メッセージ取得
-            string message = ErrorControlCommon.GetErrorMessage(ErrorCode.FILE_OPERATE_FINISH);
+            string message = ErrorControlCommon.GetErrorMessage(ErrorCode.SaveRecall_Completed);
             string strMessageData = "(" + drivename + ") " + filename;
 
             // ステータスバー通知
@@ -1173,7 +1175,7 @@ namespace AppDocBase
                     break;
                 case 11:
                     {
-                        ErrorControlCommon.SetLastErrorMessage(ErrorCode.MAX_PLAY_TIME_CHANGE_TO_REAL_TIME);
+                        ErrorControlCommon.SetLastErrorMessage(ErrorCode.WARNING);
                     }
                     break;
                 default:

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using AppMainPlatform;
 using AppLibBase;
+using MEAS_STATUS = AppLibBase.MEAS_MEASURE_STATUS;
 
 namespace AppDocBase
 {
@@ -263,7 +264,7 @@ namespace AppDocBase
                 }
                 catch (Exception e)
                 {
-                    m_Platform.OutputEventLog(LogWrapperPlatform.EventType.SEVERE, this.ToString(), "(SetParamsReplay)" + e.Message);
+                    m_Platform.OutputEventLog(LogWrapperPlatform.EventType.Other, this.ToString(), "(SetParamsReplay)" + e.Message);
                 }
             }
 
@@ -282,7 +283,7 @@ namespace AppDocBase
             }
             catch (Exception e)
             {
-            m_Platform.OutputEventLog(LogWrapperPlatform.EventType.SEVERE, this.ToString(), "(GetParamsReplayConverted)" + e.Message);
+            m_Platform.OutputEventLog(LogWrapperPlatform.EventType.Other, this.ToString(), "(GetParamsReplayConverted)" + e.Message);
             }
 
             return bRet;
@@ -662,8 +663,8 @@ namespace AppDocBase
 			DocMsg stDocMsg = new DocMsg();
 
 			// 測定制御完了処理メッセージを送る
-			stDocMsg.SaDocMsgKind = DocMsgKind.GUI;
-			stDocMsg.Type = DocMsgType.DOC;
+			stDocMsg.SaDocMsgKind = DocMsgKind.CONTROL;
+			stDocMsg.Type = DocMsgType.CTRL_APP_CMD;
 			stDocMsg.ID = (long) PARAM_IDX.MEAS_MODE;
 			// Analysis completion is reported to the document as a full-data read under the
 			// MEAS_MODE ID.
@@ -683,8 +684,8 @@ namespace AppDocBase
 
 			// 測定結果ステータス更新メッセージを送る
 			stDocMsg = new DocMsg();
-			stDocMsg.SaDocMsgKind = DocMsgKind.GUI;
-			stDocMsg.Type = DocMsgType.DOC;
+			stDocMsg.SaDocMsgKind = DocMsgKind.CONTROL;
+			stDocMsg.Type = DocMsgType.CTRL_APP_CMD;
 			stDocMsg.ID = (long) PARAM_IDX.MEAS_MODE_STATUS;
 			stDocMsg.Obj = (MEAS_RESULT_STATUS) nCallbackDetail;
 			stDocMsg.Sync = false;
@@ -732,8 +733,8 @@ namespace AppDocBase
 			{
 				// 測定ステータス更新のメッセージを送る
 				stDocMsg = new DocMsg();
-				stDocMsg.SaDocMsgKind = DocMsgKind.GUI;
-				stDocMsg.Type = DocMsgType.DOC;
+				stDocMsg.SaDocMsgKind = DocMsgKind.CONTROL;
+				stDocMsg.Type = DocMsgType.CTRL_APP_CMD;
 				stDocMsg.ID = (long) PARAM_IDX.MEAS_MODE_STATUS;
 				stDocMsg.Obj = strStatusMessage;
 				stDocMsg.Sync = false;
@@ -750,7 +751,7 @@ namespace AppDocBase
 		{
 			//view.CommonPart.m_cSpectrumDisplay.Initializeを呼ぶメッセージ
 			ViewMsg stViewMsg = new ViewMsg();
-			stViewMsg.SaViewMsgType = ViewMsgType.INITIALIZE_VIEW;
+			stViewMsg.SaViewMsgType = (ViewMsgType)AppViewMsgType.AV_INIT_DISPLAY;
 			m_Platform.SendToView( stViewMsg );
 		}
 
@@ -761,8 +762,8 @@ namespace AppDocBase
 		protected virtual void OnUpdateReferenceInfo( int nCallbackDetail )
 		{
 			DocMsg sDocMsg = new DocMsg();
-			sDocMsg.SaDocMsgKind = DocMsgKind.OTHERS;
-			sDocMsg.Type = DocMsgType.UPDATEPOSITIONINFO;
+			sDocMsg.SaDocMsgKind = DocMsgKind.DATA;
+			sDocMsg.Type = DocMsgType.DATA_REFCLOCK_UPDATE;
 			sDocMsg.Obj = (int)nCallbackDetail;
 			sDocMsg.Sync = false;
 			m_Platform.SendToDocument( sDocMsg );
@@ -813,8 +814,8 @@ namespace AppDocBase
 
 			// 測定制御完了処理メッセージを送る
 			DocMsg stDocMsg = new DocMsg();
-			stDocMsg.SaDocMsgKind = DocMsgKind.GUI;
-			stDocMsg.Type = DocMsgType.DOC;
+			stDocMsg.SaDocMsgKind = DocMsgKind.CONTROL;
+			stDocMsg.Type = DocMsgType.CTRL_APP_CMD;
 			stDocMsg.ID = (long) PARAM_IDX.IO_DIGI_START;
 			stDocMsg.Obj = strDocMsgData;
 			stDocMsg.Sync = false;
@@ -836,8 +837,8 @@ namespace AppDocBase
 
 			// 測定制御完了処理メッセージを送る
 			DocMsg stDocMsg = new DocMsg();
-			stDocMsg.SaDocMsgKind = DocMsgKind.GUI;
-			stDocMsg.Type = DocMsgType.DOC;
+			stDocMsg.SaDocMsgKind = DocMsgKind.CONTROL;
+			stDocMsg.Type = DocMsgType.CTRL_APP_CMD;
 			stDocMsg.ID = (long) PARAM_IDX.IO_DIGI_START;
 			stDocMsg.Obj = strDocMsgData;
 			stDocMsg.Sync = false;
@@ -859,8 +860,8 @@ namespace AppDocBase
 
 			// 測定制御完了処理メッセージを送る
 			DocMsg stDocMsg = new DocMsg();
-			stDocMsg.SaDocMsgKind = DocMsgKind.GUI;
-			stDocMsg.Type = DocMsgType.DOC;
+			stDocMsg.SaDocMsgKind = DocMsgKind.CONTROL;
+			stDocMsg.Type = DocMsgType.CTRL_APP_CMD;
 			stDocMsg.ID = (long) PARAM_IDX.IO_DIGI_START;
 			stDocMsg.Obj = strDocMsgData;
 			stDocMsg.Sync = false;
@@ -882,8 +883,8 @@ namespace AppDocBase
 
 			// 測定制御完了処理メッセージを送る
 			DocMsg stDocMsg = new DocMsg();
-			stDocMsg.SaDocMsgKind = DocMsgKind.GUI;
-			stDocMsg.Type = DocMsgType.DOC;
+			stDocMsg.SaDocMsgKind = DocMsgKind.CONTROL;
+			stDocMsg.Type = DocMsgType.CTRL_APP_CMD;
 			stDocMsg.ID = (long) PARAM_IDX.IO_DIGI_START;
 			stDocMsg.Obj = strDocMsgData;
 			stDocMsg.Sync = false;

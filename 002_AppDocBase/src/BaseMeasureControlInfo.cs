@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using AppMainPlatform;
+using ParamArray = AppMainPlatform.ParamBaseDoc[];
 
 namespace AppDocBase
 {	

@@ -91,12 +91,12 @@ namespace AppDocBase {
 
             // 10進数対応
             // #293091
-            m_TargetNumberForm.Add(SpecificNumChar.NumberForm.DECIMAL_NUMBER);
+            m_TargetNumberForm.Add(SpecificNumChar.NumberForm.Unknown);
             // MINとMAXの数値は、引数が書かれていなかった場合に対応
-            m_TargetNumberForm.Add(SpecificNumChar.NumberForm.MINIMUM_VALUE);
+            m_TargetNumberForm.Add(SpecificNumChar.NumberForm.MIN);
             // By default only decimal, MIN and MAX character forms are accepted. Any other form is
             // reported as INVALID_STRING_DATA.
-            m_TargetNumberForm.Add(SpecificNumChar.NumberForm.MAXIMUM_VALUE);
+            m_TargetNumberForm.Add(SpecificNumChar.NumberForm.MAX);
         }
 
         /// <summary>
@@ -111,13 +111,13 @@ namespace AppDocBase {
 
             // Setupか、Controleか、Queryかによって適当な関数へ飛ばす
             switch (msg.Type) {
-            case DocMsgType.SETUP:
+            case DocMsgType.SETUP_CHG_PARAM:
                 res = this.PreSetup(msg);
                 break;
-            case DocMsgType.CONTROL:
+            case DocMsgType.CTRL_APP_CMD:
                 res = this.PreControl(msg);
                 break;
-            case DocMsgType.QUERY:
+            case DocMsgType.QRY_APP_CMD:
                 string szQuery = "";
                 res = this.PreQuery(msg, ref szQuery);
                 // The query result is stored even when empty, so a failed conversion returns an
@@ -132,16 +132,16 @@ namespace AppDocBase {
             case RemoteProcReturnStatus.SUCCESS:
                 return ReturnStatus.NORMAL;
             case RemoteProcReturnStatus.UNDEFINED_COMMAND_HEADER:
-                szErrorMessage = ErrorControlCommon.GetErrorMessage(ErrorCode.EXE_ERROR_UNDEFINED_COMMAND);
+                szErrorMessage = ErrorControlCommon.GetErrorMessage(ErrorCode.RMT_Undefine_Cmd);
                 break;
             case RemoteProcReturnStatus.INSUFFICIENT_DATA:
-                szErrorMessage = ErrorControlCommon.GetErrorMessage(ErrorCode.EXE_ERROR_INSUFFICIENT_DATA);
+                szErrorMessage = ErrorControlCommon.GetErrorMessage(ErrorCode.RMT_InsufficientData);
                 break;
             case RemoteProcReturnStatus.INVALID_STRING_DATA:
-                szErrorMessage = ErrorControlCommon.GetErrorMessage(ErrorCode.EXE_ERROR_INVALID_STRING_DATA);
+                szErrorMessage = ErrorControlCommon.GetErrorMessage(ErrorCode.RMT_InvalidStringData);
                 break;
             case RemoteProcReturnStatus.INVALID_NUMERIC_DATA:
-                szErrorMessage = ErrorControlCommon.GetErrorMessage(ErrorCode.EXE_ERROR_INVALID_NUMERIC_DATA);
+                szErrorMessage = ErrorControlCommon.GetErrorMessage(ErrorCode.RMT_InvalidNumericData);
                 break;
             case RemoteProcReturnStatus.INVALID_STATUS:
                 // INVALID_STATUS and FAILURE_DURING_EXECUTION return ERROR without queuing any

@@ -96,7 +96,7 @@ namespace AppDocBase
         /// <returns>実行結果</returns>
         public AppMainPlatform.ReturnStatus ExecuteRemoteProcess(AppMainPlatform.DocMsg msg)
         {
-            AppMainPlatform.ReturnStatus status = AppMainPlatform.ReturnStatus.NORMAL_TERMINATION;
+            AppMainPlatform.ReturnStatus status = AppMainPlatform.ReturnStatus.NO_ERROR;
             // The message ID is looked up as a boxed long; Hashtable keys compare by type as well
             // as value, so a key added as int would never match this.
             long id = msg.ID;
@@ -109,13 +109,13 @@ namespace AppDocBase
                 {
                     // Digitize check runs first, so while recording only the stop command and
                     // PROGRAMCTL messages get through, whatever the replay state.
-                    return AppMainPlatform.ReturnStatus.FAIL;
+                    return AppMainPlatform.ReturnStatus.ERROR;
                 }
 
                 // 再生中チェック
                 if (OnCheckReplayDisable(msg) == false)
                 {
-                    return AppMainPlatform.ReturnStatus.FAIL;
+                    return AppMainPlatform.ReturnStatus.ERROR;
                 }
 
                 // IDs mapped to null pass both checks and then throw here when cast and called;
@@ -123,7 +123,7 @@ namespace AppDocBase
                 status = ((BaseRemoteProcess)m_RemoteProcessTable[id]).ReceiveFunc(msg);
             }
             // An ID that is not in the table is not an error: it falls through and returns
-            // NORMAL_TERMINATION without doing anything.
+            // NO_ERROR without doing anything.
             return status;
 
         }
@@ -340,7 +340,7 @@ namespace AppDocBase
             }
 
             /// デジタイズ開始指示の場合はreturn ///
-            if (msg.Type == AppMainPlatform.DocMsgType.PROGRAMCTL)
+            if (msg.Type == AppMainPlatform.DocMsgType.CTRL_PLATFORM_CMD)
             {
                 // PROGRAMCTL messages are let through while digitizing, regardless of ID.
                 return true;
@@ -377,7 +377,7 @@ namespace AppDocBase
             // recording could never be stopped remotely.
             m_DigitizeEnableTable.Add(ID, null);
 
-            return AppMainPlatform.ReturnStatus.NORMAL_TERMINATION;
+            return AppMainPlatform.ReturnStatus.NO_ERROR;
         }
         #endregion
 
@@ -406,7 +406,7 @@ namespace AppDocBase
             if (m_ReplayDisableTable.ContainsKey(msg.ID))
             {
                 // メッセージタイプがPROGRAMCTL、かつ、コマンド停止前実行が可ならばスルー
-                if (msg.Type == AppMainPlatform.DocMsgType.PROGRAMCTL
+                if (msg.Type == AppMainPlatform.DocMsgType.CTRL_PLATFORM_CMD
                 && ((bool)m_ReplayDisableTable[msg.ID]) == false)
                 {
                     return true;
@@ -495,7 +495,7 @@ namespace AppDocBase
             ID = 1218;
             m_ReplayDisableTable.Add(ID, true);
 
-            return AppMainPlatform.ReturnStatus.NORMAL_TERMINATION;
+            return AppMainPlatform.ReturnStatus.NO_ERROR;
         }
         #endregion
 

@@ -65,7 +65,7 @@ namespace AppDocBase
 			}
 			else
 			{	// 引数エラー
-				return ReturnStatus.NG;
+				return ReturnStatus.ERROR;
 			}
 
 			// Paths are built by plain concatenation, so the folder returned here must already end
@@ -81,7 +81,7 @@ namespace AppDocBase
 			if (OnReadReplayXml(strFullPathXml) != ReturnStatus.OK)
 			{
 				// エラー・WRANING時のRECALLは上層のOnReadReplayXmlで実施
-				return ReturnStatus.NG;
+				return ReturnStatus.ERROR;
 			}
 
 			// 測定側へDataSetまでのパスを伝える
@@ -92,7 +92,7 @@ namespace AppDocBase
 			{
 				// The DataSet path has already been sent to the measurement side by this point, so
 				// a failure here leaves that path set.
-				return ReturnStatus.NG;
+				return ReturnStatus.ERROR;
 			}
 
 			return ReturnStatus.OK;
@@ -206,8 +206,8 @@ namespace AppDocBase
 		{
 			DocMsg msgOut = new DocMsg();
 
-			msgOut.SaDocMsgKind = DocMsgKind.ApplicationManager;
-			msgOut.Type = DocMsgType.SaveParamToAppMgr;
+			msgOut.SaDocMsgKind = DocMsgKind.SYSTEM;
+			msgOut.Type = DocMsgType.SYS_SAVE_LAST_PARAM;
 			msgOut.Obj = m_Platform.AppInfo.LastParamFileName;
 
 			return m_AppDoc.OnNotifyAppMgr(msgOut);
@@ -223,8 +223,8 @@ namespace AppDocBase
 			APP_PROCESS_STATUS procStatus = m_AppDoc.ProcStatus;
 
 			DocMsg msgOut = new DocMsg();
-			msgOut.SaDocMsgKind = DocMsgKind.ApplicationManager;
-			msgOut.Type = DocMsgType.RecallParamToAppMgr;
+			msgOut.SaDocMsgKind = DocMsgKind.SYSTEM;
+			msgOut.Type = DocMsgType.SYS_LOAD_LAST_PARAM;
 			msgOut.Obj = m_Platform.AppInfo.LastParamFileName;
 
 			ReturnStatus ret = m_AppDoc.OnNotifyAppMgr(msgOut);
@@ -263,8 +263,8 @@ namespace AppDocBase
 			//* PresetRequested
 			//**********************************************************
 			DocMsg msgOut = new DocMsg();
-			msgOut.SaDocMsgKind = DocMsgKind.ApplicationManager;
-			msgOut.Type = DocMsgType.ParamPresetRequested;
+			msgOut.SaDocMsgKind = DocMsgKind.SYSTEM;
+			msgOut.Type = DocMsgType.SYS_INIT;
 
 			ReturnStatus ret = m_AppDoc.OnNotifyAppMgr(msgOut);
 
@@ -277,7 +277,7 @@ namespace AppDocBase
 			if (m_Platform.RemoteLocalStatus == RemoteLocalType.LOCAL)
 			{
 				ViewMsg vMsg = new ViewMsg();
-				vMsg.SaViewMsgType = ViewMsgType.AppMessage;
+				vMsg.SaViewMsgType = ViewMsgType.MESSAGE;
 				vMsg.ID = -1;
 				m_Platform.SendToView(vMsg);
 			}
@@ -324,7 +324,7 @@ namespace AppDocBase
 				return ReturnStatus.OK;
 			}
 
-			return ReturnStatus.NG;
+			return ReturnStatus.ERROR;
 		}
 
 		/// <summary>
@@ -401,7 +401,7 @@ namespace AppDocBase
 			{	// リプレイ中でなければ停止しない。
 				BaseMessageControl.SetLastErrorMessage(51);
 
-				return ReturnStatus.NG;
+				return ReturnStatus.ERROR;
 			}
 
 			//	停止中にする

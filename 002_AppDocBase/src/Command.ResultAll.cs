@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using AppMainPlatform;
 using AppLibBase;
-using AppMainPlatform.LogWrapperPlatform;
+using static AppMainPlatform.LogWrapperPlatform;
 
 namespace AppDocBase
 {
@@ -30,7 +30,7 @@ namespace AppDocBase
 		#region オーバーライドメソッド
 		protected override ReturnStatus DoCommand(DocMsg msg)
 		{
-			ReturnStatus ret = ReturnStatus.NG;
+			ReturnStatus ret = ReturnStatus.ERROR;
 			string strFilePath = string.Empty;
 			// Type defaults to parameter 121; an ArrayList argument of [path, type] overrides it,
 			// and the type element must be a boxed long or the cast throws.
@@ -84,7 +84,7 @@ namespace AppDocBase
 					// 保存結果をメッセージボックスで表示
 					string strDrive = System.IO.Path.GetPathRoot(strFilePath).Replace(@"\", "");
 					string strFileName = System.IO.Path.GetFileNameWithoutExtension(strFilePath);
-					string str = AppMainPlatform.ErrorControlCommon.GetErrorMessage(ErrorCode.RESULT_ALL_SAVE_MESSAGE);
+					string str = AppMainPlatform.ErrorControlCommon.GetErrorMessage(ErrorCode.SaveRecall_Completed);
 					AppMainPlatform.ErrorControlCommon.SendMessage(str,strDrive,strFileName);
 				}
 			}

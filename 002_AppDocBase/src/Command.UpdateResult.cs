@@ -21,7 +21,7 @@ namespace AppDocBase
 			if (oResult != null)
 			{
 				ViewMsg vMsg = new ViewMsg();
-				vMsg.SaViewMsgType = ViewMsgType.GraphDisplayUpdate;
+				vMsg.SaViewMsgType = (ViewMsgType)AppViewMsgType.AV_UPDATE_RESULTDATA;
 				vMsg.Obj = oResult;
 				m_Platform.SendToView(vMsg);
 			}

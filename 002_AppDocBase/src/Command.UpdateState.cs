@@ -138,7 +138,7 @@ namespace AppDocBase
 			m_AppDoc.MeasCtrl.ResultStatus = conditionBit;	//更新
 
 			ViewMsg vMsg = new ViewMsg();
-			vMsg.SaViewMsgType = ViewMsgType.StatusDispUpdate;
+			vMsg.SaViewMsgType = (ViewMsgType)AppViewMsgType.AV_UPDATE_STATUS;
 			vMsg.Obj = msg.Obj;
 			m_Platform.SendToView(vMsg);
 

@@ -932,7 +932,7 @@ namespace AppDocBase
 				if (reader == null)
 				{
 					ErrorControlCommon.SetLastErrorMessage(
-						ErrorCode.ERR_FILE_OPEN);
+						ErrorCode.SaveRecall_ReadError);
 				}
 				else
 				{
@@ -2294,7 +2294,7 @@ namespace AppDocBase
 			{
 				string strMessage 
 					= ErrorControlCommon.GetErrorMessage(
-					ErrorCode.ERR_DOC_PARAME) 
+					ErrorCode.Out_of_Range) 
 					+ " [" + strName + "]";
 				BaseMessageControl.SetLastErrorMessageOutofRange(strMessage);
 				return false;
@@ -2317,7 +2317,7 @@ namespace AppDocBase
 			{
 				string strMessage 
 					= ErrorControlCommon.GetErrorMessage(
-					ErrorCode.ERR_DOC_PARAME) 
+					ErrorCode.Out_of_Range) 
 					+ " [" + strName + "]";
 				BaseMessageControl.SetLastErrorMessageOutofRange(strMessage);
 				return false;

@@ -277,33 +277,33 @@ namespace AppDocBase {
             // copied back into the message.
             msg.Obj = obj;
 
-            if (eErr == RangeErrCode.OVER_MINIMUM_VALUE ||
-                eErr == RangeErrCode.OVER_MAXIMUM_VALUE) {
+            if (eErr == RangeErrCode.OutofUnderRange ||
+                eErr == RangeErrCode.OutofOverRange) {
                 long lValue = (long)msg.Obj;
                 switch (msg.Type) {
-                case DocMsgType.SETUP:
+                case DocMsgType.SETUP_CHG_PARAM:
                     eState = ReturnStatus.ERROR;
                     break;
-                case DocMsgType.KEY_SETUP:
-                case DocMsgType.MOUSE_SETUP:
-                case DocMsgType.RECALL_SETUP:
+                case DocMsgType.SETUP_INC_PARAM:
+                case DocMsgType.SETUP_TWIDDLE_PARAM:
+                case DocMsgType.SETUP_LARGE_INC_PARAM:
                     // CF/SPAN/SWEEP将来対応：
                     //     以下の考え方により、_MIN と _MAX の最小／最大範囲外を
                     //     個別に ERROR 対策する必要性はない
                     //    ・入力値が_MINを越えている → _MINに補正のみ良い
                     //    ・入力値が_MAXを越えている → _MAXに補正のみ良い
-                    if (eErr == RangeErrCode.OVER_MINIMUM_VALUE &&
+                    if (eErr == RangeErrCode.OutofUnderRange &&
                         CParamBase.BaseValue.Equals(CParamBase.ObjMin)) {
                         eState = ReturnStatus.ERROR;
-                    } else if (eErr == RangeErrCode.OVER_MAXIMUM_VALUE &&
+                    } else if (eErr == RangeErrCode.OutofOverRange &&
                         CParamBase.BaseValue.Equals(CParamBase.ObjMax)) {
                         eState = ReturnStatus.ERROR;
                     }
                     break;
                 }
                 if (eState == ReturnStatus.ERROR) {
-                    ErrorControlCommon.SetLastErrorMessage(ErrorCode.INVALID_VALUE, CParamBase);
-                    if (msg.Type == DocMsgType.RECALL_SETUP)
+                    ErrorControlCommon.SetLastErrorMessage(ErrorCode.Out_of_Range, CParamBase);
+                    if (msg.Type == DocMsgType.SETUP_LARGE_INC_PARAM)
                     {
                         // For recall, the error message is set but PopLastError is cleared.
                         AppBaseDocument.Instance().PopLastError = false;
@@ -311,10 +311,10 @@ namespace AppDocBase {
                 }
                 else {
                     // Clamp to the bound that was crossed.
-                    msg.Obj = (eErr == RangeErrCode.OVER_MINIMUM_VALUE) ? CParamBase.ObjMin : CParamBase.ObjMax;
+                    msg.Obj = (eErr == RangeErrCode.OutofUnderRange) ? CParamBase.ObjMin : CParamBase.ObjMax;
                 }
             }
-            else if (eErr != RangeErrCode.NORMAL) {
+            else if (eErr != RangeErrCode.Ok) {
                 // Any other range error code is an error, with no correction and no error message
                 // set here.
                 eState = ReturnStatus.ERROR;
@@ -407,7 +407,7 @@ namespace AppDocBase {
                     long lVal = (long)msg.Obj;
                     // Out-of-range values are left unrounded, so the later range check reports
                     // them as they were entered.
-                    if (this.m_ParamArray[msg.ID].RangeCheck(msg.ID, msg.Obj) != RangeErrCode.NORMAL) {
+                    if (this.m_ParamArray[msg.ID].RangeCheck(msg.ID, msg.Obj) != RangeErrCode.Ok) {
                         break;
                     }
                     // 100Hz区切りに設定されていない場合、変換する

@@ -47,7 +47,7 @@ namespace AppDocBase
             /// ファイル名チェック(1文字未満はファイル名無しとみなす) ///
             if (lFileName < 1)
             {
-                ErrorControlCommon.SetLastErrorMessage(ErrorCode.ErrParam);
+                ErrorControlCommon.SetLastErrorMessage(ErrorCode.RMT_ParameterError);
                 return RemoteProcReturnStatus.INVALID_STATUS;
             }
 
@@ -105,24 +105,24 @@ namespace AppDocBase
             {
                 case AppMainPlatform.FileControl.ErrorCodeId.FOLDER_NONE:
                     AppMainPlatform.ErrorControlCommon.SetLastErrorMessage
-                                            (AppMainPlatform.ErrorCode.RTStatNodrive);
+                                            (AppMainPlatform.ErrorCode.SaveRecall_NoDisk);
                     return false;
 
                 case AppMainPlatform.FileControl.ErrorCodeId.FILE_SIZE_OVER:
                     AppMainPlatform.ErrorControlCommon.SetLastErrorMessage
-                                            (AppMainPlatform.ErrorCode.FReadOver);
+                                            (AppMainPlatform.ErrorCode.SaveRecall_FileMaxFull);
                     return false;
 
                 case AppMainPlatform.FileControl.ErrorCodeId.WRITE_INHIBIT:
                     AppMainPlatform.ErrorControlCommon.SetLastErrorMessage
-                                            (AppMainPlatform.ErrorCode.RTStatProtected);
+                                            (AppMainPlatform.ErrorCode.SaveRecall_ReadOnly);
                     return false;
 
                 // Lack of disk space is reported with the same write-protected error code as write
                 // inhibit.
                 case AppMainPlatform.FileControl.ErrorCodeId.NO_DISKSPACE:
                     AppMainPlatform.ErrorControlCommon.SetLastErrorMessage
-                                            (AppMainPlatform.ErrorCode.RTStatProtected);
+                                            (AppMainPlatform.ErrorCode.SaveRecall_ReadOnly);
                     return false;
             }
 
@@ -134,22 +134,22 @@ namespace AppDocBase
             {
                 case AppMainPlatform.FileControl.ErrorCodeId.FOLDER_NONE:
                     AppMainPlatform.ErrorControlCommon.SetLastErrorMessage
-                                            (AppMainPlatform.ErrorCode.RTStatNodrive);
+                                            (AppMainPlatform.ErrorCode.SaveRecall_NoDisk);
                     return false;
 
                 case AppMainPlatform.FileControl.ErrorCodeId.FILE_SIZE_OVER:
                     AppMainPlatform.ErrorControlCommon.SetLastErrorMessage
-                                            (AppMainPlatform.ErrorCode.FReadOver);
+                                            (AppMainPlatform.ErrorCode.SaveRecall_FileMaxFull);
                     return false;
 
                 case AppMainPlatform.FileControl.ErrorCodeId.WRITE_INHIBIT:
                     AppMainPlatform.ErrorControlCommon.SetLastErrorMessage
-                                            (AppMainPlatform.ErrorCode.RTStatProtected);
+                                            (AppMainPlatform.ErrorCode.SaveRecall_ReadOnly);
                     return false;
 
                 case AppMainPlatform.FileControl.ErrorCodeId.NO_DISKSPACE:
                     AppMainPlatform.ErrorControlCommon.SetLastErrorMessage
-                                            (AppMainPlatform.ErrorCode.RTStatProtected);
+                                            (AppMainPlatform.ErrorCode.SaveRecall_ReadOnly);
                     return false;
             }
 

@@ -51,7 +51,7 @@ namespace AppDocBase
             /// ファイル名チェック(1文字未満はファイル名無しとみなす) ///
             if (lFileName < 1)
             {
-                ErrorControlCommon.SetLastErrorMessage(ErrorCode.ErrParam);
+                ErrorControlCommon.SetLastErrorMessage(ErrorCode.RMT_ParameterError);
                 return RemoteProcReturnStatus.INVALID_STATUS;
             }
 
@@ -130,7 +130,7 @@ namespace AppDocBase
             /// 指定ドライブの存在チェック ///
             if (AppMainPlatform.FileControl.IsExistDisk(nDrive) == false)
             {
-                ErrorControlCommon.SetLastErrorMessage(ErrorCode.RTStatNodrive);
+                ErrorControlCommon.SetLastErrorMessage(ErrorCode.SaveRecall_NoDisk);
                 return false;
             }
             return true;

@@ -64,7 +64,7 @@ namespace AppDocBase
                 bRet = RemoteProcReturnStatus.INVALID_STATUS;
 
                 AppMainPlatform.ErrorControlCommon.SetLastErrorMessage(
-                                            AppMainPlatform.ErrorCode.FWriteSize);
+                                            AppMainPlatform.ErrorCode.StringLengthOver);
             }
             /// ファイル名長さをチェック(引数指定ありで1文字未満ならエラー) ///
             else if (aryObj.Count >= 1 && (lFileName < 1))
@@ -72,7 +72,7 @@ namespace AppDocBase
                 bRet = RemoteProcReturnStatus.INVALID_STATUS;
 
                 AppMainPlatform.ErrorControlCommon.SetLastErrorMessage(
-                                            AppMainPlatform.ErrorCode.ErrParam);
+                                            AppMainPlatform.ErrorCode.RMT_ParameterError);
             }
             /// 文字列数がない場合 ///
             else if (lFileName < 1)

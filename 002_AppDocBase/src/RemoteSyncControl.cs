@@ -46,9 +46,9 @@ namespace AppDocBase {
         /// <returns>戻り値を示すReturnStatus</returns>
         public virtual ReturnStatus SyncMeasure() {
             DocMsg msg = new AppMainPlatform.DocMsg();
-            msg.SaDocMsgKind = AppMainPlatform.DocMsgKind.SA;
-            msg.Type = AppMainPlatform.DocMsgType.CONTROL;
-            msg.Sender = AppMainPlatform.SenderName.REMOTE;
+            msg.SaDocMsgKind = AppMainPlatform.DocMsgKind.CONTROL;
+            msg.Type = AppMainPlatform.DocMsgType.CTRL_APP_CMD;
+            msg.Sender = AppMainPlatform.SenderName.Remote;
             msg.ID = (long)ParamID.PARAM_TRIG_MEASURE;
             // The parameterless form triggers a measurement and does not send the MEASURE_END view
             // message.
@@ -92,7 +92,7 @@ namespace AppDocBase {
             if (IsSendViewMsg) {
                 // ViewMsgを発行する。
                 ViewMsg viewMsg = new ViewMsg();
-                viewMsg.SaViewMsgType = ViewMsgType.MEASURE_END;
+                viewMsg.SaViewMsgType = ViewMsgType.SYNC;
                 viewMsg.ID = 0;
                 // MEASURE_END always reports NORMAL, and this method itself always returns NORMAL.
                 viewMsg.Obj = ReturnStatus.NORMAL;

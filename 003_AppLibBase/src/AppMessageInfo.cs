@@ -1,4 +1,5 @@
 using AppMainPlatform;
+using Scpi = AppMainPlatform.Scpi;
 
 namespace AppLibBase
 {

@@ -53,11 +53,14 @@ namespace AppLibBase
         UPDATERESULT,
         UPDATESTATUS,
         BACKAPPSYNC,
+        AV_LOAD_MENU,
         /// <summary>
         /// MSGTYPE_TERM marks the end of the types in use and must stay below MSGTYPE_MAX at 65.
         /// </summary>
         MSGTYPE_TERM,
-        MSGTYPE_MAX = 65
+        MSGTYPE_MAX = 65,
+        // Names the view base (AppBaseView) switches on.
+        AV_INIT_DISPLAY = INITDISPLAY, AV_INIT_RESULT = INITRESULT, AV_UPDATE_RESULTDATA = UPDATERESULT, AV_UPDATE_STATUS = UPDATESTATUS,
     }
 
     /// <summary>
@@ -75,6 +78,9 @@ namespace AppLibBase
         MEASURE_QUERY = 2,
         DOCUMENT_UPDATA = 3,
         TERM = 4,
+        // Names the document and BaseMeasureControlInfo use; a lower value means more work.
+        ALL = RECAPTURE, BY_CURRENT = RECAPTURE, ANALYSIS = REANALYSIS, BY_CAPTURE = REANALYSIS,
+        ONLY_READ = MEASURE_QUERY, CLEAR = DOCUMENT_UPDATA, NONE = TERM,
     }
 
     /// <summary>
@@ -93,6 +99,7 @@ namespace AppLibBase
         RECALL = 4,
         LOAD = 8,
         ALL = -1,
+        UNKNOWN = NONE, ONLY_RESUME = RESUME, LOAD_LAST_PARAM = LOAD,
     }
 
     /// <summary>
@@ -116,6 +123,9 @@ namespace AppLibBase
         FOLDER = 1,
         REMOTE = 2,
         TERM = 3,
+        // Names the remote and view code use for the three name kinds.
+        NO_JIT = VIEW, OPTION_DL_CODE = FOLDER, BASIC_APP = REMOTE,
+        APPLICATION_TYPE_STRING = VIEW, APPLICATION_TYPE_NUMERICAL = FOLDER, LONG = VIEW, SHORT = FOLDER,
     }
 
     /// <summary>
@@ -186,6 +196,7 @@ namespace AppLibBase
         SINGLE = 0,
         CONTINUOUS = 1,
         TERM = 2,
+        NORMAL = SINGLE,
     }
 
     /// <summary>
@@ -197,6 +208,7 @@ namespace AppLibBase
         IDLE = 0,
         MEASURING = 1,
         TERM = 2,
+        CONTINUOUS = MEASURING,
     }
 
     /// <summary>
@@ -221,6 +233,7 @@ namespace AppLibBase
         RECALL = 3,
         RECALL_LAST_PARAM = 4,
         TERM = 5,
+        INITIALIZE = BOOT, SET_PARAM = RECALL, LOAD_LAST_PARAM = RECALL_LAST_PARAM, Stop = NORMAL,
     }
 
     /// <summary>
@@ -290,6 +303,7 @@ namespace AppLibBase
         REPLAYING = 1,
         STOPPING = 2,
         TERM = 3,
+        NORMAL = OFF, REPLAY = REPLAYING,
     }
 
     /// <summary>
@@ -309,6 +323,9 @@ namespace AppLibBase
         REACHEDENDOFWAVEFORMDATA = 8,
         REPLAYDGZERROR = 16,
         TERM = 17,
+        NORMAL = MEASUREMENT, MEASURING = UNMEASUREMENT, LEVEL_OVER = LEVELOVER, LEVEL_OVER_DETECT = LEVELOVER,
+        SIGNAL_ABNORMAL = SIGNALABNORMAL,
+        POINT_NUM = 32, CLEAR_DISPLAY = 64, AVERAGE_ERROR = 128, OVERFLOW = 256,
     }
 
     /// <summary>

@@ -39,6 +39,10 @@ namespace AppLibBase
         /// Stored as long although every other setting here is int.
         /// </summary>
         public static long SETTING_TRIGGER_SOURCE = 3;
+        // Storage count range and video trigger level maximum of AppBaseParamMgr's parameters.
+        public static int STORAGE_MIN = 2, STORAGE_MAX = 9999, VIDEO_TRIGGER_LEVEL_MAX = 50;
+        /// <summary>View parameter holding the digitize (capture) state.</summary>
+        public enum ParamId : long { PARAMETER_EXEC_DIGITIZE = BaseParamID.PARAM_REPLAY_STATUS }
     }
 
     public sealed class BaseMeasDefine

@@ -1,5 +1,6 @@
 using System;
 using AppMainPlatform;
+using Scpi = AppMainPlatform.Scpi;
 
 namespace AppLibBase
 {
@@ -115,7 +116,7 @@ namespace AppLibBase
         {
             // The message type is set on the shared ViewMsg before sending, so two sends that
             // overlap could overwrite each other's type.
-            m_ViewMsg.SaViewMsgType = ViewMsgType.VIEW_MSG_TYPE_ERROR;
+            m_ViewMsg.SaViewMsgType = ViewMsgType.ERROR;
             
             SendMessageToView( messageID, szAddMessage );
         }
@@ -133,7 +134,7 @@ namespace AppLibBase
             	return;
             }
             
-            m_ViewMsg.SaViewMsgType = ViewMsgType.VIEW_MSG_TYPE_ERROR;
+            m_ViewMsg.SaViewMsgType = ViewMsgType.ERROR;
             
             // ID 0 is stored because this text does not come from the table.
             MessageInfo messageInfo = new MessageInfo( szMessage, null, 0 );
@@ -143,7 +144,7 @@ namespace AppLibBase
             // already be a valid ErrorEventCode value.
             m_Platform.SetScpiErrorEventCode( (Scpi.ErrorEventCode)nScpiErrorCode );
 
-			LogWrapperPlatform.Instance().ErrorLogPlatform( LogWrapperPlatform.ErrorType.BUSINESS_ERROR , null , messageInfo );
+			LogWrapperPlatform.Instance().ErrorLogPlatform( LogWrapperPlatform.ErrorType.ErrorShow , null , messageInfo );
 		}
         
 
@@ -154,7 +155,7 @@ namespace AppLibBase
         /// <param name="szAddMessge">szAddMessge</param>
         public static void SendWarningMessage( String szMessage, String szAddMessge )
         {
-            m_ViewMsg.SaViewMsgType = ViewMsgType.VIEW_MSG_TYPE_WARNING;
+            m_ViewMsg.SaViewMsgType = ViewMsgType.WARNING;
 
             // ID 0 is passed, so the SCPI code set afterwards comes from table slot 0 and not from
             // this warning.
@@ -201,28 +202,28 @@ namespace AppLibBase
         protected virtual void CreateMessageTable(AppMessageInfo[]  messageArray)
         {
 			// Each entry repeats its own ID, and that ID must match the index it is stored under.
-			m_MsgTbl[ (int)Message.ID_MESSAGE_CENTER_FREQ_MODE ]       = new AppMessageInfo( (int)Message.ID_MESSAGE_CENTER_FREQ_MODE       , Scpi.ErrorEventCode.SCPIERR_SETTING_IGNORED, "Not available in Center Frequency Mode." );
-            m_MsgTbl[ (int)Message.ID_MESSAGE_PREAMP ]                 = new AppMessageInfo( (int)Message.ID_MESSAGE_PREAMP                 , Scpi.ErrorEventCode.SCPIERR_BADOPT_SEQ, "Not available if not Pre-Amplifier option." );
-            m_MsgTbl[ (int)Message.ID_MESSAGE_VECTOR ]                 = new AppMessageInfo( (int)Message.ID_MESSAGE_VECTOR                 , Scpi.ErrorEventCode.SCPIERR_BADOPT_SEQ, "Not available if not Vector Signal Generator option." );
-            m_MsgTbl[ (int)Message.ID_MESSAGE_FILE_FORMAT_ERR ]        = new AppMessageInfo( (int)Message.ID_MESSAGE_FILE_FORMAT_ERR        , Scpi.ErrorEventCode.SCPIERR_EXECUTION_ERROR, "File format error." );
-            m_MsgTbl[ (int)Message.ID_MESSAGE_FILE_LIMIT_OVER ]        = new AppMessageInfo( (int)Message.ID_MESSAGE_FILE_LIMIT_OVER        , Scpi.ErrorEventCode.SCPIERR_BAD_FILE, "Save File Limilt < 100" );
-            m_MsgTbl[ (int)Message.ID_MESSAGE_FILE_NOT_FOUND ]         = new AppMessageInfo( (int)Message.ID_MESSAGE_FILE_NOT_FOUND         , Scpi.ErrorEventCode.SCPIERR_BAD_FILE, "File not found." );
-            m_MsgTbl[ (int)Message.ID_MESSAGE_FILE_SAVE_ERROR ]        = new AppMessageInfo( (int)Message.ID_MESSAGE_FILE_SAVE_ERROR        , Scpi.ErrorEventCode.SCPIERR_BAD_FILE, "Write error" );
-            m_MsgTbl[ (int)Message.ID_MESSAGE_AUTO_CAPTURE ]           = new AppMessageInfo( (int)Message.ID_MESSAGE_AUTO_CAPTURE           , Scpi.ErrorEventCode.SCPIERR_SETTING_IGNORED, "Not available when Capture Time is set to Auto." );
-            m_MsgTbl[ (int)Message.ID_MESSAGE_MANUAL_CAPTURE ]         = new AppMessageInfo( (int)Message.ID_MESSAGE_MANUAL_CAPTURE         , Scpi.ErrorEventCode.SCPIERR_SETTING_IGNORED, "Not available when Capture Time is set to Manual." );
-            m_MsgTbl[ (int)Message.ID_MESSAGE_ZEROSPAN ]               = new AppMessageInfo( (int)Message.ID_MESSAGE_ZEROSPAN               , Scpi.ErrorEventCode.SCPIERR_SETTING_IGNORED, "Not available when Capture Time is Manual and Capture Time Length is 1 Frame." );
-            m_MsgTbl[ (int)Message.ID_MESSAGE_NO_RECAPTURE ]           = new AppMessageInfo( (int)Message.ID_MESSAGE_NO_RECAPTURE           , Scpi.ErrorEventCode.SCPIERR_SETTING_IGNORED, "Not available if not re-capture after changing common parameter." );
-            m_MsgTbl[ (int)Message.ID_MESSAGE_STORING_MODE ]           = new AppMessageInfo( (int)Message.ID_MESSAGE_STORING_MODE           , Scpi.ErrorEventCode.SCPIERR_SETTING_IGNORED, "Not available during measurement." );
-            m_MsgTbl[ (int)Message.ID_MESSAGE_IONG_SAVING ]            = new AppMessageInfo( (int)Message.ID_MESSAGE_IONG_SAVING            , Scpi.ErrorEventCode.SCPIERR_SETTING_IGNORED, "Not available during Save Captured Data." );
-            m_MsgTbl[ (int)Message.ID_MESSAGE_STORAGE ]                = new AppMessageInfo( (int)Message.ID_MESSAGE_STORAGE                , Scpi.ErrorEventCode.SCPIERR_SETTING_IGNORED, "Not available in Storage." );
-            m_MsgTbl[ (int)Message.ID_MESSAGE_FRAME_SELECT ]           = new AppMessageInfo( (int)Message.ID_MESSAGE_FRAME_SELECT           , Scpi.ErrorEventCode.SCPIERR_FILE_NAME_NOT_FOUND, "Selected item is empty." );
-            m_MsgTbl[ (int)Message.ID_MESSAGE_IONG_REPLAY ]            = new AppMessageInfo( (int)Message.ID_MESSAGE_IONG_REPLAY            , Scpi.ErrorEventCode.SCPIERR_SETTING_IGNORED, "Not available while executing replay function." );
-            m_MsgTbl[ (int)Message.ID_MESSAGE_NO_REPLAY ]              = new AppMessageInfo( (int)Message.ID_MESSAGE_NO_REPLAY              , Scpi.ErrorEventCode.SCPIERR_SETTING_IGNORED, "Only available while replaying." );
-            m_MsgTbl[ (int)Message.ID_MESSAGE_SPAN ]                   = new AppMessageInfo( (int)Message.ID_MESSAGE_SPAN                   , Scpi.ErrorEventCode.SCPIERR_SETTING_IGNORED, "Unsupported SpanFrequency." );
-            m_MsgTbl[ (int)Message.ID_MESSAGE_CLOCK ]                  = new AppMessageInfo( (int)Message.ID_MESSAGE_CLOCK                  , Scpi.ErrorEventCode.SCPIERR_SETTING_IGNORED, "Unsupported SamplingClock." );
-            m_MsgTbl[ (int)Message.ID_MESSAGE_IQ_REVERSE ]             = new AppMessageInfo( (int)Message.ID_MESSAGE_IQ_REVERSE             , Scpi.ErrorEventCode.SCPIERR_SETTING_IGNORED, "Unsupported IQReverse." );
-            m_MsgTbl[ (int)Message.ID_MESSAGE_TERMINAL ]               = new AppMessageInfo( (int)Message.ID_MESSAGE_TERMINAL               , Scpi.ErrorEventCode.SCPIERR_SETTING_IGNORED, "Unsupported Terminal." );
-            m_MsgTbl[ (int)Message.ID_MESSAGE_IQ_SAMPLE_SHORT ]        = new AppMessageInfo( (int)Message.ID_MESSAGE_IQ_SAMPLE_SHORT        , Scpi.ErrorEventCode.SCPIERR_SETTING_IGNORED, "Shortage of data samples in IQ data file." );
+			m_MsgTbl[ (int)BaseMessageID.MSG_CARRIER_FREQ_DISABLE ]       = new AppMessageInfo( (int)BaseMessageID.MSG_CARRIER_FREQ_DISABLE       , Scpi.ErrorEventCode.SettingsConflict, "Not available in Center Frequency Mode." );
+            m_MsgTbl[ (int)BaseMessageID.MSG_PREAMP_DISABLE ]                 = new AppMessageInfo( (int)BaseMessageID.MSG_PREAMP_DISABLE                 , Scpi.ErrorEventCode.HardwareMissing, "Not available if not Pre-Amplifier option." );
+            m_MsgTbl[ (int)BaseMessageID.MSG_SG_MARKER_DISABLE ]                 = new AppMessageInfo( (int)BaseMessageID.MSG_SG_MARKER_DISABLE                 , Scpi.ErrorEventCode.HardwareMissing, "Not available if not Vector Signal Generator option." );
+            m_MsgTbl[ (int)BaseMessageID.MSG_UNDEF_FORMAT_ERR ]        = new AppMessageInfo( (int)BaseMessageID.MSG_UNDEF_FORMAT_ERR        , Scpi.ErrorEventCode.ExecutionError, "File format error." );
+            m_MsgTbl[ (int)BaseMessageID.MSG_SAVEFILE_NUMBER_LIMIT ]        = new AppMessageInfo( (int)BaseMessageID.MSG_SAVEFILE_NUMBER_LIMIT        , Scpi.ErrorEventCode.MassStorageError, "Save File Limilt < 100" );
+            m_MsgTbl[ (int)BaseMessageID.MSG_FILE_NOT_FOUND ]         = new AppMessageInfo( (int)BaseMessageID.MSG_FILE_NOT_FOUND         , Scpi.ErrorEventCode.MassStorageError, "File not found." );
+            m_MsgTbl[ (int)BaseMessageID.MSG_WRITE_ERROR ]        = new AppMessageInfo( (int)BaseMessageID.MSG_WRITE_ERROR        , Scpi.ErrorEventCode.MassStorageError, "Write error" );
+            m_MsgTbl[ (int)BaseMessageID.MSG_CAPTURETIME_AUTO ]           = new AppMessageInfo( (int)BaseMessageID.MSG_CAPTURETIME_AUTO           , Scpi.ErrorEventCode.SettingsConflict, "Not available when Capture Time is set to Auto." );
+            m_MsgTbl[ (int)BaseMessageID.MSG_CAPTURETIME_MANUAL ]         = new AppMessageInfo( (int)BaseMessageID.MSG_CAPTURETIME_MANUAL         , Scpi.ErrorEventCode.SettingsConflict, "Not available when Capture Time is set to Manual." );
+            m_MsgTbl[ (int)BaseMessageID.MSG_CAPTURETIME_MANUAL_STORAGE ]               = new AppMessageInfo( (int)BaseMessageID.MSG_CAPTURETIME_MANUAL_STORAGE               , Scpi.ErrorEventCode.SettingsConflict, "Not available when Capture Time is Manual and Capture Time Length is 1 Frame." );
+            m_MsgTbl[ (int)BaseMessageID.MSG_UNMEASUREMENT_DISABLE ]           = new AppMessageInfo( (int)BaseMessageID.MSG_UNMEASUREMENT_DISABLE           , Scpi.ErrorEventCode.SettingsConflict, "Not available if not re-capture after changing common parameter." );
+            m_MsgTbl[ (int)BaseMessageID.MSG_MEASUREMENT_DISABLE ]           = new AppMessageInfo( (int)BaseMessageID.MSG_MEASUREMENT_DISABLE           , Scpi.ErrorEventCode.SettingsConflict, "Not available during measurement." );
+            m_MsgTbl[ (int)BaseMessageID.MSG_DIGITIZE_DISABLE ]            = new AppMessageInfo( (int)BaseMessageID.MSG_DIGITIZE_DISABLE            , Scpi.ErrorEventCode.SettingsConflict, "Not available during Save Captured Data." );
+            m_MsgTbl[ (int)BaseMessageID.MSG_STORAGE_DISABLE ]                = new AppMessageInfo( (int)BaseMessageID.MSG_STORAGE_DISABLE                , Scpi.ErrorEventCode.SettingsConflict, "Not available in Storage." );
+            m_MsgTbl[ (int)BaseMessageID.MSG_SELECTED_ITEM_EMPTY ]           = new AppMessageInfo( (int)BaseMessageID.MSG_SELECTED_ITEM_EMPTY           , Scpi.ErrorEventCode.FileNameNotFound, "Selected item is empty." );
+            m_MsgTbl[ (int)BaseMessageID.MSG_REPLAY_DISABLE ]            = new AppMessageInfo( (int)BaseMessageID.MSG_REPLAY_DISABLE            , Scpi.ErrorEventCode.SettingsConflict, "Not available while executing replay function." );
+            m_MsgTbl[ (int)BaseMessageID.MSG_NO_REPLAY_DISABLE ]              = new AppMessageInfo( (int)BaseMessageID.MSG_NO_REPLAY_DISABLE              , Scpi.ErrorEventCode.SettingsConflict, "Only available while replaying." );
+            m_MsgTbl[ (int)BaseMessageID.MSG_NOSUPPORT_SPANFREQ ]                   = new AppMessageInfo( (int)BaseMessageID.MSG_NOSUPPORT_SPANFREQ                   , Scpi.ErrorEventCode.SettingsConflict, "Unsupported SpanFrequency." );
+            m_MsgTbl[ (int)BaseMessageID.MSG_NOSUPPORT_SAMPLINGCLOCK ]                  = new AppMessageInfo( (int)BaseMessageID.MSG_NOSUPPORT_SAMPLINGCLOCK                  , Scpi.ErrorEventCode.SettingsConflict, "Unsupported SamplingClock." );
+            m_MsgTbl[ (int)BaseMessageID.MSG_NOSUPPORT_IQREVERSE ]             = new AppMessageInfo( (int)BaseMessageID.MSG_NOSUPPORT_IQREVERSE             , Scpi.ErrorEventCode.SettingsConflict, "Unsupported IQReverse." );
+            m_MsgTbl[ (int)BaseMessageID.MSG_NOSUPPORT_TERMINAL ]               = new AppMessageInfo( (int)BaseMessageID.MSG_NOSUPPORT_TERMINAL               , Scpi.ErrorEventCode.SettingsConflict, "Unsupported Terminal." );
+            m_MsgTbl[ (int)BaseMessageID.MSG_NOSUPPORT_CAPTURESAMPLE ]        = new AppMessageInfo( (int)BaseMessageID.MSG_NOSUPPORT_CAPTURESAMPLE        , Scpi.ErrorEventCode.SettingsConflict, "Shortage of data samples in IQ data file." );
 		}
 
         /// <summary>
@@ -258,7 +259,7 @@ namespace AppLibBase
             // The order is view first, then SCPI error code, then the log.
             m_Platform.SendToView( m_ViewMsg );
             SetScpiErrorCode( messageID );
-            LogWrapperPlatform.Instance().ErrorLogPlatform(LogWrapperPlatform.ErrorType.BUSINESS_ERROR, null, messageInfo);
+            LogWrapperPlatform.Instance().ErrorLogPlatform(LogWrapperPlatform.ErrorType.ErrorShow, null, messageInfo);
         }
 
         /// <summary>
@@ -278,9 +279,9 @@ namespace AppLibBase
         /// <returns>ErrorEventCode Of delegate parameter</returns>
         protected static Scpi.ErrorEventCode GetScpiErrorCodeFromMessageID( int messageID )
         {
-            // IDs outside the range map to SCPIERR_NO_ERROR, which clears the remote error code
+            // IDs outside the range map to NoError, which clears the remote error code
             // instead of leaving it unchanged.
-            Scpi.ErrorEventCode eScpiErrorCode = AppMainPlatform.Scpi.ErrorEventCode.SCPIERR_NO_ERROR;
+            Scpi.ErrorEventCode eScpiErrorCode = AppMainPlatform.Scpi.ErrorEventCode.NoError;
             if( 0 <= messageID && messageID < BaseAppDefine.MESSAGE_MAX )
             {
                 eScpiErrorCode = m_MsgTbl[ messageID ].ScpiErrorCode;
@@ -301,7 +302,7 @@ namespace AppLibBase
                 m_Platform.SetLastError(new MessageInfo(szMessage), true);
 
                 // リモートエラー用
-                m_Platform.ScpiErrEvtCode = AppMainPlatform.Scpi.ErrorEventCode.SCPIERR_DATA_OUT_OF_RANGE;
+                m_Platform.ScpiErrEvtCode = AppMainPlatform.Scpi.ErrorEventCode.DataOutOfRange;
             }
         }
     }

@@ -86,7 +86,7 @@ namespace AppLibBase
             {
                 // If the folder is missing or unreadable, 0 is returned and nNewNumber stays
                 // unchanged, so the first number is used.
-                LogWrapperPlatform.Instance().EventLogPlatform(LogWrapperPlatform.EventType.BUSINESS, "NumberChain", "GetNextFileNo -> " + ex.Message);
+                LogWrapperPlatform.Instance().EventLogPlatform(LogWrapperPlatform.EventType.Other, "NumberChain", "GetNextFileNo -> " + ex.Message);
                 return fileCnt;
             }
             return fileCnt;
@@ -176,7 +176,7 @@ namespace AppLibBase
             {
                 // Bad dates or numbers that are not digits are only logged; the file is then
                 // treated as not numbered.
-                LogWrapperPlatform.Instance().EventLogPlatform(LogWrapperPlatform.EventType.BUSINESS, "NumberChain", "IsFormatWithSave -> " + ex.Message);
+                LogWrapperPlatform.Instance().EventLogPlatform(LogWrapperPlatform.EventType.Other, "NumberChain", "IsFormatWithSave -> " + ex.Message);
                 ret = false;
             }
 

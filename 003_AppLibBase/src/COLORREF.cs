@@ -1,5 +1,4 @@
 using AppMainPlatform;
-using ClassLibrary;
 
 namespace AppLibBase
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using Microsoft.Win32;
 
-using ClassLibrary;
 using GraphLibrary;
 
 
@@ -277,7 +276,7 @@ namespace AppLibBase
 			Size = new Size(SfMax*BarWidthMin+1+OFFSET_SCALE, 210);
 
 			// グラフ生成クラス初期化
-			SetGraphDatas(SfMax, WriteType.NORMAL_MODE, yMax, yMin, SfMax, 0);
+			SetGraphDatas(SfMax, WriteType.REWRITE, yMax, yMin, SfMax, 0);
 			// This ends in ClearGraph, so SetDatas must be called again after any change of scale
 			// or size.
 			InitialSet();

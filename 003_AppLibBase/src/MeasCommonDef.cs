@@ -194,7 +194,8 @@ namespace AppLibBase
         UPDATE_MEASURE_STATUS,   // 測定状態が更新した
         UPDATE_DISPLAY,          // 画面描画が必要
         UPDATE_REFERENCE_INFO,   // リファレンス表示が更新した
-        TERM
+        TERM,
+        MEAS_STATUS = UPDATE_MEASURE_STATUS, DISP_UPDATE = UPDATE_DISPLAY, INFO_UPDATE = UPDATE_REFERENCE_INFO,
     };
 
     /// <summary>
@@ -207,7 +208,9 @@ namespace AppLibBase
         MEASURING,		// 測定中
         TRIGGER_WAIT,	// トリガ待ち中
         ERROR,			// 測定エラー
-        TERM
+        TERM,
+        // Names BaseMeasure reads from the wrapper's status callback.
+        COMPLETE = IDLE, WAITING_TRIGGER = TRIGGER_WAIT, CANCEL = ERROR,
     };
 
     /// <summary> 測定結果ステータス</summary>
@@ -224,7 +227,8 @@ namespace AppLibBase
         /// <summary>
         /// TERM takes the next free bit. A new status needs a bit below it, with TERM moved up.
         /// </summary>
-        TERM                        = 0x0020
+        TERM                        = 0x0020,
+        Signal_NG = SIGNALABNORMAL, Level_Over = LEVELOVER, Measuring = 0x0040, CLEAR = 0x0080,
     };
 
     // 再解析種類
@@ -233,7 +237,8 @@ namespace AppLibBase
     {
         RECAPTURE,
         REANALYSIS,
-        TERM
+        TERM,
+        BY_CURRENT = RECAPTURE, WITH_CAPTURE = REANALYSIS,
     };
     // Preampの状態
     [System.FlagsAttribute()]
@@ -250,6 +255,7 @@ namespace AppLibBase
     {
         NORMAL,     // （通常）時間合わせのみ
         CALLBACK,    // 再取込する
+        CAPTURE = NORMAL, ALL_DATA = CALLBACK,
     }
 
 
@@ -261,7 +267,8 @@ namespace AppLibBase
         EXT_LOCK,
         INT_UNLOCK,
         EXT_UNLOCK,
-        TERM
+        TERM,
+        Int = INT_LOCK, Auto = EXT_LOCK, Int_Unlock = INT_UNLOCK, Auto_Unlock = EXT_UNLOCK,
     };
 
 
@@ -283,7 +290,10 @@ namespace AppLibBase
         /// TERM is not given a value, so it follows 0x20 and becomes 0x21, which overlaps
         /// MEASURE_PARAM and TRIGGER.
         /// </summary>
-        TERM
+        TERM,
+        ALL = MEASURE_PARAM | ANALYSIS_PARAM | CARRIER_FREQ | INPUT_LEVEL | PRE_AMP | TRIGGER,
+        NotStartReCapture = 0x40,
+        No = NONE, All = ALL,
     };
     // トリガスイッチ
     [System.FlagsAttribute()]
@@ -349,7 +359,14 @@ namespace AppLibBase
 
         DIGITIZER_EVENT_RESERVED_2 = 0x0e,
 
-        TERM = 0x0f
+        TERM = 0x0f,
+        // Names BaseMeasure switches on (every error name goes to the same handler).
+        COMPLETED = DIGITIZER_EVENT_COMPLETE, CANCELED = DIGITIZER_EVENT_CANCEL_COMPLETE, PROGRESS = DIGITIZER_EVENT_PROGRESS,
+        EXEC_OVERLAP = DIGITIZER_EVENT_SETPARAM_DURING_READ_WAVE, CAPTUREBUF_FIELD_ERROR = DIGITIZER_EVENT_READAREA_CREATE_ERROR,
+        CAPTURE_PREPARE_ERROR = DIGITIZER_EVENT_PARAM_ERROR, CAPTURE_START_ERROR = DIGITIZER_EVENT_SA_SERVICE_ERROR,
+        CAPTURING_TIMEOVER_ERROR = DIGITIZER_EVENT_CANCEL_ERROR, USB_ERASE_PREPARE_ERROR = DIGITIZER_EVENT_FREE_DISK_SIZE_ERROR,
+        USB_WRITE_PREPARE_ERROR = DIGITIZER_EVENT_FILE_OPEN_ERROR, USB_ERASE_ERROR = DIGITIZER_EVENT_FILE_CLOSE_ERROR,
+        USB_WRITE_ERROR = DIGITIZER_EVENT_FILE_WRITE_ERROR,
     }
 
     /// <summary>
@@ -407,7 +424,10 @@ namespace AppLibBase
         WIDEBAND_ANALYSIS_HARDWARE = 4,
         PREAMP = 8,
         VECTOR_SG = 20,
-        HARD_OPTION_MAX = 99
+        HARD_OPTION_MAX = 99,
+        Preamp = PREAMP, HARD_OPTION_PREAMPLIFIER_ENABLE = PREAMP, WIDE_IF = WIDEBAND_ANALYSIS_HARDWARE, SG_MARKER = VECTOR_SG,
+        // Option numbers of the instrument that this commit does not list: placeholders past HARD_OPTION_MAX.
+        Ref_Clock_Input = 1001, B2XX = 1002, Co60 = 1003,
     };
 
     /// <summary>書き込み方法</summary>

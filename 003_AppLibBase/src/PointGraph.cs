@@ -730,7 +730,7 @@ namespace AppLibBase
                     (int)(GraphRectangle.Height * (m_dDispYScale / 100.0)));
                 GraphInvoke.StretchBlt(m_hdcGraphPic, 0, 0, GraphRectangle.Width, GraphRectangle.Height,
                     HdcGraph, cRect.Location.X, cRect.Location.Y,
-                    cRect.Width, cRect.Height, (uint)(GraphInvoke.ROP_CODE.SRCCOPY));
+                    cRect.Width, cRect.Height, GraphInvoke.SRCCOPY);
             }
         }
 
@@ -750,7 +750,7 @@ namespace AppLibBase
                 (int)(GraphRectangle.Height * (m_dDispYScale / 100.0)));
             GraphInvoke.StretchBlt(hdc, 0, 0, GraphRectangle.Width,  GraphRectangle.Height, HdcGraph,
                 cRect.Location.X, cRect.Location.Y,
-                cRect.Width, cRect.Height, (uint)(GraphInvoke.ROP_CODE.SRCCOPY));
+                cRect.Width, cRect.Height, GraphInvoke.SRCCOPY);
 
             cGprh.ReleaseHdc(hdc);
 

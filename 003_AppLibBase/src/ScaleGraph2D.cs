@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 using System.Security.Permissions;
-using AppLibBase.Win32Api;
 
 namespace AppLibBase
 {

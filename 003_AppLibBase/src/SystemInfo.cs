@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using ClassLibrary;
 using AppMainPlatform;
 using DCNTL.Library;
 
@@ -105,7 +104,7 @@ namespace AppLibBase
 			{
 				// Before Initialize, MS2690A is returned without caching, so a later call after
 				// Initialize still reads the real model.
-				return MachineType.MS2690A;
+				return MachineType.Type_MS2690A;
 			}
 
 			if (!this.m_MachineTypeFlg)
@@ -121,13 +120,13 @@ namespace AppLibBase
 					switch (szProductModelName)
 					{
 						case "MS2690A":
-							this.m_MachineType = MachineType.MS2690A;
+							this.m_MachineType = MachineType.Type_MS2690A;
 							break;
 						case "MS2691A":
-							this.m_MachineType = MachineType.MS2691A;
+							this.m_MachineType = MachineType.Type_MS2691A;
 							break;
 						case "MS2692A":
-							this.m_MachineType = MachineType.MS2692A;
+							this.m_MachineType = MachineType.Type_MS2692A;
 							break;
 					}
 					#endregion

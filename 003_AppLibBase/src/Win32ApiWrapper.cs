@@ -39,6 +39,10 @@ namespace AppLibBase
 		public const int VARIABLE_PITCH = 2;
 		public const int FF_DONTCARE = 0;
 
+		/// <summary>Background modes of SetBkMode.</summary>
+		public enum BKGMODE { TRANSPARENT = 1, OPAQUE = 2 }
+		public const int TRANSPARENT = (int)BKGMODE.TRANSPARENT;
+
 		private GraphInvoke(){}
 
 		/// <summary>

@@ -148,26 +148,26 @@ namespace AppViewBase
 			/// ハードキー操作禁止ボタンを登録
 			m_HardKeyDigitizeDisable = new Hashtable();
 			/// Frequency
-			m_HardKeyDigitizeDisable.Add(KeyType.K_FREQUENCY, null);						/// FREQUENCY
+			m_HardKeyDigitizeDisable.Add(KeyType.CENTER, null);						/// FREQUENCY
 			// Keys in this table are refused during a capture with an error message; any hard key
 			// not listed interrupts the capture instead.
-			m_HardKeyDigitizeDisable.Add(KeyType.K_CF, null);								/// CF
-			m_HardKeyDigitizeDisable.Add(KeyType.K_SPAN, null);								/// SPAN
+			m_HardKeyDigitizeDisable.Add(KeyType.PEAKCENTER, null);								/// CF
+			m_HardKeyDigitizeDisable.Add(KeyType.SPAN, null);								/// SPAN
 			/// Amplitude
-			m_HardKeyDigitizeDisable.Add(KeyType.K_AMPLITUDE, null);						/// AMPLITUDE
-			m_HardKeyDigitizeDisable.Add(KeyType.K_REF_LEVEL, null);						/// REF LEVEL
+			m_HardKeyDigitizeDisable.Add(KeyType.REF, null);						/// AMPLITUDE
+			m_HardKeyDigitizeDisable.Add(KeyType.PEAKREFLVL, null);						/// REF LEVEL
 			/// Func
-			m_HardKeyDigitizeDisable.Add(KeyType.K_FUNC, null);								/// FUNC
-			m_HardKeyDigitizeDisable.Add(KeyType.K_MARKER, null);							/// MARKER
-			m_HardKeyDigitizeDisable.Add(KeyType.K_TRIGGER_GATE, null);						/// TRIG
-			m_HardKeyDigitizeDisable.Add(KeyType.K_MEASURE, null);							/// MEAS
+			m_HardKeyDigitizeDisable.Add(KeyType.PEAKSEARCH, null);								/// FUNC
+			m_HardKeyDigitizeDisable.Add(KeyType.MARKERSELECT, null);							/// MARKER
+			m_HardKeyDigitizeDisable.Add(KeyType.ZONEMARKER, null);						/// TRIG
+			m_HardKeyDigitizeDisable.Add(KeyType.AUTOMEASURE, null);							/// MEAS
 			/// Trace
-			m_HardKeyDigitizeDisable.Add(KeyType.K_TRACE, null);							/// TRACE
+			m_HardKeyDigitizeDisable.Add(KeyType.KEYTYPE_MAX, null);							/// TRACE
 			/// Display
-			m_HardKeyDigitizeDisable.Add(KeyType.K_SCALE, null);							/// SCALE
-			m_HardKeyDigitizeDisable.Add(KeyType.K_DISPLAY, null);							/// DISPLAY
+			m_HardKeyDigitizeDisable.Add(KeyType.LOG, null);							/// SCALE
+			m_HardKeyDigitizeDisable.Add(KeyType.RES, null);							/// DISPLAY
 			/// Sweep
-			m_HardKeyDigitizeDisable.Add(KeyType.K_TIME_SWEEP, null);						/// SWEEP TIME
+			m_HardKeyDigitizeDisable.Add(KeyType.VBW, null);						/// SWEEP TIME
 		}
 		
 		/************************************************/
@@ -334,8 +334,8 @@ namespace AppViewBase
 					param.Add(5L);		/// 5:中断
 					/// デジタイズ指示
 					DocMsg msg = new DocMsg();
-					msg.Type = DocMsgType.DOCMSG_CUSTOMER;
-					msg.SaDocMsgKind = DocMsgKind.DOCMSG_KIND_DEVICE;
+					msg.Type = DocMsgType.CTRL_APP_CMD;
+					msg.SaDocMsgKind = DocMsgKind.CONTROL;
 					msg.ID = (long)AppDefine.DocMsgId.APP_DOCMSG_ID_DIGITIZE_CONTROL;
 					msg.Obj = param;
 					msg.Sync = false;
@@ -372,10 +372,10 @@ namespace AppViewBase
 					return false;
 				}
 				DocMsg msg = new DocMsg();
-				msg.SaDocMsgKind = DocMsgKind.DOCMSG_KIND_VIEW;
-				msg.Type = DocMsgType.DOCMSG_REQUEST;
+				msg.SaDocMsgKind = DocMsgKind.SETUP;
+				msg.Type = DocMsgType.SETUP_CHG_PARAM;
 				msg.ID = (long)BaseDefine.DocMsgId.APP_DOCMSG_ID_SINGLE;
-				// 0L asks for a single sweep; OnContinuousKeyDown sends the same message ID with
+				// 0L asks for a single sweep; OnRepeatKeyDown sends the same message ID with
 				// 1L for continuous.
 				msg.Obj = 0L;
 				if(SaPlatform.SendToDocument(msg) != ReturnStatus.NoError) {
@@ -394,9 +394,9 @@ namespace AppViewBase
 		 * @retval	    TRUE 成功 FALSE 失敗
 		 */
 		/************************************************/
-		protected override bool OnContinuousKeyDown()
+		protected override bool OnRepeatKeyDown()
 		{
-			bool ret = base.OnContinuousKeyDown();
+			bool ret = base.OnRepeatKeyDown();
 			if(ret) {
 				ParamBaseView[] aParam = GetParamArray();
 				long ExecDigitize = (long)aParam[(long)BaseAppDefine.ParamId.PARAMETER_EXEC_DIGITIZE].BaseValue;
@@ -406,8 +406,8 @@ namespace AppViewBase
 					return false;
 				}
 				DocMsg msg = new DocMsg();
-				msg.SaDocMsgKind = DocMsgKind.DOCMSG_KIND_VIEW;
-				msg.Type = DocMsgType.DOCMSG_REQUEST;
+				msg.SaDocMsgKind = DocMsgKind.SETUP;
+				msg.Type = DocMsgType.SETUP_CHG_PARAM;
 				msg.ID = (long)BaseDefine.DocMsgId.APP_DOCMSG_ID_SINGLE;
 				// 1L selects continuous, against 0L in OnSingleKeyDown.
 				msg.Obj = 1L;
@@ -425,9 +425,9 @@ namespace AppViewBase
 		 * @retval	    TRUE 成功 FALSE 失敗
 		 */
 		/************************************************/
-		protected override bool OnFrequencyKeyDown()
+		protected override bool OnCenterKeyDown()
 		{
-			bool ret = base.OnFrequencyKeyDown();
+			bool ret = base.OnCenterKeyDown();
 			/// メニューを取得
 			MenuInfo[] aMenu = GetMenuArray();
 			/// メニューの取得
@@ -455,7 +455,7 @@ namespace AppViewBase
 					/// ダイアログを閉じる
 					platform.CloseDialog();
 					/// ダイアログ表示
-					platform.OpenDialogOnButton((Form)numDialogEntry);
+					platform.OpenDialogOnButton((Form)numDialogEntry, FKeyID.F1);
 				}
 			}
 			return ret;
@@ -465,9 +465,9 @@ namespace AppViewBase
 		/** @brief  振幅キー押下
 		 *  @return 成否
 		*****************************************************/
-		protected override bool OnAmplitudeKeyDown()
+		protected override bool OnRefKeyDown()
 		{
-			bool ret = base.OnAmplitudeKeyDown();
+			bool ret = base.OnRefKeyDown();
 			/// メニューを取得
 			MenuInfo[] aMenu = GetMenuArray();
 			/// メニューの取得
@@ -492,7 +492,7 @@ namespace AppViewBase
 					/// ダイアログを閉じる
 					platform.CloseDialog();
 					/// ダイアログ表示
-					platform.OpenDialogOnButton((Form)numDialogEntry);
+					platform.OpenDialogOnButton((Form)numDialogEntry, FKeyID.F1);
 				}
 			}
 			return ret;
@@ -502,9 +502,9 @@ namespace AppViewBase
 		/** @brief  トリガ / ゲートメニュー
 		 *  @return 成否
 		 *********************************************/
-		protected override bool OnTriggerGateKeyDown()
+		protected virtual bool OnTriggerGateKeyDown()
 		{
-			bool ret = base.OnTriggerGateKeyDown();
+			bool ret = true;
 			ParamBaseView[] aParam = GetParamArray();
 			long ExecDigitize = (long)aParam[(long)BaseAppDefine.ParamId.PARAMETER_EXEC_DIGITIZE].BaseValue;
 			// Unlike frequency and amplitude, this key is rejected outright during a capture, so
@@ -535,9 +535,9 @@ namespace AppViewBase
 		 * @retval	    TRUE 成功 FALSE 失敗
 		 */
 		/************************************************/
-		protected override bool OnMarkerKeyDown()
+		protected override bool OnMarkerSelectKeyDown()
 		{
-			bool ret = base.OnMarkerKeyDown();
+			bool ret = base.OnMarkerSelectKeyDown();
 			MenuInfo[] aMenu = GetMenuArray();
 			/// マーカメニューを取得
 			MenuInfo markMenu = aMenu[(long)BaseMenuID.MENU_MARKER];
@@ -558,9 +558,9 @@ namespace AppViewBase
 		 * @retval	    TRUE 成功 FALSE 失敗
 		 */
 		/************************************************/
-		protected override bool OnTraceKeyDown()
+		protected virtual bool OnTraceKeyDown()
 		{
-			bool ret = base.OnTraceKeyDown();
+			bool ret = true;
 			/// メニューを取得
 			MenuInfo[] aMenu = GetMenuArray();
 			/// 変調解析メニューを取得
@@ -586,9 +586,9 @@ namespace AppViewBase
 		 * @retval	    TRUE 成功 FALSE 失敗
 		 */
 		/************************************************/
-		protected override bool OnMeasureKeyDown()
+		protected virtual bool OnMeasureKeyDown()
 		{
-			bool ret = base.OnMeasureKeyDown();
+			bool ret = true;
 			/// メニューを取得
 			MenuInfo[] aMenu = GetMenuArray();
 			/// メジャメニューを取得
@@ -611,9 +611,9 @@ namespace AppViewBase
 		 * @retval	    TRUE 成功 FALSE 失敗
 		 */
 		/************************************************/
-		protected override bool OnTimeSweepKeyDown()
+		protected virtual bool OnTimeSweepKeyDown()
 		{
-			bool ret = base.OnTimeSweepKeyDown();
+			bool ret = true;
 			return ret;
 		}
 		
@@ -675,7 +675,7 @@ namespace AppViewBase
 		{
 			// A menu-load request is acted on only in remote state; in local state this does
 			// nothing.
-			if(SaPlatform.RemoteLocalStatus == RemoteLocalType.REMOTE_LOCAL_REMOTE) {
+			if(SaPlatform.RemoteLocalStatus == RemoteLocalType.Remote) {
 				/// リモート状態では、変調解析メニューを表示する。
 				long id = (long)BaseMenuID.MENU_MOD_ANALYS;
 				MenuInfo[] aMenu = GetMenuArray();

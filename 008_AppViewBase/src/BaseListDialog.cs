@@ -3,7 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using AppMainPlatform;
-using AppMainPlatform.LogWrapperPlatform;
+using static AppMainPlatform.LogWrapperPlatform;
 using AppMainPlatform.CustomGUI;
 using System.Web.UI.WebControls;
 
@@ -259,7 +259,7 @@ namespace AppViewBase
                 + "]"
                 + m_listSel.Text;
             SaPlatform.OutputEventLog(
-                EventType.UI_EV_TYPE_TOUCH,
+                EventType.Dialog,
                 "Set",
                 temp);
 			

@@ -8,7 +8,7 @@ namespace AppViewBase
     /// <summary>
     /// Numeric up-down with a designer container only; all behaviour comes from CustomNumUpDown.
     /// </summary>
-    public class CustomAppNumUpDown : AppMainPlatform.CustomGUI.NumericUpDown.CustomNumUpDown
+    public class CustomAppNumUpDown : AppMainPlatform.CustomGUI.NumericUpDown.EnhancedNumericUpDown
 	{
 		private System.ComponentModel.IContainer components = null;
 

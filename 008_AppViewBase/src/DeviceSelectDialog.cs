@@ -67,7 +67,7 @@ namespace AppViewBase
                      = new listDialogSaveRecall(m_event, m_Platform,
                          m_DeviceParameter, m_DeviceListDialogMenu, m_ParentMenu);
             m_DeviceSelectDialog.lblTitle.Text = "Device";
-            m_Platform.OpenDialogOnButton(m_DeviceSelectDialog, FKeyID.FNC_LISTDIALOG_6);
+            m_Platform.OpenDialogOnButton(m_DeviceSelectDialog, FKeyID.F6);
         }
 
         protected virtual void OnChangeDevice(long id, object newValue)

@@ -118,7 +118,7 @@ namespace AppViewBase
 
         protected virtual ReturnStatus SetParameter()
         {
-            ReturnStatus retStatus = ReturnStatus.OkProc;
+            ReturnStatus retStatus = ReturnStatus.SUCCESS;
 
             if ((m_Parameter != null) && (SaPlatform != null))
             {
@@ -127,7 +127,7 @@ namespace AppViewBase
                     APP_DIGITIZE_APP_NAME_TYPE.APPLICATION_TYPE_STRING,
                     APP_DIGITIZE_APP_NAME_TYPE.APPLICATION_TYPE_NUMERICAL,
                     this.listSel.Text);
-                retStatus = SaPlatform.SendToDocumentObj(DocMsgKind.DECIDE, DocMsgType.FDATA_FOLDER_PARAM_VALUE,
+                retStatus = SaPlatform.SendToDocumentObj(DocMsgKind.SETUP, DocMsgType.SETUP_CHG_PARAM,
                     m_Parameter.ID, AppFolderName);
             }
 

@@ -29,6 +29,18 @@ namespace AppViewBase
         /// デフォルトのファイル名
         /// </summary>
         protected string m_strDefaultName;
+        /// <summary>
+        /// Opened by MenuSaveCapturedData, which gets the Cancel key; defaultName is the name shown first
+        /// (keeping it counts as a cancel).
+        /// </summary>
+        public FileNameSaveCapturedData(MenuSaveCapturedData menu, EventCollection events, Platform platform, MenuInfo dialogMenu, ViewParamString param, string defaultName)
+            : base(events, platform, dialogMenu, param)
+        {
+            InitializeComponent();
+            m_hMenuSaveCapturedData = menu;
+            m_strDefaultName = defaultName;
+            InputString = defaultName;
+        }
         /// -----------------------------------------------------------
         /// <summary>
         ///              

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using AppMainPlatform;
 using AppLibBase;
+using AppDocBase;
 
 namespace AppViewBase
 {
@@ -80,7 +81,7 @@ namespace AppViewBase
             //デバイスの情報を取得する
             if (!CheckDeviceExist(m_SelectDeviceParamID))
             {
-                ErrorControlCommon.SendError(ErrorCode.CAPTURED_FILE_NOT_FOUND);
+                ErrorControlCommon.SendError(ErrorCode.SaveRecall_NoFile);
 
                 // The list is cleared on any failure, so SelectFileCount callers see no selection.
                 m_SelectFileList = null;
@@ -89,7 +90,7 @@ namespace AppViewBase
             else if (m_SelectFileList != null && m_SelectFileList.Length > 0
                      && !CheckCaptureDataExist(sbFilePath.ToString(), m_SelectFileList[0]))
             {
-                ErrorControlCommon.SendError(ErrorCode.CAPTURED_FILE_NOT_FOUND);
+                ErrorControlCommon.SendError(ErrorCode.SaveRecall_NoFile);
 
                 m_SelectFileList = null;
             }
@@ -97,14 +98,14 @@ namespace AppViewBase
             {
                 // ドキュメント処理
                 DocMsg msg = new DocMsg();
-                msg.SaDocMsgKind = DocMsgKind.PostMessage;
-                msg.Type = DocMsgType.Command;
+                msg.SaDocMsgKind = DocMsgKind.CONTROL;
+                msg.Type = DocMsgType.CTRL_APP_CMD;
                 msg.ID = (long)CommandMessageID.CMD_SELECT_FIFTEEN_FILE_RESULT;
                 msg.Obj = m_SelectFileList[0];
                 // Sync is set, so the document handles the selection before the dialog below is
                 // closed.
                 msg.Sync = true;
-                msg.Sender = SenderName.MAIN;
+                msg.Sender = SenderName.View;
                 SaPlatform.SendToDocument(msg);
             }
 

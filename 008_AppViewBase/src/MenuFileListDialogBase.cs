@@ -95,8 +95,8 @@ namespace AppViewBase
             // Set and Cancel are added only when a menu array is supplied.
             if (menuArray != null)
             {
-                this.Button7 = new ButtonInfo("Set", ButtonType.Flat);
-                this.Button8 = new ButtonInfo("Cancel", ButtonType.Flat);
+                this.Button7 = new ButtonInfo("Set", ButtonType.None);
+                this.Button8 = new ButtonInfo("Cancel", ButtonType.None);
             }
         }
 
@@ -125,7 +125,7 @@ namespace AppViewBase
             int nActiveIndex = m_FileListDialog.GetActiveIndex();
             if (nActiveIndex < 0)
             {
-                ErrorControlCommon.SendError(ErrorCode.FILE_NOT_SELECTED);
+                ErrorControlCommon.SendError(ErrorCode.SaveRecall_NoItemSelected);
                 return;
             }
 

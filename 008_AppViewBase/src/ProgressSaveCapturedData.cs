@@ -158,8 +158,8 @@ namespace AppViewBase
             list.Add((long)MSG_ID.MSG_DATA_CAPSAVERESULTSTATE);
 
             DocMsg msg = new DocMsg();
-            msg.Type             = DocMsgType.Command;
-            msg.SaDocMsgKind     = DocMsgKind.PostMessage;
+            msg.Type             = DocMsgType.CTRL_APP_CMD;
+            msg.SaDocMsgKind     = DocMsgKind.CONTROL;
             msg.ID               = (long)DataCaptureMessageID.CAP_SAVE_CANCEL;
             msg.Obj              = list;
             SaPlatform.SendToDocument(msg);

@@ -94,7 +94,7 @@ namespace AppViewBase
             // An empty name is rejected and the dialog stays open so the user can type one.
             if( szInputText.Length <= 0)
             {
-                ErrorControlCommon.SendError(ErrorCode.EMPTY_FILE_NAME);
+                ErrorControlCommon.SendError(ErrorCode.SaveRecall_SaveFileNameEmpty);
                 return;
             }
             m_SaveFileName = szInputText;
@@ -154,16 +154,13 @@ namespace AppViewBase
 	            // Any storage or read-only condition blocks the save and reports its own error,
 	            // with no overwrite prompt.
 	            case FileControl.ErrorCodeId.WRITE_DISABLE:
-                    ErrorControlCommon.SendError(ErrorCode.CANNOT_WRITE_TO_STORAGE);
+                    ErrorControlCommon.SendError(ErrorCode.SaveRecall_ReadOnly);
                     return false;
 	            case FileControl.ErrorCodeId.ILLEGAL_DRIVE_STATUS:
-                    ErrorControlCommon.SendError(ErrorCode.DRIVE_ERROR);
-                    return false;
-                case FileControl.ErrorCodeId.READ_ONLY_FOLDER:
-                    ErrorControlCommon.SendError(ErrorCode.CANNOT_WRITE_TO_FILE);
+                    ErrorControlCommon.SendError(ErrorCode.SaveRecall_NoDisk);
                     return false;
                 case FileControl.ErrorCodeId.READ_ONLY_FILE:
-                    ErrorControlCommon.SendError(ErrorCode.CANNOT_WRITE_TO_FILE);
+                    ErrorControlCommon.SendError(ErrorCode.SaveRecall_WriteError);
                     return false;
 	            default:
                     bIsOverwrite = (res == FileControl.ErrorCodeId.FILE_EXISTS);
@@ -173,7 +170,7 @@ namespace AppViewBase
                         // This dialog is closed first so the confirm message can be shown. Saving
                         // then waits for OnOverwriteFile.
                         SaPlatform.CloseDialog();
-                        MessageInfo message = new MessageInfo(ErrorControlCommon.GetErrorMessage(ErrorCode.REPLACE_CONFIRMED));
+                        MessageInfo message = new MessageInfo(ErrorControlCommon.GetErrorMessage(ErrorCode.Confirmation_FileOverwrite));
                         MsgConfirm dlg = new MsgConfirm(SaPlatform, SaEvents);
                         dlg.SetMessage(message, OnOverwriteFile, "Yes", "No", false);
                         SaPlatform.DisplayMessage(dlg);
@@ -201,10 +198,10 @@ namespace AppViewBase
             string strResultPath = m_SaveFolder + m_SaveFileName + m_strExt;
 
             // Document処理
-            SenderName send = SenderName.MAIN;
+            SenderName send = SenderName.View;
             DocMsg msg = new DocMsg();
-            msg.SaDocMsgKind    = DocMsgKind.PostMessage;
-            msg.Type            = DocMsgType.Command;
+            msg.SaDocMsgKind    = DocMsgKind.CONTROL;
+            msg.Type            = DocMsgType.CTRL_APP_CMD;
             msg.ID              = (long)AnalysisMessageID.ANA_PRINTER_RESULT_FILE_SAVE;
             // The document receives the full path and does the actual writing; this method only
             // posts the request.

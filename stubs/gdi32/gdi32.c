@@ -428,14 +428,14 @@ static int blit(void *hdst, int x, int y, int w, int h, void *hsrc, int sx, int 
 	pthread_mutex_lock(&lk);
 	d = dc_of(hdst, &dd);
 	s = (struct dc *)get(hsrc, T_DC);
-	if (d && s && s->bmp->gp && d->screen) {
+	if (d && s && s->bmp && s->bmp->gp && d->screen) {
 		GpGraphics *g = begin(d);
 		if (s->g) GdipFlush(s->g, 1);
 		GdipSetCompositingMode(g, 1);
 		GdipSetInterpolationMode(g, 5);
 		ok = !GdipDrawImageRectRectI(g, s->bmp->gp, x, y, w, h, sx, sy, sw, sh, PIXEL, NULL, NULL, NULL);
 		end(d);
-	} else if (d && s && d->bmp->bits && s->bmp->bits && w > 0 && h > 0) {
+	} else if (d && s && d->bmp && s->bmp && d->bmp->bits && s->bmp->bits && w > 0 && h > 0) {
 		if (s->g) GdipFlush(s->g, 1);
 		if (d->g) GdipFlush(d->g, 1);
 		uint32_t fg = argb(d->text), bg = argb(d->bk), key = argb(s->bk) & 0xFFFFFF;

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using AppMainPlatform;
 
 using AppLibBase;
+using AppDocBase;
 
 namespace AppViewBase.Menu
 {

@@ -2,6 +2,7 @@ using System;
 
 using AppMainPlatform;
 using AppLibBase;
+using AppDocBase;
 
 namespace AppViewBase.Menu
 {
@@ -44,8 +45,8 @@ namespace AppViewBase.Menu
             ParamBaseView[] paramArray = GetParamArray();
 
             // Button1 opens the MENU_ID_DIGITIZE_4 submenu to edit the attenuator.
-            this.Button1 = new ButtonInfo((ParamBase)paramArray[(byte)ParamID.PARAMID_AMPLITU_ATTENUATOR], ButtonType.MulLineEdit, menuArray[(byte)EnumMenuID.MENU_ID_DIGITIZE_4]);
-            btnPreAmp = new ButtonInfo((ParamBase)paramArray[(byte)ParamID.PARAMID_PREAMP], ButtonType.ScrollUpDown);
+            this.Button1 = new ButtonInfo(paramArray[(byte)ParamID.PARAMID_AMPLITU_ATTENUATOR], ButtonType.Entry, menuArray[(byte)EnumMenuID.MENU_ID_DIGITIZE_4]);
+            btnPreAmp = new ButtonInfo(paramArray[(byte)ParamID.PARAMID_PREAMP], ButtonType.Entry);
             string szReason = BaseMessageControl.GetMessage(50);
 
             // The preamp button is created every time, but it is placed as Button4 only when the
@@ -56,8 +57,8 @@ namespace AppViewBase.Menu
             }
 
             // 入力レベルのOFF/ONでOFFならキーロックへ
-            this.Button7 = new ButtonInfo((ParamBase)paramArray[(byte)ParamID.PARAMID_INPUTLEVEL_ON], ButtonType.ScrollUpDown);
-            this.Button8 = new ButtonInfo((ParamBase)paramArray[(byte)ParamID.PARAMID_KEY_LOCK], ButtonType.OnOff, menuArray[(byte)EnumMenuID.MENU_ID_KEYLOCK]);
+            this.Button7 = new ButtonInfo(paramArray[(byte)ParamID.PARAMID_INPUTLEVEL_ON], ButtonType.Entry);
+            this.Button8 = new ButtonInfo(paramArray[(byte)ParamID.PARAMID_KEY_LOCK], ButtonType.ToggleSwitch, menuArray[(byte)EnumMenuID.MENU_ID_KEYLOCK]);
 
             // ボタンのエラーメッセージの設定
             this.Button1.ErrorMessage = szReason;

@@ -3,6 +3,7 @@ using System;
 using AppMainPlatform;
 using AppLibBase;
 using AppViewBase;
+using AppDocBase;
 
 namespace AppViewBase.Menu
 {
@@ -38,11 +39,11 @@ namespace AppViewBase.Menu
             base.Initialize(menuArray);
             ParamBaseView[] paramArray = GetParamArray();
 
-            this.Button1 = new ButtonInfo((ParamBase)(paramArray[(byte)ParamID.PARAMID_CAP_INTERVAL]), ButtonType.ScrollUpDown);
-            this.Button2 = new ButtonInfo((ParamBase)(paramArray[(byte)ParamID.PARAMID_CAP_COUNT]), ButtonType.MulLineEdit, menuArray[(byte)EnumMenuID.MENU_ID_FILECAPTURE]);
-            this.Button3 = new ButtonInfo("Save\nCaptured Data", ButtonType.SubMenu, menuArray[(byte)EnumMenuID.MENU_ID_CAPTURESAVE]);
-            this.Button4 = new ButtonInfo("Replay", ButtonType.SubMenu, menuArray[(byte)EnumMenuID.MENU_ID_REPLAY]);
-            this.Button5 = new ButtonInfo("Stop Replaying", ButtonType.Stop);
+            this.Button1 = new ButtonInfo(paramArray[(byte)ParamID.PARAMID_CAP_INTERVAL], ButtonType.Entry);
+            this.Button2 = new ButtonInfo(paramArray[(byte)ParamID.PARAMID_CAP_COUNT], ButtonType.Entry, menuArray[(byte)EnumMenuID.MENU_ID_FILECAPTURE]);
+            this.Button3 = new ButtonInfo("Save\nCaptured Data", ButtonType.Menu, menuArray[(byte)EnumMenuID.MENU_ID_CAPTURESAVE]);
+            this.Button4 = new ButtonInfo("Replay", ButtonType.Menu, menuArray[(byte)EnumMenuID.MENU_ID_REPLAY]);
+            this.Button5 = new ButtonInfo("Stop Replaying", ButtonType.NonConfig);
             this.Button2.ButtonText = "Capture\nTime Length";
             // Stop Replaying starts disabled. OnChangedReplayStatus enables it only while the
             // analyze value is 1.
@@ -98,11 +99,11 @@ namespace AppViewBase.Menu
 
             //「Replay Stop」をドキュメントに送信
             DocMsg msg = new DocMsg();
-            msg.SaDocMsgKind = DocMsgKind.PostMessage;
-            msg.Type = DocMsgType.Command;
+            msg.SaDocMsgKind = DocMsgKind.CONTROL;
+            msg.Type = DocMsgType.CTRL_APP_CMD;
             msg.ID = (long)CommandMessageID.CMD_REPLAY_STOP;
             msg.Obj = null;
-            msg.Sender = SenderName.MAIN;
+            msg.Sender = SenderName.View;
             SaPlatform.SendToDocument(msg);
         }
         #endregion

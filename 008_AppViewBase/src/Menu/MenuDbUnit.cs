@@ -37,9 +37,9 @@ namespace AppViewBase.Menu
             base.Initialize(menuArray);
 
             this.NextMenu = null;
-            this.Button1 = new ButtonInfo("dB", ButtonType.Flat);
-            this.Button7 = new ButtonInfo("Set", ButtonType.Flat);
-            this.Button8 = new ButtonInfo("Cancel", ButtonType.Flat);
+            this.Button1 = new ButtonInfo("dB", ButtonType.None);
+            this.Button7 = new ButtonInfo("Set", ButtonType.None);
+            this.Button8 = new ButtonInfo("Cancel", ButtonType.None);
         }
 
         //***************************************************

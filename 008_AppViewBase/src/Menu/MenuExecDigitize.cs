@@ -25,7 +25,7 @@ namespace AppViewBase.Menu
             this.EraseDialog = false;
 
             // デジタイズ処理の取消ボタンのみ別途定義する
-            this.Button8 = new ButtonInfo("Cancel", ButtonType.Flat);
+            this.Button8 = new ButtonInfo("Cancel", ButtonType.None);
         }
         #endregion
 

@@ -38,9 +38,9 @@ namespace AppViewBase.Menu
 
             this.NextMenu = null;
 
-            this.Button1 = new ButtonInfo("Frame", ButtonType.Flat);
-            this.Button7 = new ButtonInfo("Set", ButtonType.Flat);
-            this.Button8 = new ButtonInfo("Cancel", ButtonType.Flat);
+            this.Button1 = new ButtonInfo("Frame", ButtonType.None);
+            this.Button7 = new ButtonInfo("Set", ButtonType.None);
+            this.Button8 = new ButtonInfo("Cancel", ButtonType.None);
         }
 
         //---------------------------------------------

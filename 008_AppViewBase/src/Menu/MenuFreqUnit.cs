@@ -25,12 +25,12 @@ namespace AppViewBase.Menu
       {
          base.Initialize(menuArray);
          this.NextMenu = null;
-         this.Button1 = new ButtonInfo("GHz", ButtonType.FuncKey);
-         this.Button2 = new ButtonInfo("MHz", ButtonType.FuncKey);
-         this.Button3 = new ButtonInfo("kHz", ButtonType.FuncKey);
-         this.Button4 = new ButtonInfo("Hz", ButtonType.FuncKey);
-         this.Button7 = new ButtonInfo("Set", ButtonType.FuncKey);
-         this.Button8 = new ButtonInfo("Cancel", ButtonType.FuncKey);
+         this.Button1 = new ButtonInfo("GHz", ButtonType.None);
+         this.Button2 = new ButtonInfo("MHz", ButtonType.None);
+         this.Button3 = new ButtonInfo("kHz", ButtonType.None);
+         this.Button4 = new ButtonInfo("Hz", ButtonType.None);
+         this.Button7 = new ButtonInfo("Set", ButtonType.None);
+         this.Button8 = new ButtonInfo("Cancel", ButtonType.None);
       }
       /// <summary>
       /// ボタン3(kHz)押下

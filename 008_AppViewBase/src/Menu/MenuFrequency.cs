@@ -1,5 +1,6 @@
 using AppMainPlatform;
 using AppLibBase;
+using AppDocBase;
 
 namespace AppViewBase.Menu
 {
@@ -52,7 +53,7 @@ namespace AppViewBase.Menu
             ParamBaseView[] paramArray = GetParamArray();
             // These arrays are indexed with int casts, while other menus use byte casts; the
             // result is the same while IDs stay below 256.
-            this.Button1                = new ButtonInfo((ParamBase)paramArray[(int)ParamID.PARAMID_OSC_FREQUENCE], ButtonType.MulLineEdit, menuArray[(int)EnumMenuID.MENU_ID_FREQSETTING]);
+            this.Button1                = new ButtonInfo(paramArray[(int)ParamID.PARAMID_OSC_FREQUENCE], ButtonType.Entry, menuArray[(int)EnumMenuID.MENU_ID_FREQSETTING]);
             this.Button1.ErrorMessage   = BaseMessageControl.GetMessage(50);
         }
         #endregion

@@ -25,9 +25,9 @@ namespace AppViewBase.Menu
       {
          base.Initialize(menuArray);
          this.NextMenu = null;
-         this.Button1 = new ButtonInfo("dBm", ButtonType.FuncKey);
-         this.Button7 = new ButtonInfo("Set", ButtonType.FuncKey);
-         this.Button8 = new ButtonInfo("Cancel", ButtonType.FuncKey);
+         this.Button1 = new ButtonInfo("dBm", ButtonType.None);
+         this.Button7 = new ButtonInfo("Set", ButtonType.None);
+         this.Button8 = new ButtonInfo("Cancel", ButtonType.None);
       }
 
       public override void OnFunctionButton1_Down()

@@ -32,8 +32,8 @@ namespace AppViewBase.Menu
          }
 
          DocMsg docmsg = new DocMsg();
-         docmsg.SaDocMsgKind = DocMsgKind.Event;
-         docmsg.Type = DocMsgType.Sync;
+         docmsg.SaDocMsgKind = DocMsgKind.CONTROL;
+         docmsg.Type = DocMsgType.CTRL_APP_CMD;
          docmsg.ID = MessageID;
          // Sync is false, so the message is posted as an event without waiting for the document to
          // handle it.
@@ -77,13 +77,13 @@ namespace AppViewBase.Menu
          Image SaIcon = null;
 
          //ボタンの定義をしているようです
-         this.Button1 = new ButtonInfo("Modulation Analysis", ButtonType.Point, menuArray[(int)MenuInfoId.MenuModulationAnalysis]);
-         this.Button2 = new ButtonInfo("ACP(FFT)", ButtonType.Point);
-         this.Button3 = new ButtonInfo("ACP(Swept)", ButtonType.Point);
-         this.Button4 = new ButtonInfo("Channel\nPower(FFT)", ButtonType.Point);
-         this.Button5 = new ButtonInfo("Channel\nPower(Swept)", ButtonType.Point);
-         this.Button6 = new ButtonInfo("OBW(FFT)", ButtonType.Point);
-         this.Button7 = new ButtonInfo("OBW(Swept)", ButtonType.Point);
+         this.Button1 = new ButtonInfo("Modulation Analysis", ButtonType.Menu, menuArray[(int)MenuInfoId.MenuModulationAnalysis]);
+         this.Button2 = new ButtonInfo("ACP(FFT)", ButtonType.None);
+         this.Button3 = new ButtonInfo("ACP(Swept)", ButtonType.None);
+         this.Button4 = new ButtonInfo("Channel\nPower(FFT)", ButtonType.None);
+         this.Button5 = new ButtonInfo("Channel\nPower(Swept)", ButtonType.None);
+         this.Button6 = new ButtonInfo("OBW(FFT)", ButtonType.None);
+         this.Button7 = new ButtonInfo("OBW(Swept)", ButtonType.None);
 
          AppSyncControl sync = this.SaPlatform.AppSyncCtrl;
 
@@ -135,7 +135,7 @@ namespace AppViewBase.Menu
          bool enable = true;
          // Any nonzero measure filter disables only the swept keys (3, 5, 7) and gives them the
          // error message; the FFT keys stay enabled.
-         if (((ParamBase)paraArray[ParameterId.MeasurementMeasureFilter]).BaseValue != 0)
+         if ((long)((ParamBase)paraArray[ParameterId.MeasurementMeasureFilter]).BaseValue != 0)
          {
             enable = false;
             if (Button3 != null) Button3.ErrorMessage = BaseMessageControl.GetMessage(50);//グローバルアイテムを「OFF」にしてください。
@@ -238,13 +238,13 @@ namespace AppViewBase.Menu
          Image SpaIcon = null;
          Image SaIcon = null;
 
-         this.Button1 = new ButtonInfo("Modulation Analysis", ButtonType.Point, menuArray[(int)MenuInfoId.MenuModulationAnalysis]);
-         this.Button2 = new ButtonInfo("Burst Avg\nPower(FFT)", ButtonType.Point);
-         this.Button3 = new ButtonInfo("Burst Avg\nPower(Swept)", ButtonType.Point);
-         this.Button4 = new ButtonInfo("Spectrum\nEmission\nMask(FFT)", ButtonType.Point);
-         this.Button5 = new ButtonInfo("Spectrum\nEmission\nMask(Swept)", ButtonType.Point);
+         this.Button1 = new ButtonInfo("Modulation Analysis", ButtonType.Menu, menuArray[(int)MenuInfoId.MenuModulationAnalysis]);
+         this.Button2 = new ButtonInfo("Burst Avg\nPower(FFT)", ButtonType.None);
+         this.Button3 = new ButtonInfo("Burst Avg\nPower(Swept)", ButtonType.None);
+         this.Button4 = new ButtonInfo("Spectrum\nEmission\nMask(FFT)", ButtonType.None);
+         this.Button5 = new ButtonInfo("Spectrum\nEmission\nMask(Swept)", ButtonType.None);
          // Button 6 is left unset on this page; Button 7 carries CCDF.
-         this.Button7 = new ButtonInfo("CCDF", ButtonType.Point);
+         this.Button7 = new ButtonInfo("CCDF", ButtonType.None);
 
          AppSyncControl sync = this.SaPlatform.AppSyncCtrl;
 
@@ -291,7 +291,7 @@ namespace AppViewBase.Menu
          ParamBaseView[] paraArray = GetParamArray();
          bool enable = true;
          // Same rule as page 1: a nonzero measure filter disables the swept keys 3 and 5.
-         if (((ParamBase)paraArray[ParameterId.MeasurementMeasureFilter]).BaseValue != 0)
+         if ((long)((ParamBase)paraArray[ParameterId.MeasurementMeasureFilter]).BaseValue != 0)
          {
             enable = false;
             if (Button3 != null) Button3.ErrorMessage = BaseMessageControl.GetMessage(50);//グローバルアイテムを「OFF」にしてください。

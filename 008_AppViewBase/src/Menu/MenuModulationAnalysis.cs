@@ -36,7 +36,7 @@ namespace AppViewBase.Menu
 
          // Pages 1 and 2 of Modulation Analysis link to each other as next menu.
          this.NextMenu = menuArray[(int)MenuInfoId.MenuModulationAnalysis2];
-         this.Button1 = new ButtonInfo("Analysis\nTime", ButtonType.Point, menuArray[(int)MenuInfoId.MenuTime]);
+         this.Button1 = new ButtonInfo("Analysis\nTime", ButtonType.Menu, menuArray[(int)MenuInfoId.MenuTime]);
       }
    }
 }

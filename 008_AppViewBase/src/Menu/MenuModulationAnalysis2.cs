@@ -34,7 +34,7 @@ namespace AppViewBase.Menu
          // Page 2 links back to page 1, closing the two-page cycle.
          this.NextMenu = menuArray[(int)MenuInfoId.MenuModulationAnalysis];
          // Trace Mode opens its own submenu from the menu table.
-         this.Button1 = new AppMainPlatform.ButtonInfo("Trace\nMode", AppMainPlatform.ButtonType.Point, menuArray[(int)MenuInfoId.MenuTmode]);
+         this.Button1 = new AppMainPlatform.ButtonInfo("Trace\nMode", AppMainPlatform.ButtonType.Menu, menuArray[(int)MenuInfoId.MenuTmode]);
       }
    }
 }

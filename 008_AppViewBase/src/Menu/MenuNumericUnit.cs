@@ -21,8 +21,8 @@ namespace AppViewBase.Menu
 		{
 			base.Initialize(menuArray);
 			this.NextMenu = null;
-			this.Button7 = new AppMainPlatform.ButtonInfo("Set", ButtonType.FuncKey);
-			this.Button8 = new AppMainPlatform.ButtonInfo("Cancel", ButtonType.FuncKey);
+			this.Button7 = new AppMainPlatform.ButtonInfo("Set", ButtonType.None);
+			this.Button8 = new AppMainPlatform.ButtonInfo("Cancel", ButtonType.None);
 		}
 	}
 }

@@ -65,16 +65,16 @@ namespace AppViewBase.Menu
          // Device dialog is built once here and reused for every press of button 1.
          m_DeviceSelectDialog = new DeviceSelectDialogReplay(SaPlatform, m_ParamArray, deviceSelectMenu, this, m_event, m_SelectDevice);
 
-         Button1 = new ButtonInfo(m_DeviceSelectDialog.SelectDeviceText, ButtonType.Device, deviceSelectMenu);
-         Button2 = new ButtonInfo("Application", ButtonType.Device, deviceSelectMenu);
+         Button1 = new ButtonInfo(m_DeviceSelectDialog.SelectDeviceText, ButtonType.None, deviceSelectMenu);
+         Button2 = new ButtonInfo("Application", ButtonType.None, deviceSelectMenu);
          Button3 = null;
          Button4 = null;
          Button5 = null;
          Button6 = null;
          // m_FileList is still null here; the file dialog is built on each press of Select File
          // and attached to the button in ViewFileSelectDialog.
-         Button7 = new ButtonInfo("Select File", ButtonType.Device, m_FileList, m_FileListMenu);
-         Button8 = new ButtonInfo("Close", ButtonType.FuncKey);
+         Button7 = new ButtonInfo("Select File", ButtonType.DisplayDialog, m_FileList, m_FileListMenu);
+         Button8 = new ButtonInfo("Close", ButtonType.None);
 
          // Message 49 is also the one shown when no digitized files are found.
          string buttonMsg = BaseMessageControl.GetMessage(49);
@@ -117,7 +117,7 @@ namespace AppViewBase.Menu
          // Applications are looked up under the digitized-data folder of the selected drive.
          string drive = m_SelectDevice.DriveLetter + DigitizeDataFileInfo.DigitizeDataSavePath;
          DgtzDataFolderSelectDialog dlg = new DgtzDataFolderSelectDialog(m_event, SaPlatform, m_MenuArray[(int)MenuInfoId.MenuReplayDeviceSelect], m_SelectAppName, drive);
-         SaPlatform.OpenDialogOnButton(dlg, FKeyID.FKEY2);
+         SaPlatform.OpenDialogOnButton(dlg, FKeyID.F2);
       }
 
       /// <summary>
@@ -221,7 +221,7 @@ namespace AppViewBase.Menu
          //ファイルドライブ存在チェック
          if ( !FileControl.IsExistDisk( m_SelectDevice.DriveLetter.ToCharArray()[0].ToString() ) )
          {
-            ErrorControlCommon.SendError( ErrorCode.DRIVE_NOT_FOUND_ERROR );
+            ErrorControlCommon.SendError( ErrorCode.SaveRecall_NoDisk );
             return false;
          }
 
@@ -231,7 +231,7 @@ namespace AppViewBase.Menu
          DirectoryInfo di = new DirectoryInfo( saveFolder );
          if ( !di.Exists )
          {
-            ErrorControlCommon.SendError( ErrorCode.FILE_ACCESS_ERROR );
+            ErrorControlCommon.SendError( ErrorCode.SaveRecall_NoFolder );
             return false;
          }
 

@@ -39,7 +39,7 @@ namespace AppViewBase.Menu
          // Button 2 becomes the XML/CSV radio key; base-class buttons are overridden after base
          // initialisation.
          Button2 = new ButtonInfo(paraArray[ParameterId.ViewSaveLoadSaveFileSaveAsType], ButtonType.Radio);
-         Button5 = new ButtonInfo("Save All\nResults", ButtonType.Device, null, SaveDialogMenu);
+         Button5 = new ButtonInfo("Save All\nResults", ButtonType.DisplayDialog, null, SaveDialogMenu);
 
          paraArray[ParameterId.ViewSaveLoadSaveFileSaveAsType].AddAfterNotification(OnChangeSaveAsType);
          // Results are saved under the result-all file header.
@@ -114,7 +114,7 @@ namespace AppViewBase.Menu
 
             // デフォルトはxmlで、設定値によりcsvも指定する
             string sExt = ".xml";
-            if ( paraArray[ ParameterId.ViewSaveLoadSaveFileSaveAsType ].BaseValue == ( int ) SaveFileFormatType.CSV )
+            if ( (long)paraArray[ ParameterId.ViewSaveLoadSaveFileSaveAsType ].BaseValue == ( int ) SaveFileFormatType.CSV )
             {
                sExt = ".csv";
             }
@@ -130,19 +130,19 @@ namespace AppViewBase.Menu
             switch (retCode)
             {
                case FileControl.ErrorCodeId.FILE_ACCESS:
-                  ErrorControlCommon.SendError(ErrorCode.DRIVE_NOT_FOUND_ERROR);
+                  ErrorControlCommon.SendError(ErrorCode.SaveRecall_NoDisk);
                   break;
                case FileControl.ErrorCodeId.DISK_FULL:
-                  ErrorControlCommon.SendError(ErrorCode.MEMORY_FULL_ERROR);
+                  ErrorControlCommon.SendError(ErrorCode.SaveRecall_EmptyCapacity);
                   break;
                case FileControl.ErrorCodeId.WRITE_DISABLED:
-                  ErrorControlCommon.SendError(ErrorCode.WRITE_PROTECT_ERROR);
+                  ErrorControlCommon.SendError(ErrorCode.SaveRecall_ReadOnly);
                   break;
                default:
                   ViewParamString tmpFileName = new ViewParamString(0, 3);
                   tmpFileName.ParameterSetString( strHeader, false, strSep, 0, BaseAppDefine.FILENAME_LENGTH, string.Empty);
 
-                  long deviceList = ((ParamBaseView)DeviceList).BaseValue;
+                  long deviceList = (long)((ParamBaseView)DeviceList).BaseValue;
                   m_dlgResultAll = new ResultAllDialog(Events, SaPlatform, SaveDialogMenu, tmpFileName, DeviceList);
                   // Title ends with the drive name, e.g. "name  (drive)", indexed by the
                   // device-list value.
@@ -150,7 +150,7 @@ namespace AppViewBase.Menu
                   m_dlgResultAll.Ext = sExt;
                   m_dlgResultAll.OverFileNumber = bSepFlg;
                   m_dlgResultAll.SaveFolder = strPath;
-                  SaPlatform.OpenDialogOnButton(m_dlgResultAll, FKeyID.FKEY5);
+                  SaPlatform.OpenDialogOnButton(m_dlgResultAll, FKeyID.F5);
                   break;
             }
          }
@@ -167,7 +167,7 @@ namespace AppViewBase.Menu
       /// <returns>パス</returns>
       protected virtual string CreateFolderPath()
       {
-         long deviceList = ((ParamBaseView)DeviceList).BaseValue;
+         long deviceList = (long)((ParamBaseView)DeviceList).BaseValue;
 
          //このアプリのパスを取得
          string path = FileControl.GetFolderPath( SaPlatform, deviceList, FileControl.UserSubFolder.DigitizeData, true );

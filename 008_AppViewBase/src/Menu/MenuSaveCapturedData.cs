@@ -36,8 +36,8 @@ namespace AppViewBase.Menu
             this.m_paramArray = paramArray;
             this.menuTitle = "Save Captured Data";
             this.m_event = events;
-            this.PageNo = 1L;
-            this.PageMax = 1L;
+            this.PageNo = 1;
+            this.PageMax = 1;
             // Parameter slots 0x7e (device), 0x7f (file name) and 0x81 (progress) are shared with
             // the rest of the app; the casts assume those slot types.
             this.m_SelectDevice = (AppViewParamDevice) paramArray[0x7e];
@@ -65,11 +65,11 @@ namespace AppViewBase.Menu
             this.m_SaveDialogMenu = menuArray[0x26];
             MenuInfo parentMenu = menuArray[2];
             this.m_DeviceSelectDialog = new DeviceSelectDialog(base.SaPlatform, paramArray, parentMenu, this, this.m_event, this.m_SelectDevice);
-            base.Button1 = new ButtonInfo(this.m_DeviceSelectDialog.SelectDeviceText, ButtonType.MenuChange, parentMenu);
-            base.Button2 = new ButtonInfo("File Name", ButtonType.MenuChange, (Form) null, menuArray[0x26]);
-            base.Button3 = new ButtonInfo(paramArray[0x80], ButtonType.Delegate, menuArray[30]);
-            base.Button7 = new ButtonInfo("Exec Digitize", ButtonType.Exec);
-            base.Button8 = new ButtonInfo("Close", ButtonType.Dummy);
+            base.Button1 = new ButtonInfo(this.m_DeviceSelectDialog.SelectDeviceText, ButtonType.None, parentMenu);
+            base.Button2 = new ButtonInfo("File Name", ButtonType.DisplayDialog, (Form) null, menuArray[0x26]);
+            base.Button3 = new ButtonInfo(paramArray[0x80], ButtonType.Entry, menuArray[30]);
+            base.Button7 = new ButtonInfo("Exec Digitize", ButtonType.NonConfig);
+            base.Button8 = new ButtonInfo("Close", ButtonType.None);
         }
 
         public override void BeforeLoadMenu()
@@ -113,15 +113,15 @@ namespace AppViewBase.Menu
             switch (id)
             {
                 case FileControl.ErrorCodeId.FileNotFound:
-                    ErrorControlCommon.SendError(ErrorCode.FileNotFound);
+                    ErrorControlCommon.SendError(ErrorCode.SaveRecall_NoFolder);
                     return;
 
                 case FileControl.ErrorCodeId.FullOfFiles:
-                    ErrorControlCommon.SendError(ErrorCode.FullOfFiles);
+                    ErrorControlCommon.SendError(ErrorCode.SaveRecall_FileMaxFull);
                     return;
 
                 case FileControl.ErrorCodeId.PermissionDenied:
-                    ErrorControlCommon.SendError(ErrorCode.PermissonDenied);
+                    ErrorControlCommon.SendError(ErrorCode.SaveRecall_ReadOnly);
                     return;
 
                 case FileControl.ErrorCodeId.FileExists:
@@ -129,22 +129,22 @@ namespace AppViewBase.Menu
                     break;
 
                 case FileControl.ErrorCodeId.FileAccessError:
-                    ErrorControlCommon.SendError(ErrorCode.PermissonDenied);
+                    ErrorControlCommon.SendError(ErrorCode.SaveRecall_ReadOnly);
                     return;
             }
             id = FileControl.IsWritableStatus(folderPath + fileName + ".xml");
             switch (id)
             {
                 case FileControl.ErrorCodeId.FileNotFound:
-                    ErrorControlCommon.SendError(ErrorCode.FileNotFound);
+                    ErrorControlCommon.SendError(ErrorCode.SaveRecall_NoFolder);
                     return;
 
                 case FileControl.ErrorCodeId.FullOfFiles:
-                    ErrorControlCommon.SendError(ErrorCode.FullOfFiles);
+                    ErrorControlCommon.SendError(ErrorCode.SaveRecall_FileMaxFull);
                     return;
 
                 case FileControl.ErrorCodeId.PermissionDenied:
-                    ErrorControlCommon.SendError(ErrorCode.PermissonDenied);
+                    ErrorControlCommon.SendError(ErrorCode.SaveRecall_ReadOnly);
                     return;
 
                 case FileControl.ErrorCodeId.FileExists:
@@ -152,7 +152,7 @@ namespace AppViewBase.Menu
                     break;
 
                 case FileControl.ErrorCodeId.FileAccessError:
-                    ErrorControlCommon.SendError(ErrorCode.PermissonDenied);
+                    ErrorControlCommon.SendError(ErrorCode.SaveRecall_ReadOnly);
                     return;
             }
             // Stored before the confirm box because OnOverwriteFile runs later and ExecDigitize
@@ -160,7 +160,7 @@ namespace AppViewBase.Menu
             this.m_stFileName = fileName;
             if (flag)
             {
-                MessageInfo message = new MessageInfo(ErrorControlCommon.GetErrorMessage(ErrorCode.DigitizeOverwrite));
+                MessageInfo message = new MessageInfo(ErrorControlCommon.GetErrorMessage(ErrorCode.Confirmation_FileOverwrite));
                 MsgConfirm confirm = new MsgConfirm(base.SaPlatform, this.m_event);
                 confirm.SetMessage(message, new ConfirmMsgDelegate(this.OnOverwriteFile), "Yes", "No", false);
                 base.SaPlatform.DisplayMessage(confirm);
@@ -185,7 +185,7 @@ namespace AppViewBase.Menu
             // dialog opens.
             if (!this.IsExistDrive(driveNameAll[index]))
             {
-                ErrorControlCommon.SendError(ErrorCode.FileNotFound);
+                ErrorControlCommon.SendError(ErrorCode.SaveRecall_NoFolder);
             }
             else
             {
@@ -200,7 +200,7 @@ namespace AppViewBase.Menu
                 this.m_FileNameParam.strTitle = this.m_stSaveFileNameTitle + "  (" + driveNameAll[index] + ")";
                 long num3 = (long) this.m_SelectDevice.BaseValue;
                 this.m_StringDlg = new FileNameSaveCapturedData(this, this.m_event, base.SaPlatform, this.m_SaveDialogMenu, this.m_FileNameParam, strCaptureFolder);
-                base.SaPlatform.OpenDialogOnButton(this.m_StringDlg, FKeyID.FKEY_FN2);
+                base.SaPlatform.OpenDialogOnButton(this.m_StringDlg, FKeyID.F2);
             }
         }
 
@@ -223,7 +223,7 @@ namespace AppViewBase.Menu
                 // local mode.
                 base.SaPlatform.ContextMenuEnable = false;
                 this.DispProgressDlg();
-                base.SaPlatform.OpenDialogOnButton(this.m_ProgressSaveCapturedDataDlg, FKeyID.FKEY_FN4);
+                base.SaPlatform.OpenDialogOnButton(this.m_ProgressSaveCapturedDataDlg, FKeyID.F4);
             }
             else if ((num2 == num3) || (num2 < 0L))
             {
@@ -276,7 +276,7 @@ namespace AppViewBase.Menu
             if (AppBaseView.Instance().KeyInterrupted)
             {
                 ViewMsg msg = new ViewMsg();
-                msg.SaViewMsgType = ViewMsgType.OBJECT;
+                msg.SaViewMsgType = ViewMsgType.HARDKEY;
                 msg.ID = (long) AppBaseView.Instance().KeyTypeInterrupted;
                 base.SaPlatform.SendToView(msg);
                 AppBaseView.Instance().KeyInterrupted = false;
@@ -302,8 +302,8 @@ namespace AppViewBase.Menu
             recvArray.Add(baseValue);
             recvArray.Add(this.m_stFileName);
             DocMsg msg = new DocMsg();
-            msg.SaDocMsgKind = DocMsgKind.KEY_EVENT;
-            msg.Type = DocMsgType.REQ_FROM_VIEW;
+            msg.SaDocMsgKind = DocMsgKind.CONTROL;
+            msg.Type = DocMsgType.CTRL_APP_CMD;
             msg.ID = 0x74L;
             msg.Obj = recvArray;
             msg.Sender = SenderName.VIEW;

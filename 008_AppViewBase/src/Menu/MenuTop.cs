@@ -11,8 +11,8 @@ namespace AppViewBase.Menu
         public MenuTop(Platform platform, ParamBaseView[] paramArray) : base(platform, paramArray)
         {
             this.menuTitle = "TD-SCDMA";
-            this.PageNo = 1L;
-            this.PageMax = 1L;
+            this.PageNo = 1;
+            this.PageMax = 1;
         }
 
         public override void BeforeLoadMenu()
@@ -38,13 +38,13 @@ namespace AppViewBase.Menu
         {
             base.Initialize(menuArray);
             ParamBaseView[] paramArray = base.GetParamArray();
-            base.Button1 = new ButtonInfo("Frequency", ButtonType.MenuInto, menuArray[14]);
-            base.Button2 = new ButtonInfo("Amplitude", ButtonType.MenuInto, menuArray[15]);
-            base.Button3 = new ButtonInfo("Common\nSetting", ButtonType.MenuInto, menuArray[0x10]);
-            base.Button4 = new ButtonInfo("Measure", ButtonType.MenuInto, menuArray[0x11]);
-            base.Button5 = new ButtonInfo("Marker", ButtonType.MenuInto, menuArray[0x13]);
-            base.Button6 = new ButtonInfo("Trigger", ButtonType.MenuInto, menuArray[20]);
-            base.Button8 = new ButtonInfo("Accessory", ButtonType.MenuInto, menuArray[0x15]);
+            base.Button1 = new ButtonInfo("Frequency", ButtonType.Menu, menuArray[14]);
+            base.Button2 = new ButtonInfo("Amplitude", ButtonType.Menu, menuArray[15]);
+            base.Button3 = new ButtonInfo("Common\nSetting", ButtonType.Menu, menuArray[0x10]);
+            base.Button4 = new ButtonInfo("Measure", ButtonType.Menu, menuArray[0x11]);
+            base.Button5 = new ButtonInfo("Marker", ButtonType.Menu, menuArray[0x13]);
+            base.Button6 = new ButtonInfo("Trigger", ButtonType.Menu, menuArray[20]);
+            base.Button8 = new ButtonInfo("Accessory", ButtonType.Menu, menuArray[0x15]);
             // Shown when the disabled Trigger button is pressed.
             base.Button6.ErrorMessage = BaseMessageControl.GetMessage(50);
         }

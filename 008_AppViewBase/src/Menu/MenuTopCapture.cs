@@ -14,7 +14,7 @@ namespace AppViewBase.Menu
         public override void Initialize(MenuInfo[] menuArray)
         {
             base.Initialize(menuArray);
-            base.Button7 = new ButtonInfo("Capture", ButtonType.MenuInto, menuArray[0x24]);
+            base.Button7 = new ButtonInfo("Capture", ButtonType.Menu, menuArray[0x24]);
         }
     }
 }

@@ -11,8 +11,8 @@ namespace AppViewBase.Menu
         public MenuTrace(Platform platform, ParamBaseView[] paramArray) : base(platform, paramArray)
         {
             this.menuTitle = "Trace";
-            this.PageNo = 1L;
-            this.PageMax = 1L;
+            this.PageNo = 1;
+            this.PageMax = 1;
         }
 
         public override void BeforeLoadMenu()
@@ -25,9 +25,9 @@ namespace AppViewBase.Menu
         {
             base.Initialize(menuArray);
             base.GetParamArray();
-            base.Button1 = new ButtonInfo("Trace Mode", ButtonType.MenuInto, menuArray[0x1b]);
-            base.Button3 = new ButtonInfo("Scale", ButtonType.MenuInto, menuArray[0x1c]);
-            base.Button4 = new ButtonInfo("Storage", ButtonType.MenuInto, menuArray[0x1d]);
+            base.Button1 = new ButtonInfo("Trace Mode", ButtonType.Menu, menuArray[0x1b]);
+            base.Button3 = new ButtonInfo("Scale", ButtonType.Menu, menuArray[0x1c]);
+            base.Button4 = new ButtonInfo("Storage", ButtonType.Menu, menuArray[0x1d]);
         }
 
         protected virtual void OnSetStorageButton()

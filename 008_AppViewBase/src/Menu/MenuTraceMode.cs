@@ -10,8 +10,8 @@ namespace AppViewBase.Menu
         public MenuTraceMode(Platform platform, ParamBaseView[] paramArray) : base(platform, paramArray)
         {
             this.menuTitle = "Trace Mode";
-            this.PageNo = 1L;
-            this.PageMax = 1L;
+            this.PageNo = 1;
+            this.PageMax = 1;
         }
 
         public override void Initialize(MenuInfo[] menuArray)

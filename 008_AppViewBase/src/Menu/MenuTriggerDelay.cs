@@ -10,8 +10,8 @@ namespace AppViewBase.Menu
         public MenuTriggerDelay(Platform platform, ParamBaseView[] paramArray) : base(platform, paramArray)
         {
             this.menuTitle = "Trigger Delay";
-            this.PageNo = 1L;
-            this.PageMax = 1L;
+            this.PageNo = 1;
+            this.PageMax = 1;
             // Leaves the entry dialog open while this menu is shown.
             this.EraseDialog = false;
         }
@@ -20,12 +20,12 @@ namespace AppViewBase.Menu
         {
             base.Initialize(menuArray);
             base.NextMenu = null;
-            base.Button1 = new ButtonInfo("s", ButtonType.Dummy);
-            base.Button2 = new ButtonInfo("ms", ButtonType.Dummy);
-            base.Button3 = new ButtonInfo("\u00b5s", ButtonType.Dummy);
-            base.Button4 = new ButtonInfo("ns", ButtonType.Dummy);
-            base.Button7 = new ButtonInfo("Set", ButtonType.Dummy);
-            base.Button8 = new ButtonInfo("Cancel", ButtonType.Dummy);
+            base.Button1 = new ButtonInfo("s", ButtonType.None);
+            base.Button2 = new ButtonInfo("ms", ButtonType.None);
+            base.Button3 = new ButtonInfo("\u00b5s", ButtonType.None);
+            base.Button4 = new ButtonInfo("ns", ButtonType.None);
+            base.Button7 = new ButtonInfo("Set", ButtonType.None);
+            base.Button8 = new ButtonInfo("Cancel", ButtonType.None);
         }
 
         public override void OnFunctionButton2_Down()

@@ -13,8 +13,8 @@ namespace AppViewBase.Menu
         public MenuTriggerSource(Platform platform, ParamBaseView[] paramArray) : base(platform, paramArray)
         {
             this.menuTitle = "Trigger Source";
-            this.PageNo = 1L;
-            this.PageMax = 1L;
+            this.PageNo = 1;
+            this.PageMax = 1;
         }
 
         protected virtual ButtonInfo GetButtonInstance(int nButtonIndex)
@@ -25,20 +25,20 @@ namespace AppViewBase.Menu
             ArrayList list = new ArrayList();
             if ((BaseAppDefine.SETTING_TRIGGER_SOURCE & 4L) != 0L)
             {
-                list.Add(new ButtonInfo("Video", paramArray[0x75], ButtonType.PushButton, 2L));
+                list.Add(new ButtonInfo("Video", paramArray[0x75], ButtonType.Radio, 2L));
             }
             if ((BaseAppDefine.SETTING_TRIGGER_SOURCE & 8L) != 0L)
             {
-                list.Add(new ButtonInfo("Wide IF Video", paramArray[0x75], ButtonType.PushButton, 3L));
+                list.Add(new ButtonInfo("Wide IF Video", paramArray[0x75], ButtonType.Radio, 3L));
             }
             if ((BaseAppDefine.SETTING_TRIGGER_SOURCE & 1L) != 0L)
             {
-                list.Add(new ButtonInfo("External", paramArray[0x75], ButtonType.PushButton, 0L));
+                list.Add(new ButtonInfo("External", paramArray[0x75], ButtonType.Radio, 0L));
             }
             // SG Marker also needs the Co60 hardware option.
             if (((BaseAppDefine.SETTING_TRIGGER_SOURCE & 2L) != 0L) && SystemInfo.Instance().GetHardOption(HARD_OPTION.Co60))
             {
-                list.Add(new ButtonInfo("SG Marker", paramArray[0x75], ButtonType.PushButton, 1L));
+                list.Add(new ButtonInfo("SG Marker", paramArray[0x75], ButtonType.Radio, 1L));
             }
             ButtonInfo info = null;
             // Index is 1-based; with two sources, buttons 1 and 2 get entries and 3 through 8 are
@@ -73,8 +73,8 @@ namespace AppViewBase.Menu
             if (baseValue == 1L)
             {
                 DocMsg msg = new DocMsg();
-                msg.SaDocMsgKind = DocMsgKind.KEY_EVENT_IMMEDIATELY;
-                msg.Type = DocMsgType.BEFORE_FUNC;
+                msg.SaDocMsgKind = DocMsgKind.SETUP;
+                msg.Type = DocMsgType.SETUP_CHG_PARAM;
                 msg.ID = 0x74L;
                 msg.Obj = 0L;
                 base.SaPlatform.SendToDocument(msg);

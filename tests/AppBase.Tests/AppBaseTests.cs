@@ -1,0 +1,135 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using AppDocBase;
+using AppLibBase;
+using AppMainPlatform;
+using AppViewBase;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace AppBase.Tests
+{
+    public class AppBaseTests
+    {
+        private static Host s_Host;
+        private static ExampleDoc s_Doc;
+
+        // One document per process: the base libraries keep it as a singleton.
+        private static Host Started()
+        {
+            if (s_Host == null)
+            {
+                s_Host = new Host();
+                s_Doc = new ExampleDoc();
+                Assert.True(s_Doc.SetPlatform(s_Host));
+                s_Host.Doc = s_Doc;
+                // Ready (from the application manager): the measurement service resumes.
+                s_Doc.OnNotifyAppMgr(new DocMsg { SaDocMsgKind = DocMsgKind.SYSTEM, Type = DocMsgType.SYS_READY });
+            }
+            return s_Host;
+        }
+
+        // A single measurement asked for as the view asks for it (Meas Mode := Single) runs the
+        // wrapper's sweep, its completion updates the view with the result, and Save All Results
+        // writes that result as CSV.
+        [Fact]
+        public void SingleMeasurementUpdatesViewAndSavesResultAsCsv()
+        {
+            Host host = Started();
+            host.SendToDocumentVal(DocMsgKind.SETUP, DocMsgType.SETUP_CHG_PARAM, (long)BaseParamID.PARAM_MEAS_MODE, (long)APP_MEASURE_MODE.SINGLE, true, SenderName.View);
+
+            ViewMsg update = host.Wait((ViewMsgType)AppViewMsgType.AV_UPDATE_RESULTDATA);
+            Assert.NotNull(update);
+            Assert.Equal(new double[] { 50, -10 }, (double[])update.Obj);
+
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".csv");
+            var save = new DocMsg { SaDocMsgKind = DocMsgKind.CONTROL, Type = DocMsgType.CTRL_APP_CMD, ID = (long)BaseCommandID.CMD_RESULT_ALL,
+                Obj = new ArrayList { file, (long)APP_SAVE_AS_TYPE.CSV }, Sync = true, Sender = SenderName.Doc, TimeOut = 10000 };
+            Assert.Equal(ReturnStatus.SUCCESS, s_Doc.SendMessageToDocument(save));
+            Assert.Equal(new[] { "Example Application", "Peak1", "Position,50", "Level,-10.00" }, File.ReadAllLines(file));
+            File.Delete(file);
+        }
+
+        // A LineGraph draws its points: the line of the example's Gaussian trace peaks in the
+        // middle of the graph area and is drawn in the wave colour on the screen.
+        [Fact]
+        public void LineGraphDrawsPoints()
+        {
+            using (var form = new Form { ClientSize = new Size(420, 320), StartPosition = FormStartPosition.Manual, Location = new Point(20, 20) })
+            {
+                var graph = new LineGraph { Dock = DockStyle.Fill };
+                form.Controls.Add(graph);
+                form.Show();
+                Application.DoEvents();
+                graph.SetGraphDatas(101, WriteType.REWRITE, 0, -60, 100, 0);
+                var wave = new ExampleWrapper();
+                wave.StartMeasureSweep(MEAS_ANALYSIS_TYPE.RECAPTURE);
+                var x = new double[101];
+                for (int i = 0; i < x.Length; i++) x[i] = i;
+                graph.SetDatas(0, 0, 100, wave.Trace, x);
+                Application.DoEvents();
+
+                PictureBox area = graph.GraphPictureBox;
+                var shot = new Bitmap(area.Width, area.Height);
+                using (Graphics g = Graphics.FromImage(shot))
+                    g.CopyFromScreen(area.PointToScreen(Point.Empty), Point.Empty, shot.Size);
+                Color line = graph.GetWaveInfo()[0].Color;
+                int top = -1, topX = -1, count = 0;
+                for (int py = 0; py < shot.Height; py++)
+                    for (int px = 0; px < shot.Width; px++)
+                        if (shot.GetPixel(px, py).ToArgb() == line.ToArgb())
+                        {
+                            count++;
+                            if (top < 0) { top = py; topX = px; }
+                        }
+                Assert.True(count > 100, "line pixels: " + count);
+                Assert.InRange(topX, area.Width / 2 - 8, area.Width / 2 + 8);
+                Assert.InRange(top, 0, area.Height / 4);
+            }
+        }
+
+        // The device select dialog opens on the platform's form with the drive list; Set sends the
+        // chosen drive to the document and names it on the menu key. A drive that is not
+        // connected is refused and nothing is sent.
+        [Fact]
+        public void DeviceSelectDialogSetsDriveInDocument()
+        {
+            Host host = Started();
+            host.Screen = new Form { Text = "Example Application" };
+            host.Screen.Show();
+            var views = new ParamBaseView[BaseAppDefine.PARAM_MAX];
+            long id = (long)BaseParamID.PARAM_DIGITIZE_DEVICE;
+            var device = new AppViewParamDevice(id, BaseDefine.ID_PARAM_PARENT_MENU_NONE, BaseDefine.TABID_NONE);
+            device.ParameterSetList("Device", false, FileControl.DefaultDriveIndex, 0, FileControl.DriveNameAll.Length - 1, FileControl.DriveNameAll);
+            views[id] = device;
+            var parent = new MenuInfo(host, views) { Button1 = new ButtonInfo("Device", ButtonType.None) };
+            host.CurrentMenu = parent;
+            var select = new DeviceSelectDialog(host, views, new MenuInfo(host, views), parent, null, device);
+
+            select.OpenDialog();
+            var dialog = (listDialogSaveRecall)host.Dialog;
+            Assert.True(dialog.Visible);
+            Assert.Same(host.Screen, dialog.Owner);
+            Assert.Equal(FileControl.DriveNameAll.Length, dialog.listSel.Items.Count);
+            Assert.Equal("D:", dialog.listSel.Text);
+            dialog.listSel.SelectedIndex = 0;
+            dialog.KeyEvents(Keys.Return);
+            Assert.Equal(0L, s_Doc.GetParamArray()[id].BaseValue);
+            Assert.Equal("C:", parent.Button1.ButtonText);
+            Assert.Equal("C:", select.SelectDeviceText);
+
+            int sent = host.ToDoc.Count;
+            select.OpenDialog();
+            dialog = (listDialogSaveRecall)host.Dialog;
+            dialog.listSel.SelectedIndex = Array.IndexOf(FileControl.DriveNameAll, "F:");
+            dialog.KeyEvents(Keys.Return);
+            Assert.Equal(sent, host.ToDoc.Count);
+            Assert.Equal(0L, device.Value);
+            host.Screen.Close();
+        }
+    }
+}
