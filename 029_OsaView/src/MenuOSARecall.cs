@@ -14,7 +14,7 @@ namespace OsaView
 	{
 		// PublicConst.hから移動
 		/// <summary>Xml folder name</summary>
-		const string XMLFolder = @"\Anritsu Corporation\Optical Spectrum Analyzer\User Data\All Trace Data\";
+		const string XMLFolder = @"\Rendalor Corporation\Optical Spectrum Analyzer\User Data\All Trace Data\";
 		/// <summary>Xml file extension</summary>
 		const string XMLExt	= "*.xml";
 		/// <summary>Recallメニュー</summary>

@@ -25,11 +25,11 @@ namespace OsaView
 		/// <summary>
 		/// CSV folder
 		/// </summary>
-		private const string CSVFolder = @"\Anritsu Corporation\Optical Spectrum Analyzer\User Data\CSV Data\";
+		private const string CSVFolder = @"\Rendalor Corporation\Optical Spectrum Analyzer\User Data\CSV Data\";
 		/// <summary>
 		/// XML folder
 		/// </summary>
-		private const string XMLFolder = @"\Anritsu Corporation\Optical Spectrum Analyzer\User Data\All Trace Data\";
+		private const string XMLFolder = @"\Rendalor Corporation\Optical Spectrum Analyzer\User Data\All Trace Data\";
 		/// <summary>
 		/// CSV file title(Wave data)
 		/// </summary>

@@ -1,0 +1,104 @@
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+using AppMainPlatform;
+using OsaClassLibrary;
+using OsaView;
+using Xunit;
+
+namespace OsaView.Tests
+{
+    // The OSA view as the platform builds it: ViewInterface creates the view, the document's
+    // parameter values reach it, it is handed the platform (menus, main form and graph) and its
+    // top menu is loaded.
+    public class ViewInterfaceTests
+    {
+        // The host of the view: records what is sent to the document and loads menus.
+        private class HostPlatform : AppMainPlatform.Platform
+        {
+            public readonly List<DocMsg> Sent = new List<DocMsg>();
+
+            public HostPlatform()
+                : base("", "", new BaseAppInfo("MS9740A", "Optical Spectrum Analyzer", "OSA", "1.0", ""))
+            {
+                SaWndStatMode = WndStatMode.ACT;
+                SaWndStatMgr = new OSAWndStatManager(this);
+                DataLib = new DCNTL.Library.CDCntlLib();
+                SaEntryInfo = new PlatformEntry(this);
+            }
+
+            public override ReturnStatus SendToDocument(DocMsg msg)
+            {
+                Sent.Add(msg);
+                return ReturnStatus.SUCCESS;
+            }
+
+            public override void LoadMenu(MenuInfo menu)
+            {
+                CurrentMenu = menu;
+            }
+        }
+
+        // The document's parameters with their initial values (the OSA's parameter table).
+        private static ParamBaseDoc[] DocumentParameters(Platform platform)
+        {
+            var ary = new ParamBaseDoc[(int)ParamDef.SizeofParamDef];
+            new DocParamDef();
+            foreach (MethodInfo create in typeof(DocParamDef).GetMethods(BindingFlags.Public | BindingFlags.Static))
+            {
+                if (!create.Name.StartsWith("Create"))
+                    continue;
+                create.Invoke(null, new object[] { ary });
+                MethodInfo set = typeof(DocParamDef).GetMethod("Set" + create.Name.Substring(6));
+                set.Invoke(null, set.GetParameters().Length == 2 ? new object[] { platform, ary } : new object[] { ary });
+            }
+            return ary;
+        }
+
+        [Fact]
+        public void BuildsTheViewAndLoadsTheTopMenu()
+        {
+            var platform = new HostPlatform();
+            var events = new EventCollection();
+            events.KeyEvent = delegate { };
+            events.WheelEvent = delegate { };
+
+            IView view = new ViewInterface();
+            object obj = view.Build(events);
+            ((BaseView)obj).SaPlatform = platform;
+            var values = new ViewMsg();
+            values.SaViewMsgType = ViewMsgType.SYSTEM;
+            values.ID = (long)ViewMsgID.DOC_REQVAL;
+            values.Obj = DocumentParameters(platform);
+            Assert.True(view.SendCommand(obj, values));
+            try
+            {
+                Assert.True(view.SetPlatform(obj, platform));
+
+                // Every view parameter sits at the slot of its id (the document addresses them by id).
+                ParamBaseView[] parameters = ((BaseView)obj).GetParamArray();
+                Assert.Equal((int)ParamDef.SizeofParamDef, parameters.Length);
+                for (int id = 101; id < parameters.Length; id++)
+                {
+                    if (parameters[id] != null)
+                        Assert.Equal(id, parameters[id].ID);
+                }
+
+                MenuInfo[] menus = ((BaseView)obj).GetMenuArray();
+                platform.TopMenu = menus[(int)OSA_Menu.MENU_START];
+                platform.LoadMenu(platform.TopMenu);
+                Assert.IsType<MenuWavelength>(platform.CurrentMenu);
+                // The first soft key of the top menu enters the centre wavelength.
+                Assert.Same(parameters[(int)ParamDef.IDP_LIST_COND_CENTER_WAVELENGTH],
+                            platform.CurrentMenu.GetButton(0).ButtonParameter);
+                Assert.IsType<OsaView.MainForm>(platform.SaMainForm);
+            }
+            finally
+            {
+                if (platform.SaMainForm != null)
+                    ((Form)platform.SaMainForm).Close();
+                MenuInfo.Stop();
+            }
+        }
+    }
+}
