@@ -84,9 +84,15 @@ static struct bmp stock_bmp = { { T_BMP, 1 }, 1, 1, 1 };
 
 static uint32_t argb(uint32_t c) { return 0xFF000000u | (c & 0xFF) << 16 | (c & 0xFF00) | (c >> 16 & 0xFF); }
 
+/* handles of deleted DCs (the last 256): a call on one fails, as on Windows, rather than
+ * taking it for a GDI+ Graphics of Graphics.GetHdc */
+static void *dead[256];
+static unsigned ndead;
+
 static void *add(void *p, int type)
 {
 	struct gobj *o = p;
+	for (int i = 0; i < 256; i++) if (dead[i] == p) dead[i] = NULL;
 	o->type = type;
 	o->next = objs;
 	objs = o;
@@ -150,6 +156,7 @@ static struct dc *dc_of(void *h, struct dc *screen)
 	stock_init();
 	struct gobj *o = get(h, 0);
 	if (o || !h) return o && o->type == T_DC ? (struct dc *)o : NULL;
+	for (int i = 0; i < 256; i++) if (dead[i] == h) return NULL;
 	memset(screen, 0, sizeof *screen);
 	screen->g = h;
 	screen->screen = 1;
@@ -312,6 +319,7 @@ int DeleteDC(void *hdc)
 		if (d->g) GdipDeleteGraphics(d->g);
 		unselect(&d->pen->o); unselect(&d->brush->o); unselect(&d->font->o); unselect(&d->bmp->o);
 		release(&d->o);
+		dead[ndead++ % 256] = d;
 	}
 	pthread_mutex_unlock(&lk);
 	return d != NULL;
