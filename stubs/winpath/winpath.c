@@ -7,7 +7,7 @@
  * dropped the drive) is taken from drive C, and the links of a drive path are resolved. It also
  * answers a mono process's reads of /proc/<pid>/exe and /proc/<pid>/maps of another mono process
  * with the .exe that process runs in place of the runtime binary, so Process.ProcessName and
- * GetProcessesByName give the program's name. */
+ * GetProcessesByName give the program's name, and adds the drives to /proc/self/mountinfo. */
 #define _GNU_SOURCE
 #pragma GCC diagnostic ignored "-Wformat-truncation"
 #include <ctype.h>
@@ -234,11 +234,31 @@ __attribute__((constructor)) static void winpath_init(int argc, char **argv, cha
 
 #define M(p) char b_##p[PATH_MAX]; const char *m_##p = map(p, b_##p)
 
+/* /proc/self/mountinfo with a line for each drive of $WINROOT (X:\ mounted like /), so that
+ * Environment.GetLogicalDrives lists the drives; -2 when p is not that file */
+static int mountinfo(const char *p)
+{
+	if (!active || !winroot[0] || strcmp(p, "/proc/self/mountinfo")) return -2;
+	char buf[4096];
+	int in = syscall(SYS_open, p, O_RDONLY), fd = memfd_create("mountinfo", 0);
+	ssize_t n;
+	while (in >= 0 && (n = read(in, buf, sizeof buf)) > 0) if (write(fd, buf, n) < 0) break;
+	if (in >= 0) close(in);
+	struct stat st;
+	for (char x = 'A'; x <= 'Z'; x++) {
+		snprintf(buf, sizeof buf, "%s/%c", winroot, x);
+		if (!syscall(SYS_stat, buf, &st) && S_ISDIR(st.st_mode))
+			dprintf(fd, "%d 1 0:0 / %c:\\134 rw - ext4 /dev/%c rw\n", 9000 + x, x, x);
+	}
+	lseek(fd, 0, SEEK_SET);
+	return fd;
+}
+
 static int vmode(int flags, va_list ap) { return (flags & (O_CREAT | O_TMPFILE)) ? va_arg(ap, int) : 0; }
 
-int open(const char *p, int f, ...) { REAL(open); va_list ap; va_start(ap, f); int mo = vmode(f, ap); va_end(ap); M(p); return real_open(m_p, f, mo); }
+int open(const char *p, int f, ...) { REAL(open); va_list ap; va_start(ap, f); int mo = vmode(f, ap); va_end(ap); int mi = mountinfo(p); if (mi != -2) return mi; M(p); return real_open(m_p, f, mo); }
 int open64(const char *p, int f, ...) { REAL(open64); va_list ap; va_start(ap, f); int mo = vmode(f, ap); va_end(ap); M(p); return real_open64(m_p, f, mo); }
-int openat(int dfd, const char *p, int f, ...) { REAL(openat); va_list ap; va_start(ap, f); int mo = vmode(f, ap); va_end(ap); M(p); return real_openat(dfd, m_p, f, mo); }
+int openat(int dfd, const char *p, int f, ...) { REAL(openat); va_list ap; va_start(ap, f); int mo = vmode(f, ap); va_end(ap); int mi = mountinfo(p); if (mi != -2) return mi; M(p); return real_openat(dfd, m_p, f, mo); }
 int openat64(int dfd, const char *p, int f, ...) { REAL(openat64); va_list ap; va_start(ap, f); int mo = vmode(f, ap); va_end(ap); M(p); return real_openat64(dfd, m_p, f, mo); }
 int creat(const char *p, mode_t mo) { REAL(creat); M(p); return real_creat(m_p, mo); }
 int creat64(const char *p, mode_t mo) { REAL(creat64); M(p); return real_creat64(m_p, mo); }
