@@ -349,7 +349,19 @@ int lutimes(const char *p, const struct timeval t[2]) { REAL(lutimes); M(p); ret
 int utimensat(int d, const char *p, const struct timespec t[2], int f) { REAL(utimensat); M(p); return real_utimensat(d, m_p, t, f); }
 int truncate(const char *p, off_t l) { REAL(truncate); M(p); return real_truncate(m_p, l); }
 int truncate64(const char *p, off64_t l) { REAL(truncate64); M(p); return real_truncate64(m_p, l); }
-void *dlopen(const char *p, int f) { REAL(dlopen); M(p); return real_dlopen(m_p, f); }
+/* libX11 is given as stubs/X11Raise, beside this library, which raises a shown top-level window */
+void *dlopen(const char *p, int f)
+{
+	REAL(dlopen);
+	static char raise[PATH_MAX];
+	Dl_info self;
+	const char *b = p ? strrchr(p, '/') : NULL;
+	if (active && p && !strcmp(b ? b + 1 : p, "libX11.so.6") && !raise[0] && dladdr((void *)dlopen, &self) && strrchr(self.dli_fname, '/'))
+		snprintf(raise, sizeof raise, "%.*s/libX11Raise.so", (int)(strrchr(self.dli_fname, '/') - self.dli_fname), self.dli_fname);
+	if (active && p && !strcmp(b ? b + 1 : p, "libX11.so.6") && raise[0] && !access(raise, R_OK)) return real_dlopen(raise, f);
+	M(p);
+	return real_dlopen(m_p, f);
+}
 int execve(const char *p, char *const a[], char *const e[]) { REAL(execve); M(p); return real_execve(m_p, a, e); }
 int execv(const char *p, char *const a[]) { REAL(execv); M(p); return real_execv(m_p, a); }
 
