@@ -7,7 +7,8 @@
  * dropped the drive) is taken from drive C, and the links of a drive path are resolved. It also
  * answers a mono process's reads of /proc/<pid>/exe and /proc/<pid>/maps of another mono process
  * with the .exe that process runs in place of the runtime binary, so Process.ProcessName and
- * GetProcessesByName give the program's name, and adds the drives to /proc/self/mountinfo. */
+ * GetProcessesByName give the program's name, adds the drives to /proc/self/mountinfo, and gives
+ * stubs/X11Raise for libX11. */
 #define _GNU_SOURCE
 #pragma GCC diagnostic ignored "-Wformat-truncation"
 #include <ctype.h>
