@@ -87,9 +87,9 @@ namespace AppMainPlatform
 
         /// <summary>
         /// File-operation requests to the configuration document (DocMsgType.FL_APP); the values
-        /// are its command ids (ConfigLib APP_CMD_ID_CONFIG_DATA_SETTING, _FILE_OPERATION_*).
+        /// are its command ids (ConfigLib APP_CMD_ID_DEVICE_CHECK, _FILE_OPERATION_*).
         /// </summary>
-        public const long REQ_FL_INITIALIZE = 44;
+        public const long REQ_FL_INITIALIZE = 43;
         public const long REQ_FL_CHANGE_PROTECT = 45;
         public const long REQ_FL_MOVE_FILE = 46;
         public const long REQ_FL_COPY_FILE = 47;

@@ -27,7 +27,11 @@ namespace AppMessageDefine
 }
 namespace AppMainPlatform.Define { }
 namespace AppMainPlatform.XmlStruct { }
-namespace AppMainPlatform.PlatformManager { }
+namespace AppMainPlatform.PlatformManager
+{
+    // A namespace is visible to other assemblies only through a type it holds (027 OsaMain's using line).
+    internal static class NamespaceHolder { }
+}
 namespace AppMainPlatform.Header { }
 namespace AppMainPlatform.HcsV2.Cpu { }
 namespace AppMainPlatform.ConfigXml

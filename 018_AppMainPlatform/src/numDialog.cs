@@ -115,6 +115,7 @@ namespace AppMainPlatform
             this.Controls.Add(this.m_lblUnit);
             this.Controls.Add(this.m_lblTitle);
             this.Name = "numDialog";
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.numDialog_KeyDown);
             this.Controls.SetChildIndex(this.m_lblTitle, 0);
             this.Controls.SetChildIndex(this.m_lblUnit, 0);
             this.Controls.SetChildIndex(this.m_NumInputControl, 0);
@@ -123,6 +124,12 @@ namespace AppMainPlatform
             this.ResumeLayout(false);
         }
         #endregion
+        //------------------------------------------------------------------
+        // The keys typed in the dialog; keys of other windows come through the platform.
+        private void numDialog_KeyDown(object sender, System.Windows.Forms.KeyEventArgs eventarg)
+        {
+            KeyEvents(eventarg.KeyCode);
+        }
         //------------------------------------------------------------------
         /// <summary>
         /// Enter sets and Escape cancels; every other key goes to the numeric input.
