@@ -259,11 +259,11 @@ namespace ConfigDoc
             RemoteCommandParam[] rmtCmdParam_CORRECTION = new RemoteCommandParam[] {
                     new RemoteCommandParam(0, 0, 0, rmtCmdStr_OnOff, null, 0, 0)};
 
-            // The frequency comes first and the time second. Only the time entry has 1000 as its
-            // last argument.
+            // The frequency comes first and the level (dB) second. Only the level entry has 1000 as its
+            // last argument: it is kept in 1/1000 dB.
             RemoteCommandParam[] rmtCmdParam_CORRECTIONMAKE = new RemoteCommandParam[] {
                     new RemoteCommandParam(0, 0, 1, null, base.GetCommonParamUnit(BaseRemote.ParamUnit.PRM_HZ), 0, 0),
-                    new RemoteCommandParam(0, 1, 1, null, base.GetCommonParamUnit(BaseRemote.ParamUnit.PRM_SEC), 0, 1000)};
+                    new RemoteCommandParam(0, 1, 1, null, base.GetCommonParamUnit(BaseRemote.ParamUnit.PRM_DB), 0, 1000)};
 
             // The first entry's limit of 34 is not DEF_FileNameMaxLength (32). The array is shared
             // by the store and load rows. Those rows have the same second value (2) in the

@@ -107,11 +107,11 @@ namespace ConfigDoc
 			string	strDriveDst = null;
 			try
 			{
-                // A relative or empty path gives an empty root, and Substring(0, 1) then throws. A
+                // A relative or empty path gives no drive letter, and Substring(0, 1) then throws. A
                 // null path also throws here. Both land in the catch and are reported as an error,
                 // so the drive check below only ever sees one letter.
-                strDriveSrc = Path.GetPathRoot(param.strSrcFilePath).Substring(0, 1);
-                strDriveDst = Path.GetPathRoot(param.strDstFilePath).Substring(0, 1);
+                strDriveSrc = FileControl.GetDriveName(param.strSrcFilePath).Substring(0, 1);
+                strDriveDst = FileControl.GetDriveName(param.strDstFilePath).Substring(0, 1);
 			}
 			catch
 			{
