@@ -396,16 +396,11 @@ int Chord(void *hdc, int l, int t, int r, int b, int x1, int y1, int x2, int y2)
 	return res;
 }
 
-int TextOut(void *hdc, int x, int y, const char *s, int n)
+int TextOut(void *hdc, int x, int y, const uint16_t *s, int n)
 {
 	uint16_t w[1024];
 	int k = 0;
-	for (const unsigned char *p = (const unsigned char *)s; p && *p && k < n && k < 1023; k++) {   /* UTF-8 -> UTF-16 */
-		unsigned c = *p++;
-		if (c >= 0xE0 && p[0] && p[1]) { c = (c & 15) << 12 | (p[0] & 63) << 6 | (p[1] & 63); p += 2; }
-		else if (c >= 0xC0 && p[0]) { c = (c & 31) << 6 | (p[0] & 63); p++; }
-		w[k] = c;
-	}
+	for (; s && k < n && s[k] && k < 1023; k++) w[k] = s[k];   /* the callers declare CharSet.Unicode: UTF-16 */
 	w[k] = 0;
 	DRAW(hdc,
 		GpFont *f = d->font->gp;
