@@ -52,6 +52,12 @@ namespace BootLoaderService
 
 		public void Run()
 		{
+			// Watched from before the first start, so a stop request set while they start is seen.
+			_fileSystemWatcher.Path = _documentFilePath.Substring(0, _documentFilePath.LastIndexOf('\\'));
+			_fileSystemWatcher.Filter = "BootLoader.xml";
+			_fileSystemWatcher.Changed += new FileSystemEventHandler(fileSystemWatcher_Changed);
+			_fileSystemWatcher.EnableRaisingEvents = true;
+
 			// The programs started here are the ones stopped later; a reload builds new elements.
 			ArrayList execFiles = new ArrayList(_execFileElements);
 			execFiles.Sort();
@@ -59,11 +65,6 @@ namespace BootLoaderService
 			{
 				execFileElement.StartProcess();
 			}
-
-			_fileSystemWatcher.Path = _documentFilePath.Substring(0, _documentFilePath.LastIndexOf('\\'));
-			_fileSystemWatcher.Filter = "BootLoader.xml";
-			_fileSystemWatcher.Changed += new FileSystemEventHandler(fileSystemWatcher_Changed);
-			_fileSystemWatcher.EnableRaisingEvents = true;
 
 			do
 			{
