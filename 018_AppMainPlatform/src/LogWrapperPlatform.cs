@@ -18,7 +18,7 @@ namespace AppMainPlatform
 		{
 			ErrorShow	= 0,//ユーザーにダイアログを表示して知らせている場合
 			ErrorException,	//例外でエラーが発生したとき
-			FATAL = ErrorException,
+			FATAL = ErrorShow,	// its callers (028 OsaErrException.ErrorSet) pass a MessageInfo
 		}
         public enum EventType
         {

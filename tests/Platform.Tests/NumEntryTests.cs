@@ -3,9 +3,6 @@ using System.Windows.Forms;
 using AppMainPlatform;
 using Xunit;
 
-// The WinForms tests must not run beside other tests (Mono's WinForms is not safe for that).
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Platform.Tests
 {
     // The numeric entry dialog: ten-key digits and a unit key of the unit menu set the value of

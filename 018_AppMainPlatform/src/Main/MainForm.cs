@@ -106,6 +106,11 @@ namespace AppMainPlatform.Main
             // Handled here and now (SendToView would queue it behind the constructor).
             ((BaseView)Active.pView).MessageHandler(DocumentValues());
             Active.pViewIF.SetPlatform(Active.pView, this);
+            if (SaMainForm != null)
+            {
+                SaMainForm.VisibleChanged += new EventHandler(OnMainWindowShown);
+                SaMainForm.Activated += new EventHandler(OnMainWindowShown);
+            }
 
             if (TopMenu == null)
             {
@@ -123,9 +128,28 @@ namespace AppMainPlatform.Main
             if (m_SubForm == null || m_SubForm.IsDisposed)
                 return;
             if (Visible)
+            {
                 m_SubForm.Show(SaMainForm != null ? (Form)SaMainForm : this);
+                BeginInvoke(new MethodInvoker(RaiseCardKeys));
+            }
             else
                 m_SubForm.Hide();
+        }
+
+        /// <summary>
+        /// The card keys stay above the application's main window, as an owned window does on
+        /// Windows (without a window manager the main window, shown later, would cover them).
+        /// </summary>
+        private void RaiseCardKeys()
+        {
+            if (m_SubForm != null && !m_SubForm.IsDisposed && m_SubForm.Visible)
+                m_SubForm.BringToFront();
+        }
+
+        private void OnMainWindowShown(object sender, EventArgs e)
+        {
+            if (IsHandleCreated && !IsDisposed)
+                BeginInvoke(new MethodInvoker(RaiseCardKeys));
         }
 
         private ViewMsg DocumentValues()
@@ -548,6 +572,10 @@ namespace AppMainPlatform.Main
         /// <summary>The soft keys follow the application's main window when it is minimised or restored.</summary>
         private void OnChildDialog(bool visible)
         {
+            // A main dialog built while the application is built (its first size change) does
+            // not show the window: the program (Application.Run) or AppMgr (ReqOpen) does.
+            if (SaRunStatus == RunStatus.ON_INIT)
+                return;
             Visible = visible;
             m_SubForm.MaxMinInterlockingMovement(visible);
         }
