@@ -228,6 +228,10 @@ namespace ConfigView
         {
             this.SaPlatform.Visible = true;
             m_MainDisp.Visible = true;
+            // On Windows showing a window raises it over the application's; under X without a
+            // window manager a window shown again keeps its old place in the stack.
+            this.SaPlatform.BringToFront();
+            m_MainDisp.BringToFront();
             return true;
         }
 

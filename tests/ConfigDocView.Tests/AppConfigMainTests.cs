@@ -1,0 +1,175 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using AppConfig;
+using AppMainPlatform;
+using AppMainPlatform.Main;
+using AppMgrInterface;
+using ConfigLib;
+using ConfigView;
+using DCNTL.Library;
+using Xunit;
+
+namespace ConfigDocView.Tests
+{
+    // The pair as AppMgr starts it: AppConfigMain on a UI thread that runs its messages, the
+    // requests arriving on the ConfigInterface (ReqOpen = AppMgr's Sys Config key, CmdExt/QryExt =
+    // the remote lines AppMgr forwards to CONFIG).
+    public class AppConfigMainTests
+    {
+        private static ConfigInterface s_Config;
+        private static MainForm s_Form;
+
+        private static ConfigInterface Start(out MainForm form)
+        {
+            if (s_Config == null)
+            {
+                var ci = new ConfigInterface();
+                var ready = new ManualResetEvent(false);
+                Exception error = null;
+                var ui = new Thread(() =>
+                {
+                    try
+                    {
+                        var main = new AppConfigMain(ci);
+                        s_Form = (MainForm)typeof(AppConfigMain).GetField("m_Form", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+                    }
+                    catch (Exception e)
+                    {
+                        error = e;
+                    }
+                    ready.Set();
+                    Application.Run();
+                });
+                ui.SetApartmentState(ApartmentState.STA);
+                ui.IsBackground = true;
+                ui.Start();
+                Assert.True(ready.WaitOne(60000));
+                Assert.Null(error);
+                s_Config = ci;
+            }
+            // The other tests of this process fill the ConfigIF singleton with their own interface.
+            ConfigInterface config = s_Config;
+            ConfigIF.GetInstance().SetConfigIFInstance(ref config);
+            form = s_Form;
+            return s_Config;
+        }
+
+        private static T OnUi<T>(MainForm form, Func<T> f)
+        {
+            Thread.Sleep(300);  // ReqOpen/ReqClose are queued to the window's thread
+            return (T)form.Invoke(f);
+        }
+
+        private static string Wait(Func<string> get, string expected)
+        {
+            for (int i = 0; i < 50 && get() != expected; i++)
+            {
+                Thread.Sleep(100);
+            }
+            return get();
+        }
+
+        [Fact]
+        public void ReqOpenShowsTheWindowWithItsMenusAndReqCloseHidesIt()
+        {
+            MainForm form;
+            ConfigInterface ci = Start(out form);
+            var view = (ConfigurationView)form.Active.pView;
+            Assert.Equal("form False disp False", OnUi(form, () => "form " + form.Visible + " disp " + view.MainDispDlg.Visible));
+
+            Assert.Equal(0, ci.SendReqOpen("MGR", "CONFIG", "ACT"));
+            Assert.True(OnUi(form, () => view.MainDispDlg.Visible && form.Visible));
+            string[] keys = OnUi(form, () => new[] { form.CurrentMenu.GetType().Name, form.CurrentMenu.GetButton(0).ButtonText, form.CurrentMenu.GetButton(7).ButtonText });
+            Assert.Equal(new[] { "MenuTop1", "Interface\nSettings", "More 1/2" }, keys);
+            string more = OnUi(form, () =>
+            {
+                form.LoadMenu(form.CurrentMenu.GetButton(7).NextMenu);
+                string first = form.CurrentMenu.GetButton(0).ButtonText;
+                form.LoadMenu(form.TopMenu);
+                return first;
+            });
+            Assert.Equal("Software\nInstall", more);
+
+            // Interface Settings: the dialog shows the document's values and Set writes them back
+            // (then the address is set back the same way).
+            MenuInfo settingsMenu = view.GetMenuArray()[(int)ConfigMenu.MENU_COMDATASETTING];
+            Func<int, long> setGpib = value => OnUi(form, () =>
+            {
+                form.CurrentMenu.OnFunctionButton1();
+                var settings = (ConfigComDataSetDialog)form.CurrentDialog;
+                var number = (NumericUpDown)settings.tabControl.TabPages[0].Controls[1];
+                long shown = (long)number.Value;
+                number.Value = value;
+                settingsMenu.OnFunctionButton7();
+                form.LoadMenu(form.TopMenu);
+                return shown;
+            });
+            Func<long> docGpib = () => Convert.ToInt64(((BaseDocument)form.Active.pDocument).GetParamArray()[(int)ParamDef.IDP_NUM_INTEGER_GPIBADDRESS].BaseValue);
+            long before = docGpib();
+            int other = before == 7 ? 8 : 7;
+            Assert.Equal(before, setGpib(other));
+            Assert.Equal(other, docGpib());
+            Assert.Equal(other, setGpib((int)before));
+            Assert.Equal(before, docGpib());
+
+            Assert.Equal(0, ci.SendReqClose("MGR", "CONFIG"));
+            Assert.False(OnUi(form, () => view.MainDispDlg.Visible || form.Visible));
+        }
+
+        [Fact]
+        public void RemoteCommandsForwardedByAppMgrRunOnTheConfiguration()
+        {
+            MainForm form;
+            ConfigInterface ci = Start(out form);
+            Assert.Equal(0, ci.SetLangMode("MGR", "CONFIG", "SCPI"));
+            object result;
+            Assert.Equal(0, ci.SendQryExt("MGR", "CONFIG", ":SYSTem:INFormation?", new ArrayList { "SERIAL" }, out result));
+            Assert.Equal("6200000001", result);
+
+            // :FORMat:DELimiter: AppMgr is told the new terminator (asynchronously) and the query reads it.
+            string term = null;
+            ci.UpdateRemoteTerminatorEvent = (s, r, t) => { term = t; return 0; };
+            Assert.Equal(0, ci.SendCmdExt("MGR", "CONFIG", ":FORMat:DELimiter", new ArrayList { "CRLF" }));
+            Assert.Equal("CRLF", Wait(() => term, "CRLF"));
+            Assert.Equal(0, ci.SendQryExt("MGR", "CONFIG", ":FORMat:DELimiter?", new ArrayList(), out result));
+            Assert.Equal("1", result);
+            Assert.Equal(0, ci.SendCmdExt("MGR", "CONFIG", ":FORMat:DELimiter", new ArrayList { "LF" }));
+            Assert.Equal("LF", Wait(() => term, "LF"));
+
+            // :SYSTem:BUZZer OFF is stored in DCNTL.
+            try
+            {
+                Assert.Equal(0, ci.SendCmdExt("MGR", "CONFIG", ":SYSTem:BUZZer", new ArrayList { "OFF" }));
+                INFO_SOUND sound = INFO_SOUND.On;
+                Assert.True(CDataLib.Instance().Obj.PropertyCopySetupInfo.GetSoundInfo(ref sound));
+                Assert.Equal(INFO_SOUND.Off, sound);
+                Assert.Equal(0, ci.SendQryExt("MGR", "CONFIG", ":SYSTem:BUZZer?", new ArrayList(), out result));
+                Assert.Equal("0", result);
+            }
+            finally
+            {
+                ci.SendCmdExt("MGR", "CONFIG", ":SYSTem:BUZZer", new ArrayList { "ON" });
+            }
+
+            // :MMEMory:CATalog:STATe? lists the parameter files of the drive, their count first.
+            string file = FoConf.defaultDevice + ":" + FoConf.pathPsData + "CfgTest1.xml";
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, "<x/>");
+            try
+            {
+                Assert.Equal(0, ci.SendQryExt("MGR", "CONFIG", ":MMEMory:CATalog:STATe?", new ArrayList { "D" }, out result));
+                string[] list = ((string)result).Split(',');
+                Assert.Contains("CfgTest1", list);
+                Assert.Equal((list.Length - 1).ToString(), list[0]);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+    }
+}
