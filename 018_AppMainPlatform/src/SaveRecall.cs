@@ -117,15 +117,21 @@ namespace AppMainPlatform
             writer.Formatting = Formatting.Indented;
             writer.WriteStartDocument();
             writer.WriteStartElement(RootName);
-            writer.WriteStartElement("BasicData");
-            writer.WriteStartElement("Attribute");
-            writer.WriteAttributeString("Name", "ProductType");
-            writer.WriteAttributeString("Value", m_AppInfo.ModelName);
-            writer.WriteEndElement();
-            writer.WriteEndElement();
+            XmlNode basic = existing != null && existing.DocumentElement != null ? existing.DocumentElement["BasicData"] : null;
+            if (basic != null)
+                basic.WriteTo(writer);         // the configuration writes the instrument's own
+            else
+            {
+                writer.WriteStartElement("BasicData");
+                writer.WriteStartElement("Attribute");
+                writer.WriteAttributeString("Name", "ProductType");
+                writer.WriteAttributeString("Value", m_AppInfo.ModelName);
+                writer.WriteEndElement();
+                writer.WriteEndElement();
+            }
             if (existing != null && existing.DocumentElement != null)
             {
-                // Everything but the product type and this application's parameters is kept.
+                // Everything but the basic data and this application's parameters is kept.
                 foreach (XmlNode node in existing.DocumentElement.ChildNodes)
                 {
                     if (node.Name != "BasicData" && !IsOwnRoot(node))
@@ -146,6 +152,15 @@ namespace AppMainPlatform
             writer.WriteEndDocument();
         }
 
+        /// <summary>The instrument's model name (the product type the configuration saves and checks).</summary>
+        private string InstrumentModel()
+        {
+            string name = null;
+            if (m_Platform != null && m_Platform.DataLib != null)
+                m_Platform.DataLib.PropertyProductInfo.GetProductModelName(ref name);
+            return name;
+        }
+
         private bool IsOwnRoot(XmlNode node)
         {
             return node.Name == "ApplicationRoot" && node.Attributes["Name"] != null && node.Attributes["Name"].Value == m_AppInfo.FullName;
@@ -154,7 +169,7 @@ namespace AppMainPlatform
         protected bool Recall(XmlDocument doc)
         {
             XmlNode model = doc.SelectSingleNode("/" + RootName + "/BasicData/Attribute[@Name='ProductType']/@Value");
-            if (model != null && model.Value != m_AppInfo.ModelName)
+            if (model != null && model.Value != m_AppInfo.ModelName && model.Value != InstrumentModel())
                 return Result(ReturnCode.MODEL_ERR);
 
             ArrayList hardOptions = new ArrayList();

@@ -162,6 +162,15 @@ namespace OsaView
             }
         }
 
+        /// <summary>The unique lists (calculation traces, Pin/Pout traces) take their items, IDs and enables from the document.</summary>
+        protected override void UpdateListParamProperty(ParamBaseView ViewParam, ParamBaseDoc DocParam)
+        {
+            base.UpdateListParamProperty(ViewParam, DocParam);
+            DocParamListUnique doc = DocParam as DocParamListUnique;
+            if (ViewParam is ViewParamListUnique && doc != null)
+                ViewParam.ParameterSetListUnique(doc.strTitle, doc.SameSet, (long)doc.BaseDefault, doc.GetList(), doc.GetUniqueIDList(), doc.GetListItemEnable());
+        }
+
         /// <summary>
         /// Binds the entry-bar display callbacks for wavelength, level-marker, reference-level and
         /// marker-frequency parameters; each cast throws if the parameter is not of the expected

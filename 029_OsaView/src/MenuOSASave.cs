@@ -184,8 +184,8 @@ namespace OsaView
 				// unchanged.
 				SaPlatform.DataLib.PropertyCopySetupInfo.GetFileNamingRule( ref fnr );
 			
-				LogWrapperPlatform.Instance().EventLogPlatform( LogWrapperPlatform.EventType.Function , "CopyScreen" , "AutoNaming = " + fnr.ToString() );
-				SaPlatform.OutputEventLog( LogWrapperPlatform.EventType.Function , "CopyScreen" , "AutoNaming = " + fnr.ToString() );
+				LogWrapperPlatform.Instance().EventLogPlatform( LogWrapperPlatform.EventType.Other , "CopyScreen" , "AutoNaming = " + fnr.ToString() );
+				SaPlatform.OutputEventLog( LogWrapperPlatform.EventType.Other , "CopyScreen" , "AutoNaming = " + fnr.ToString() );
 
 				if( fnr == FILE_NAMING_RULE.AUTO_ASSIGN )
 				{
@@ -270,7 +270,7 @@ namespace OsaView
 			{
 				// Any exception is logged and shown as an internal error instead of leaving the
 				// handler.
-				SaPlatform.OutputEventLog(AppMainPlatform.LogWrapperPlatform.EventType.Function, this.ToString(), "OnFunctionButton7_Down -> " + e.Message );
+				SaPlatform.OutputEventLog(AppMainPlatform.LogWrapperPlatform.EventType.Other, this.ToString(), "OnFunctionButton7_Down -> " + e.Message );
 				ErrorControlCommon.SendError( ErrorCode.SaveRecall_WriteError );
 			}
 		}

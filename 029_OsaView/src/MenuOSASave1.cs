@@ -160,7 +160,7 @@ namespace OsaView
 			}
 			catch(Exception e)
 			{
-				SaPlatform.OutputEventLog(AppMainPlatform.LogWrapperPlatform.EventType.Function, this.ToString(), "OnFunctionButton1_Down -> " + e.Message );
+				SaPlatform.OutputEventLog(AppMainPlatform.LogWrapperPlatform.EventType.Other, this.ToString(), "OnFunctionButton1_Down -> " + e.Message );
 			}
 			// The refresh above may fail and is only logged, then the list is checked anyway; an
 			// empty list opens no dialog and reports the drive as not connected.
@@ -246,7 +246,7 @@ namespace OsaView
 			}
 			catch(Exception e)
 			{
-				SaPlatform.OutputEventLog(AppMainPlatform.LogWrapperPlatform.EventType.Function, this.ToString(), "OnFileSave -> " + e.Message );
+				SaPlatform.OutputEventLog(AppMainPlatform.LogWrapperPlatform.EventType.Other, this.ToString(), "OnFileSave -> " + e.Message );
 			}
 		}
 
@@ -275,7 +275,7 @@ namespace OsaView
 				}
 				catch(Exception e)
 				{
-					SaPlatform.OutputEventLog(AppMainPlatform.LogWrapperPlatform.EventType.Function, this.ToString(), "OnWindowStatusChangeEvent -> " + e.Message );
+					SaPlatform.OutputEventLog(AppMainPlatform.LogWrapperPlatform.EventType.Other, this.ToString(), "OnWindowStatusChangeEvent -> " + e.Message );
 
 					// If reading the rule fails, F7 falls back to the automatic-naming button.
 					Button7 = m_Button7_Non;//"<No Name>"

@@ -206,7 +206,7 @@ namespace OsaView
             msg.SaDocMsgKind = DocMsgKind.SETUP;
             msg.Type = DocMsgType.SETUP_CHG_PARAM;
             msg.ID = (long)ParamDef.IDP_LIST_ZONE_MARKER_SWITCH;
-            msg.Obj = (int)State;
+            msg.Obj = (long)State;
             SaPlatform.SendToDocument(msg);
         }
         private void SetErrorString()

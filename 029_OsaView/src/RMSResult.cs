@@ -72,8 +72,8 @@ namespace OsaView
             string strSigma = ParamLib.SIGMA;
             UInt32 pt = 10;
 
-            double coeff = this.paramLib.GetParamDouble(ParamDef.IDP_NUM_ANAL_RMS_K_SIGMA);
-            double dbCutLvl = this.paramLib.GetParamDouble(ParamDef.IDP_NUM_ANAL_RMS_SLICE_LEVEL);
+            double coeff = this.paramLib.GetParamDouble(ParamDef.IDP_NUM_ANAL_RMS_SLICE_LEVEL);
+            double dbCutLvl = this.paramLib.GetParamDouble(ParamDef.IDP_NUM_ANAL_RMS_K_SIGMA);
 
             ViewParamLib viewParamLib = ViewParamLib.GetInstance();
 

@@ -306,9 +306,9 @@ namespace OsaView
                             middle = dRefLinLevel - div * 5;
                             break;
                         }
-                    case LevelScaleKind.Normalize:
+                    case LevelScaleKind.Relative:
                         {
-                            div = paramLib.GetParamDouble(ParamDef.IDP_NUM_LEVEL_LOG_DIV_NORM);
+                            div = paramLib.GetParamDouble(ParamDef.IDP_NUM_LEVEL_LOG_DIV_REL);
                             // 12 divisions centred on the reference. With reference 0 and 2 per
                             // division, the range is -12 to 12.
                             min = dRefLinLevel - div * 6;
@@ -316,9 +316,9 @@ namespace OsaView
                             middle = dRefLinLevel;
                             break;
                         }
-                    case LevelScaleKind.Relative:
+                    case LevelScaleKind.Normalize:
                         {
-                            div = paramLib.GetParamDouble(ParamDef.IDP_NUM_LEVEL_LOG_DIV_REL);
+                            div = paramLib.GetParamDouble(ParamDef.IDP_NUM_LEVEL_LOG_DIV_NORM);
                             min = dRefLinLevel - div * 10;
                             max = dRefLinLevel;
                             middle = dRefLinLevel - div * 5;

@@ -37,6 +37,7 @@ namespace OsaView
 
             this.paramLib.GetParameter(ParamDef.IDP_LIST_ZONE_MARKER_SWITCH).AddAfterNotification(new AfterFuncDelegate(this.Update));
             this.paramLib.GetParameter(ParamDef.IDP_NUM_ZONE_MARKER_CENTER).AddAfterNotification(new AfterFuncDelegate(this.Update));
+            this.paramLib.GetParameter(ParamDef.IDP_NUM_ZONE_MARKER_WIDTH).AddAfterNotification(new AfterFuncDelegate(this.Update));
         }
 
         /// <summary>

@@ -338,6 +338,14 @@ namespace OsaDocument
         }
 
         /// <summary>MainForm からの問い合わせ (マスク範囲不正メッセージの表示状態)</summary>
+        /// <summary>値の設定: それで動いたグラフ部品 (マーカ・線) を描き直させる</summary>
+        protected override ReturnStatus OnSetup(DocMsg msg)
+        {
+            ReturnStatus ret = base.OnSetup(msg);
+            SendView((ViewMsgType)OSAViewMsgType.CONTROL, OSAViewMsgID.OSA_CTRL_DATA_REDRAW, null);
+            return ret;
+        }
+
         protected override ReturnStatus OnQery(DocMsg msg)
         {
             if (msg.Sender == SenderName.Remote || msg.ID != (long)OSAViewMsgID.DATA_ERROR_CONTINUOUS)

@@ -147,13 +147,16 @@ static int measure(Sess *s, const OSA_SET_PARAMS *p, double *out, double *w0, do
     return n;
 }
 
-/* The new sweep goes into each Write trace through its storage mode; Calculate traces are
- * recomputed as trace1 - trace2 (dB). Returns 1 when a sweep average count has just expired. */
+/* The new sweep goes into each Write trace through its storage mode (in the Opt Amp tests only
+ * into the trace area that Write to names: Pin, Pout or Pase); Calculate traces are recomputed as
+ * trace1 - trace2 (dB). Returns 1 when a sweep average count has just expired. */
 static int store_sweep(Sess *s, const double *fresh, int n, double a, double b)
 {
-    int expired = 0;
+    int expired = 0, app = s->tst.nApplicationType, w = app == 5 ? s->tst.OptAmp.nWrite : s->tst.OptAmpMulti.nWrite;
+    int target = app == 5 ? (w == 0 ? s->tst.OptAmp.nPin : w == 1 ? s->tst.OptAmp.nPout : s->tst.OptAmp.nPase)
+               : app == 8 ? (w == 0 ? s->tst.OptAmpMulti.nPin : s->tst.OptAmpMulti.nPout) : -1;
     for (int t = 0; t < NTR; t++) {
-        if (s->tp.nTraceType[t] != 0) continue;
+        if (target >= 0 ? t != target : s->tp.nTraceType[t] != 0) continue;
         int mode = s->tp.nStrageMode[t], count = s->tp.nSweepAverage[t] > 0 ? s->tp.nSweepAverage[t] : 1;
         if (s->npt[t] != n || s->w0[t] != a || s->w1[t] != b) s->avg[t] = 0;
         for (int i = 0; i < n; i++) {

@@ -3,7 +3,7 @@
  * the active trace; a peak is a local maximum that stands at least 3 dB above the deeper valley
  * beside it. Result units follow the converters of 028 Result*.cs: wavelengths in pm (PM),
  * widths of Threshold/ndB/Envelope/SMSR/LED in 0.1 pm (P1PM), levels in 0.001 dB (MDB) except
- * DFB-LD/FP-LD/LD levels, SNR, gain and NF in 0.01 dB (CDB). */
+ * DFB-LD/FP-LD/LED/LD levels, SNR, gain and NF in 0.01 dB (CDB). */
 #include <math.h>
 #include <stdlib.h>
 #include <string.h>
@@ -397,13 +397,13 @@ int ReadResultLED(Sess *s, OSA_LED_RESULT *r, int *status)
         double res = resolution_nm(s->sp.VideoBand.nRes), c, sg, l, rr, l3, r3;
         rms(&t, NULL, 0, -1e9, &c, &sg);
         r->nMainPeakWave = PM(tr_wl(&t, m));
-        r->nMainPeakLevel = MDB(t.L[m]);
+        r->nMainPeakLevel = CDB(t.L[m]);
         r->nMeanWave = PM(c);
         r->nSigma = P1PM(sg);
         r->nFWHM2p35Sigma = P1PM(2.35 * sg);
         r->nKSigma = P1PM(sg * s->tst.LED.nKSigma / 100.0);
-        r->nPeakDens1nm = MDB(dbm(mw(t.L[m]) / res));
-        r->nTotalPower = MDB(dbm(total_power(&t, res)) + s->tst.LED.nPowerCal / 100.0);
+        r->nPeakDens1nm = CDB(dbm(mw(t.L[m]) / res));
+        r->nTotalPower = CDB(dbm(total_power(&t, res)) + s->tst.LED.nPowerCal / 100.0);
         st = NOTCUT_ERR;
         if (outer(&t, t.L[m] - s->tst.LED.nNdbWidth / 10.0, &l, &rr) && outer(&t, t.L[m] - 3, &l3, &r3)) {
             r->nCutLevelWidth = P1PM(rr - l);

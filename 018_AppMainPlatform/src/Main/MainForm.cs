@@ -282,8 +282,11 @@ namespace AppMainPlatform.Main
             {
                 if (CurrentMenu != null && CurrentMenu != menu)
                     CurrentMenu.RemoveFromView();
-                menu.BeforeLoadMenu();
+                if (CurrentMenu != menu)
+                    menu.LastMenu = CurrentMenu;
                 CurrentMenu = menu;
+                menu.BeforeLoadMenu();
+                menu = CurrentMenu;            // a menu may send the load on to another (its BackMenu)
                 menu.AddToView();
                 m_FunctionButtonControl.SetMenu(menu);
                 m_SubForm.CardButton.SetMenu(menu);
@@ -857,6 +860,7 @@ namespace AppMainPlatform.Main
         {
             if (disposing && m_SubForm != null)
                 m_SubForm.Dispose();
+            MenuInfo.Stop();                   // the card page listener is a foreground thread
             base.Dispose(disposing);
         }
     }
