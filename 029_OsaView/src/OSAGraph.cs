@@ -239,8 +239,10 @@ namespace OsaView
                 graphParts[i].Initialize(this);
             }
 
-            xmainDtDes = new double[DrawInfo.PIXPOINTSOS + 1];
-            ymainDtDes = new double[DrawInfo.PIXPOINTSOS + 1];
+            // CreatePlotData fills these in step with graphDataTemp (samples plus pixels), so
+            // they have its size: a trace that reaches past the graph adds its outside samples.
+            xmainDtDes = new double[50583];
+            ymainDtDes = new double[50583];
 
             // The starting sample count is stored so that the first CreateGraphData does not treat
             // it as a change.
@@ -769,9 +771,8 @@ namespace OsaView
 
         /// <summary>
         /// Fills graphDataTemp with the samples 0..stopPoint plus interpolated points, so adjacent
-        /// samples many pixels apart are joined pixel by pixel. xmainDtDes and ymainDtDes hold
-        /// PIXPOINTSOS + 1 entries, and the total produced must fit there. xDatas[stopPoint] is
-        /// read, so stopPoint must be a valid index.
+        /// samples many pixels apart are joined pixel by pixel; only the pixels on the graph are
+        /// filled in. xDatas[stopPoint] is read, so stopPoint must be a valid index.
         /// </summary>
         protected override void CreatePlotData(int traceNo)
         {
@@ -1573,6 +1574,8 @@ namespace OsaView
             int convY = 0;
             // boundary
             int x1 = DataConvertX(Xmin), x2 = DataConvertX(Xmax), y1 = DataConvertY(Ymax), y2 = DataConvertY(Ymin);
+            // A trace that begins left of the graph is filled from the graph's left edge.
+            currX = Math.Max(currX, x1);
             // Y座標計算用
             int yMin = y2;
             // Screen Y grows downward, so y1 (the pixel of Ymax) is the top edge and y2 (the pixel
@@ -1706,9 +1709,10 @@ namespace OsaView
         // 指定データの変換後のポイント数を返す。
         private int GetSupplementPoint(double nowdtx, double nextdtx)
         {
-            int scaleX = DataConvertX(nowdtx);
+            // Only the pixels on the graph are filled in (the range may be narrower than the trace).
+            int scaleX = DataConvertX(Math.Max(nowdtx, Xmin));
 
-            return (DataConvertX(nextdtx) - scaleX);
+            return (DataConvertX(Math.Min(nextdtx, Xmax)) - scaleX);
         }
         #endregion
 

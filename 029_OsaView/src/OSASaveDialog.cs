@@ -32,7 +32,7 @@ namespace OsaView
 			m_szPathName= path;
 			// Configuration saves keep the ".xml" set at the field; every other save ID, image and
 			// normal data included, switches to ".csv".
-			if (id != OSADocCtrlMsg_ID.PARAMETER)
+			if (id != OSADocCtrlMsg_ID.ALL_TRACE)
 			{
 				m_szSaveExt = ".csv";
 			}
@@ -263,7 +263,7 @@ namespace OsaView
 				docMsg.ID				= (long)DialogParameter.ID;
 				docMsg.Obj				= m_paramStr;
 				SaPlatform.SendToDocument( docMsg );
-				if (m_Id == OSADocCtrlMsg_ID.PARAMETER)
+				if (m_Id == OSADocCtrlMsg_ID.ALL_TRACE)
 				{
 					// Forwarding to the manager happens only when AppMgrStat is 0; an app whose
 					// short name is "CONFIG" asks the manager directly, any other sends a

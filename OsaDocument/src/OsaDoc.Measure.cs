@@ -159,6 +159,8 @@ namespace OsaDocument
                     if ((detail & (int)OSA_MEAS_NOTICE_DETAIL_CALC.MEAS_NOTICE_CALC_TEST) != 0 && show) SendApplication();
                     if ((detail & (int)OSA_MEAS_NOTICE_DETAIL_CALC.MEAS_NOTICE_CALC_END_STATUS) != 0) m_TracesShown = false;
                     if ((detail & (int)OSA_MEAS_NOTICE_DETAIL_CALC.MEAS_NOTICE_CALC_AUTO_MEAS) != 0) AutoMeasure();
+                    if ((detail & (int)OSA_MEAS_NOTICE_DETAIL_CALC.MEAS_NOTICE_CALC_END_STATUS) != 0)
+                        SendView((ViewMsgType)OSAViewMsgType.CONTROL, OSAViewMsgID.OSA_CTRL_DATA_REDRAW, null);
                     if ((detail & (int)OSA_MEAS_NOTICE_DETAIL_CALC.MEAS_NOTICE_CALC_END_STATUS) != 0
                         && Phase == MeasPhaseList.Single_Measure)
                     {

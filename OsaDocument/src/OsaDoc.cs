@@ -334,6 +334,7 @@ namespace OsaDocument
                     recall.Obj = msg.Obj;
                     return LoadParameter(recall);
             }
+            SendView((ViewMsgType)OSAViewMsgType.CONTROL, OSAViewMsgID.OSA_CTRL_DATA_REDRAW, null);
             return ReturnStatus.SUCCESS;
         }
 

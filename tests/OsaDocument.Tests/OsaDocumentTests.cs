@@ -13,7 +13,11 @@ using Xunit;
 namespace OsaDocument.Tests
 {
     // The OSA document as the platform runs it (DocumentInterface -> OsaDoc on its document
-    // thread) over the OsaMeas stand-in, with a host platform that records what goes to the view.
+    // thread) over the OsaMeas stand-in, with a host platform that records what goes to the view
+    // and to the document. One for all tests: the OSA's error control keeps the first platform.
+    [CollectionDefinition("OSA")]
+    public class OsaCollection : ICollectionFixture<OsaDocFixture> { }
+
     public class OsaDocFixture : IDisposable
     {
         public const double Laser = 1551.237, LaserLevel = -12.3, Side = 1552.537;
@@ -25,10 +29,19 @@ namespace OsaDocument.Tests
         {
             private readonly List<ViewMsg> m_Sent = new List<ViewMsg>();
 
+            public readonly List<DocMsg> ToDocument = new List<DocMsg>();
+
             public Host() : base("", "", new BaseAppInfo("MS9740A", "Optical Spectrum Analyzer", "OSA", "1.0", ""))
             {
                 DataLib = new DCNTL.Library.CDCntlLib();
+                SaWndStatMode = WndStatMode.ACT;
+                SaWndStatMgr = new OSAWndStatManager(this);
+                SaEntryInfo = new PlatformEntry(this);
             }
+
+            public override ReturnStatus SendToDocument(DocMsg msg) { ToDocument.Add(msg); return ReturnStatus.SUCCESS; }
+
+            public override void LoadMenu(MenuInfo menu) { CurrentMenu = menu; }
 
             public override bool SendToView(ViewMsg msg)
             {
@@ -66,11 +79,13 @@ namespace OsaDocument.Tests
 
         public void Dispose()
         {
+            MenuInfo.Stop();
             File.Delete(m_Signals);
         }
     }
 
-    public class OsaDocumentTests : IClassFixture<OsaDocFixture>
+    [Collection("OSA")]
+    public class OsaDocumentTests
     {
         private readonly OsaDocFixture f;
         private const double Step = 0.005;      // 1545-1555 nm over 2001 points
@@ -230,6 +245,22 @@ namespace OsaDocument.Tests
             Assert.Equal((long)WaveCalStat.Done, Value(ParamDef.IDP_LIST_WAVE_CAL_STAT));
             Assert.Equal(2500L, Value(ParamDef.IDP_NUM_CAL_TEMP));
             Assert.Equal((long)MeasPhaseList.Stop_Measure, Value(ParamDef.IDP_LIST_MEAS_PHASE));
+        }
+
+        // Job 7: Cancel on the execute menu (CANCEL_CAL, as MenuExecCancel sends it) ends the
+        // running auto align at once: its state goes back, and its late completion is ignored.
+        [Fact]
+        public void CancelledCalibrationEndsWithoutResult()
+        {
+            long before = Value(ParamDef.IDP_LIST_AUTO_ALIGN_STAT);
+            int from = f.Platform.Count;
+            Assert.Equal(ReturnStatus.SUCCESS, Control(OSADocMsgAppCtrl_Type.OSA_CTRL_CAL, OSADocCtrlMsg_ID.AUTO_ALIGN));
+            Assert.Equal((long)OnOffSwitch.SwOn, Value(ParamDef.IDP_LIST_CAL_STAT));
+            Assert.Equal(ReturnStatus.SUCCESS, Control(OSADocMsgAppCtrl_Type.OSA_CTRL_CAL, OSADocCtrlMsg_ID.CANCEL_CAL));
+            Assert.Equal((long)OnOffSwitch.SwOff, Value(ParamDef.IDP_LIST_CAL_STAT));
+            Assert.Equal(before, Value(ParamDef.IDP_LIST_AUTO_ALIGN_STAT));
+            Assert.Equal((long)MeasPhaseList.Stop_Measure, Value(ParamDef.IDP_LIST_MEAS_PHASE));
+            Assert.Null(f.Platform.Wait(from, m => m.SaViewMsgType == (ViewMsgType)OSAViewMsgType.CAL_END, 0.5));
         }
 
         // Job 8: CSV of the active trace, and the XML all-trace file recalled after a change.

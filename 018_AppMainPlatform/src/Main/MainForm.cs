@@ -506,7 +506,8 @@ namespace AppMainPlatform.Main
                     return false;
                 using (Bitmap picture = new Bitmap(window.Width, window.Height))
                 {
-                    window.DrawToBitmap(picture, new Rectangle(Point.Empty, window.Size));
+                    using (Graphics g = Graphics.FromImage(picture))
+                        g.CopyFromScreen(window.Location, Point.Empty, window.Size);   // DrawToBitmap leaves out the child controls under Mono
                     picture.Save(folder + name + ".png", System.Drawing.Imaging.ImageFormat.Png);
                 }
                 return true;
