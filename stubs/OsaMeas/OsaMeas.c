@@ -231,7 +231,7 @@ static void *sweep_thread(void *arg)
         OSA_SET_PARAMS p = s->sp;
         pthread_mutex_unlock(&s->mu);
         int n = measure(s, &p, fresh, &a, &b);
-        if (!wait_running(s, gen, 20 + n / 100)) break;
+        if (!wait_running(s, gen, 120 + n / 100)) break;    /* long enough for a trace update before the end */
         pthread_mutex_lock(&s->mu);
         int current = s->gen == gen, expired = current && store_sweep(s, fresh, n, a, b);
         pthread_mutex_unlock(&s->mu);
@@ -455,7 +455,7 @@ int ClearTrace(Sess *s, const int *which)
     return 0;
 }
 
-/* Total input power as a power meter reads it, in 0.001 dBm. */
+/* Total input power as a power meter reads it, linear in mW (ResultPowerMonitor: /1000 -> W). */
 int ReadResultPowerMonitor(Sess *s, OSA_PWRMONI_DATA *d, int *status)
 {
     Signal sig[64];
@@ -463,7 +463,7 @@ int ReadResultPowerMonitor(Sess *s, OSA_PWRMONI_DATA *d, int *status)
     if (!s) return -1;
     int n = read_signals(s, sig, 64, &floor_dbm);
     for (int i = 0; i < n; i++) mw += pow(10, sig[i].dbm / 10);
-    d->dTraceData = n ? 10 * log10(mw) * 1000 : floor_dbm * 1000;
+    d->dTraceData = n ? mw : pow(10, floor_dbm / 10);
     d->nRange = s->sp.Power.nWavelengthRange;
     d->bTraceDataValid = n > 0;
     *status = n > 0 ? 0 : -1;

@@ -431,7 +431,7 @@ int ReadResultPMD(Sess *s, OSA_PMD_RESULT *r, int *status)
             double l1 = tr_wl(&t, pk[0]) * 1e-9, l2 = tr_wl(&t, pk[k - 1]) * 1e-9;
             r->n1stPeakWave = PM(l1 * 1e9);
             r->nLastPeakWave = PM(l2 * 1e9);
-            r->nDiffGroupDelay = CDB(s->tst.PMD.nModeCplFactor / 100.0 * (k - 1) * l1 * l2 / (C_LIGHT * (l2 - l1)) * 1e12);
+            r->nDiffGroupDelay = CDB(s->tst.PMD.nModeCplFactor / 100.0 * (k - 1) * l1 * l2 / (C_LIGHT * (l2 - l1)) * 1e15);   /* 0.01 fs (029 PMDDispCtrl: "fs") */
             st = DONE;
         }
     END
@@ -562,6 +562,8 @@ int ReadResultLD(Sess *s, OSA_LD_RESULT *r, int *status)
         r->nDipWave = PM(tr_wl(&t, dip));
         r->nDipLevel = sd >= 0 ? MDB(t.L[dip]) : INVALID_DIP;
         stop_band(&t, pk, n, m, &r->nStopBand, &r->nCenterOffset);
+        if (r->nStopBand == INVALID_WAVE)          /* ResultLD knows no -1; GetStringValue shows <= -120 as invalid */
+            r->nStopBand = r->nCenterOffset = INVALID_DIP;
         rms(&t, NULL, 0, t.L[m] - s->tst.LD.nSliceLevel / 10.0, &c, &sg);
         r->nRambdaCenter = PM(c);
         r->nSigma = PM(sg);

@@ -68,7 +68,7 @@ namespace OsaClassLibrary.Tests
 
         // A single sweep over 1545-1555 nm with 2001 points at 0.05 nm resolution, with peak search
         // and SMSR analysis on; returns the trace notices and the session, read to completion.
-        private static MeasDocInterfaceWrapperOSA Sweep(List<int> traceNotices)
+        private static MeasDocInterfaceWrapperOSA Sweep(List<int> traceNotices, OSA_TEST_PARAMS test = default(OSA_TEST_PARAMS))
         {
             string file = Path.GetTempFileName();
             File.WriteAllText(file, "floor -80\n" + Laser + " " + LaserLevel + " 0.005\n" + Side + " " + SideLevel + " 0.005\n");
@@ -93,6 +93,7 @@ namespace OsaClassLibrary.Tests
             a.nAnalysisType = (int)AnalTypeList.SMSR;
             a.SMSR.nSideMode = (int)SidModeList._2nd;
             w.SetAnalysisParams(ref a);
+            w.SetTestParams(ref test);
             Assert.Equal(0, w.StartMeasureSweep());
             Assert.True(ended.WaitOne(10000));
             File.Delete(file);
@@ -147,6 +148,62 @@ namespace OsaClassLibrary.Tests
             Assert.Equal(Side, result.DoubleSideModePeakWave, 0.0025);
             Assert.Equal(SideLevel, result.DoubleSideModePeakLevel, 0.05);
             Assert.Equal(LaserLevel - SideLevel, result.DoubleDeltaLevel, 0.05);
+        }
+
+        // PMD test over the laser and its side mode: ResultPMD gives the differential group delay
+        // k (N-1) l1 l2 / (c (l2 - l1)) in fs (the unit the PMD panel shows) and the two peaks.
+        [Fact]
+        public void PmdResultGivesGroupDelayOfThePeaks()
+        {
+            var test = new OSA_TEST_PARAMS();
+            test.nApplicationType = (int)AppTypeList.PMD_Test;
+            test.PMD.nModeCplFactor = 100;
+            var w = Sweep(new List<int>(), test);
+            var pmd = new OSA_PMD_RESULT();
+            int status = -1;
+            w.ReadResultPMD(ref pmd, ref status);
+            w.Dispose();
+            Assert.Equal(0, status);
+            var result = new ResultPMD();
+            result.SetStructToData(ref pmd);
+            Assert.Equal(2, result.PeakCount);
+            Assert.Equal(Laser, result.Double1stPeakWave, 0.0025);
+            Assert.Equal(Side, result.DoubleLastPeakWave, 0.0025);
+            double fs = Laser * Side * 1e-18 / (2.99792458e8 * (Side - Laser) * 1e-9) * 1e15;
+            Assert.Equal(fs, result.DoubleDiffGroupDelay, fs * 0.01);
+        }
+
+        // Power monitor: the engine's notices carry the total input power, which the power monitor
+        // panel converts (ResultPowerMonitor, then ParamLib's linear to log) to dBm.
+        [Fact]
+        public void PowerMonitorReadsTheTotalInputPower()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "floor -80\n" + Laser + " " + LaserLevel + " 0.005\n" + Side + " " + SideLevel + " 0.005\n");
+            Environment.SetEnvironmentVariable("OSAMEAS_SIGNALS", file);
+            var notice = new ManualResetEvent(false);
+            var w = new MeasDocInterfaceWrapperOSA();
+            w.m_evMeasNoticeEventHandler += (kind, detail) =>
+            {
+                if (kind == (int)OSA_MEAS_NOTICE_KIND.MEAS_NOTICE_PWR_MONI) notice.Set();
+            };
+            Assert.Equal(0, w.Create());
+            var p = new OSA_SET_PARAMS();
+            p.nMeasureType = (int)MeasPhaseList.Power_Monitor_Measurement;
+            w.SetParams(OSA_SET_PARAMS_EVENT.PARAMS_EVENT_PWR_MONI, ref p);
+            Assert.Equal(0, w.StartMeasureSweep());
+            Assert.True(notice.WaitOne(10000));
+            var data = new OSA_PWRMONI_DATA();
+            int status = -1;
+            w.ReadResultPowerMonitor(ref data, ref status);
+            w.StopMeasureSweep();
+            w.Dispose();
+            File.Delete(file);
+            Assert.Equal(0, status);
+            var result = new ResultPowerMonitor();
+            result.SetStructToData(ref data);
+            double total = 10 * Math.Log10(Math.Pow(10, LaserLevel / 10) + Math.Pow(10, SideLevel / 10));
+            Assert.Equal(total, new TraceParamLib(DocumentParameters()).ConvertLinToLog(result.TraceData), 0.01);
         }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
@@ -55,22 +56,30 @@ namespace OsaView.Tests
             return ary;
         }
 
-        [Fact]
-        public void BuildsTheViewAndLoadsTheTopMenu()
+        // The view built as the platform builds it, with the document's values (changed by set).
+        private static object BuildView(IView view, HostPlatform platform, Action<ParamBaseDoc[]> set)
         {
-            var platform = new HostPlatform();
             var events = new EventCollection();
             events.KeyEvent = delegate { };
             events.WheelEvent = delegate { };
-
-            IView view = new ViewInterface();
             object obj = view.Build(events);
             ((BaseView)obj).SaPlatform = platform;
             var values = new ViewMsg();
             values.SaViewMsgType = ViewMsgType.SYSTEM;
             values.ID = (long)ViewMsgID.DOC_REQVAL;
-            values.Obj = DocumentParameters(platform);
+            ParamBaseDoc[] ary = DocumentParameters(platform);
+            set(ary);
+            values.Obj = ary;
             Assert.True(view.SendCommand(obj, values));
+            return obj;
+        }
+
+        [Fact]
+        public void BuildsTheViewAndLoadsTheTopMenu()
+        {
+            var platform = new HostPlatform();
+            IView view = new ViewInterface();
+            object obj = BuildView(view, platform, ary => { });
             try
             {
                 Assert.True(view.SetPlatform(obj, platform));
@@ -92,6 +101,44 @@ namespace OsaView.Tests
                 Assert.Same(parameters[(int)ParamDef.IDP_LIST_COND_CENTER_WAVELENGTH],
                             platform.CurrentMenu.GetButton(0).ButtonParameter);
                 Assert.IsType<OsaView.MainForm>(platform.SaMainForm);
+            }
+            finally
+            {
+                if (platform.SaMainForm != null)
+                    ((Form)platform.SaMainForm).Close();
+                MenuInfo.Stop();
+            }
+        }
+
+        // A PMD test result from the document is shown on the PMD panel: the group delay in fs
+        // and the first and last peaks.
+        [Fact]
+        public void PmdResultIsShownOnThePmdPanel()
+        {
+            var platform = new HostPlatform();
+            IView view = new ViewInterface();
+            object obj = BuildView(view, platform,
+                ary => ((DocParamList)ary[(int)ParamDef.IDP_LIST_APP_TYPE]).Value = (long)AppTypeList.PMD_Test);
+            try
+            {
+                Assert.True(view.SetPlatform(obj, platform));
+                var pmd = new MeasDocInterfaceWrapperOSA.OSA_PMD_RESULT();
+                pmd.nDiffGroupDelay = 2822;
+                pmd.n1stPeakWave = 1310000;
+                pmd.nLastPeakWave = 1550000;
+                pmd.nPeakCount = 2;
+                var result = new ResultPMD();
+                result.SetStructToData(ref pmd);
+                result.bValid = true;
+                var msg = new ViewMsg();
+                msg.SaViewMsgType = ViewMsgType.DATA;
+                msg.ID = (long)OSAViewMsgID.OSA_DATA_UPDATE_PMD;
+                msg.Obj = result;
+                Assert.True(view.SendCommand(obj, msg));
+                Control form = (Control)platform.SaMainForm;
+                Assert.Equal("28.22", form.Controls.Find("m_DifferentiateGroupDelay", true)[0].Text.Trim());
+                Assert.Equal("1 310.000", form.Controls.Find("m_1stPeakWavelength", true)[0].Text.Trim());
+                Assert.Equal("1 550.000", form.Controls.Find("m_LastPeakWavelength", true)[0].Text.Trim());
             }
             finally
             {
