@@ -156,6 +156,12 @@ namespace AppMgrLib
 			XmlElement root = doc.CreateElement("SignalAnalyzerProject");
 			doc.AppendChild(doc.CreateXmlDeclaration("1.0", "UTF-8", null));
 			doc.AppendChild(root);
+			// the instrument's data, which the Config fills in (SaveRecallXml.SaveBaseHardOption)
+			XmlElement basic = AddElement(root, "BasicData", null);
+			foreach (string name in new string[] { "Company", "ProductType", "SerialNumber", "Version" })
+			{
+				AddAttribute(basic, name, null);
+			}
 			XmlElement mgr = AddElement(root, "ApplicationRoot", "ApplicationManager");
 			XmlElement prm = AddElement(mgr, "Parameters", null);
 			XmlElement ress = AddElement(prm, "Resources", null);

@@ -89,7 +89,7 @@ namespace AppMgr {
 			// 
 			// App_Sw_Btn
 			// 
-			this.App_Sw_Btn.Enabled = false;
+			this.App_Sw_Btn.Enabled = true;
 			this.App_Sw_Btn.Location = new System.Drawing.Point(48, 152);
 			this.App_Sw_Btn.Name = "App_Sw_Btn";
 			this.App_Sw_Btn.Size = new System.Drawing.Size(128, 32);

@@ -232,6 +232,9 @@ namespace ConfigView
             // window manager a window shown again keeps its old place in the stack.
             this.SaPlatform.BringToFront();
             m_MainDisp.BringToFront();
+            // On Windows the shown window is activated, which reports ACT to AppMgr (AppMgr waits
+            // for it: WAIT_ACT); under X without a window manager no activation comes.
+            this.SaPlatform.SaWndStatMgr.SendAppActived();
             return true;
         }
 

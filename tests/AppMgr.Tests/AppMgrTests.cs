@@ -25,15 +25,15 @@ namespace AppMgr.Tests
         }
     }
 
-    // AppMgr started from bin/ as run.sh does (the test runs in the stubs/env.sh environment under
-    // Xvfb), driven over the bus stand-in on a free loopback port.
+    // The system's start (./run.sh AppMgr, launching the real OSA application and hosting the
+    // configuration) in its own namespaces (isolated.sh), driven over the bus stand-in and xdotool
+    // from inside.
     public sealed class AppMgrProcess : IDisposable
     {
         public static readonly string Root = FindRoot();
-        public static readonly string Bin = Path.Combine(Root, "bin");
-        public readonly Process Proc;
-        TcpClient client;
-        StreamReader reader;
+        public const string SaveDir = "drive/D/Rendalor Corporation/Optical Spectrum Analyzer/User Data/All Trace Data";
+        readonly Process proc;
+        readonly StreamWriter input;
 
         static string FindRoot()
         {
@@ -45,46 +45,54 @@ namespace AppMgr.Tests
 
         public AppMgrProcess()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            var psi = new ProcessStartInfo("mono", "--debug AppMgr.exe") { WorkingDirectory = Bin, UseShellExecute = false };
-            psi.EnvironmentVariables["USERREMOTE_PORT"] = port.ToString();
-            Proc = Process.Start(psi);
-            // The bus is enabled at the end of the start, after the applications have connected.
-            for (int i = 0; i < 180 && client == null; i++)
-            {
-                try { client = new TcpClient("127.0.0.1", port); }
-                catch (SocketException) { Thread.Sleep(1000); }
-            }
-            client.ReceiveTimeout = 30000;
-            reader = new StreamReader(client.GetStream(), Encoding.ASCII);
+            string script = Path.Combine(Root, "tests", "AppMgr.Tests", "isolated.sh");
+            var psi = new ProcessStartInfo("unshare", "-n -m -p -f --mount-proc bash '" + script + "' '" + Root + "'")
+                { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true };
+            proc = Process.Start(psi);
+            input = new StreamWriter(proc.StandardInput.BaseStream, new UTF8Encoding(false)); // window names are UTF-8
+            Assert.Equal("!0", Run("open"));
+        }
+
+        string ReadLine(int timeout)
+        {
+            var line = proc.StandardOutput.ReadLineAsync();
+            return line.Wait(timeout) ? line.Result : null;
         }
 
         public void Send(string line)
         {
-            byte[] data = Encoding.ASCII.GetBytes(line + "\n");
-            client.GetStream().Write(data, 0, data.Length);
+            input.WriteLine(line);
+            input.Flush();
         }
 
         public string Query(string line)
         {
             Send(line);
-            return reader.ReadLine();
+            return ReadLine(60000);
         }
 
-        // Closing the connection puts the instrument back to local.
-        public void CloseBus()
+        // A shell command run inside the namespaces (from bin/); "open" and "close" (re)connect
+        // the bus: closing it puts the instrument back to local, where the keys act.
+        public string Run(string command)
         {
-            client.Close();
-            Thread.Sleep(1000);
+            return Query("!" + command);
+        }
+
+        // Clicks the button named button of the shown form named form, raised first (there is no
+        // window manager); fails when either does not show. (xdotool's search does not match
+        // names that are not ASCII, so the names are compared here.)
+        public string Click(string form, string button)
+        {
+            return Run("win() { for w in $(xdotool search --onlyvisible --name .); do [ \"$(xdotool getwindowname $w)\" = \"$1\" ] && echo $w && return; done; };"
+                + " f=$(win '" + form + "'); b=$(win '" + button + "'); [ -n \"$f\" ] && [ -n \"$b\" ] || exit 1;"
+                + " xdotool windowraise $f; sleep 0.5; xdotool mousemove --window $b 10 10 click 1; sleep 2");
         }
 
         public void Dispose()
         {
-            if (!Proc.HasExited)
-                Proc.Kill();
+            input.Close();
+            if (!proc.WaitForExit(10000))
+                proc.Kill();
         }
     }
 
@@ -92,78 +100,111 @@ namespace AppMgr.Tests
     public class AppMgrJobTests : IClassFixture<AppMgrProcess>
     {
         readonly AppMgrProcess mgr;
-        static readonly string SaveDir = Path.Combine(AppMgrProcess.Bin, "drive/D/Rendalor Corporation/Optical Spectrum Analyzer/User Data/All Trace Data");
 
         public AppMgrJobTests(AppMgrProcess mgr) { this.mgr = mgr; }
+
+        // Shell test: a process of program runs (the pattern does not match its own command line).
+        static string Running(string program)
+        {
+            return "cat /proc/[0-9]*/cmdline | tr '\\0' ' ' | grep -q '[" + program[0] + "]" + program.Substring(1) + ".exe'";
+        }
 
         [Fact]
         public void J1_StartLaunchesTheListedApplication()
         {
             Assert.Equal("CURRENT,ACT", mgr.Query("SYS? OSA"));
+            Assert.Equal("!0", mgr.Run(Running("OsaAppPlatform")));
         }
 
         [Fact]
-        public void J2_SysCommandsSwitchTheActiveApplication()
+        public void J2_LauncherAndSysCommandsSwitchTheActiveApplication()
         {
             mgr.Send("SYS CONFIG");
-            Assert.StartsWith("CURRENT", mgr.Query("SYS? CONFIG"));
+            Assert.Equal("CURRENT,ACT", mgr.Query("SYS? CONFIG"));
+            Assert.Equal("RUN,INACT", mgr.Query("SYS? OSA"));
             mgr.Send(":DISP:WIND:SYST OSA");
+            Assert.Equal("CURRENT,ACT", mgr.Query("SYS? OSA"));
+
+            // The App Switch key shows the launcher; its OSA button makes the OSA active again.
+            mgr.Send("SYS CONFIG");
+            Assert.Equal("RUN,INACT", mgr.Query("SYS? OSA"));
+            mgr.Run("close");
+            Assert.Equal("!0", mgr.Click("Key_Dmy", "App Switch"));
+            Assert.Equal("!0", mgr.Run("xdotool search --onlyvisible --name '^Application Switch$'"));
+            Assert.Equal("!0", mgr.Click("Application Switch", "OpticalSA"));
+            Assert.Equal("!1", mgr.Run("xdotool search --onlyvisible --name '^Application Switch$'"));
+            mgr.Run("open");
             Assert.Equal("CURRENT,ACT", mgr.Query("SYS? OSA"));
         }
 
         [Fact]
         public void J3_CommonCommandsAndErrorQueue()
         {
-            Assert.Equal(4, mgr.Query("*IDN?").Split(',').Length);
+            Assert.Equal("Rendalor Corporation,OSA0001A,6200000001,1.00", mgr.Query("*IDN?"));
             mgr.Send("*CLS");
             mgr.Send("*ESE 32");
             Assert.Equal("32", mgr.Query("*ESE?"));
             mgr.Send("*SRE 16");
             Assert.Equal("16", mgr.Query("*SRE?"));
             Assert.Equal("1", mgr.Query("*OPC?"));
-            Assert.Contains(",", mgr.Query("*OPT?"));
+            Assert.StartsWith("1,0", mgr.Query("*OPT?"));
             Assert.Equal("0", mgr.Query("*TST?"));
+            mgr.Send(":SYST:LANG SCPI");
+            Assert.Equal("SCPI", mgr.Query(":SYST:LANG?"));
+            mgr.Send(":STAT:OPER:ENAB 16");
+            Assert.Equal("16", mgr.Query(":STAT:OPER:ENAB?"));
+            Assert.Equal("0", mgr.Query(":STAT:OPER:EVEN?"));
             Assert.Equal("0", mgr.Query(":SYST:ERR?"));
-            // A header nobody knows is queued as an error and sets an ESR error bit (*OPC? waits
-            // until the application has answered it).
+            // A header nobody knows is queued as an error and sets the command error bit, which
+            // *ESE 32 lets into the status byte.
             mgr.Send(":XYZ:NOSUCH 1");
             Assert.Equal("1", mgr.Query("*OPC?"));
-            Assert.NotEqual("0", mgr.Query(":SYST:ERR?"));
-            Assert.NotEqual(0, int.Parse(mgr.Query("*ESR?")) & 0x3C);
+            Assert.Equal(32, int.Parse(mgr.Query("*STB?")) & 32);
+            Assert.Equal("32", mgr.Query("*ESR?"));
+            Assert.Equal("-113", mgr.Query(":SYST:ERR?"));
+            Assert.Equal(0, int.Parse(mgr.Query("*STB?")) & 32);
         }
 
         [Fact]
         public void J4_ApplicationCommandsAreForwarded()
         {
-            double.Parse(mgr.Query(":SENS:WAV:CENT?"), System.Globalization.CultureInfo.InvariantCulture);
+            mgr.Send("TTL \"forwarded\"");
+            Assert.Equal("forwarded", mgr.Query("TTL?"));
             mgr.Send("SYS CONFIG");
-            Assert.NotNull(mgr.Query("TITLE?"));
+            Assert.Equal("6200000001", mgr.Query(":SYST:INF? SERIAL"));
             mgr.Send("SYS OSA");
+            Assert.Equal("0", mgr.Query(":SYST:ERR?"));
         }
 
         [Fact]
         public void J5_SaveAndRecallParameters()
         {
-            string file = Path.Combine(SaveDir, "amtest.xml");
-            File.Delete(file);
-            mgr.Send("*CLS");
-            mgr.Send("SVXML \"amtest\"");
+            string file = "'" + AppMgrProcess.SaveDir + "/e2e.xml'";
+            mgr.Send("TTL \"saved\"");
+            mgr.Send("SVXML \"e2e\"");
             Assert.Equal("1", mgr.Query("*OPC?"));
-            Assert.Contains("ApplicationManager", File.ReadAllText(file));
-            mgr.Send("RCXML \"amtest\"");
+            foreach (string root in new[] { "ApplicationManager", "Configuration", "Optical Spectrum Analyzer" })
+                Assert.Equal("!0", mgr.Run("grep -q '<ApplicationRoot Name=\"" + root + "\">' " + file));
+
+            // The OSA runs unlicensed as shipped, so the configuration refuses the recall; with
+            // its licence stored the recall brings the saved title back.
+            mgr.Send("TTL \"changed\"");
+            mgr.Send(":MMEM:LOAD:SETT \"e2e\"");
             Assert.Equal("1", mgr.Query("*OPC?"));
-            Assert.Equal(0, int.Parse(mgr.Query("*ESR?")) & 0x3C);
+            Assert.Equal("changed", mgr.Query("TTL?"));
+            mgr.Run("echo 'SoftLicense|6200000001|Application|Optical Spectrum Analyzer' >> native/DCntlLibrary.txt");
+            mgr.Send(":MMEM:LOAD:SETT \"e2e\"");
+            Assert.Equal("1", mgr.Query("*OPC?"));
+            Assert.Equal("saved", mgr.Query("TTL?"));
         }
 
         [Fact]
         public void J6_EndShutsTheApplicationsDown()
         {
-            mgr.CloseBus();
+            mgr.Run("close");
             // The 終了 button of the key panel (PANELWND=ON), as the power key.
-            var xdo = Process.Start(new ProcessStartInfo("sh", "-c \"xdotool mousemove --window $(xdotool search --name '^Key_Dmy$' | head -1) 112 40 click 1\"") { UseShellExecute = false });
-            xdo.WaitForExit();
-            Assert.True(mgr.Proc.WaitForExit(120000));
-            Assert.Empty(Process.GetProcessesByName("OsaAppPlatform"));
+            Assert.Equal("!0", mgr.Click("Key_Dmy", "終了"));
+            Assert.Equal("!0", mgr.Run("for i in $(seq 90); do " + Running("AppMgr") + " || " + Running("OsaAppPlatform") + " || exit 0; sleep 1; done; exit 1"));
         }
     }
 
