@@ -60,9 +60,11 @@ namespace GraphLibrary
         protected override void Dispose(bool disposing)
         {
             // The flag is set before the event. The woken thread draws once more, sees the flag
-            // and leaves the loop.
+            // and leaves the loop; the graph is released only after that last drawing.
             m_bFinalize = true; // それ以上スレッドを進めないように指定
             m_Event.Set(); // ブロックを解除して、Disposeを確実に呼び出し
+            if (Thread.CurrentThread != m_DrawingThread)
+                m_DrawingThread.Join(1000);
             if (disposing)
             {
                 if (components != null)

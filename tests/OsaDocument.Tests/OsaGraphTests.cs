@@ -74,8 +74,12 @@ namespace OsaDocument.Tests
             var save = (MenuOSASave)View.GetMenuArray()[(int)OSA_Menu.MENU_SAVE];
             Platform.LoadMenu(save);
             save.BeforeLoadMenu();
+            var rule = DCNTL.Library.FILE_NAMING_RULE.AUTO_ASSIGN;
+            Platform.DataLib.PropertyCopySetupInfo.GetFileNamingRule(ref rule);
+            Assert.True(Platform.DataLib.PropertyCopySetupInfo.SetFileNamingRule(DCNTL.Library.FILE_NAMING_RULE.AUTO_ASSIGN));
             int from = Platform.ToDocument.Count;
-            save.OnFunctionButton4();
+            try { save.OnFunctionButton4(); }
+            finally { Platform.DataLib.PropertyCopySetupInfo.SetFileNamingRule(rule); }
             DocMsg msg = Platform.ToDocument.Skip(from).Single(m => m.SaDocMsgKind == DocMsgKind.CONTROL);
             Assert.Equal((DocMsgType)OSADocMsgAppCtrl_Type.OSA_CTRL_SAVE, msg.Type);
             Assert.Equal((long)OSADocCtrlMsg_ID.CSV_ACTIVE_TRACE, msg.ID);
