@@ -187,14 +187,19 @@ namespace AppMainPlatform
             if (root == null)
                 return Result(ReturnCode.READ_ERR);
 
+            // Several parameters share a title (one per trace); they are written in array order,
+            // so the search goes on from the parameter after the last one recalled.
+            int next = 0;
             foreach (XmlElement attribute in root.SelectNodes("Parameters/Attribute"))
             {
                 string name = attribute.GetAttribute("Name");
-                foreach (ParamBaseDoc param in m_Param)
+                for (int i = 0; i < m_Param.Length; i++)
                 {
+                    ParamBaseDoc param = m_Param[(next + i) % m_Param.Length];
                     if (param != null && param.strSaveTitle == name)
                     {
                         param.RecallParameter(name, attribute.GetAttribute("Value"));
+                        next = (next + i + 1) % m_Param.Length;
                         break;
                     }
                 }

@@ -285,6 +285,7 @@ namespace OsaDocument.Tests
             var recalled = (IFTraceCollection)Wait(from, ViewMsgType.DATA, OSAViewMsgID.OSA_DATA_UPDATE_TRACE).Obj;
             Assert.Equal(swept, recalled.GetTraceData((long)TraceIndex.A).GetTraceData());
             Wait(from, (ViewMsgType)OSAViewMsgType.RECALL, 0);
+            Assert.Null(f.Platform.Wait(from, m => m.SaViewMsgType == ViewMsgType.ERROR, 0));
             Directory.Delete(dir, true);
         }
     }

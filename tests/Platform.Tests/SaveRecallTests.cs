@@ -47,6 +47,22 @@ namespace Platform.Tests
             Directory.Delete(dir, true);
         }
 
+        // Parameters that share a title (one per trace) each get their own saved value back.
+        [Fact]
+        public void ParametersSharingATitleRecallTheirOwnValues()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            ParamBaseDoc[] param = { CreateParams()[1], CreateParams()[1] };
+            param[0].BaseValue = 1L;
+            param[1].BaseValue = 2L;
+            Assert.True(new SaveRecall(param, AppInfo("MS9740A", "Optical Spectrum Analyzer")).SaveParameter(dir, true, "traces"));
+            ParamBaseDoc[] back = { CreateParams()[1], CreateParams()[1] };
+            Assert.True(new SaveRecall(back, AppInfo("MS9740A", "Optical Spectrum Analyzer")).RecallParameter(dir, "traces"));
+            Assert.Equal(1L, back[0].BaseValue);
+            Assert.Equal(2L, back[1].BaseValue);
+            Directory.Delete(dir, true);
+        }
+
         // Each application keeps its own part of a shared file; a file of another model is
         // refused and a missing file is a read error, both leaving the parameters as they were.
         [Fact]
