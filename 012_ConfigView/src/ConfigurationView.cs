@@ -233,8 +233,9 @@ namespace ConfigView
             this.SaPlatform.BringToFront();
             m_MainDisp.BringToFront();
             // On Windows the shown window is activated, which reports ACT to AppMgr (AppMgr waits
-            // for it: WAIT_ACT); under X without a window manager no activation comes.
-            this.SaPlatform.SaWndStatMgr.SendAppActived();
+            // for it: WAIT_ACT); under X without a window manager no activation comes. The report
+            // waits for AppMgr's switch, which needs this (AppMgr's) UI thread: it goes beside it.
+            new System.Threading.Thread(() => this.SaPlatform.SaWndStatMgr.SendAppActived()) { IsBackground = true }.Start();
             return true;
         }
 

@@ -71,6 +71,15 @@ namespace AppMgr.Tests
             return ReadLine(60000);
         }
 
+        // A switch of the active application: a line that reaches AppMgr while the switch is
+        // still pending (the shown application not yet reported active) may go unanswered, so
+        // the next line waits a little.
+        public void Switch(string line)
+        {
+            Send(line);
+            Run("sleep 2");
+        }
+
         // A shell command run inside the namespaces (from bin/); "open" and "close" (re)connect
         // the bus: closing it puts the instrument back to local, where the keys act.
         public string Run(string command)
@@ -119,14 +128,14 @@ namespace AppMgr.Tests
         [Fact]
         public void J2_LauncherAndSysCommandsSwitchTheActiveApplication()
         {
-            mgr.Send("SYS CONFIG");
+            mgr.Switch("SYS CONFIG");
             Assert.Equal("CURRENT,ACT", mgr.Query("SYS? CONFIG"));
             Assert.Equal("RUN,INACT", mgr.Query("SYS? OSA"));
-            mgr.Send(":DISP:WIND:SYST OSA");
+            mgr.Switch(":DISP:WIND:SYST OSA");
             Assert.Equal("CURRENT,ACT", mgr.Query("SYS? OSA"));
 
             // The App Switch key shows the launcher; its OSA button makes the OSA active again.
-            mgr.Send("SYS CONFIG");
+            mgr.Switch("SYS CONFIG");
             Assert.Equal("RUN,INACT", mgr.Query("SYS? OSA"));
             mgr.Run("close");
             Assert.Equal("!0", mgr.Click("Key_Dmy", "App Switch"));
@@ -170,9 +179,9 @@ namespace AppMgr.Tests
         {
             mgr.Send("TTL \"forwarded\"");
             Assert.Equal("forwarded", mgr.Query("TTL?"));
-            mgr.Send("SYS CONFIG");
+            mgr.Switch("SYS CONFIG");
             Assert.Equal("6200000001", mgr.Query(":SYST:INF? SERIAL"));
-            mgr.Send("SYS OSA");
+            mgr.Switch("SYS OSA");
             Assert.Equal("0", mgr.Query(":SYST:ERR?"));
         }
 
