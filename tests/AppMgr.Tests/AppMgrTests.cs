@@ -46,7 +46,13 @@ namespace AppMgr.Tests
         public AppMgrProcess()
         {
             string script = Path.Combine(Root, "tests", "AppMgr.Tests", "isolated.sh");
-            var psi = new ProcessStartInfo("unshare", "-n -m -p -f --mount-proc bash '" + script + "' '" + Root + "'")
+            // Where making namespaces needs more than this user has, a user namespace gives it.
+            string ns = "-n -m -p -f --mount-proc";
+            var probe = Process.Start(new ProcessStartInfo("unshare", ns + " true") { UseShellExecute = false });
+            probe.WaitForExit();
+            if (probe.ExitCode != 0)
+                ns = "-r " + ns;
+            var psi = new ProcessStartInfo("unshare", ns + " bash '" + script + "' '" + Root + "'")
                 { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true };
             proc = Process.Start(psi);
             input = new StreamWriter(proc.StandardInput.BaseStream, new UTF8Encoding(false)); // window names are UTF-8
