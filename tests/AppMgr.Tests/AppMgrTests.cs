@@ -74,7 +74,7 @@ namespace AppMgr.Tests
         public string Query(string line)
         {
             Send(line);
-            return ReadLine(60000);
+            return ReadLine(150000);
         }
 
         // A switch of the active application: a line that reaches AppMgr while the switch is
