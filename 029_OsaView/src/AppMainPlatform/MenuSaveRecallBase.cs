@@ -2,7 +2,7 @@ using System;
 namespace AppMainPlatform
 {
 
-    public partial class MenuOSARecall2 : MenuSaveRecallBase
+    public partial class MenuOSARecall2 : MenuRecall2
 {
 	private delegate void DisplayMessageHandler(MessageBase msgdlg);
 	public enum RecallTarget
@@ -26,7 +26,7 @@ namespace AppMainPlatform
 	private ParamBaseView[] m_array = new ParamBaseView[1];
 
 	public MenuOSARecall2(Platform platform, ParamBaseView[] paramArray, EventCollection events)
-		: base(platform, paramArray)
+		: base(platform, paramArray, events)
 	{
 		m_Events = events;
 		menuTitle = "Recall";
