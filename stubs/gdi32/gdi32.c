@@ -3,9 +3,11 @@
  * Mono's own config maps to it). A memory DC draws into a bitmap whose pixels this library
  * holds (BitBlt's raster operations and the colour/monochrome conversions work on them); the
  * HDC that Graphics.GetHdc gives under Mono is libgdiplus's Graphics itself, so drawing and
- * blitting to it go through GDI+. Pens, brushes and fonts map to GDI+ ones. */
+ * blitting to it go through GDI+. Pens, brushes and fonts map to GDI+ ones. It also names the
+ * installed font that stands for a Windows font the forms use and fontconfig has no alias for. */
 #define _GNU_SOURCE
 #include <dlfcn.h>
+#include <fontconfig/fontconfig.h>
 #include <math.h>
 #include <pthread.h>
 #include <stdint.h>
@@ -480,4 +482,13 @@ int GdipDeleteGraphics(GpGraphics *g)
 	int r = real(g);
 	if (r == 4 && !GdipReleaseDC(g, g)) r = real(g);   /* ObjectBusy */
 	return r;
+}
+
+/* The forms' labels are as tall as a line of their Windows font, and Mono's Label draws only whole
+ * lines: a stand-in font with taller lines leaves them blank. Arial has its metric-compatible
+ * alias in fontconfig (Liberation Sans); MS UI Gothic takes IPA P Gothic, whose lines fit too. */
+__attribute__((constructor)) static void windows_fonts(void)
+{
+	FcConfigParseAndLoadFromMemory(FcConfigGetCurrent(), (const FcChar8 *)"<fontconfig><alias binding=\"same\">"
+		"<family>MS UI Gothic</family><accept><family>IPAPGothic</family></accept></alias></fontconfig>", FcFalse);
 }
