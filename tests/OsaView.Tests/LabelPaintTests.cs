@@ -1,0 +1,45 @@
+using System.Drawing;
+using System.Windows.Forms;
+using OsaView;
+using Xunit;
+
+namespace OsaView.Tests
+{
+    // The labels of the main screen's level scale and condition box are as tall as a line of
+    // their font: each one paints its text (white on black), not an empty box.
+    public class LabelPaintTests
+    {
+        [Fact]
+        public void ScaleAndConditionLabelsPaintTheirText()
+        {
+            using (var form = new Form())
+            {
+                var scale = new YScaleDispCtrl();
+                var condition = new ConditionDispCtrl();
+                condition.Top = scale.Bottom;
+                form.Controls.Add(scale);
+                form.Controls.Add(condition);
+                form.Show();
+                foreach (Control parent in new Control[] { scale, condition })
+                {
+                    foreach (Control label in parent.Controls)
+                    {
+                        // (the box's frame lines are white labels)
+                        if (!(label is Label) || label.Text.Trim().Length == 0 || label.BackColor.GetBrightness() > 0.5f)
+                            continue;
+                        int lit = 0;
+                        using (var bmp = new Bitmap(label.Width, label.Height))
+                        {
+                            label.DrawToBitmap(bmp, new Rectangle(Point.Empty, bmp.Size));
+                            for (int y = 0; y < bmp.Height; y++)
+                                for (int x = 0; x < bmp.Width; x++)
+                                    if (bmp.GetPixel(x, y).GetBrightness() > 0.5f)
+                                        lit++;
+                        }
+                        Assert.True(lit > 0, label.Name + " \"" + label.Text + "\" painted nothing");
+                    }
+                }
+            }
+        }
+    }
+}
