@@ -861,6 +861,10 @@ namespace AppMainPlatform.Main
         {
             if (disposing && m_SubForm != null)
                 m_SubForm.Dispose();
+            // The application's main window is owned by this one (SaMainBaseDialog.InitDialog); Mono's
+            // Form.Dispose leaves owned forms, and their graphs, to the finalizer.
+            if (disposing && SaMainForm != null)
+                SaMainForm.Dispose();
             MenuInfo.Stop();                   // the card page listener is a foreground thread
             base.Dispose(disposing);
         }
