@@ -1255,6 +1255,10 @@ namespace AppMainPlatform
 			// 基本クラスの処理
 			kRet = base.ProcessDialogKey (keyData);
 
+			// The key goes on from here alone: the KeyDown handler SaBaseDialog set would hand it on again.
+			if (this.SaEvents != null)
+				this.KeyDown -= new KeyEventHandler(this.SaEvents.KeyEvent);
+
 			// キーイベントを通知する
 			if (this.SaEvents != null)
 				this.SaEvents.KeyEvent( this, new KeyEventArgs(keyData));

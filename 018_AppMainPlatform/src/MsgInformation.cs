@@ -166,6 +166,8 @@ namespace AppMainPlatform
 
 			if( SaEvents != null )
 			{
+				// The key goes on from here alone: the KeyDown handler SaBaseDialog set would hand it on again.
+				KeyDown -= new KeyEventHandler( SaEvents.KeyEvent );
 				// 非表示にする前にキーイベント受理.
 				SaEvents.KeyEvent( this, new KeyEventArgs( keyData ) );
 			}
