@@ -55,6 +55,58 @@ namespace ConfigView
             });
             ExeInstall_Loop_Close();
         }
+
+        /// <summary>True once the installed configuration (Config_SaSetup.xml) is listed.</summary>
+        private bool m_InstalledListed;
+
+        /// <summary>
+        /// The document's answers to the requests of InitializeDialog and AddDataAfterDeviceSelect:
+        /// the product information, the SaSetup applications (first the installed configuration
+        /// into the lower list, then the package on the drive into the upper list with its basic
+        /// data) and the installed SG waveform licences.
+        /// </summary>
+        protected override void UpdateImpl(ViewMsg msg)
+        {
+            base.UpdateImpl(msg);
+            switch ((int)msg.ID)
+            {
+                case (int)ViewCommand.ProductInfoGet_Success:
+                    DCNTL.Library.DCNT_PRODUCT_INFO_ITEM productInfo = (DCNTL.Library.DCNT_PRODUCT_INFO_ITEM)msg.Obj;
+                    label6.Text = ": " + productInfo.strNameOfArticle;
+                    label7.Text = ": " + productInfo.strModelName;
+                    label8.Text = ": " + productInfo.strSerialNum;
+                    break;
+                case (int)ViewCommand.AppInstallFileInfo_Transmit_Success:
+                    ArrayList apps = (ArrayList)msg.Obj;
+                    ListView list = m_InstalledListed ? listView1 : listView2;
+                    if (m_InstalledListed)
+                    {
+                        m_stBaseicData = (XML_INSTALL_BASIC_DATA)apps[0];
+                    }
+                    m_InstalledListed = true;
+                    list.Items.Clear();
+                    for (int i = 1; i < apps.Count; i++)
+                    {
+                        XML_INSTALL_APPLICATION_ITEM app = (XML_INSTALL_APPLICATION_ITEM)apps[i];
+                        list.Items.Add(new ListViewItem(new[] { app.strName, app.strVersion }));
+                    }
+                    break;
+                case (int)ViewCommand.SoftLicenseInfo_UnInstall_Success:
+                    listView2.Items.Clear();
+                    foreach (DCNTL.Library.DCNT_LICENSE_SG_INFO sg in (ArrayList)msg.Obj)
+                    {
+                        listView2.Items.Add(new ListViewItem(new[] { sg.strLicenseModelName, sg.strLicenseSerialNum, sg.strLicenseName, sg.strSGWaveVer }));
+                    }
+                    break;
+            }
+        }
+
+        /// <summary>The menu keys hidden while the dialog was open come back when it closes.</summary>
+        protected override void OnClosed(System.EventArgs e)
+        {
+            base.OnClosed(e);
+            SaPlatform.MenuButtonVisible(true);
+        }
     }
 
     public partial class ConfigAppSwitchReg

@@ -295,15 +295,15 @@ namespace ConfigView
         protected override void CheckFileList(ref System.IO.FileInfo[] fiList, ref int ext_leng, bool isWildExt)
         {
             // Keeps files whose extension matches ReadFileExt, or any file when isWildExt is set,
-            // and that LicenseXml reports as a license file of LicenseFileType. The extension is
-            // compared upper-cased, so ReadFileExt must be upper-case to match.
+            // and that LicenseXml reports as a license file of LicenseFileType. Both extensions
+            // are compared upper-cased.
             ArrayList listFileInfo = new ArrayList();
 
             try
             {
                 foreach (System.IO.FileInfo f in fiList)
                 {
-                    if ((f.Extension.ToUpper() == this.ReadFileExt) || (isWildExt == true))
+                    if ((f.Extension.ToUpper() == this.ReadFileExt.ToUpper()) || (isWildExt == true))
                     {
                         LicenseXml licXml = new LicenseXml(f.FullName);
                         if (licXml.IsLicenseFile(LicenseFileType) == true)

@@ -47,10 +47,10 @@ namespace ConfigView
             this.Button1 = new ButtonInfo("Device\n(D:)", ButtonType.BUTTON_TYPE_NON, m_MenuArray[(int)MenuNo.ConfigMenuNo.MENU_DEVICE_SELECT]);
             // foDlg is still null at this point, so these buttons start with no dialog. Each
             // handler assigns the Dialog once InitializeDialog succeeds.
-            this.Button3 = new ButtonInfo("Image", ButtonType.BUTTON_TYPE_NON, (System.Windows.Forms.Form)this.foDlg, m_MenuArray[(int)MenuNo.ConfigMenuNo.MENU_FILE_OPERATION_START]);
-            this.Button4 = new ButtonInfo("XML", ButtonType.BUTTON_TYPE_NON, (System.Windows.Forms.Form)this.foDlg, m_MenuArray[(int)MenuNo.ConfigMenuNo.MENU_FILE_OPERATION_START]);
-            this.Button5 = new ButtonInfo("CSV", ButtonType.BUTTON_TYPE_NON, (System.Windows.Forms.Form)this.foDlg, m_MenuArray[(int)MenuNo.ConfigMenuNo.MENU_FILE_OPERATION_START]);
-            this.Button7 = new ButtonInfo("System\nInfo", ButtonType.BUTTON_TYPE_NON, (System.Windows.Forms.Form)this.foDlg, m_MenuArray[(int)MenuNo.ConfigMenuNo.MENU_FILE_OPERATION_START]);
+            this.Button3 = new ButtonInfo("Image", ButtonType.BUTTON_TYPE_DIALOG, (System.Windows.Forms.Form)this.foDlg, m_MenuArray[(int)MenuNo.ConfigMenuNo.MENU_FILE_OPERATION_START]);
+            this.Button4 = new ButtonInfo("XML", ButtonType.BUTTON_TYPE_DIALOG, (System.Windows.Forms.Form)this.foDlg, m_MenuArray[(int)MenuNo.ConfigMenuNo.MENU_FILE_OPERATION_START]);
+            this.Button5 = new ButtonInfo("CSV", ButtonType.BUTTON_TYPE_DIALOG, (System.Windows.Forms.Form)this.foDlg, m_MenuArray[(int)MenuNo.ConfigMenuNo.MENU_FILE_OPERATION_START]);
+            this.Button7 = new ButtonInfo("System\nInfo", ButtonType.BUTTON_TYPE_DIALOG, (System.Windows.Forms.Form)this.foDlg, m_MenuArray[(int)MenuNo.ConfigMenuNo.MENU_FILE_OPERATION_START]);
             this.Button8 = new ButtonInfo("Back", ButtonType.BUTTON_TYPE_PREV_MENU); 
         }
 

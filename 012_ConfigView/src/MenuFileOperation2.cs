@@ -187,7 +187,7 @@ namespace ConfigView
                 {
                     // foDlg is usually null here. The real dialog is attached in the button
                     // handler after it initializes.
-                    btnNames[i] = new ButtonInfo((string)appNameList[i], ButtonType.BUTTON_TYPE_NON, (System.Windows.Forms.Form)this.foDlg, m_MenuArray[(int)MenuNo.ConfigMenuNo.MENU_FILE_OPERATION_START]);
+                    btnNames[i] = new ButtonInfo((string)appNameList[i], ButtonType.BUTTON_TYPE_DIALOG, (System.Windows.Forms.Form)this.foDlg, m_MenuArray[(int)MenuNo.ConfigMenuNo.MENU_FILE_OPERATION_START]);
                 }
             }
 

@@ -61,6 +61,24 @@ namespace ConfigDocView.Tests
             CurrentMenu = menu;
         }
 
+        public override void OpenDialog(System.Windows.Forms.Form dialog)
+        {
+            CurrentDialog = dialog;
+        }
+
+        public override void OpenDialogOnButton(System.Windows.Forms.Form dialog, System.Windows.Forms.Button button)
+        {
+            OpenDialog(dialog);
+        }
+
+        /// <summary>The last MenuButtonVisible call (the soft keys shown or hidden).</summary>
+        public bool KeysVisible = true;
+
+        public override void MenuButtonVisible(bool visible)
+        {
+            KeysVisible = visible;
+        }
+
         /// <summary>A configuration command (ConfigLib.DcntId) to the document, as the view sends it.</summary>
         public ReturnStatus Command(DcntId id, object obj)
         {

@@ -1,5 +1,6 @@
 using System.Collections;
 using System.IO;
+using System.Linq;
 using AppMainPlatform;
 using Xunit;
 
@@ -33,6 +34,24 @@ namespace ConfigDocView.Tests
 
                 Assert.Equal(ReturnStatus.SUCCESS, host.Command(ConfigLib.DcntId.APP_CMD_ID_FILE_OPERATION_DELETE, new ArrayList { onC, FileKind.Trace }));
                 Assert.False(File.Exists(onC));
+            });
+        }
+
+        // File Operation -> CSV: the key (a dialog key of MenuFileOperation1) opens the file
+        // dialog its handler built, listing the CSV files of drive D.
+        [Fact]
+        public void TheCsvKeyOpensTheFileDialogOfTheDrivesCsvFiles()
+        {
+            var host = new ConfigHost();
+            string onD = "D:" + FoConf.pathTcData + "CfgOp2.csv";
+            Files.Restoring(new[] { onD }, () =>
+            {
+                Files.Write(onD, "1,2");
+                host.LoadMenu(((BaseView)host.View).GetMenuArray()[(int)ConfigView.ConfigMenu.MENU_FILEOPERATION1]);
+                new FunctionButtonControl(host.Events, host).OnFunctionButtonClick(4);
+                var dlg = Assert.IsType<ConfigView.ConfigFileOperationDialog>(host.CurrentDialog);
+                Assert.Contains("CfgOp2.csv", dlg.listView.Items.Cast<System.Windows.Forms.ListViewItem>().Select(i => i.Text));
+                dlg.Close();
             });
         }
     }

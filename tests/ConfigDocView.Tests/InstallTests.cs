@@ -1,4 +1,6 @@
 using System.Collections;
+using System.Linq;
+using System.Windows.Forms;
 using AppConfig.BootLoaderXml;
 using AppMainPlatform;
 using AppMainPlatform.ConfigXml;
@@ -40,6 +42,37 @@ namespace ConfigDocView.Tests
                 Assert.Equal(ReturnStatus.SUCCESS, host.Command(DcntId.APP_CMD_ID_BOOTLOADER_STOPPROCESS_STOPREQUEST_SET_XML, "True"));
                 Assert.Equal("setup", System.IO.File.ReadAllText(InstConf.FilePath_InstallExeTmp));
                 Assert.Equal(new[] { "True", InstConf.FilePath_InstallExeTmp }, StopProcess());
+            });
+        }
+
+        // The Software Installation dialog as MenuSelectInstallType opens it for drive D: the
+        // package's applications beside the installed ones; Execute (Yes of its confirmation)
+        // installs it; the soft keys hidden meanwhile come back when the dialog closes.
+        [Fact]
+        public void TheInstallationDialogListsThePackageAndExecuteInstallsIt()
+        {
+            Files.Restoring(Touched, () =>
+            {
+                var host = new ConfigHost();
+                string setup = System.IO.File.ReadAllText(ConfigSaSetup).Replace("'1.00'", "'1.10'");
+                Files.Write("D:" + InstConf.FilePath_Install, setup);
+                Files.Write("D:" + InstConf.FilePath_InstallExe, "setup 1.10");
+                var view = (BaseView)host.View;
+                var dlg = new ConfigView.ConfigInstallation(host.Events, host, view.GetParamArray(), view.GetMenuArray(), view.GetMenuArray()[28], null);
+                dlg.ReadDriveLetter = "D:";
+                host.CurrentDialog = dlg;
+                Assert.True(dlg.InitializeDialog());
+                dlg.Show();
+                dlg.AddDataAfterDeviceSelect();
+                host.MenuButtonVisible(false);
+                string Row(string list) => string.Join(" ", ((ListView)dlg.Controls.Find(list, true)[0]).Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text));
+                Assert.Equal(new[] { App + " 1.10", App + " 1.00" }, new[] { Row("listView1"), Row("listView2") });
+
+                view.GetMenuArray()[30].RaiseFunctionButtonEvent(7);
+                Assert.Equal("setup 1.10", System.IO.File.ReadAllText(InstConf.FilePath_InstallExeTmp));
+                Assert.Equal(new[] { "True", InstConf.FilePath_InstallExeTmp }, StopProcess());
+                dlg.Close();
+                Assert.True(host.KeysVisible);
             });
         }
 

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using ConfigLib;
 using Xunit;
 
@@ -16,13 +17,43 @@ namespace ConfigDocView.Tests
             string path = "D:" + InstConf.DirPath_License + "\\" + FileName;
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.WriteAllText(path,
-                "<SignalAnalyzerProject><CertificationInformation>" +
+                "<SignalAnalyzerProject><ProjectDefine><Attribute Name=\"Type\" Value=\"Installer\"/></ProjectDefine>" +
+                "<BasicData><Attribute Name=\"LicenseType\" Value=\"SOFT_LICENSE\"/></BasicData><CertificationInformation>" +
                 "<SoftwareLicense Name=\"OSA Option 001-A0000001\">" +
                 "<Attribute Name=\"LicenseName\" Value=\"7A3F00\"/>" +
                 "<Attribute Name=\"SoftwareName\" Value=\"7A3F01\"/>" +
                 "<Attribute Name=\"SoftwareSerialNumber\" Value=\"7A3F02\"/>" +
                 "</SoftwareLicense></CertificationInformation></SignalAnalyzerProject>");
             return path;
+        }
+
+        // Software License Install as MenuSelectInstallType sets it up: the file list of the
+        // drive's licence folder ("D:" + a drive-relative folder) shows the licence file; Set
+        // (the installation dialog's request) is refused and no licence is added.
+        [Fact]
+        public void TheLicenceFileListShowsTheDrivesLicenceAndItsInstallIsRefused()
+        {
+            string records = Path.Combine(System.Environment.GetEnvironmentVariable("WINROOT"), "..", "native", "DCntlLibrary.txt");
+            string before = File.ReadAllText(records);
+            Files.Restoring(new[] { WriteLicenseFile() }, () =>
+            {
+                var host = new ConfigHost();
+                var view = (AppMainPlatform.BaseView)host.View;
+                var files = new ConfigView.LicenseFileListDialog(host.Events, host, view.GetParamArray(), null, null);
+                files.ReadFileExt = ".xml";
+                files.ReadFilePath = "D:Rendalor Corporation\\Optical Spectrum Analyzer\\Install\\";
+                files.LicenseFileType = AppMainPlatform.enLicenseFileType.Soft;
+                files.UpdateDisp();
+                Assert.Equal(FileName, Assert.Single(files.listView.Items.Cast<System.Windows.Forms.ListViewItem>()).Text);
+
+                var dlg = new ConfigView.ConfigInstallation(host.Events, host, view.GetParamArray(), view.GetMenuArray(), view.GetMenuArray()[28], null);
+                dlg.Mode = 1;
+                dlg.ReadDriveLetter = "D:";
+                dlg.ReadFileLetter = FileName;
+                Assert.True(dlg.InitializeDialog());
+                dlg.AddDataAfterDeviceSelect();
+                Assert.Equal(before, File.ReadAllText(records));
+            });
         }
 
         [Fact]
