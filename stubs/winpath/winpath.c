@@ -1,6 +1,6 @@
 /* Stand-in for the Windows file-name rules and process names under Mono: an LD_PRELOAD library
  * (stubs/env.sh) that only acts inside mono processes. It rewrites the paths given to the libc
- * file-system calls: a drive path X:\rest (also /cwd/X:\rest, as Path.GetFullPath leaves it)
+ * file-system calls: a drive path X:\rest or X:rest (also /cwd/X:\rest, as Path.GetFullPath leaves it)
  * becomes $WINROOT/X/rest, backslashes become slashes, and a missing component of a rewritten
  * path or of a path under bin/ is looked up without regard to case; a rooted path whose first
  * component is missing from / but present on drive C (\\x, or C:\\x after Mono's Process.Start
@@ -41,12 +41,13 @@ static size_t winbin_len;
 
 static ssize_t sys_readlink(const char *p, char *b, size_t n) { return syscall(SYS_readlink, p, b, n); }
 
-/* "X:" as the first component or after a slash, followed by a separator or the end */
+/* "X:" as the first component or after a slash (X:name is drive-relative: X:\name, the current
+ * folder of a drive being its root here) */
 static const char *drive(const char *p)
 {
 	for (const char *q = p; q; q = strchr(q + 1, '/')) {
 		const char *d = q == p && *q != '/' ? q : q + 1;
-		if (isalpha((unsigned char)d[0]) && d[1] == ':' && (d[2] == '\\' || d[2] == '/' || !d[2]))
+		if (isalpha((unsigned char)d[0]) && d[1] == ':')
 			return d;
 	}
 	return NULL;
@@ -146,7 +147,7 @@ static const char *map_(const char *p, char *buf)
 		}
 		return p;
 	}
-	if (d) snprintf(buf, PATH_MAX, "%s/%c%s%s", winroot, toupper((unsigned char)d[0]), d[2] ? "/" : "", d[2] ? d + 3 : "");
+	if (d) snprintf(buf, PATH_MAX, "%s/%c%s%s", winroot, toupper((unsigned char)d[0]), d[2] ? "/" : "", d + 2);
 	else snprintf(buf, PATH_MAX, "%s", p);
 	char *w = buf;
 	for (char *r = buf; *r; r++) {
