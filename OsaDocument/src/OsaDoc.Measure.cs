@@ -93,7 +93,8 @@ namespace OsaDocument
             return ReturnStatus.SUCCESS;
         }
 
-        /// <summary>書き込みトレースは今の測定条件で測られる: 条件パラメータをトレース別へ写す</summary>
+        /// <summary>書き込みトレースは今の測定条件で測られる: 条件パラメータをトレース別へ写す
+        /// (演算トレースは演算元トレース 1 の条件を取る)</summary>
         private void CopyConditionToWriteTraces()
         {
             ParamDef[] conds = { ParamDef.IDP_LIST_COND_CENTER_WAVELENGTH, ParamDef.IDP_NUM_COND_SPAN_WAVELENGTH,
@@ -111,6 +112,18 @@ namespace OsaDocument
                     if (Val(cond, t) != Val(cond))
                     {
                         Set(cond + 1 + t, Val(cond));
+                    }
+                }
+            }
+            for (int t = 0; t < TRACES; t++)
+            {
+                int from = (int)Val(ParamDef.IDP_LIST_COND_CACU_TRACE_A_A + t);
+                if (TraceType(t) != TraceTypeList.Calculate || from < 0 || from >= TRACES) continue;
+                foreach (ParamDef cond in conds)
+                {
+                    if (Val(cond, t) != Val(cond, from))
+                    {
+                        Set(cond + 1 + t, Val(cond, from));
                     }
                 }
             }

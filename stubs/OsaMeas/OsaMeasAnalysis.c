@@ -1,7 +1,8 @@
 /* Stand-in for OsaMeas.dll (see OsaMeas.c): the peak/dip search, analyses and applications,
  * computed from the stored traces in the simplest honest way. The search and analyses work on
  * the active trace; a peak is a local maximum that stands at least 3 dB above the deeper valley
- * beside it. Result units follow the converters of 028 Result*.cs: wavelengths in pm (PM),
+ * beside it. The searches keep to the zone marker when it is on.
+ * Result units follow the converters of 028 Result*.cs: wavelengths in pm (PM),
  * widths of Threshold/ndB/Envelope/SMSR/LED in 0.1 pm (P1PM), levels in 0.001 dB (MDB) except
  * DFB-LD/FP-LD/LED/LD levels, SNR, gain and NF in 0.01 dB (CDB). */
 #include <math.h>
@@ -162,13 +163,27 @@ static void stop_band(const Tr *t, const int *pk, int n, int m, int *band, int *
 
 /* ---- search ---- */
 
+/* With the zone marker on, the searches see only the points within the zone (10 pm units):
+ * narrows t to them and returns the index of its first point in the whole trace. */
+static int zone(const Sess *s, Tr *t)
+{
+    double c = s->gp.Zonemarker.lZoneCenterWave / 100.0, h = s->gp.Zonemarker.lZoneSpanWavelength / 200.0;
+    int a = 0, b = t->n - 1;
+    if (!s->gp.Zonemarker.bZoneDisplayFlag) return 0;
+    while (a < t->n && tr_wl(t, a) < c - h) a++;
+    while (b >= a && tr_wl(t, b) > c + h) b--;
+    if (b < a) b = a = a < t->n ? a : t->n - 1;
+    t->w0 = tr_wl(t, a); t->w1 = tr_wl(t, b); t->L += a; t->n = b - a + 1;
+    return a;
+}
+
 /* nLevelIndex: the peaks (dips) from the highest (deepest) down; nWaveIndex: the same in
  * wavelength order; nWaveStartIndex: where the first of nLevelIndex stands in nWaveIndex. */
 int ReadResultPeakSearch(Sess *s, OSA_SEARCH_RESULT *r, int *status)
 {
     memset(r, 0, sizeof *r);
     BEGIN(s->tp.nActiveTrace)
-        int dip = (s->search & 0xf) == 2, n = find_peaks(&t, dip, r->nWaveIndex, NSEARCH);
+        int off = zone(s, &t), dip = (s->search & 0xf) == 2, n = find_peaks(&t, dip, r->nWaveIndex, NSEARCH);
         double sg = dip ? -1 : 1;
         memcpy(r->nLevelIndex, r->nWaveIndex, sizeof(int) * n);
         for (int i = 1; i < n; i++)
@@ -176,6 +191,7 @@ int ReadResultPeakSearch(Sess *s, OSA_SEARCH_RESULT *r, int *status)
                 int x = r->nLevelIndex[j]; r->nLevelIndex[j] = r->nLevelIndex[j - 1]; r->nLevelIndex[j - 1] = x;
             }
         for (int i = 0; i < n; i++) if (r->nWaveIndex[i] == r->nLevelIndex[0]) r->nWaveStartIndex = i;
+        for (int i = 0; i < n; i++) { r->nWaveIndex[i] += off; r->nLevelIndex[i] += off; }
         r->nPeakCount = n;
         st = n ? DONE : ERR;
     END
@@ -184,11 +200,13 @@ int ReadResultPeakSearch(Sess *s, OSA_SEARCH_RESULT *r, int *status)
 int ReadResultPeakPeak(Sess *s, int *peak, int *dip, int *status)
 {
     BEGIN(s->tp.nActiveTrace)
+        int off = zone(s, &t);
         *peak = *dip = 0;
         for (int i = 1; i < t.n; i++) {
             if (t.L[i] > t.L[*peak]) *peak = i;
             if (t.L[i] < t.L[*dip]) *dip = i;
         }
+        *peak += off; *dip += off;
         st = DONE;
     END
 }

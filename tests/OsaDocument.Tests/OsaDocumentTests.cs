@@ -201,6 +201,14 @@ namespace OsaDocument.Tests
             double[] a = f.Doc.GetTrace(0), b = f.Doc.GetTrace(1), c = col.GetTraceData((long)TraceIndex.C).GetTraceData();
             Assert.Equal(2001, c.Length);
             for (int i = 0; i < c.Length; i += 100) Assert.Equal(a[i] - b[i], c[i], 6);
+            // C lies on the axis of the traces it is computed from (the CSV of the active trace C).
+            string csv = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "c.csv");
+            Assert.Equal(ReturnStatus.SUCCESS, Control(OSADocMsgAppCtrl_Type.OSA_CTRL_SAVE, OSADocCtrlMsg_ID.CSV_ACTIVE_TRACE, csv));
+            string[] lines = File.ReadAllLines(csv);
+            Assert.Equal("Trace,C", lines[0]);
+            Assert.Equal("1545.0000", lines[2].Split(',')[0]);
+            Assert.Equal("1555.0000", lines[lines.Length - 1].Split(',')[0]);
+            Directory.Delete(Path.GetDirectoryName(csv), true);
         }
 
         // Job 5: peak search puts the trace marker on the laser, next search on the side mode,
@@ -218,6 +226,21 @@ namespace OsaDocument.Tests
             Assert.Equal(ReturnStatus.FAILURE, Control(OSADocMsgAppCtrl_Type.OSA_CTRL_SEARCH, OSADocCtrlMsg_ID.NEXT_SEARCH));
             Assert.Equal(ReturnStatus.SUCCESS, Control(OSADocMsgAppCtrl_Type.OSA_CTRL_PEAK, OSADocCtrlMsg_ID.PEAK_CENTER));
             Assert.Equal(OsaDocFixture.Laser * 100, Value(ParamDef.IDP_LIST_COND_CENTER_WAVELENGTH), 1.0);
+        }
+
+        // Job 5: with the zone marker on (1552-1553 nm) the searches keep to it: peak search finds
+        // the side mode, and next search finds nothing (the stronger laser lies outside).
+        [Fact]
+        public void SearchesKeepToTheZone()
+        {
+            Single();
+            Setup(ParamDef.IDP_NUM_ZONE_MARKER_CENTER, 1552500L);
+            Setup(ParamDef.IDP_NUM_ZONE_MARKER_WIDTH, 1000L);
+            Setup(ParamDef.IDP_LIST_ZONE_MARKER_SWITCH, (long)OnOffSwitch.SwOn);
+            Assert.Equal(ReturnStatus.SUCCESS, Control(OSADocMsgAppCtrl_Type.OSA_CTRL_SEARCH, OSADocCtrlMsg_ID.PEAK_SEARCH));
+            Assert.True(SpinWait.SpinUntil(() => Value(ParamDef.IDP_LIST_TRACE_MARKER_SWITCH) == 0, 10000));
+            Assert.Equal(OsaDocFixture.Side, Value(ParamDef.IDP_NUM_TRACE_MARKER_WAVE) / 10000.0, 0.003);
+            Assert.Equal(ReturnStatus.FAILURE, Control(OSADocMsgAppCtrl_Type.OSA_CTRL_SEARCH, OSADocCtrlMsg_ID.NEXT_SEARCH));
         }
 
         // Job 6: an analysis (SMSR) and an application (DFB-LD) send results computed from the trace.
