@@ -77,7 +77,7 @@ namespace OsaDocument
             }
 
             SaPlatform.Remote = new BaseRemote();
-            SaPlatform.Remote.Create();
+            SaPlatform.Remote.Create(new RemoteCommandTable[0]);     // the platform's common SCPI tree; the OSA has no table of its own
 
             m_Meas = new MeasDocInterfaceWrapperOSA();
             m_Meas.m_evMeasNoticeEventHandler += delegate(int kind, int detail) { Post(OSADocMsgData_Type.DATA_MEASURE_UPDATE, kind, detail); };

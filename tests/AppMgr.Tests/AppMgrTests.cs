@@ -185,6 +185,8 @@ namespace AppMgr.Tests
         {
             mgr.Send("TTL \"forwarded\"");
             Assert.Equal("forwarded", mgr.Query("TTL?"));
+            mgr.Send(":DISP:ANN:TITL:DATA \"x\"");      // the platform's common SCPI form of TTL
+            Assert.Equal("x", mgr.Query(":DISP:ANN:TITL:DATA?"));
             mgr.Switch("SYS CONFIG");
             Assert.Equal("6200000001", mgr.Query(":SYST:INF? SERIAL"));
             mgr.Switch("SYS OSA");
