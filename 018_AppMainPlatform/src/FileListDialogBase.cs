@@ -241,13 +241,20 @@ namespace AppMainPlatform
 
 		public override void OnDialogFunctionButton6_Down()
 		{
-			// Delete: the checked files, else the selected one.
+			// Delete: the checked files, else the selected one. The row of each file that is gone
+			// goes, so the list stays as the dialog built it (a refused file keeps its row).
 			ArrayList targets = new ArrayList();
 			foreach (ListViewItem item in (listView1.CheckedItems.Count > 0 ? (IList)listView1.CheckedItems : listView1.SelectedItems))
-				targets.Add(item.Tag != null ? (string)item.Tag : Path.Combine(m_readFilePath, item.Text));
-			foreach (string path in targets)
-				FileDelete(path);
-			Initialize();
+				targets.Add(item);
+			foreach (ListViewItem item in targets)
+			{
+				string path = item.Tag != null ? (string)item.Tag : Path.Combine(m_readFilePath, item.Text);
+				if (File.Exists(path) && FileDelete(path) && !File.Exists(path))
+					item.Remove();
+			}
+			UpdateDiskSizeText();
+			if (listView1.SelectedItems.Count == 0 && listView1.Items.Count > 0)
+				listView1.Items[0].Selected = true;
 		}
 
 		protected virtual void FuncBtn4()

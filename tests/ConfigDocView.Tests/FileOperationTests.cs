@@ -38,19 +38,40 @@ namespace ConfigDocView.Tests
         }
 
         // File Operation -> CSV: the key (a dialog key of MenuFileOperation1) opens the file
-        // dialog its handler built, listing the CSV files of drive D.
+        // dialog its handler built, listing the CSV files of drive D; under remote control (its
+        // owner cleared on load) it shows on the screen; Delete leaves the other file listed.
         [Fact]
         public void TheCsvKeyOpensTheFileDialogOfTheDrivesCsvFiles()
         {
             var host = new ConfigHost();
-            string onD = "D:" + FoConf.pathTcData + "CfgOp2.csv";
-            Files.Restoring(new[] { onD }, () =>
+            host.RemoteLocalStatus = RemoteLocalType.Remote;
+            string onD = "D:" + FoConf.pathTcData + "CfgOp2.csv", other = "D:" + FoConf.pathTcData + "CfgOp3.csv";
+            Files.Restoring(new[] { onD, other }, () =>
             {
                 Files.Write(onD, "1,2");
+                Files.Write(other, "3,4");
                 host.LoadMenu(((BaseView)host.View).GetMenuArray()[(int)ConfigView.ConfigMenu.MENU_FILEOPERATION1]);
                 new FunctionButtonControl(host.Events, host).OnFunctionButtonClick(4);
                 var dlg = Assert.IsType<ConfigView.ConfigFileOperationDialog>(host.CurrentDialog);
-                Assert.Contains("CfgOp2.csv", dlg.listView.Items.Cast<System.Windows.Forms.ListViewItem>().Select(i => i.Text));
+                host.SaMainForm.Show();
+                dlg.Show();
+                for (int i = 0; i < 25; i++, System.Threading.Thread.Sleep(20))
+                    System.Windows.Forms.Application.DoEvents();
+                var corner = dlg.PointToScreen(new System.Drawing.Point(10, dlg.ClientSize.Height - 10));
+                using (var screen = new System.Drawing.Bitmap(1, 1))
+                {
+                    using (var g = System.Drawing.Graphics.FromImage(screen))
+                        g.CopyFromScreen(corner, System.Drawing.Point.Empty, screen.Size);
+                    Assert.Equal(dlg.BackColor.ToArgb(), screen.GetPixel(0, 0).ToArgb());
+                }
+
+                dlg.listView.SelectedItems.Clear();
+                dlg.listView.Items.Cast<System.Windows.Forms.ListViewItem>().First(i => i.Text == "CfgOp2.csv").Selected = true;
+                dlg.OnDialogFunctionButton6_Down();
+                var names = dlg.listView.Items.Cast<System.Windows.Forms.ListViewItem>().Select(i => i.Text).ToList();
+                Assert.False(File.Exists(onD));
+                Assert.DoesNotContain("CfgOp2.csv", names);
+                Assert.Contains("CfgOp3.csv", names);
                 dlg.Close();
             });
         }
