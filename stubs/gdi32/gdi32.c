@@ -49,6 +49,11 @@ int GdipGetEmHeight(const GpFontFamily *, int, uint16_t *);
 int GdipStringFormatGetGenericTypographic(GpStringFormat **);
 int GdipDrawString(GpGraphics *, const uint16_t *, int, const GpFont *, const RectF *, const GpStringFormat *, const GpBrush *);
 int GdipMeasureString(GpGraphics *, const uint16_t *, int, const GpFont *, const RectF *, const GpStringFormat *, RectF *, int *, int *);
+int GdipGetStringFormatAlign(const GpStringFormat *, int *);
+int GdipGetStringFormatFlags(const GpStringFormat *, int *);
+int GdipGetFontSize(const GpFont *, float *);
+int GdipGetFontUnit(const GpFont *, int *);
+int GdipGetDpiX(GpGraphics *, float *);
 int GdipCreatePath(int, GpPath **);
 int GdipAddPathArc(GpPath *, float, float, float, float, float, float);
 int GdipClosePathFigure(GpPath *);
@@ -482,6 +487,26 @@ int GdipDeleteGraphics(GpGraphics *g)
 	int r = real(g);
 	if (r == 4 && !GdipReleaseDC(g, g)) r = real(g);   /* ObjectBusy */
 	return r;
+}
+
+/* GDI+ keeps 1/6 em clear at each end of a line; libgdiplus sets the end of a right-aligned line
+ * on the layout's edge, where the overhang of its last glyph (an f's hook, a t's antialiased
+ * edge) is clipped off: Mono's labels showed "Off" as "Ofl". A clipped Far line keeps the GDI+ gap. */
+int GdipDrawString(GpGraphics *g, const uint16_t *s, int n, const GpFont *f, const RectF *r, const GpStringFormat *fmt, const GpBrush *br)
+{
+	static int (*real)(GpGraphics *, const uint16_t *, int, const GpFont *, const RectF *, const GpStringFormat *, const GpBrush *);
+	if (!real) real = (int (*)(GpGraphics *, const uint16_t *, int, const GpFont *, const RectF *, const GpStringFormat *, const GpBrush *))
+		dlsym(dlopen("libgdiplus.so.0", RTLD_LAZY), "GdipDrawString");
+	int align = 0, flags = 0, unit = 2;
+	float size = 0, dpi = 96;
+	RectF at;
+	if (r && fmt && r->w > 0 && !GdipGetStringFormatAlign(fmt, &align) && align == 2 && !GdipGetStringFormatFlags(fmt, &flags)
+	    && !(flags & 0x4003) && !GdipGetFontSize(f, &size) && !GdipGetFontUnit(f, &unit) && !GdipGetDpiX(g, &dpi)) {
+		at = *r;                                 /* (not right-to-left, vertical or NoClip) */
+		at.w -= size * (unit == 3 ? dpi / 72 : unit == 4 ? dpi : 1) / 6;   /* Point, Inch; Pixel/World */
+		r = &at;
+	}
+	return real(g, s, n, f, r, fmt, br);
 }
 
 /* The forms' labels are as tall as a line of their Windows font, and Mono's Label draws only whole
