@@ -3,6 +3,9 @@ using System.Windows.Forms;
 using OsaView;
 using Xunit;
 
+// The view's forms and the label drawing share Mono's one GDI+ and WinForms driver: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace OsaView.Tests
 {
     // The labels of the main screen's level scale and condition box are as tall as a line of
