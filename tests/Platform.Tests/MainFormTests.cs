@@ -29,14 +29,31 @@ namespace Platform.Tests
             Application.DoEvents();
         }
 
+        // The OSA program's OSAMain, run from bin/ (the caller restores the current directory).
+        private static OSAMain NewOsa()
+        {
+            string common = Path.Combine(Bin, "Optical Spectrum Analyzer Common");
+            Environment.CurrentDirectory = Bin;
+            return new OSAMain(Path.Combine(common, "OsaView.dll"), Path.Combine(common, "OsaDocument.dll"),
+                new BaseAppInfo("MS9740A", "Optical Spectrum Analyzer", "OSA", "1.0", ""), new string[0]);
+        }
+
+        private static Control Find<T>(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                Control found = c is T ? c : Find<T>(c);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
         [Fact]
         public void OsaShowsMenusAndTakesAnEntry()
         {
-            string common = Path.Combine(Bin, "Optical Spectrum Analyzer Common");
             string cwd = Environment.CurrentDirectory;
-            Environment.CurrentDirectory = Bin;
-            var app = new OSAMain(Path.Combine(common, "OsaView.dll"), Path.Combine(common, "OsaDocument.dll"),
-                new BaseAppInfo("MS9740A", "Optical Spectrum Analyzer", "OSA", "1.0", ""), new string[0]);
+            var app = NewOsa();
             try
             {
                 Assert.False(app.IsDisposed);
@@ -79,6 +96,35 @@ namespace Platform.Tests
                 Assert.Equal(0, app.OnQryExt("MGR", ":SYSTem:INFormation?", new System.Collections.ArrayList { "SERIAL" }, out answer));
                 Assert.Null(answer);
                 Assert.Equal(0, app.OnCmdExt("MGR", ":FOO:BAR", new System.Collections.ArrayList { "1" }));
+            }
+            finally
+            {
+                app.Dispose();
+                Environment.CurrentDirectory = cwd;
+            }
+        }
+
+        // End (AppMgr's terminate): the view's main window and its graph go with the platform
+        // window, so no finalizer is left to release the graph's screen DC after its Graphics is gone.
+        [Fact]
+        public void EndDisposesTheMainWindowAndItsGraph()
+        {
+            string cwd = Environment.CurrentDirectory;
+            var app = NewOsa();
+            try
+            {
+                app.AutoConnectAppMgr = false;
+                app.Show();
+                Pump(() => app.SaMainForm != null && app.SaMainForm.Visible);
+                Control graph = Find<GraphLibrary.GraphArea>(app.SaMainForm);
+                Assert.NotNull(graph);
+
+                app.OnCmdTerminate("MGR");
+                Pump(() => app.IsDisposed);
+                Assert.True(app.SaMainForm.IsDisposed);
+                Assert.True(graph.IsDisposed);
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
             }
             finally
             {
