@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using AppMainPlatform;
 using AppMainPlatform.ConfigXml;
@@ -64,11 +65,23 @@ namespace AppConfig
             string dir = Path.GetDirectoryName(typeof(AppConfigMain).Assembly.Location);
             BaseAppInfo appInfo = new BaseAppInfo("Configuration", "Configuration", CONFIG,
                 configIF.GetSoftVersion(), ConfigCommonXmlString.Xml_FileName_LastParamConfigXsl);
-            m_Form = new MainForm(Path.Combine(dir, "ConfigView.dll"), Path.Combine(dir, "ConfigDoc.dll"), appInfo, new string[0]);
-            m_Form.AppMgrInterface = m_ConfigInterface;
-            m_Form.AppMgrStat = AppMgrStatus.PREREMOTE;
-            // The window handle is made now, on AppMgr's thread, whose message loop runs the view's work.
-            IntPtr hWnd = m_Form.Handle;
+            // The configuration's window runs on a UI thread of its own, beside AppMgr's: a request of
+            // the configuration into AppMgr may come back to AppMgr's window (the launcher keys) while
+            // the configuration's window waits for its document.
+            ManualResetEvent ready = new ManualResetEvent(false);
+            Thread ui = new Thread(delegate()
+            {
+                m_Form = new MainForm(Path.Combine(dir, "ConfigView.dll"), Path.Combine(dir, "ConfigDoc.dll"), appInfo, new string[0]);
+                m_Form.AppMgrInterface = m_ConfigInterface;
+                m_Form.AppMgrStat = AppMgrStatus.PREREMOTE;
+                IntPtr hWnd = m_Form.Handle;
+                ready.Set();
+                Application.Run();
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            ready.WaitOne();
 
             // The version file is written once the document has set up the error messages.
             m_VersionInfo.CreatVersionXml();
@@ -96,8 +109,10 @@ namespace AppConfig
             ci.CloseSubWndEvent += (s, r) => m_Form.OnCmdCloseSubWnd(s, "");
             ci.SetLangModeEvent += (s, r, lang) => m_Form.OnCmdRmtLangMode(s, lang);
             ci.MeasResModeEvent += (s, r, mode) => m_Form.OnCmdMeasResMode(s, mode);
-            ci.LockPanelKeyEvent += (s, r) => m_Form.OnCmdLockPanelKey(s);
-            ci.UnlockPanelKeyEvent += (s, r) => m_Form.OnCmdUnlockPanelKey(s);
+            // AppMgr locks the keys around the requests of the configuration's own document, which
+            // waits for AppMgr meanwhile: the lock is queued to the document without waiting.
+            ci.LockPanelKeyEvent += (s, r) => Result(m_Form.SendToDocumentObj(DocMsgKind.SYSTEM, DocMsgType.SYS_APP_LOCK, 0, true, false, SenderName.View));
+            ci.UnlockPanelKeyEvent += (s, r) => Result(m_Form.SendToDocumentObj(DocMsgKind.SYSTEM, DocMsgType.SYS_APP_LOCK, 0, false, false, SenderName.View));
             ci.PmodEvent += (s, r, format, inf) => Command(DcntId.APP_CMD_ID_EXE_PMOD, new ArrayList { format, inf });
             ci.PrintEvent += (string s, string r, string fname, string drive, out string msg1, out string msg2, ref int errCode) =>
                 CopyScreen(DcntId.APP_CMD_ID_EXE_COPY_SCREEN, fname, drive, out msg1, out msg2, ref errCode);
