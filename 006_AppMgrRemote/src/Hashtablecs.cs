@@ -145,6 +145,10 @@ namespace AppMgrRemote
 
 		void AddService(string appname) //매니저(응용SW제어)에 대한 메세지 처리
 		{
+			// Mono refuses a URI registered before (.NET replaces it): the service of an application
+			// loaded again stays registered from its first load.
+			if (Array.Exists(RemotingConfiguration.GetRegisteredWellKnownServiceTypes(), e => e.ObjectUri == appname))
+				return;
 			Hashtable servinfo = new Hashtable();
 			servinfo[m_TypeKey] = CreateClassTypeName(typeof(StdMgrRecv));
 			servinfo[m_UriKey] = appname;
