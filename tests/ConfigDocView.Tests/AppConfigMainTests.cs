@@ -22,8 +22,10 @@ namespace ConfigDocView.Tests
     {
         private static ConfigInterface s_Config;
         private static MainForm s_Form;
+        /// <summary>A window of the thread that starts the configuration (AppMgr's, with its launcher).</summary>
+        internal static Control AppMgrWindow;
 
-        private static ConfigInterface Start(out MainForm form)
+        internal static ConfigInterface Start(out MainForm form)
         {
             if (s_Config == null)
             {
@@ -34,6 +36,8 @@ namespace ConfigDocView.Tests
                 {
                     try
                     {
+                        AppMgrWindow = new Control();
+                        IntPtr hWnd = AppMgrWindow.Handle;
                         var main = new AppConfigMain(ci);
                         s_Form = (MainForm)typeof(AppConfigMain).GetField("m_Form", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
                     }

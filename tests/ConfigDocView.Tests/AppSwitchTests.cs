@@ -1,7 +1,11 @@
+using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using AppMainPlatform;
 using AppMainPlatform.ConfigXml;
+using AppMainPlatform.Main;
+using AppMgrInterface;
 using ConfigView;
 using Xunit;
 
@@ -25,53 +29,91 @@ namespace ConfigDocView.Tests
             return (T)parent.Controls.Find(name, true)[0];
         }
 
+        // AppMgr as it answers the configuration's requests (OnUnloadApp, OnLoadApp,
+        // OnCmdUpdateLauncherMenuPos): the panel keys (the configuration's too) are locked around
+        // the work and the launcher keys change on AppMgr's window, whose thread started the
+        // configuration.
+        static int AppMgr(ConfigInterface ci, bool lockKeys, Action launcher)
+        {
+            if (lockKeys)
+                ci.LockPanelKey("MGR", "CONFIG");
+            AppConfigMainTests.AppMgrWindow.Invoke(launcher);
+            if (lockKeys)
+                ci.UnlockPanelKey("MGR", "CONFIG");
+            return 0;
+        }
+
+        // f on the configuration's window (AppConfigMain as AppMgr starts it); a window that waits
+        // for ever fails the test instead of hanging the run.
+        static T OnForm<T>(MainForm form, Func<T> f)
+        {
+            IAsyncResult r = form.BeginInvoke(f);
+            Assert.True(r.AsyncWaitHandle.WaitOne(60000), "the configuration hangs");
+            return (T)form.EndInvoke(r);
+        }
+
         [Fact]
-        public void RegistrationLoadsAnUnloadedApplicationOnTheFirstFreeKey()
+        public void RegistrationUnloadsAndLoadsTheApplicationThroughAppMgr()
         {
             Files.Restoring(SwitchFiles, () =>
             {
-                var xml = new ApplicationSwitchXml();
-                Assert.True(xml.UpdateAppProgramStatus(Osa().strName, ConfigCommonXmlString.Xml_Application_Unload));
-                Assert.True(xml.UpdateAppMenuPosition(Osa().strName, ConfigCommonXmlString.Xml_License_NoPosition));
-                var host = new ConfigHost(false);
-                string loaded = null;
-                bool notified = false;
-                host.AppMgrInterface.LoadAppEvent = (s, r, app) => { loaded = app; return 0; };
-                host.AppMgrInterface.NotifyLauncherMenuPosEvent = (s, r) => { notified = true; return 0; };
+                var calls = new List<string>();
+                MainForm form;
+                ConfigInterface ci = AppConfigMainTests.Start(out form);
+                ci.UnloadAppEvent = (s, r, app) => AppMgr(ci, true, () => calls.Add("unload " + app));
+                ci.LoadAppEvent = (s, r, app) => AppMgr(ci, true, () => calls.Add("load " + app));
+                ci.NotifyLauncherMenuPosEvent = (s, r) => AppMgr(ci, false, () => calls.Add("menu " + Osa().strMenuPosition));
 
-                var dlg = new ConfigAppSwitchReg(host.Events, host, new ParamBaseView[0], null, null);
-                Assert.True(dlg.InitializeDialog());
-                dlg.Show();
-                var lower = Child<ListView>(dlg, "listView_lower");
-                lower.Items[0].Selected = true;
-                dlg.ActiveControl = lower;
-                dlg.OnDialogFunctionButton7_Down();
+                string[] seen = OnForm(form, () =>
+                {
+                    var dlg = new ConfigAppSwitchReg(new EventCollection { KeyEvent = delegate { }, WheelEvent = delegate { } }, form, new ParamBaseView[0], null, null);
+                    dlg.InitializeDialog();
+                    dlg.Show();
+                    var upper = Child<ListView>(dlg, "listView_upper");
+                    var lower = Child<ListView>(dlg, "listView_lower");
+                    // UnLoad Application Select, Set: Cancel at the prompt changes nothing, OK unloads.
+                    dlg.ActiveControl = upper;
+                    dlg.OnDialogFunctionButton7_Down();
+                    ((MsgConfirm)form.CurrentMsg).RightButton.PerformClick();
+                    string cancelled = string.Join(" ", calls) + "|" + Osa().strProgramStatus + "|" + lower.Items.Count;
+                    dlg.OnDialogFunctionButton7_Down();
+                    ((MsgConfirm)form.CurrentMsg).LeftButton.PerformClick();
+                    string unloaded = Osa().strProgramStatus + "|" + upper.Items[0].SubItems[1].Text + "|" + lower.Items[0].SubItems[1].Text;
+                    // Load Application Select, Set: back on the first free key.
+                    lower.Items[0].Selected = true;
+                    dlg.ActiveControl = lower;
+                    dlg.OnDialogFunctionButton7_Down();
+                    string loaded = Osa().strProgramStatus + "|" + Osa().strMenuPosition + "|" + upper.Items[0].SubItems[1].Text + "|" + lower.Items.Count;
+                    dlg.Close();
+                    return new[] { cancelled, unloaded, loaded, string.Join(",", calls) };
+                });
 
-                Assert.Equal("OSA", loaded);
-                Assert.True(notified);
-                Assert.Equal(new[] { ConfigCommonXmlString.Xml_Application_Loaded, "P1F1" }, new[] { Osa().strProgramStatus, Osa().strMenuPosition });
-                Assert.Equal(Osa().strName, Child<ListView>(dlg, "listView_upper").Items[0].SubItems[1].Text);
-                dlg.Close();
+                Assert.Equal(new[] { "|Loaded|0", "Unloaded|-|Optical Spectrum Analyzer", "Loaded|P1F1|Optical Spectrum Analyzer|0", "unload OSA,menu P1F1,load OSA" }, seen);
             });
         }
 
         [Fact]
-        public void EditMovesTheApplicationToAnotherKeyAndTellsTheLauncher()
+        public void PositionChangeMovesTheLauncherKeyThroughAppMgr()
         {
             Files.Restoring(SwitchFiles, () =>
             {
-                var host = new ConfigHost(false);
-                bool notified = false;
-                host.AppMgrInterface.NotifyLauncherMenuPosEvent = (s, r) => { notified = true; return 0; };
-                var dlg = new ConfigAppSwitchEdit(host.Events, host, new ParamBaseView[0], null, null);
-                Assert.True(dlg.InitializeDialog());
-                dlg.Show();
-                Child<Button>(dlg, "functionPosition0").PerformClick();
-                Child<Button>(dlg, "functionPosition3").PerformClick();
-                dlg.SetButton_Click(null, null);
+                string launcher = null;
+                MainForm form;
+                ConfigInterface ci = AppConfigMainTests.Start(out form);
+                ci.NotifyLauncherMenuPosEvent = (s, r) => AppMgr(ci, false, () => launcher = Osa().strMenuPosition);
+                bool closed = OnForm(form, () =>
+                {
+                    var dlg = new ConfigAppSwitchEdit(new EventCollection { KeyEvent = delegate { }, WheelEvent = delegate { } }, form, new ParamBaseView[0], null, null);
+                    dlg.InitializeDialog();
+                    dlg.Show();
+                    Child<Button>(dlg, "functionPosition0").PerformClick();
+                    Child<Button>(dlg, "functionPosition3").PerformClick();
+                    dlg.SetButton_Click(null, null);
+                    return dlg.IsDisposed;
+                });
 
-                Assert.True(notified);
-                Assert.Equal("P1F4", Osa().strMenuPosition);
+                Assert.True(closed);
+                Assert.Equal("P1F4", launcher);
             });
         }
     }
