@@ -29,7 +29,7 @@ namespace AppMainPlatform
     /// <summary>Menu slots of the install/uninstall menus.</summary>
     public enum FunctionIndex
     {
-        SoftConfiguration = ConfigView.ConfigMenu.MENUTOP2,
+        SoftConfiguration = ConfigView.ConfigMenu.MENU_SELECTINSTALL,
         DeviceList = ConfigView.ConfigMenu.MENU_SELECTREADDEVICE,
         SoftInstall = ConfigView.ConfigMenu.MENU_SOFTWAREINSTALL,
         SoftUnconfiguration = ConfigView.ConfigMenu.MENU_SOFTWAREUNINSTALL,

@@ -50,7 +50,7 @@ namespace ConfigView
             //Connect Screen
             NextMenu = menuArray[(int)ConfigMenu.MENUTOP1];
             //Button name
-            Button1 = new ButtonInfo("Software\nInstall", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)ConfigMenu.MENU_SELECTINSTALLTYPE]);
+            Button1 = new ButtonInfo("Software\nInstall", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)ConfigMenu.MENU_SELECTINSTALL]);
             Button8 = new ButtonInfo("More 2/2", ButtonType.BUTTON_TYPE_NEXT_MENU, menuArray[(int)ConfigMenu.MENUTOP1]);
         }
 
