@@ -1768,6 +1768,8 @@ namespace ConfigDoc
 				// The Setup.exe is copied to the temporary install path, overwriting any earlier
 				// copy. The boot loader is pointed at this copy, not at the file inside the folder
 				// being uninstalled.
+				// The temp folder is made when missing, as the install's copy (FileCopy) does.
+				Directory.CreateDirectory(Path.GetDirectoryName(CopySetupPath));
 				System.IO.File.Copy(strFilePath, CopySetupPath,true);	//上書き：true
 				if (ReturnStatus.NoneError != SetBootLoaderXml( CopySetupPath, strDirPath))
 				{

@@ -76,18 +76,46 @@ namespace ConfigDocView.Tests
             });
         }
 
+        // More 2/2 → Software Install offers Install (the install types) and Uninstall (the
+        // uninstall types); their Back/Close keys return to that choice, whose Close returns to More 2/2.
+        [Fact]
+        public void SoftwareInstallOffersInstallAndUninstallAndTheirKeysLeadBack()
+        {
+            var host = new ConfigHost();
+            MenuInfo[] menus = ((BaseView)host.View).GetMenuArray();
+            MenuInfo choice = menus[(int)ConfigView.ConfigMenu.MENUTOP2].Button1.NextMenu;
+            Assert.IsType<ConfigView.MenuSelectInstallType>(choice.Button1.NextMenu);
+            Assert.IsType<ConfigView.MenuSelectUnInstallType>(choice.Button2.NextMenu);
+            choice.Button1.NextMenu.OnFunctionButton8();
+            Assert.Same(choice, host.CurrentMenu);
+            choice.Button2.NextMenu.OnFunctionButton8();
+            Assert.Same(choice, host.CurrentMenu);
+            choice.OnFunctionButton8();
+            Assert.Same(menus[(int)ConfigView.ConfigMenu.MENUTOP2], host.CurrentMenu);
+        }
+
+        // Uninstall → Software as MenuSelectUnInstallType opens it: the application with an
+        // uninstaller is listed; No changes nothing; Yes has AppMgr unload it, copies the
+        // uninstaller to Install\temp (made when missing) and sets the boot loader's stop request.
         [Fact]
         public void SoftwareUninstallUnloadsTheApplicationAndSetsTheBootLoaderStopRequest()
         {
             Files.Restoring(Touched, () =>
             {
-                var host = new ConfigHost(false);
+                var host = new MessageHost();
                 string unloaded = null;
                 host.AppMgrInterface.UnloadAppEvent = (s, r, app) => { unloaded = app; return 0; };
                 Files.Write(UninstallSetup, "uninstall");
-                Assert.Equal(ReturnStatus.SUCCESS, host.Command(DcntId.APP_CMD_ID_EXE_UNINSTALL_SOFTWARE, App));
+                string temp = System.IO.Path.GetDirectoryName(InstConf.FilePath_InstallExeTmp);
+                if (System.IO.Directory.Exists(temp)) System.IO.Directory.Delete(temp, true);
+                ListView list = host.OpenUninstall(1);
+                Assert.Equal(App, Assert.Single(list.Items.Cast<ListViewItem>()).Text);
 
+                host.Answer(3, false);
+                Assert.Null(unloaded);
+                host.Answer(3, true);
                 Assert.Equal("OSA", unloaded);
+                Assert.Empty(list.Items);
                 var apps = new ArrayList();
                 Assert.True(new ApplicationSwitchXml().GetApplications(ref apps));
                 var osa = (XML_APPLICATION_INFO_ITEM)Assert.Single(apps);
@@ -95,6 +123,44 @@ namespace ConfigDocView.Tests
                 Assert.Equal(new[] { "True", InstConf.FilePath_InstallExeTmp }, StopProcess());
                 Assert.Equal("uninstall", System.IO.File.ReadAllText(InstConf.FilePath_InstallExeTmp));
             });
+        }
+    }
+
+    // The configuration pair with a window handle, so that (as on the instrument) the view's
+    // messages reach it through this thread's queue once a key's work is done; its platform keeps
+    // the message box it is asked to show.
+    class MessageHost : ConfigHost
+    {
+        public MessageBase Shown;
+
+        public MessageHost()
+        {
+            CreateHandle();
+        }
+
+        public override void DisplayMessage(MessageBase msg)
+        {
+            Shown = msg;
+        }
+
+        /// <summary>Uninstall type menu key (1 Software, 3 Software License): its dialog, shown, and its list.</summary>
+        public ListView OpenUninstall(int key)
+        {
+            MenuInfo menu = ((BaseView)View).GetMenuArray()[(int)ConfigView.ConfigMenu.MENU_SELECTUNINSTALLTYPE];
+            menu.RaiseFunctionButtonEvent(key);
+            OpenDialog(menu.GetButton(key - 1).Dialog);
+            CurrentDialog.Show();
+            Application.DoEvents();
+            return (ListView)CurrentDialog.Controls.Find("listView1", true)[0];
+        }
+
+        /// <summary>A key of the dialog's menu, then Yes or No of the confirmation it shows; waits for the document.</summary>
+        public void Answer(int key, bool yes)
+        {
+            ((BaseView)View).GetMenuArray()[(int)ConfigView.ConfigMenu.MENU_SOFTWAREUNINSTALL].RaiseFunctionButtonEvent(key);
+            ((MsgConfirm)Shown).MsgClosedDelegate(yes);
+            Command(DcntId.APP_CMD_ID_PRODUCTINFO_DCL, null);
+            Application.DoEvents();
         }
     }
 }

@@ -11,6 +11,7 @@ namespace ConfigDocView.Tests
     public class LicenseTests
     {
         private const string FileName = "CfgTestLicense.xml";
+        private static readonly string Records = Path.Combine(System.Environment.GetEnvironmentVariable("WINROOT"), "..", "native", "DCntlLibrary.txt");
 
         private static string WriteLicenseFile()
         {
@@ -33,8 +34,7 @@ namespace ConfigDocView.Tests
         [Fact]
         public void TheLicenceFileListShowsTheDrivesLicenceAndItsInstallIsRefused()
         {
-            string records = Path.Combine(System.Environment.GetEnvironmentVariable("WINROOT"), "..", "native", "DCntlLibrary.txt");
-            string before = File.ReadAllText(records);
+            string before = File.ReadAllText(Records);
             Files.Restoring(new[] { WriteLicenseFile() }, () =>
             {
                 var host = new ConfigHost();
@@ -52,7 +52,7 @@ namespace ConfigDocView.Tests
                 dlg.ReadFileLetter = FileName;
                 Assert.True(dlg.InitializeDialog());
                 dlg.AddDataAfterDeviceSelect();
-                Assert.Equal(before, File.ReadAllText(records));
+                Assert.Equal(before, File.ReadAllText(Records));
             });
         }
 
@@ -72,6 +72,28 @@ namespace ConfigDocView.Tests
             {
                 File.Delete(path);
             }
+        }
+
+        // Uninstall → Software License as MenuSelectUnInstallType opens it: the SoftLicense record
+        // is listed; Uninstall and Yes remove it from the records and ask for the restart; with no
+        // record left the list is empty and the "No software license" message shows.
+        [Fact]
+        public void TheLicenceUninstallListsTheRecordAndYesRemovesIt()
+        {
+            Files.Restoring(new[] { Records }, () =>
+            {
+                File.AppendAllText(Records, "SoftLicense|6200000001|OSA0001A-010|WDM Analysis\n");
+                var host = new MessageHost();
+                var list = host.OpenUninstall(3);
+                Assert.Equal("OSA0001A-010 WDM Analysis", string.Join(" ", list.Items.Cast<System.Windows.Forms.ListViewItem>().Select(i => i.Text + " " + i.SubItems[2].Text)));
+
+                host.Answer(3, true);
+                Assert.DoesNotContain("SoftLicense", File.ReadAllText(Records));
+                Assert.Contains("reboot", host.Shown.lblInformation.Text);
+                list = host.OpenUninstall(3);
+                Assert.Empty(list.Items);
+                Assert.Contains("No software license", host.CurrentMsg.lblInformation.Text);
+            });
         }
     }
 }
