@@ -14,7 +14,7 @@ namespace ConfigDoc
     /// <summary>
     ///  Document実装クラス
     /// </summary>
-    public class ConfigurationDoc : BaseDocument
+    public partial class ConfigurationDoc : BaseDocument
     {
         #region フィールド
 
@@ -155,6 +155,13 @@ namespace ConfigDoc
 
                 case DocMsgKind.CONTROL:        // コントロールコマンド
                     retVal = RemoteCommandControl(msg);
+                    break;
+
+                case DocMsgKind.SYSTEM:         // the System Information menu's requests (the base leaves them)
+                    if (msg.Type == DocMsgType.SYS_SYSTEM_CHANGE)
+                    {
+                        retVal = OnSystemChange(msg);
+                    }
                     break;
 
                 default:

@@ -1142,7 +1142,7 @@ namespace ConfigDoc
                 {
                     // The comparison is exact and case-sensitive. The kept folder must be given in
                     // the same form GetDirectories returns, or it is deleted too.
-                    if (target.CompareTo(pathParamConfig) != 0)
+                    if (target.Replace('/', '\\').CompareTo(pathParamConfig) != 0)
                     {
                         ForcedDeleteDirectory(target);
                     }

@@ -107,6 +107,8 @@ namespace ConfigView
             AddPair(values, rbReference);
             AddPair(values, rbPulse);
             SaPlatform.SendToDocumentObj(DocMsgKind.CONTROL, DocMsgType.CTRL_APP_CMD, (long)DcntId.APP_CMD_ID_CONFIG_DATA_SETTING, values, true, SenderName.View);
+            // The document then writes them into the records (DCntl) that the applications read.
+            SaPlatform.SendToDocumentObj(DocMsgKind.CONTROL, DocMsgType.CTRL_APP_CMD, (long)DcntId.APP_CMD_ID_LASTPARAMCONFIG_SET_DATALIB, null, true, SenderName.View);
         }
 
         /// <summary>Opens the application switch registration with its menu.</summary>

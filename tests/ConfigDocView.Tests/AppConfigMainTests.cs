@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -8,6 +9,7 @@ using AppConfig;
 using AppMainPlatform;
 using AppMainPlatform.Main;
 using AppMgrInterface;
+using ConfigDoc;
 using ConfigLib;
 using ConfigView;
 using DCNTL.Library;
@@ -174,6 +176,112 @@ namespace ConfigDocView.Tests
             {
                 File.Delete(file);
             }
+        }
+
+        // Copy Settings (File Naming) and System Settings (Buzzer): Set writes the choice into the
+        // records the applications read, Cancel changes nothing.
+        [Fact]
+        public void SettingsSetReachesTheRecords()
+        {
+            MainForm form;
+            Start(out form);
+            MenuInfo[] menus = ((ConfigurationView)form.Active.pView).GetMenuArray();
+            CopySetupInfo copySetup = CDataLib.Instance().Obj.PropertyCopySetupInfo;
+            // The tab (its key on the top menu), the group on it, the choice in it; Set or Cancel.
+            Action<int, int, int, bool> choose = (tab, group, item, set) => OnUi(form, () =>
+            {
+                MenuInfo top = menus[(int)ConfigMenu.MENUTOP1];
+                if (tab == 1) top.OnFunctionButton2(); else top.OnFunctionButton3();
+                var dlg = (ConfigComDataSetDialog)form.CurrentDialog;
+                ((RadioButton)dlg.tabControl.TabPages[tab].Controls[group].Controls[item]).Checked = true;
+                if (set) menus[(int)ConfigMenu.MENU_COMDATASETTING].OnFunctionButton7(); else menus[(int)ConfigMenu.MENU_COMDATASETTING].OnFunctionButton8();
+                return 0;
+            });
+            // Each choice set, the records' file naming rule and buzzer.
+            Func<int, int, int, string> records = (tab, group, item) =>
+            {
+                choose(tab, group, item, true);
+                FILE_NAMING_RULE rule = FILE_NAMING_RULE.AUTO_ASSIGN;
+                INFO_SOUND sound = INFO_SOUND.Off;
+                Assert.True(copySetup.GetFileNamingRule(ref rule) && copySetup.GetSoundInfo(ref sound));
+                return (rule == FILE_NAMING_RULE.FILE_NAMING_RULE_NUMBER ? "Number " : "Arbitrary ") + (sound == INFO_SOUND.On ? "On" : "Off");
+            };
+            Assert.Equal("Arbitrary On", records(1, 2, 0));
+            choose(1, 2, 1, false);
+            Assert.Equal("Arbitrary On", records(2, 0, 0));
+            Assert.Equal("Number On", records(1, 2, 1));
+            Assert.Equal("Number Off", records(2, 0, 1));
+            Assert.Equal("Arbitrary Off", records(1, 2, 0));
+            Assert.Equal("Arbitrary On", records(2, 0, 0));
+        }
+
+        // System Information → More → System Information Save: a new file in D:'s system
+        // information folder holds the product, serial and version of the records.
+        [Fact]
+        public void SystemInformationSaveWritesANewFile()
+        {
+            MainForm form;
+            Start(out form);
+            MenuInfo menu = ((ConfigurationView)form.Active.pView).GetMenuArray()[(int)ConfigMenu.MENU_SYSTEMINFO2];
+            string dir = FoConf.defaultDevice + ":" + FoConf.pathSiData;
+            Directory.CreateDirectory(dir);
+            string[] before = Directory.GetFiles(dir);
+            OnUi(form, () => { menu.OnFunctionButton6(); return 0; });
+            string[] added = Directory.GetFiles(dir).Except(before).ToArray();
+            try
+            {
+                Assert.Single(added);
+                string text = File.ReadAllText(added[0]);
+                Assert.Contains("Optical Spectrum Analyzer", text);
+                Assert.Contains("6200000001", text);
+                Assert.Contains(ConfigIF.GetInstance().GetSoftVersion(), text);
+            }
+            finally
+            {
+                Array.ForEach(added, File.Delete);
+            }
+        }
+
+        // System Reset: Cancel changes nothing; Reset deletes the user data in D:, puts the
+        // settings and the correction table back to their defaults and asks AppMgr to end.
+        [Fact]
+        public void SystemResetDeletesTheUserDataAndEndsTheSystem()
+        {
+            MainForm form;
+            ConfigInterface ci = Start(out form);
+            MenuInfo menu = ((ConfigurationView)form.Active.pView).GetMenuArray()[(int)ConfigMenu.MENU_SYSTEMINFO2];
+            MethodInfo confirm = typeof(MenuSystemInfo2).GetMethod("OnSystemReset", BindingFlags.NonPublic | BindingFlags.Instance);
+            Correction table = ((ConfigurationDoc)form.Active.pDocument).Correction.CommonCorrInfo;
+            string records = Path.Combine(Environment.GetEnvironmentVariable("WINROOT"), "..", "native", "DCntlLibrary.txt");
+            string csv = FoConf.defaultDevice + ":" + FoConf.pathTcData + "CfgReset.csv";
+            string[] files = new[] { FoConf.pathUserDataRoot, FoConf.pathLastParam }.Where(Directory.Exists)
+                .SelectMany(d => Directory.GetFiles(d, "*", SearchOption.AllDirectories)).Concat(new[] { records, csv }).ToArray();
+            Files.Restoring(files, () =>
+            {
+                Files.Write(csv, "1");
+                Assert.Equal(0, ci.SetLangMode("MGR", "CONFIG", "SCPI"));
+                Assert.Equal(0, ci.SendCmdExt("MGR", "CONFIG", ":SYSTem:BUZZer", new ArrayList { "OFF" }));
+                Assert.Equal(0, ci.SendCmdExt("MGR", "CONFIG", ":SENSe:CORRection:MAKE", new ArrayList { "1500000000", "2.5" }));
+                int ended = 0;
+                ci.SessionEndEvent = (s, r) => ++ended;
+                INFO_SOUND sound = INFO_SOUND.Off;
+                try
+                {
+                    OnUi(form, () => confirm.Invoke(menu, new object[] { false }));
+                    Assert.True(File.Exists(csv));
+                    Assert.Equal(1, table.CorrDataNum);
+                    OnUi(form, () => confirm.Invoke(menu, new object[] { true }));
+                    Assert.False(File.Exists(csv));
+                    Assert.Equal(0, table.CorrDataNum);
+                    Assert.True(CDataLib.Instance().Obj.PropertyCopySetupInfo.GetSoundInfo(ref sound));
+                    Assert.Equal(INFO_SOUND.On, sound);
+                    Assert.Equal("1", Wait(() => ended.ToString(), "1"));
+                }
+                finally
+                {
+                    ci.SessionEndEvent = null;
+                }
+            });
         }
     }
 }

@@ -5,7 +5,8 @@ namespace ConfigDocView.Tests
 {
     static class Files
     {
-        // Runs body and puts the given files back as they were (removing those it created).
+        // Runs body and puts the given files back as they were (removing those it created, making
+        // again the folders of those it deleted).
         public static void Restoring(string[] files, Action body)
         {
             var saved = Array.ConvertAll(files, f => File.Exists(f) ? File.ReadAllBytes(f) : null);
@@ -14,7 +15,7 @@ namespace ConfigDocView.Tests
             {
                 for (int i = 0; i < files.Length; i++)
                 {
-                    if (saved[i] != null) File.WriteAllBytes(files[i], saved[i]);
+                    if (saved[i] != null) { Directory.CreateDirectory(Path.GetDirectoryName(files[i])); File.WriteAllBytes(files[i], saved[i]); }
                     else if (File.Exists(files[i])) File.Delete(files[i]);
                 }
             }
