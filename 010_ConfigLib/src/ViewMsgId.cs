@@ -17,4 +17,10 @@ namespace ConfigLib
         ConfigWindowClose,
         PresetMainDisp,
     }
+
+    /// <summary>System reset / save requests of the System Information menu (SYS_SYSTEM_CHANGE IDs).</summary>
+    public enum ApplicationMessageId
+    {
+        VARIABLE_INIT, VARIABLE_CORRECTION_INIT, CHANGE_INSPCOLOR_DATA_INITIAL, EXIT_SYSTEM, PRIT_PARAM_SV,
+    }
 }

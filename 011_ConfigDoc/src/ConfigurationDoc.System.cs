@@ -4,15 +4,14 @@ namespace ConfigDoc
     using System.Threading;
     using AppConfig;
     using AppMainPlatform;
+    using ConfigLib;
 
     /// <summary>
-    /// The System Information menu's requests (SYS_SYSTEM_CHANGE; the IDs are the view's
-    /// ApplicationMessageId): System Reset and System Information Save.
+    /// The System Information menu's requests (SYS_SYSTEM_CHANGE with an ApplicationMessageId):
+    /// System Reset and System Information Save.
     /// </summary>
     public partial class ConfigurationDoc
     {
-        private enum ApplicationMessageId { VARIABLE_INIT, VARIABLE_CORRECTION_INIT, CHANGE_INSPCOLOR_DATA_INITIAL, EXIT_SYSTEM, PRIT_PARAM_SV }
-
         protected override ReturnStatus OnSystemChange(DocMsg msg)
         {
             switch ((ApplicationMessageId)msg.ID)

@@ -140,12 +140,6 @@ namespace ConfigView
         UpdateSw_ApplicationMenuXml = DcntId.APP_CMD_ID_APPLICATIONINFO_MENUPOS_MGR,
     }
 
-    /// <summary>System reset / save requests of the System Information menu.</summary>
-    public enum ApplicationMessageId
-    {
-        VARIABLE_INIT, VARIABLE_CORRECTION_INIT, CHANGE_INSPCOLOR_DATA_INITIAL, EXIT_SYSTEM, PRIT_PARAM_SV,
-    }
-
     /// <summary>Correction table save (document CONFIG_NOTICE_CORRECTION_SAVE_FINISH).</summary>
     public enum SA_SYSID { SAVE_COR = DcntId.APP_CMD_ID_SAVE_CORRECTION_TABLE }
 
