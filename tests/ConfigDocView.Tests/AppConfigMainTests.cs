@@ -24,6 +24,7 @@ namespace ConfigDocView.Tests
     {
         private static ConfigInterface s_Config;
         private static MainForm s_Form;
+        private static ParamBaseDoc[] s_Params;
         /// <summary>A window of the thread that starts the configuration (AppMgr's, with its launcher).</summary>
         internal static Control AppMgrWindow;
 
@@ -56,10 +57,15 @@ namespace ConfigDocView.Tests
                 Assert.True(ready.WaitOne(60000));
                 Assert.Null(error);
                 s_Config = ci;
+                s_Params = ((BaseDocument)s_Form.Active.pDocument).GetParamArray();
             }
             // The other tests of this process fill the ConfigIF singleton with their own interface.
             ConfigInterface config = s_Config;
             ConfigIF.GetInstance().SetConfigIFInstance(ref config);
+            // Their documents also take the platform, parameters and error table all documents share.
+            ((BaseDocument)s_Form.Active.pDocument).SaPlatform = s_Form;
+            ((BaseDocument)s_Form.Active.pDocument).SetParamArray(s_Params);
+            new ErrorControlConfig(s_Form);
             form = s_Form;
             return s_Config;
         }
