@@ -55,15 +55,17 @@ namespace ConfigDocView.Tests
                 var dlg = Assert.IsType<ConfigView.ConfigFileOperationDialog>(host.CurrentDialog);
                 host.SaMainForm.Show();
                 dlg.Show();
-                for (int i = 0; i < 25; i++, System.Threading.Thread.Sleep(20))
-                    System.Windows.Forms.Application.DoEvents();
-                var corner = dlg.PointToScreen(new System.Drawing.Point(10, dlg.ClientSize.Height - 10));
+                // The screen shows the dialog once it has been painted (a few seconds at most).
+                int pixel = 0;
                 using (var screen = new System.Drawing.Bitmap(1, 1))
-                {
-                    using (var g = System.Drawing.Graphics.FromImage(screen))
-                        g.CopyFromScreen(corner, System.Drawing.Point.Empty, screen.Size);
-                    Assert.Equal(dlg.BackColor.ToArgb(), screen.GetPixel(0, 0).ToArgb());
-                }
+                    for (int i = 0; i < 150 && pixel != dlg.BackColor.ToArgb(); i++, System.Threading.Thread.Sleep(20))
+                    {
+                        System.Windows.Forms.Application.DoEvents();
+                        using (var g = System.Drawing.Graphics.FromImage(screen))
+                            g.CopyFromScreen(dlg.PointToScreen(new System.Drawing.Point(10, dlg.ClientSize.Height - 10)), System.Drawing.Point.Empty, screen.Size);
+                        pixel = screen.GetPixel(0, 0).ToArgb();
+                    }
+                Assert.Equal(dlg.BackColor.ToArgb(), pixel);
 
                 dlg.listView.SelectedItems.Clear();
                 dlg.listView.Items.Cast<System.Windows.Forms.ListViewItem>().First(i => i.Text == "CfgOp2.csv").Selected = true;
