@@ -258,10 +258,9 @@ namespace ConfigDocView.Tests
             MenuInfo menu = ((ConfigurationView)form.Active.pView).GetMenuArray()[(int)ConfigMenu.MENU_SYSTEMINFO2];
             MethodInfo confirm = typeof(MenuSystemInfo2).GetMethod("OnSystemReset", BindingFlags.NonPublic | BindingFlags.Instance);
             Correction table = ((ConfigurationDoc)form.Active.pDocument).Correction.CommonCorrInfo;
-            string records = Path.Combine(Environment.GetEnvironmentVariable("WINROOT"), "..", "native", "DCntlLibrary.txt");
             string csv = FoConf.defaultDevice + ":" + FoConf.pathTcData + "CfgReset.csv";
             string[] files = new[] { FoConf.pathUserDataRoot, FoConf.pathLastParam }.Where(Directory.Exists)
-                .SelectMany(d => Directory.GetFiles(d, "*", SearchOption.AllDirectories)).Concat(new[] { records, csv }).ToArray();
+                .SelectMany(d => Directory.GetFiles(d, "*", SearchOption.AllDirectories)).Concat(new[] { Files.Records, csv }).ToArray();
             Files.Restoring(files, () =>
             {
                 Files.Write(csv, "1");

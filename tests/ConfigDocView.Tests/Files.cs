@@ -5,6 +5,9 @@ namespace ConfigDocView.Tests
 {
     static class Files
     {
+        // The DCntl stand-in's records (product, options, licences, copy settings).
+        public static readonly string Records = Path.Combine(Environment.GetEnvironmentVariable("WINROOT"), "..", "native", "DCntlLibrary.txt");
+
         // Runs body and puts the given files back as they were (removing those it created, making
         // again the folders of those it deleted).
         public static void Restoring(string[] files, Action body)

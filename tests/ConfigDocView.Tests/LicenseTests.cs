@@ -11,7 +11,6 @@ namespace ConfigDocView.Tests
     public class LicenseTests
     {
         private const string FileName = "CfgTestLicense.xml";
-        private static readonly string Records = Path.Combine(System.Environment.GetEnvironmentVariable("WINROOT"), "..", "native", "DCntlLibrary.txt");
 
         private static string WriteLicenseFile()
         {
@@ -34,7 +33,7 @@ namespace ConfigDocView.Tests
         [Fact]
         public void TheLicenceFileListShowsTheDrivesLicenceAndItsInstallIsRefused()
         {
-            string before = File.ReadAllText(Records);
+            string before = File.ReadAllText(Files.Records);
             Files.Restoring(new[] { WriteLicenseFile() }, () =>
             {
                 var host = new ConfigHost();
@@ -52,7 +51,7 @@ namespace ConfigDocView.Tests
                 dlg.ReadFileLetter = FileName;
                 Assert.True(dlg.InitializeDialog());
                 dlg.AddDataAfterDeviceSelect();
-                Assert.Equal(before, File.ReadAllText(Records));
+                Assert.Equal(before, File.ReadAllText(Files.Records));
             });
         }
 
@@ -80,15 +79,15 @@ namespace ConfigDocView.Tests
         [Fact]
         public void TheLicenceUninstallListsTheRecordAndYesRemovesIt()
         {
-            Files.Restoring(new[] { Records }, () =>
+            Files.Restoring(new[] { Files.Records }, () =>
             {
-                File.AppendAllText(Records, "SoftLicense|6200000001|OSA0001A-010|WDM Analysis\n");
+                File.AppendAllText(Files.Records, "SoftLicense|6200000001|OSA0001A-010|WDM Analysis\n");
                 var host = new MessageHost();
                 var list = host.OpenUninstall(3);
                 Assert.Equal("OSA0001A-010 WDM Analysis", string.Join(" ", list.Items.Cast<System.Windows.Forms.ListViewItem>().Select(i => i.Text + " " + i.SubItems[2].Text)));
 
                 host.Answer(3, true);
-                Assert.DoesNotContain("SoftLicense", File.ReadAllText(Records));
+                Assert.DoesNotContain("SoftLicense", File.ReadAllText(Files.Records));
                 Assert.Contains("reboot", host.Shown.lblInformation.Text);
                 list = host.OpenUninstall(3);
                 Assert.Empty(list.Items);

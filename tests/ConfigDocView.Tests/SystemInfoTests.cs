@@ -38,8 +38,7 @@ namespace ConfigDocView.Tests
         [Fact]
         public void SoftwareVersionsListTheLicensedEntries()
         {
-            string records = System.IO.Path.Combine(System.Environment.GetEnvironmentVariable("WINROOT"), "..", "native", "DCntlLibrary.txt");
-            Files.Restoring(new[] { ConfigCommonXmlString.Xml_FileName_VersionXml, records }, () =>
+            Files.Restoring(new[] { ConfigCommonXmlString.Xml_FileName_VersionXml, Files.Records }, () =>
             {
                 var host = new ConfigHost(false);
                 Assert.True(new ConfigVersionInfo(host.DataLib).CreatVersionXml());
@@ -49,7 +48,7 @@ namespace ConfigDocView.Tests
                 Assert.Empty(list.Items);
                 dlg.Close();
 
-                System.IO.File.AppendAllText(records, "SoftLicense|6200000001|System|Application Manager and Config\n");
+                System.IO.File.AppendAllText(Files.Records, "SoftLicense|6200000001|System|Application Manager and Config\n");
                 dlg = new ConfigProductInfoView(host.Events, host, null, null);
                 Assert.True(dlg.InitializeDialog());
                 list = (ListView)dlg.Controls.Find("listViewSoftVersion", true)[0];
