@@ -358,15 +358,15 @@ namespace AppMgrLib
 
 		private static void ParseMenuPosition(string pos, out int page, out int no)
 		{
-			// "P1F3": page 1, button 3
+			// "P1F3": page 1, the third key (key 2; the launcher's keys are 0 to 6, Close is 7)
 			int f = pos.IndexOf('F');
 			page = int.Parse(pos.Substring(1, f - 1));
-			no = int.Parse(pos.Substring(f + 1));
+			no = int.Parse(pos.Substring(f + 1)) - 1;
 		}
 
 		private static string MenuPosition(AppInfo app)
 		{
-			return "P" + app.menupage + "F" + app.menuno;
+			return "P" + app.menupage + "F" + (app.menuno + 1);
 		}
 
 		private static eAPPSTAT ToAppStat(string stat)

@@ -230,7 +230,8 @@ namespace AppMgr.Tests
         const string List = "drive/C/Program Files/Rendalor Corporation/Signal Analyzer/LastParameter/Application Manager and Config/ApplicationSwitch.xml";
 
         // The shipped list loads; a saved manager part reads back the same; a list that lacks an
-        // attribute is refused (AppMgr then does not start).
+        // attribute is refused (AppMgr then does not start). Menu Position PnFm is the launcher's
+        // key m-1 (F1 the first key, F7 the seventh; Close is key 7) and is written back as read.
         [Fact]
         public void ListLoadsSavesAndRefusesBadFiles()
         {
@@ -243,12 +244,18 @@ namespace AppMgr.Tests
             AppInfo osa = apps["OSA"];
             Assert.Equal(eAPPSTAT.LOAD, osa.stat);
             Assert.Equal(1, apps.Count);
+            Assert.Equal(new[] { 1, 0 }, new[] { osa.menupage, osa.menuno });
 
             string saved = Path.GetTempFileName();
             Assert.Equal(eStat.SUCCESS, param.SaveParamFile(saved, null, res, apps, com, addr, ePARAMTYPE.SVPARAM));
             var apps2 = new AppsList();
             Assert.Equal(eStat.SUCCESS, param.LoadParamFile(saved, new Hashtable(), new Hashtable(), apps2, ref com, ref addr, ePARAMTYPE.SVPARAM));
             Assert.Equal(new object[] { osa.path, osa.portno, osa.menupage, osa.menuno, osa.username }, new object[] { apps2["OSA"].path, apps2["OSA"].portno, apps2["OSA"].menupage, apps2["OSA"].menuno, apps2["OSA"].username });
+            File.WriteAllText(saved, File.ReadAllText(saved).Replace("P1F1", "P1F7"));
+            Assert.Equal(eStat.SUCCESS, param.LoadParamFile(saved, new Hashtable(), new Hashtable(), apps2 = new AppsList(), ref com, ref addr, ePARAMTYPE.SVPARAM));
+            Assert.Equal(6, apps2["OSA"].menuno);
+            Assert.Equal(eStat.SUCCESS, param.SaveParamFile(saved, null, res, apps2, com, addr, ePARAMTYPE.SVPARAM));
+            Assert.Contains("P1F7", File.ReadAllText(saved));
 
             File.WriteAllText(saved, File.ReadAllText(saved).Replace("Port No", "Port"));
             Assert.Equal(eStat.PARAM_SYNTAXERR, param.LoadParamFile(saved, new Hashtable(), new Hashtable(), new AppsList(), ref com, ref addr, ePARAMTYPE.SVPARAM));
