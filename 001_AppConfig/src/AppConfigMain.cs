@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Diagnostics;
 using System.IO;
-using System.Threading;
 using System.Windows.Forms;
 using AppMainPlatform;
 using AppMainPlatform.ConfigXml;
@@ -65,23 +64,11 @@ namespace AppConfig
             string dir = Path.GetDirectoryName(typeof(AppConfigMain).Assembly.Location);
             BaseAppInfo appInfo = new BaseAppInfo("Configuration", "Configuration", CONFIG,
                 configIF.GetSoftVersion(), ConfigCommonXmlString.Xml_FileName_LastParamConfigXsl);
-            // The configuration's window runs on a UI thread of its own, beside AppMgr's: a request of
-            // the configuration into AppMgr may come back to AppMgr's window (the launcher keys) while
-            // the configuration's window waits for its document.
-            ManualResetEvent ready = new ManualResetEvent(false);
-            Thread ui = new Thread(delegate()
-            {
-                m_Form = new MainForm(Path.Combine(dir, "ConfigView.dll"), Path.Combine(dir, "ConfigDoc.dll"), appInfo, new string[0]);
-                m_Form.AppMgrInterface = m_ConfigInterface;
-                m_Form.AppMgrStat = AppMgrStatus.PREREMOTE;
-                IntPtr hWnd = m_Form.Handle;
-                ready.Set();
-                Application.Run();
-            });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.IsBackground = true;
-            ui.Start();
-            ready.WaitOne();
+            m_Form = new MainForm(Path.Combine(dir, "ConfigView.dll"), Path.Combine(dir, "ConfigDoc.dll"), appInfo, new string[0]);
+            m_Form.AppMgrInterface = m_ConfigInterface;
+            m_Form.AppMgrStat = AppMgrStatus.PREREMOTE;
+            // The window handle is made now, on AppMgr's thread, whose message loop runs the view's work.
+            IntPtr hWnd = m_Form.Handle;
 
             // The version file is written once the document has set up the error messages.
             m_VersionInfo.CreatVersionXml();

@@ -371,6 +371,9 @@ namespace AppMgr
         {
             // Reloads the current page, not the page just edited, so a change to another page only
             // shows when that page is loaded.
+            // From another thread the keys are redrawn on the launcher's own thread without waiting for it
+            // (it may be waiting for this caller: the configuration's load, unload or position change).
+            if (InvokeRequired) { BeginInvoke(new MethodInvoker(ShowMenu)); return; }
             LoadMenu( m_MenumInfoarray[m_PageNo-1] );
         }
         public void SetTopMenu()

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using AppConfig;
+using AppMgr;
 using AppMainPlatform;
 using AppMainPlatform.Main;
 using AppMgrInterface;
@@ -25,8 +26,8 @@ namespace ConfigDocView.Tests
         private static ConfigInterface s_Config;
         private static MainForm s_Form;
         private static ParamBaseDoc[] s_Params;
-        /// <summary>A window of the thread that starts the configuration (AppMgr's, with its launcher).</summary>
-        internal static Control AppMgrWindow;
+        /// <summary>AppMgr's launcher, a window of the thread that starts the configuration.</summary>
+        internal static LaunchMenu AppMgrWindow;
 
         internal static ConfigInterface Start(out MainForm form)
         {
@@ -39,8 +40,9 @@ namespace ConfigDocView.Tests
                 {
                     try
                     {
-                        AppMgrWindow = new Control();
-                        IntPtr hWnd = AppMgrWindow.Handle;
+                        AppMgrWindow = new LaunchMenu("Application", "Switch", 2);  // as AppMgr's CreateLaunchMenu
+                        AppMgrWindow.Show();
+                        AppMgrWindow.Visible = false;
                         var main = new AppConfigMain(ci);
                         s_Form = (MainForm)typeof(AppConfigMain).GetField("m_Form", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
                     }

@@ -31,13 +31,13 @@ namespace ConfigDocView.Tests
 
         // AppMgr as it answers the configuration's requests (OnUnloadApp, OnLoadApp,
         // OnCmdUpdateLauncherMenuPos): the panel keys (the configuration's too) are locked around
-        // the work and the launcher keys change on AppMgr's window, whose thread started the
-        // configuration.
-        static int AppMgr(ConfigInterface ci, bool lockKeys, Action launcher)
+        // the work and the OSA's key of AppMgr's launcher changes from the request's thread.
+        static int AppMgr(ConfigInterface ci, bool lockKeys, bool shown, Action record)
         {
             if (lockKeys)
                 ci.LockPanelKey("MGR", "CONFIG");
-            AppConfigMainTests.AppMgrWindow.Invoke(launcher);
+            record();
+            AppConfigMainTests.AppMgrWindow.SetMenuButtonData(1, 0, "OpticalSA", !shown, shown, null);
             if (lockKeys)
                 ci.UnlockPanelKey("MGR", "CONFIG");
             return 0;
@@ -60,9 +60,9 @@ namespace ConfigDocView.Tests
                 var calls = new List<string>();
                 MainForm form;
                 ConfigInterface ci = AppConfigMainTests.Start(out form);
-                ci.UnloadAppEvent = (s, r, app) => AppMgr(ci, true, () => calls.Add("unload " + app));
-                ci.LoadAppEvent = (s, r, app) => AppMgr(ci, true, () => calls.Add("load " + app));
-                ci.NotifyLauncherMenuPosEvent = (s, r) => AppMgr(ci, false, () => calls.Add("menu " + Osa().strMenuPosition));
+                ci.UnloadAppEvent = (s, r, app) => AppMgr(ci, true, false, () => calls.Add("unload " + app));
+                ci.LoadAppEvent = (s, r, app) => AppMgr(ci, true, true, () => calls.Add("load " + app));
+                ci.NotifyLauncherMenuPosEvent = (s, r) => AppMgr(ci, false, true, () => calls.Add("menu " + Osa().strMenuPosition));
 
                 string[] seen = OnForm(form, () =>
                 {
@@ -100,7 +100,7 @@ namespace ConfigDocView.Tests
                 string launcher = null;
                 MainForm form;
                 ConfigInterface ci = AppConfigMainTests.Start(out form);
-                ci.NotifyLauncherMenuPosEvent = (s, r) => AppMgr(ci, false, () => launcher = Osa().strMenuPosition);
+                ci.NotifyLauncherMenuPosEvent = (s, r) => AppMgr(ci, false, true, () => launcher = Osa().strMenuPosition);
                 bool closed = OnForm(form, () =>
                 {
                     var dlg = new ConfigAppSwitchEdit(new EventCollection { KeyEvent = delegate { }, WheelEvent = delegate { } }, form, new ParamBaseView[0], null, null);

@@ -55,11 +55,14 @@ namespace ConfigDocView.Tests
                 var dlg = Assert.IsType<ConfigView.ConfigFileOperationDialog>(host.CurrentDialog);
                 host.SaMainForm.Show();
                 dlg.Show();
-                // The screen shows the dialog once it has been painted (a few seconds at most).
+                // The screen shows the dialog once it has been painted (a few seconds at most); each
+                // round asks for the paint too, so the check does not rest on the X server's Expose
+                // alone (this process has another UI thread, AppConfigMainTests').
                 int pixel = 0;
                 using (var screen = new System.Drawing.Bitmap(1, 1))
                     for (int i = 0; i < 150 && pixel != dlg.BackColor.ToArgb(); i++, System.Threading.Thread.Sleep(20))
                     {
+                        dlg.Invalidate();
                         System.Windows.Forms.Application.DoEvents();
                         using (var g = System.Drawing.Graphics.FromImage(screen))
                             g.CopyFromScreen(dlg.PointToScreen(new System.Drawing.Point(10, dlg.ClientSize.Height - 10)), System.Drawing.Point.Empty, screen.Size);
