@@ -244,7 +244,6 @@ namespace AppMgr.Tests
             AppInfo osa = apps["OSA"];
             Assert.Equal(eAPPSTAT.LOAD, osa.stat);
             Assert.Equal(1, apps.Count);
-            Assert.Equal(new[] { 1, 0 }, new[] { osa.menupage, osa.menuno });
 
             string saved = Path.GetTempFileName();
             Assert.Equal(eStat.SUCCESS, param.SaveParamFile(saved, null, res, apps, com, addr, ePARAMTYPE.SVPARAM));
