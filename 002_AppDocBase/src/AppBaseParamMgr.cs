@@ -96,6 +96,7 @@ namespace AppDocBase
 			}
 		}
 		protected DocParamControl m_ParamCtrl;
+		private bool m_ResettingCaptureTimeLength = false;
 
 		//--------------------------------
 		// Constructor
@@ -857,11 +858,18 @@ namespace AppDocBase
 			long captureTimeMode = m_ParamCtrl.GetParamValue(DocParam.ID.CAPTURE_TIME_MODE);
 			if (captureTimeMode == (long)DocParamDevice.CaptureTimeModeEnum.AUTO)
 			{
-				// Auto mode always resets the length to its default. Because that change carries
-				// this manager's id, OnCaptureTimeLengthChanged may switch the mode back to Manual
-				// while stopped.
-				m_ParamCtrl.SetParamValue(DocParam.ID.CAPTURE_TIME_LENGTH,
-					                      m_ParamCtrl.ParamArray[(int) TagID.CAPTURE_TIME_LENGTH].BaseDefault);
+				// Auto mode always resets the length to its default. That reset is not treated
+				// as a request of its own, so OnCaptureTimeLengthChanged keeps the mode at Auto.
+				m_ResettingCaptureTimeLength = true;
+				try
+				{
+					m_ParamCtrl.SetParamValue(DocParam.ID.CAPTURE_TIME_LENGTH,
+						                      m_ParamCtrl.ParamArray[(int) TagID.CAPTURE_TIME_LENGTH].BaseDefault);
+				}
+				finally
+				{
+					m_ResettingCaptureTimeLength = false;
+				}
 			}
 
 			OnSetStorage();
@@ -876,7 +884,7 @@ namespace AppDocBase
 			// change requested from elsewhere leaves the mode as it is. Capture Sample is updated
 			// first, even while measuring.
 			bool isRequestedFromMyself = true;
-			if (m_AppDoc.ParentID != id)
+			if (m_AppDoc.ParentID != id || m_ResettingCaptureTimeLength)
 				isRequestedFromMyself = false;
 			
 			// STOP conditions for receiving messages
