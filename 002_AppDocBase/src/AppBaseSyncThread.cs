@@ -63,8 +63,8 @@ namespace AppDocBase{
     }
     protected virtual void OnAppSync()
     {
-      try{
-        for(;;){
+      for(;;){
+        try{
           m_Platform.AppSyncCtrl.WaitNamedEvent();
           string szMeasureMode = m_Platform.AppSyncSharedMemory.GetExecArgument();
 
@@ -88,8 +88,8 @@ namespace AppDocBase{
             //  ERROR
             m_Platform.AppSyncCtrl.SendingAppName = "";
           }
+        }catch{
         }
-      }catch{
       }
     }
 
@@ -271,7 +271,7 @@ namespace AppDocBase{
       m_Platform.AppSend.SendQryExt(szAppName, "LOADSTD-EX?", alCommandArgument, out objCmdValue);
       switch(sync.MeasureMode){
       case "SEM":
-        string TemplateName = (string)objCmdValue;
+        string TemplateName = (string)objCmdValue ?? "";
         // Only names starting with "UL" or "DL" are stored; any other reply leaves both template
         // names unchanged.
         if(TemplateName.StartsWith("UL")){
