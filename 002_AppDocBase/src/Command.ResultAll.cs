@@ -82,7 +82,7 @@ namespace AppDocBase
 				if (m_Platform.RemoteLocalStatus != RemoteLocalType.REMOTE)
 				{
 					// 保存結果をメッセージボックスで表示
-					string strDrive = System.IO.Path.GetPathRoot(strFilePath).Replace(@"\", "");
+					string strDrive = string.IsNullOrEmpty(strFilePath) ? "" : (System.IO.Path.GetPathRoot(strFilePath) ?? "").Replace(@"\", "");
 					string strFileName = System.IO.Path.GetFileNameWithoutExtension(strFilePath);
 					string str = AppMainPlatform.ErrorControlCommon.GetErrorMessage(ErrorCode.SaveRecall_Completed);
 					AppMainPlatform.ErrorControlCommon.SendMessage(str,strDrive,strFileName);
