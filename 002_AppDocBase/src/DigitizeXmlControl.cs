@@ -570,8 +570,8 @@ namespace AppDocBase
 			if (info != null)
 			{
 				string strExDis = String.Empty;
-				// An unlisted source, like NONE, writes an empty string. That string is not in the
-				// accepted list on load.
+				// An unlisted source, like NONE, writes an empty string. Load accepts that string
+				// and maps it to NONE.
 				switch (m_ParamCtrl.GetParamValue((long)SYSTEM_PARAM_ITEM.REF_SRC))
 				{
 					case (long)REF_SRC_PARAM_ITEM.NONE:
@@ -1334,6 +1334,10 @@ namespace AppDocBase
 			{
 				lExRef = (long)REF_SRC_PARAM_ITEM.EXT_UNLOCK;
 			}
+			else if (string.Compare(strExRef, String.Empty, true) == 0)
+			{
+				lExRef = (long)REF_SRC_PARAM_ITEM.NONE;
+			}
 			m_ParamCtrl.SetParamValue((long)SYSTEM_PARAM_ITEM.REF_SRC, lExRef);	
 
 			// ReferencePosition
@@ -2079,7 +2083,7 @@ namespace AppDocBase
 				}
 				// хэя
 				string[] strList = {"Ref.Int", "Ref.Ext", "Ref.Int Lock", 
-									   "Ref.Ext Lock", "Ref.Int Unlock", "Ref.Ext Unlock"};
+									   "Ref.Ext Lock", "Ref.Int Unlock", "Ref.Ext Unlock", String.Empty};
 				if (IsStringAgree((string)info.m_objValue, strList) == false)
 				{
 					return false;
