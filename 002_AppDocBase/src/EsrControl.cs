@@ -102,12 +102,12 @@ namespace AppDocBase {
                 szInputCommand);
             } else if (m_AppSyncCommands.Contains(szCommand)) {
                 result = false;
-                m_StackCommandList.Add(StackCommandType.CONF,
-                szInputCommand);
+                m_StackCommandList[StackCommandType.CONF] =
+                szInputCommand;
             } else if (m_FileCommands.Contains(szCommand)) {
                 result = false;
-                m_StackCommandList.Add(StackCommandType.FILE,
-                szInputCommand);
+                m_StackCommandList[StackCommandType.FILE] =
+                szInputCommand;
             } else {
                 // true means an ordinary command with nothing stacked.
                 result = true;
