@@ -125,6 +125,8 @@ namespace AppLibBase
 
 			// To have a maximum waveform
 			this.WaveMaxCnt		= nMaxIndex;
+			_dataX				= new double[ this.WaveMaxCnt ][];
+			_dataY				= new double[ this.WaveMaxCnt ][];
 			for( int i = 0; i < this.WaveMaxCnt; i++ )
 			{
 				_dataX[ i ]		= new double[ lengthX ];
