@@ -412,20 +412,20 @@ namespace AppLibBase
 
 					GraphInvoke.RECT	 wRect;
 
-					br		= Win32ApiWrapper.CreateDrawBrush( this.BarFillColor );
-					br_old	= GraphInvoke.SelectObject( HdcGraph, br );
+					IntPtr	brFill		= Win32ApiWrapper.CreateDrawBrush( this.BarFillColor );
+					IntPtr	brFill_old	= GraphInvoke.SelectObject( HdcGraph, brFill );
 
 
-					// This counts stop - start, yet the point arrays below are indexed by i from
-					// start, so any start other than zero runs past their end.
+					// This counts stop - start; the point arrays below are indexed by i from
+					// start, so they are sized to reach stop.
 					int		Pnt_Cnt	= 0;
 					for( i = start ; i < stop ; i++)
 					{
 						Pnt_Cnt++;
 					}
-					GraphInvoke.POINT[]	 lpPoints	= new GraphInvoke.POINT[ Pnt_Cnt ];
-					double[]		X_Data		= new double[ Pnt_Cnt ];
-					double[]		Y_Data		= new double[ Pnt_Cnt ];
+					GraphInvoke.POINT[]	 lpPoints	= new GraphInvoke.POINT[ start + Pnt_Cnt ];
+					double[]		X_Data		= new double[ start + Pnt_Cnt ];
+					double[]		Y_Data		= new double[ start + Pnt_Cnt ];
 
 
 					for( i = start ; i < stop ; i++)
@@ -464,6 +464,9 @@ namespace AppLibBase
 
 					if( Pnt_Cnt > 0 )
 					{
+						GraphInvoke.POINT[]	 lpShown	= new GraphInvoke.POINT[ Pnt_Cnt ];
+						Array.Copy( lpPoints, start, lpShown, 0, Pnt_Cnt );
+						lpPoints	= lpShown;
 						GraphInvoke.Polyline( HdcGraph, lpPoints, Pnt_Cnt );
 						// A small box marks the newest point.
 						GraphInvoke.Rectangle( HdcGraph, lpPoints[ Pnt_Cnt - 1 ].X,  lpPoints[ Pnt_Cnt - 1 ].Y, lpPoints[ Pnt_Cnt - 1 ].X + 2, lpPoints[ Pnt_Cnt - 1 ].Y + 1 );
@@ -587,10 +590,9 @@ namespace AppLibBase
 					
 					GraphInvoke.SelectObject( HdcGraph, pen_old );
 
-					// This deletes whichever brush br refers to last; the brush created for the
-					// fill at the start of the wave may already have been replaced in the marker
-					// branch.
-					Win32ApiWrapper.DeleteDrawBrush( ref br );
+					// The fill brush created at the start of the wave is deselected and deleted.
+					GraphInvoke.SelectObject( HdcGraph, brFill_old );
+					Win32ApiWrapper.DeleteDrawBrush( ref brFill );
 				}
 				else
 				{
