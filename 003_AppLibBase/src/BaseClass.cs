@@ -103,11 +103,12 @@ namespace AppLibBase
 		//	====<< Disposeメソッド >>=================================================
 		public void Dispose()
 		{
-            // The handle is not reset to zero after deletion, so a second Dispose or Terminate
-            // passes the same handle to DeleteObject again.
+            // The handle is reset to zero after deletion, so a second Dispose or Terminate
+            // does not pass the same handle to DeleteObject again.
             if (HpenWave != IntPtr.Zero)
             {
                 GraphInvoke.DeleteObject(HpenWave);
+                HpenWave = IntPtr.Zero;
             }
 		}
 
@@ -667,11 +668,11 @@ namespace AppLibBase
             div = (max - min) / DivCount;
             double val, minval = min;
 
-            // Builds a format such as "0.00" for Digit 2, using the current culture's decimal
-            // separator so the labels follow the locale.
+            // Builds a format such as "0.00" for Digit 2; ToString renders the point with the
+            // current culture's decimal separator so the labels follow the locale.
             if (Digit > 0)
             {
-                valTmp += CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+                valTmp += ".";
                 for (cnt = 0; cnt < Digit; cnt++)
                     valTmp += "0";
             }
@@ -833,9 +834,9 @@ namespace AppLibBase
         /// </summary>
         ~GraphArea()
         {
-            // The finalizer passes true, so managed components are disposed on the finalizer
-            // thread as well.
-            Dispose(true);
+            // The finalizer passes false, so managed components are not disposed on the
+            // finalizer thread.
+            Dispose(false);
         }
 
         /// <summary>
@@ -913,7 +914,7 @@ namespace AppLibBase
             CreateImageBuffer();
             
             // グラフの背景領域を塗りつぶす
-            ClearImageBuffer(HdcGraph, rect);            
+            ClearImageBuffer(this.HdcGraph, rect);            
         }
 
 		/// <summary>グラフ描画バッファの内容をpictureboxに描く</summary>
@@ -1043,16 +1044,16 @@ namespace AppLibBase
         /// <param name="hbitmap">表示先のデバイスビットマップイメージポインター</param>
         protected void ReleaseMemory(ref IntPtr hdcMemory, ref IntPtr hbitmap)
         {
-            if (hbitmap != IntPtr.Zero)
-            {
-                GraphInvoke.DeleteObject(hbitmap);
-                hbitmap = IntPtr.Zero;
-            }
-
             if (hdcMemory != IntPtr.Zero)
             {
                 GraphInvoke.DeleteDC(hdcMemory);
                 hdcMemory = IntPtr.Zero;
+            }
+
+            if (hbitmap != IntPtr.Zero)
+            {
+                GraphInvoke.DeleteObject(hbitmap);
+                hbitmap = IntPtr.Zero;
             }
         }
         #endregion
@@ -1207,7 +1208,7 @@ namespace AppLibBase
 		/// <summary>Disposeパターンを呼ぶだけ</summary>
         ~GraphBase2D()	
         {
-            Dispose( true );
+            Dispose( false );
         }
 
 		/// <summary>Terminateパターンを呼ぶだけ</summary>
