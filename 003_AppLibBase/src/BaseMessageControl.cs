@@ -157,9 +157,16 @@ namespace AppLibBase
         {
             m_ViewMsg.SaViewMsgType = ViewMsgType.WARNING;
 
-            // ID 0 is passed, so the SCPI code set afterwards comes from table slot 0 and not from
-            // this warning.
-            SendMessageToView( 0, szMessage, szAddMessge );
+            // This text does not come from the table, so no SCPI code is set for a warning.
+            if( szMessage == null || szMessage == "" )
+            {
+            	return;
+            }
+
+            MessageInfo messageInfo = new MessageInfo( szMessage, szAddMessge, 0 );
+            m_ViewMsg.Obj = messageInfo;
+            m_Platform.SendToView( m_ViewMsg );
+            LogWrapperPlatform.Instance().ErrorLogPlatform( LogWrapperPlatform.ErrorType.ErrorShow, null, messageInfo );
         }
 
         /// <summary>
