@@ -81,15 +81,19 @@ namespace AppLibBase
             {
                 int i;
                 System.Collections.ArrayList arGroupName = new System.Collections.ArrayList();
+                System.Collections.ArrayList arFilledGroup = new System.Collections.ArrayList();
                 // Group number scanning
                 for (i = 0; i < m_arData.Count; i++)
                 {
                     BaseResultAttributeItem item = (BaseResultAttributeItem)m_arData[i];
                     bool bFound = false;
-                    // Empty groups become "Result Name " plus the group name plus Number. This
+                    // Empty groups become the group name plus Number. This
                     // changes the item itself, so later saves see the filled value.
                     if (item.GroupNum == string.Empty)
-                        item.GroupNum = "Result Name " + m_strGroupName + item.Number.ToString();
+                    {
+                        item.GroupNum = m_strGroupName + item.Number.ToString();
+                        arFilledGroup.Add(item.GroupNum);
+                    }
 
                     // Collect distinct group keys in the order they first appear.
                     for (int j = 0; j < arGroupName.Count; j++)
@@ -110,8 +114,8 @@ namespace AppLibBase
                 {
                     string strGroup = (string)arGroupName[i];
 
-                    // Group header line, e.g. "Result Name Trace3".
-                    writer.WriteLine(strGroup);
+                    // Group header line: "Result Name Group3" for a filled group, "Trace3" for a given one.
+                    writer.WriteLine(arFilledGroup.Contains(strGroup) ? "Result Name " + strGroup : strGroup);
 
                     // Write orver all number item of one grouping number
                     if (!WriteNumberInside(writer, strGroup))
