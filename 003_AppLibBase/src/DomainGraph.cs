@@ -208,7 +208,7 @@ namespace AppLibBase
 
 		~DomainGraph()
 		{
-			this.Dispose( true );
+			this.Dispose( false );
 		}
 
 
@@ -218,6 +218,7 @@ namespace AppLibBase
 		public override void Terminate()
 		{
 			this.Dispose( true );
+			GC.SuppressFinalize(this);
 		}
 
 		/// <summary>
@@ -239,22 +240,28 @@ namespace AppLibBase
 			// Pen
 			if(m_PenSignal != IntPtr.Zero)
 				PInvoke.DeleteObject(m_PenSignal);
+			m_PenSignal = IntPtr.Zero;
 
 			if(m_PenNoise != IntPtr.Zero)
 				PInvoke.DeleteObject(m_PenNoise);
+			m_PenNoise = IntPtr.Zero;
 
 			if(m_PenMarker != IntPtr.Zero)
 				PInvoke.DeleteObject(m_PenMarker);
+			m_PenMarker = IntPtr.Zero;
 			
 			// Brush
 			if(m_BrushSignal != IntPtr.Zero)
 				PInvoke.DeleteObject(m_BrushSignal);
+			m_BrushSignal = IntPtr.Zero;
 
 			if(m_BrushNoise != IntPtr.Zero)
 				PInvoke.DeleteObject(m_BrushNoise);
+			m_BrushNoise = IntPtr.Zero;
 
 			if(m_BrushMarker != IntPtr.Zero)
 				PInvoke.DeleteObject(m_BrushMarker);
+			m_BrushMarker = IntPtr.Zero;
 		}
 
 
