@@ -20,6 +20,7 @@ namespace AppLibBase
         }
         Thread m_DrawingThread = null;
         AutoResetEvent m_Event = new AutoResetEvent(false);
+        volatile bool m_StopThread = false;
         public LineGraphThread()
             : base()
         {
@@ -47,14 +48,28 @@ namespace AppLibBase
         }
 
         /// <summary>
+        /// 描画スレッドを終了させてから破棄する
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            m_StopThread = true;
+            m_Event.Set();
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
         /// グラフ描画スレッド
         /// </summary>
         private void DrawThread()
         {
-            // Runs for the life of the process; the loop has no exit condition.
-            while (true)
+            // Runs until the control is disposed.
+            while (!m_StopThread)
             {
                 m_Event.WaitOne();
+                if (m_StopThread)
+                {
+                    break;
+                }
                 DisplayGraph();
 
             }
