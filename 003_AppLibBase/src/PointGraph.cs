@@ -172,6 +172,9 @@ namespace AppLibBase
             m_OldSelectPoint[0].X = 0;
             m_OldSelectPoint[0].Y = 0;
 
+            m_dDispXScale = 100.0;
+            m_dDispYScale = 100.0;
+
             XOffset = 4;
             XRightOffset = 4;
             YTopOffset = 4;
@@ -485,7 +488,7 @@ namespace AppLibBase
                         hpenOld = Win32ApiWrapper.CreateDrawPen(GetDataColor(allShapeData, allShapeData[i]), 2, 1);
 
                         if (DrawWaveFilter(allShapeData[i]) == true)
-                            GraphInvoke.FillRect(HdcGraph, ref allShapeData[i], hpenOld);
+                            GraphInvoke.FillRect(HdcGraph, ref allShapeData[i], hpenWave);
 
                         // Ｘマーカー位置がある場合
                         if (_bMarker &&
