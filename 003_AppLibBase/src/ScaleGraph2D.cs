@@ -215,7 +215,7 @@ namespace AppLibBase
 		/// </summary>
 		~ScaleGraph2D()
 		{
-            Dispose(true);
+            Dispose(false);
 		}
 		/// <summary>グラフを管理しているメモリを解放する</summary>
 		public override void Terminate()
@@ -820,6 +820,7 @@ namespace AppLibBase
 					0, //スケール位置から文字の大きさの1/2をはみ出している
 					text, text.Length);
 			}
+			gScaleXPic.Dispose();
 		}
 		/// <summary>X軸の目盛値を描画する前処理を行う</summary>
 		private int DrawXAutoString() 
