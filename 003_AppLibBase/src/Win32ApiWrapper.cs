@@ -166,7 +166,7 @@ namespace AppLibBase
 
     ///////////////////////////////////////////////////////////////////////////
     //   Win32API デバイスコンテキスト解放
-    [DllImport("gdi32.dll",CharSet=CharSet.Auto)]
+    [DllImport("user32.dll",CharSet=CharSet.Auto)]
     public static extern int ReleaseDC(IntPtr hWnd,IntPtr hDC);
 
 
