@@ -505,8 +505,8 @@ namespace AppMgr
 				}
 				else
 				{
-					// stat is set to ABORT just above, so the later checks against ADDIN are
-					// always true: remoting is always removed and the abort message always shown.
+					// For an add-in the stat setter stores ABORT as ADDIN, so add-ins only have
+					// their remoting marked unused, and no abort message is shown for them.
 					app.stat = eAPPSTAT.ABORT;
 					app.sysmode = eSysMode.NONE;
 
@@ -597,12 +597,9 @@ namespace AppMgr
 				// アプリケーションのRemoteモード移行の通知
 				if (m_Main.Doc.Apps.Count > 0)
 				{
-					// If the apps reject REMOTE, this returns early. The finally block still ends
-					// the command, but config and the queue are not updated.
+					// If the apps reject REMOTE, the switch still completes so config and the
+					// queue are updated, and the rejection code is returned.
 					retcode = SendCmdExt(m_UserName, m_TargetAll, m_RemoteCmd, null, true, 0, false);
-					if (retcode != 0) {
-						return retcode;
-					}
 				}
 
 				m_ConfigInterface.SendRemoteMode(m_UserName, m_ConfigName);
