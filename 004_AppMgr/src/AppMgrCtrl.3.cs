@@ -273,6 +273,10 @@ namespace AppMgr
                 m_Main.ShowError("STB register clearing failed.", exp.Message);
                 ret = 1;
             }
+            finally
+            {
+                m_Main.Doc.CheckCmdEnd(m_UserName, m_MgrName, eCmdMode.SETREG);
+            }
             return ret;
         }
 
@@ -613,6 +617,10 @@ namespace AppMgr
                 SetErrorEventQueue(ErrorEventCode.ExecutionError, String.Empty);
                 m_Main.ShowError("Transition to Local Lockout state failed.", exp.Message);
                 ret = 1;
+            }
+            finally
+            {
+                m_Main.Doc.CheckCmdEnd(m_UserName, m_MgrName, eCmdMode.SETREG);
             }
             return ret;
         }
