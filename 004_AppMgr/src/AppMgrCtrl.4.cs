@@ -1332,9 +1332,9 @@ namespace AppMgr
 					m_Main.ShowError("It failed in the WNDSTAT command transmission to the application program.");
 				}
 
-				if( wnd == eWNDSTAT.ACT || wnd == eWNDSTAT.MIN )
+				if( iRet == 0 && ( wnd == eWNDSTAT.ACT || wnd == eWNDSTAT.MIN ) )
 				{
-					// Only ACT and MIN block here, with no timeout, until the application signals
+					// Only ACT and MIN that were sent successfully block here, with no timeout, until the application signals
 					// wndevent; INACT returns at once. The state stays WAIT_ACT while blocked, so
 					// other paths can tell a reply is still pending.
 					appInfo.wndevent.WaitOne();
