@@ -1110,6 +1110,9 @@ namespace AppMgr
             }
         }
 
+        // Entries whose phase timer is still pending, kept so that the timer stays reachable.
+        private readonly ArrayList m_PendingPhaseEntries = ArrayList.Synchronized(new ArrayList());
+
         public int TransNextPhase(string sender, string receiver, eCmdMode cmdmode, TimerCallback callback, int waitmsec)
         {
             CmdEntry entry;
@@ -1121,7 +1124,12 @@ namespace AppMgr
                 // The timer fires once after waitmsec milliseconds, because the period is
                 // Timeout.Infinite. The entry is handed to the callback as state, so the callback
                 // can reach the timer through it.
-                entry.Timer = new Timer(callback, entry, waitmsec, Timeout.Infinite);
+                m_PendingPhaseEntries.Add(entry);
+                entry.Timer = new Timer(delegate(object state)
+                {
+                    m_PendingPhaseEntries.Remove(state);
+                    callback(state);
+                }, entry, waitmsec, Timeout.Infinite);
             }
 
             return (int)eAppMgrCmd.MSG_SUCCESS;
