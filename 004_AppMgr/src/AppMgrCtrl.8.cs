@@ -166,9 +166,9 @@ namespace AppMgr
 					int dlglen = dlg.Length;
 					dlg = null;
 				}
-				// errflg is always 0 here, so the error block below always runs. With rc == 0, rc
-				// becomes 1 and msg, or the default text, is shown as an error.
-				errflg = 0;
+				// errflg is 1 only when SendSvcsv returned 0; otherwise the error block below runs
+				// and shows the command error.
+				errflg = (rc == 0) ? 1 : 0;
 				if (errflg == 0)
 				{
 					m_Register.SetExeError();
