@@ -266,9 +266,8 @@ namespace AppMgr
 						if(token.hold == true){
 							if(resouceList.Contains(token.name) == true){
 								string name = (string)resouceList[token.name];
-								// The other holder is looked up in m_AppsList even when the list
-								// passed in is a different one, such as m_AppsList2.
-								AppInfo appSame = (AppInfo)m_AppsList[name];
+								// The other holder is looked up in the list passed in.
+								AppInfo appSame = (AppInfo)apps[name];
 
 								if(appSame.zorder < app.zorder){
 									// earlier AppInfoにtokenを渡す
@@ -356,11 +355,11 @@ namespace AppMgr
 			}
 			// The wait is done outside the lock; otherwise CheckCmdEnd could never take the lock
 			// to release this command. The wait is unbounded and ends only when CheckCmdEnd,
-			// ClearWaitCmd or RemoveWaitCmd signals it. The event's result value is not read here,
-			// so this method still returns 0 after a cancelled wait.
+			// ClearWaitCmd or RemoveWaitCmd signals it. The event's result value is returned, so
+			// a cancelled wait is reported to the caller.
 			if(ope == eCmdOpe.WAIT){
 				// wait completing conflicting process
-				cmdentry.Event.Wait(INFINITE);
+				ret = cmdentry.Event.Wait(INFINITE);
 				cmdentry.Event = null;
 			}else if(ret == (int)MgrRet.EXEC_ERROR || ret == (int)MgrRet.EXEC_NACT){
 				if (!m_IsShutDown) {
@@ -1299,8 +1298,10 @@ namespace AppMgr
 				m_ResList.Clear();
 				m_AppsList.Clear();
 
-				m_MgrParam.LoadParamFile(path, m_HardOption , m_ResList , m_AppsList , ref m_ComInfo ,
-					ref m_RemoteAddr , ePARAMTYPE.SVPARAM);
+				if(m_MgrParam.LoadParamFile(path, m_HardOption , m_ResList , m_AppsList , ref m_ComInfo ,
+					ref m_RemoteAddr , ePARAMTYPE.SVPARAM) != eStat.OK){
+					return (int)MgrRet.INVALID_PARAMETER;
+				}
 			}
 			return (int)MgrRet.OK;
 		}
