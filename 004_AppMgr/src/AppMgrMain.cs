@@ -581,6 +581,7 @@ namespace AppMgr
                     // The thread blocks on the stop event and then posts the shutdown to the UI
                     // thread. It is only started when the process was launched with event names.
                     m_WaitStopThread = new Thread( OnWaitTerminateEvent );
+                    m_WaitStopThread.IsBackground = true;
                     m_WaitStopThread.Start();
                 }
 
@@ -618,8 +619,11 @@ namespace AppMgr
                     OnStartShowException("System error.", m_ExceptionMessage);
                 }
 
-                // BootEnd is called on both the success and the failure path.
-                m_MgrCtrl.BootEnd();
+                // BootEnd is called on both the success and the failure path, once the controller exists.
+                if( m_MgrCtrl != null )
+                {
+                    m_MgrCtrl.BootEnd();
+                }
                 Application.DoEvents();
             }
         }
@@ -1481,6 +1485,10 @@ namespace AppMgr
                 m_MsgError = tmpMsg;
                 if( m_MsgError != null )
                 {
+                    if( Doc.RemDispMode == "REMAIN" )
+                    {
+                        m_MsgError.Closed += new EventHandler(OnMsgErrorClosed);
+                    }
 					m_MsgError.TitleColor = Color.Blue;
 					m_MsgError.TitleString = "Information";
 					m_MsgError.KeyDownEvent += new MessageDialog.KeyDownEventHandler(OnMessageDlgKeyDown);
@@ -1979,6 +1987,7 @@ namespace AppMgr
                 // ShowDialog blocks inside Invoke, so the calling thread waits until the user
                 // closes the exception dialog.
                 m_MsgException.ShowDialog();
+                m_MsgException = null;
                 } );
 
             return;
@@ -2013,6 +2022,7 @@ namespace AppMgr
                 SetForegroundWindow(m_MsgException.Handle);
                 m_MsgException.Visible = false;
                 m_MsgException.ShowDialog();
+                m_MsgException = null;
 
                 // The beep sounds only after the modal dialog has closed.
                 OnBeep();
@@ -2051,8 +2061,8 @@ namespace AppMgr
                 // Erase Wait Message Dialog
                 if( m_MsgException != null )
                 {
-                    // The exception dialog is closed, but the field keeps its reference, so the
-                    // m_MsgException == null checks elsewhere still see it.
+                    // The exception dialog is closed here. ShowException clears the field once
+                    // its modal loop returns.
                     m_MsgException.Close();
                 }
             }
