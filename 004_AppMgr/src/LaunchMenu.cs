@@ -93,6 +93,8 @@ namespace AppMgr
         {
             m_LaunchSubMenu.Terminate( disposing );
             LaunchMenuDispose( disposing );
+            if (disposing)
+                GC.SuppressFinalize(this);
         }
         /// <summary>
         /// 使用されているリソースに後処理を実行します。
@@ -110,7 +112,7 @@ namespace AppMgr
         }
         ~LaunchMenu()
         {
-            this.Dispose();
+            this.Dispose(false);
         }
         #region Windows フォーム デザイナで生成されたコード 
         /// <summary>
@@ -571,8 +573,8 @@ namespace AppMgr
             }
         }
         /// <summary>
-        /// Changes only the count; the menu info array keeps its old length, so a larger value lets
-        /// page indices run past the array.
+        /// Changes only the count; the menu info array keeps its old length, so a larger value is
+        /// limited to the array length.
         /// </summary>
         public int LaunchMenuPageMax
         {
@@ -582,7 +584,7 @@ namespace AppMgr
             }
             set
             {
-                m_PageMax = value;
+                m_PageMax = Math.Min(value, m_MenumInfoarray.Length);
             }
         }
         public int PageMax
