@@ -600,8 +600,8 @@ namespace AppMgr
             }
         }
         /// <summary>
-        /// Changes only the count and leaves the page array as it is; PageMax is the setter that
-        /// rebuilds the pages.
+        /// Changes the count and keeps the existing pages, adding new pages when it grows; PageMax
+        /// is the setter that rebuilds the pages.
         /// </summary>
         public int LaunchMenuPageMax
         {
@@ -612,6 +612,15 @@ namespace AppMgr
             set
             {
                 m_PageMax = value;
+                int oldLength = m_MenumInfoarray.Length;
+                if (value > oldLength)
+                {
+                    Array.Resize(ref m_MenumInfoarray, value);
+                    for (int i = oldLength; i < value; i++)
+                    {
+                        m_MenumInfoarray[i] = new MenuInfo_AppMgr(m_Title, i + 1, value);
+                    }
+                }
             }
         }
         public int PageMax
