@@ -51,7 +51,7 @@ namespace AppMgr
             Handle = h;
 
             // determine the result from the Win32 error code (183 = ERROR_ALREADY_EXISTS)
-            createdNew = (n == 183) ? true : false;
+            createdNew = (n == 183) ? false : true;
         }
 
         public bool Set()
