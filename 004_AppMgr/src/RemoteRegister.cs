@@ -76,6 +76,10 @@ namespace AppMgr
                 m_ESE0 = 0;
                 m_ESR1 = 0;
                 m_ESE1 = 0;
+                if (m_bUserRemote)
+                {
+                    m_MgrCtrl.OnUpdateRegister(m_ESR, m_ESE, m_STB, m_SRE);
+                }
             }
         }
         public void SetPon()
