@@ -111,8 +111,13 @@ namespace AppMgr {
 							for( int j=0; j<cmd_arg.Count; j++ ) {
 								args[j+2] = cmd_arg[j];
 							}
-							int ret = ( int )typeof( AppMgrCtrl ).InvokeMember( cmd_method, 
-								System.Reflection.BindingFlags.InvokeMethod, null, m_MgrCtrl, args );
+							try {
+								int ret = ( int )typeof( AppMgrCtrl ).InvokeMember( cmd_method, 
+									System.Reflection.BindingFlags.InvokeMethod, null, m_MgrCtrl, args );
+							}
+							catch {
+								m_Register.SetExeError();
+							}
 						}
 						else {
 							// Flag value 0 means a command and any other value a query, both sent
