@@ -472,33 +472,36 @@ namespace AppMgrInterface
         }
 
         /// <summary>
-        /// Holds the instance lock for the whole wait of up to 0x493e0 ms (300000 ms, which is 5
-        /// minutes). During that time CreateEvent, RemoveEvent, CancelCmd, InterruptRcPrm and the
-        /// lock-taking callbacks of other calls all block on this instance. Returns 9 when
+        /// Holds the instance lock only while checking Interrupt and starting the call. The wait of
+        /// up to 0x493e0 ms (300000 ms, which is 5 minutes) runs outside the lock, so CancelCmd,
+        /// InterruptRcPrm and other calls can still reach this instance. Returns 9 when
         /// Interrupt is set on entry. Interrupt is always cleared on exit, even when it was not
         /// set.
         /// </summary>
         public int SendRcPrm(string sender, string receiver, string path)
         {
             int result = 1;
+            SingleEvent state = null;
             lock (this)
             {
                 if (!this.Interrupt)
                 {
                     if (this.RcPrmEvent != null)
                     {
-                        SingleEvent state = this.CreateEvent();
+                        state = this.CreateEvent();
                         this.RcPrmEvent.BeginInvoke(sender, receiver, path, new AsyncCallback(this.OnRcPrmCallback), state);
-                        // WaitEvent calls RemoveEvent, which takes the same lock again. Monitor
-                        // locks are re-entrant, so the thread already holding it does not
-                        // deadlock.
-                        result = this.WaitEvent(state, 0x493e0);
                     }
                 }
                 else
                 {
                     result = 9;
                 }
+            }
+            // WaitEvent runs outside the lock; RemoveEvent takes the lock on its own. The event
+            // was registered under the lock, so an interrupt from then on marks it.
+            if (state != null)
+            {
+                result = this.WaitEvent(state, 0x493e0);
             }
             // Runs outside the lock, so one interrupt request is used up by at most one RcPrm
             // call.
@@ -1264,7 +1267,7 @@ namespace AppMgrInterface
         /// Waits on one pending call, then removes it from the cancellable set before checking the
         /// result. A result of 6 (the value CancelCmd and InterruptRcPrm store) makes this method
         /// send CancelEvent as "MGR" to "CONFIG" without waiting for it. If no CancelEvent handler
-        /// is registered when 6 comes back, this call throws a NullReferenceException.
+        /// is registered when 6 comes back, no cancel is sent and 6 is still returned.
         /// </summary>
         private int WaitEvent(SingleEvent ev, int nTimeOut)
         {
@@ -1274,7 +1277,7 @@ namespace AppMgrInterface
             {
                 // Fire-and-forget: the caller returns 6 at once and does not wait for the cancel
                 // handler to finish.
-                this.CancelEvent.BeginInvoke("MGR", "CONFIG", null, null);
+                this.SendCancel("MGR", "CONFIG");
             }
             return result;
         }
@@ -1289,7 +1292,7 @@ namespace AppMgrInterface
             this.RemoveEvent(ev);
             if (result2 == 6)
             {
-                this.CancelEvent.BeginInvoke("MGR", "CONFIG", null, null);
+                this.SendCancel("MGR", "CONFIG");
             }
             return result2;
         }
@@ -1304,7 +1307,7 @@ namespace AppMgrInterface
             this.RemoveEvent(ev);
             if (result2 == 6)
             {
-                this.CancelEvent.BeginInvoke("MGR", "CONFIG", null, null);
+                this.SendCancel("MGR", "CONFIG");
             }
             return result2;
         }
