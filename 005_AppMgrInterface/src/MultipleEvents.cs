@@ -44,7 +44,7 @@ namespace AppMgrInterface
         public void Dispose()
         {            
             for( int i=0; i<m_EvCount; i++ ){
-                if( m_Handles[i] != IntPtr.Zero ) CloseHandle( m_Handles[i] );
+                if( m_Events[i] != null ) m_Events[i].Close();
             }
         }
 
