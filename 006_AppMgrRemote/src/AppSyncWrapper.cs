@@ -27,15 +27,15 @@ namespace AppMgrRemote
         private IntPtr m_hCAppSync; //!< Handle
 
         /// <summary>
-        /// These handles are static but are filled per instance, so creating a second instance
-        /// overwrites the handles to the first instance's buffers.
+        /// These handles are filled per instance, and each instance holds the handles to its own
+        /// buffers.
         /// </summary>
-        private static GCHandle m_GCH_StrCommon;
-        private static GCHandle m_GCH_StrMenu;
-        private static GCHandle m_GCH_StrArgument;
-        private static GCHandle m_GCH_StrErrorMessage;
-        private static GCHandle m_GCH_StrSenderAppName;
-        private static GCHandle m_GCH_StrTargetAppName;
+        private GCHandle m_GCH_StrCommon;
+        private GCHandle m_GCH_StrMenu;
+        private GCHandle m_GCH_StrArgument;
+        private GCHandle m_GCH_StrErrorMessage;
+        private GCHandle m_GCH_StrSenderAppName;
+        private GCHandle m_GCH_StrTargetAppName;
 
         private StringBuilder m_StrCommon = new StringBuilder(COMMON_LENGTH_MAX);
         private StringBuilder m_StrMenu = new StringBuilder(STR_MENU_LENGTH_MAX);
