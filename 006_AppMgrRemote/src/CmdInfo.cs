@@ -106,13 +106,20 @@ namespace AppMgrRemote
             {
                 if (m_Timer != null)
                 {
-                    // Only the shared timer is stopped here; per-receiver timers are dropped with
-                    // their entries without being stopped.
+                    // The shared timer is stopped here; per-receiver timers are stopped below
+                    // together with their entries.
                     StopTimer();
                 }
 
                 for (int i = 0; i< m_RetInfo.Length; ++i)
                 {
+                    if (m_RetInfo[i].Timer != null)
+                    {
+                        m_RetInfo[i].Timer.Stop();
+                        m_RetInfo[i].Timer.Dispose();
+                        m_RetInfo[i].Timer = null;
+                    }
+
                     if (m_RetInfo[i].Event != null)
                     {
                         m_RetInfo[i].Event = null;
