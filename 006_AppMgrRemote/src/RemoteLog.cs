@@ -9,10 +9,13 @@ namespace AppMgrRemote
     public class RemoteLog : IDisposable
     {
         /// <summary>
-        /// Static, so one wrapper is shared by every instance. Each stack-frame construction
-        /// replaces it, and Dispose on any instance releases it for all.
+        /// Static, so one wrapper is shared by every instance. Stack-frame constructions
+        /// share it, and it is released when the last of them is disposed.
         /// </summary>
         private static LogWrapper.LogWrapperCS m_LogFile = null;
+        private static int m_RefCount = 0;
+        private static readonly object m_LogLock = new object();
+        private bool m_Owner = false;
         private string m_FileName;
         const string m_SaveLogFileName = "AppMgrRemote";
 
@@ -42,7 +45,15 @@ namespace AppMgrRemote
                 m_FileName = m_FileName.Remove( 0, (int)(pos + 1) );
             }
 
-            m_LogFile = new LogWrapper.LogWrapperCS(m_SaveLogFileName);
+            lock (m_LogLock)
+            {
+                if (m_LogFile == null)
+                {
+                    m_LogFile = new LogWrapper.LogWrapperCS(m_SaveLogFileName);
+                }
+                m_RefCount++;
+                m_Owner = true;
+            }
         }
 
         /// <summary>
@@ -58,12 +69,21 @@ namespace AppMgrRemote
         /// </summary>
         public void Dispose()
         {
-            if (m_LogFile != null)
+            lock (m_LogLock)
             {
-                m_LogFile.Dispose();
+                if (!m_Owner)
+                {
+                    return;
+                }
+                // Clearing ownership makes later Dispose or finalizer calls do nothing.
+                m_Owner = false;
                 GC.SuppressFinalize(this);
-                // Nulling makes later Dispose or finalizer calls do nothing.
-                m_LogFile = null;
+                m_RefCount--;
+                if (m_RefCount == 0 && m_LogFile != null)
+                {
+                    m_LogFile.Dispose();
+                    m_LogFile = null;
+                }
             }
         }
 
