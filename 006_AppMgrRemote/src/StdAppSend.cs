@@ -940,6 +940,8 @@ namespace AppMgrRemote
             // Matching uses Delegate.Equals, which compares delegate type, target and method.
             // m_CmdExtEvent and m_CmdExtTimeoutEvent bind different SendCmdExt overloads with
             // different delegate types, so they never match each other.
+            try
+            {
             if (obj.Equals(m_CmdConnectEvent))
             {
                 cmdInfo.RetInfos[0].IntReturn = m_CmdConnectEvent.EndInvoke(asyncResult);
@@ -980,6 +982,11 @@ namespace AppMgrRemote
             {
                 cmdInfo.RetInfos[0].IntReturn = m_CmdExtTimeoutEvent.EndInvoke(asyncResult);
             }
+            }
+            catch
+            {
+                cmdInfo.RetInfos[0].IntReturn = (int)ResType.ERROR;
+            }
         }
 
         /// <summary>
@@ -994,6 +1001,8 @@ namespace AppMgrRemote
             Object objResult = null;
             string strResult = null;
             int retCode = (int)ResType.NO_ERROR;
+            try
+            {
             if (obj.Equals(m_QrySysEvent))
             {
                 retCode = m_QrySysEvent.EndInvoke(out strResult, asyncResult);
@@ -1018,6 +1027,11 @@ namespace AppMgrRemote
             {
                 retCode = m_QryOpcEvent.EndInvoke(out strResult, asyncResult);
                 objResult = strResult;
+            }
+            }
+            catch
+            {
+                retCode = (int)ResType.ERROR;
             }
             // A failed query leaves ObjResult as it was. The senders read it only when IntReturn
             // is NO_ERROR.
