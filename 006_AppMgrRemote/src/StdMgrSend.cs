@@ -511,6 +511,10 @@ namespace AppMgrRemote
             int ret = (int)Ret.SUCCESS;
 
             ClientInfo clInfo = (ClientInfo)m_RemoteClient[receiver];
+            if (null == clInfo)
+            {
+                return (int)Ret.ERR_OTHERWISE;
+            }
             StdAppRecv cl = clInfo.cl;
 
             RemoteAsyncDelegate ad;
@@ -710,6 +714,11 @@ namespace AppMgrRemote
             RemoteAsyncDelegateQryExt ad;
 
             ClientInfo clInfo = (ClientInfo)m_RemoteClient[receiver];
+            if (null == clInfo)
+            {
+                DisposeCmdInfo(cInfo);
+                return ret;
+            }
             StdAppRecv cl = clInfo.cl;
 
             ad = new RemoteAsyncDelegateQryExt(cl.SendQryExt);
