@@ -268,6 +268,7 @@ namespace AppMgrUserRemote
 				// 変更の許可待ち
 				if(UserRemoteDllInterface.GetAddrChangeMutexIF() != 0)
 				{
+				try {
 					// 受信カウンタリセット
 					m_ParserManager.ResetReceived();
 
@@ -286,8 +287,10 @@ namespace AppMgrUserRemote
 					// true.
 					if(bflag)	BusEnable();
 
+				} finally {
 					// 変更の許可解除
 					UserRemoteDllInterface.ReleaseAddrChangeMutexIF();
+				}
 				}
 			}
 		} catch {}
