@@ -66,7 +66,7 @@ namespace AppViewBase
         #region メソッド
         public BaseListDialog() 
         {
-            // initialize() calls InitializeComponent again, so the controls are built twice here.
+            // initialize() builds the controls only when they do not exist yet.
             InitializeComponent();
 
             initialize();
@@ -75,8 +75,12 @@ namespace AppViewBase
         public BaseListDialog(EventCollection events, Platform platform, MenuInfo menu)
             : base(events, platform, menu) 
         {
-            // Same double build as the default constructor; subclasses then refill the list.
-            InitializeComponent();
+            // Same build as the default constructor, unless the base constructor's initialize()
+            // has built the controls already; subclasses then refill the list.
+            if (m_listSel == null)
+            {
+                InitializeComponent();
+            }
 
             initialize();
         }
@@ -188,7 +192,10 @@ namespace AppViewBase
         /// </summary>
         public override void initialize()
         {
-            InitializeComponent();
+            if (m_listSel == null)
+            {
+                InitializeComponent();
+            }
 
             m_ListBoxData = new ListItemCollection();
             m_listSel.DataSource = m_ListBoxData;
