@@ -35,9 +35,9 @@ namespace AppViewBase
         {
             get
             {
-                // This throws until a selection is made, because BeforeLoadMenu sets the list to
+                // This returns zero until a selection is made, because BeforeLoadMenu sets the list to
                 // null and error paths clear it too.
-                return m_SelectFileList.Length;
+                return (m_SelectFileList == null) ? 0 : m_SelectFileList.Length;
             }
         }
         /// <summary>
