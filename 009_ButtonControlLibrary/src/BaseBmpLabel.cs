@@ -75,6 +75,7 @@ namespace ButtonControlLibrary
             this.Height     = Bmp.Height;
             Rectangle rect  = this.ClientRectangle;
             g.DrawImage(Bmp, rect);
+            Bmp.Dispose();
         }
 
         /// <summary>
