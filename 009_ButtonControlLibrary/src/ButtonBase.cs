@@ -70,11 +70,12 @@ namespace ButtonControlLibrary
             try {
                 if(m_ButtonImage != null && m_ButtonImage[(int)m_Status] != null) {
                     Graphics g          = eventarg.Graphics;
-                    Bitmap Bmp          = new Bitmap(m_ButtonImage[(int)m_Status]);
+                    using(Bitmap Bmp    = new Bitmap(m_ButtonImage[(int)m_Status])) {
                     this.Width          = Bmp.Width;
                     this.Height         = Bmp.Height;
                     Rectangle rect      = this.ClientRectangle;
                     g.DrawImage(Bmp, rect);
+                    }
                 }
             }
             catch(System.Exception err) {
