@@ -49,6 +49,15 @@ namespace ButtonControlLibrary
 			this.Dispose();
 		}
 
+        protected override void Dispose( bool disposing )
+        {
+            if(disposing) {
+                m_Timer.Stop();
+                m_Timer.Dispose();
+            }
+            base.Dispose( disposing );
+        }
+
         private void SetTimeStr(string time)
         {
             if(this.InvokeRequired) {
