@@ -371,7 +371,7 @@ namespace ButtonControlLibrary
 
             // cnt holds the index of the last line filled, so adding one gives the number of
             // lines.
-            return (cnt += 1);
+            return Math.Min(cnt + 1, (int)Constants.MAXLINECNT);
         }
 
         private void DrawTitleLine(Graphics grapharea, Rectangle ParentRect, int devCnt, string[] title)
@@ -541,7 +541,7 @@ namespace ButtonControlLibrary
             switch(e.KeyCode) 
             {
             case Keys.Space:
-                m_PrevStatus    = this.btnStatus;
+                if(m_bMouseDrag == false) m_PrevStatus = this.btnStatus;
                 m_bMouseDrag    = true;
 
                 if(this.btnStatus != ButtonStatus.Disable    &&
