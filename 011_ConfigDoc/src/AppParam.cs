@@ -1040,6 +1040,33 @@ namespace ConfigDoc
                 1,
                 select);
 
+            //Addr = 169
+            array[(int)PARAMNO.CMD_USBVDID].ParameterSetList(
+                "IDP_RMTCMD_USBVDID",
+                true,
+                0,
+                0,
+                1,
+                select);
+
+            //Addr = 170
+            array[(int)PARAMNO.CMD_USBPDID].ParameterSetList(
+                "IDP_RMTCMD_USBPDID",
+                true,
+                0,
+                0,
+                1,
+                select);
+
+            //Addr = 171
+            array[(int)PARAMNO.CMD_USBSERNUM].ParameterSetList(
+                "IDP_RMTCMD_USBSERNUM",
+                true,
+                0,
+                0,
+                1,
+                select);
+
             // Addr = 174.
             array[(int)PARAMNO.CMD_MCSWOPTSW].ParameterSetList(
                 "IDP_RMTCMD_MCSWOPTSW",
