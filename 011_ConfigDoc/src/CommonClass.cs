@@ -2792,32 +2792,32 @@ namespace ConfigDoc
 			//自動ファイル命名則
 			switch (cs_Item.strFileNameValue)
 			{
-				// "ARB" sets FileNamingRuleArb to 0 and FileNamingRuleNum to 1, while "NUM" sets
+				// "ARB" sets FileNamingRuleArb to 1 and FileNamingRuleNum to 0, while "NUM" sets
 				// the reverse. LastParamConfig_SetDataLib reads these flags back.
 				case "ARB":
-					m_Param[(long)ConfigParamId.FileNamingRuleArb].BaseValue = lZero;
-					m_Param[(long)ConfigParamId.FileNamingRuleNum].BaseValue = lOne;
+					m_Param[(long)ConfigParamId.FileNamingRuleArb].BaseValue = lOne;
+					m_Param[(long)ConfigParamId.FileNamingRuleNum].BaseValue = lZero;
 					break;
 				case "NUM":
 				default:
-					m_Param[(long)ConfigParamId.FileNamingRuleArb].BaseValue = lOne;
-					m_Param[(long)ConfigParamId.FileNamingRuleNum].BaseValue = lZero;
+					m_Param[(long)ConfigParamId.FileNamingRuleArb].BaseValue = lZero;
+					m_Param[(long)ConfigParamId.FileNamingRuleNum].BaseValue = lOne;
 					break;
 			}	
 			
 			//保存先基本
 			switch (cs_Item.strStragePlaceValue)
 			{
-				// "HDD" sets FileStorage to 0 and FileUsbStorage to 1, while "USB" and any other
+				// "HDD" sets FileStorage to 1 and FileUsbStorage to 0, while "USB" and any other
 				// value set the reverse.
 				case "HDD":
-					m_Param[(long)ConfigParamId.FileStorage].BaseValue = lZero;
-					m_Param[(long)ConfigParamId.FileUsbStorage].BaseValue = lOne;
+					m_Param[(long)ConfigParamId.FileStorage].BaseValue = lOne;
+					m_Param[(long)ConfigParamId.FileUsbStorage].BaseValue = lZero;
 					break;
 				case "USB":
 				default:
-					m_Param[(long)ConfigParamId.FileStorage].BaseValue = lOne;
-					m_Param[(long)ConfigParamId.FileUsbStorage].BaseValue = lZero;
+					m_Param[(long)ConfigParamId.FileStorage].BaseValue = lZero;
+					m_Param[(long)ConfigParamId.FileUsbStorage].BaseValue = lOne;
 					break;
 			}
 			
