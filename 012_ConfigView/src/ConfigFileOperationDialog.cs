@@ -545,7 +545,7 @@ namespace ConfigView
 						{
 							item.Remove();
 							UpdateDiskSizeText();
-							if (listView.Items.Count != 0)
+							if (listView.Items.Count != 0 && listView.FocusedItem != null)
 							{
 								listView.FocusedItem.Selected = true;
 							}
