@@ -348,14 +348,15 @@ namespace ConfigView
 
                         if (SaPlatform.SendToDocument(msgObj) == ReturnStatus.OK)
                         {
+                            int index = listView1.SelectedItems[0].Index;
                             //リストボックスから削除する
                             listView1.SelectedItems[0].Remove();
 
                             if (this.listView1.Items.Count != 0)
                             {
-                                // After a removal, the focused row is selected again so the list
-                                // keeps a selection while rows remain.
-                                this.listView1.FocusedItem.Selected = true;
+                                // After a removal, the row at the same position (or the new last
+                                // row) is selected so the list keeps a selection while rows remain.
+                                this.listView1.Items[Math.Min(index, this.listView1.Items.Count - 1)].Selected = true;
                             }
 
                         }
