@@ -202,8 +202,8 @@ namespace ConfigView
 		{
 			base.OnCardButton1_Down();
 
-			// Card7 may be null on page 2; OnCardButton_n_Down reads its text without a null
-			// check.
+			// Card7 may be null on page 2; OnCardButton7_Down checks it before OnCardButton_n_Down
+			// reads its text.
 			OnCardButton_n_Down(Card1);
 		}
 
@@ -246,7 +246,8 @@ namespace ConfigView
 		{
 			base.OnCardButton7_Down();
 
-			OnCardButton_n_Down(Card7);
+			if (Card7 != null)
+				OnCardButton_n_Down(Card7);
 		}
 
 		public override void OnCardButton8_Down()
