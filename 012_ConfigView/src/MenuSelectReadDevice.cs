@@ -81,9 +81,9 @@ namespace ConfigView
 
             // CurrentDialog must be a ConfigInstallation, or the cast throws.
             instDlg = (ConfigInstallation)(SaPlatform.CurrentDialog);
-            // ReadSelectMode is added to the dialog's current mode, so pressing the button twice
-            // adds it twice.
-            instDlg.Mode = instDlg.Mode + (int)ConfigInstallation.DialogMode.ReadSelectMode;
+            // ReadSelectMode is added to the ones digit of the dialog's current mode; pressing the
+            // button again leaves it added once.
+            instDlg.Mode = instDlg.Mode % 10 + (int)ConfigInstallation.DialogMode.ReadSelectMode;
 
             //Read先ドライブ文字
             if (chkUSB_E) instDlg.ReadDriveLetter = "E";
@@ -164,7 +164,7 @@ namespace ConfigView
             }
 
             instDlg = (ConfigInstallation)(SaPlatform.CurrentDialog);
-            instDlg.Mode = instDlg.Mode + (int)ConfigInstallation.DialogMode.ReadSelectMode;
+            instDlg.Mode = instDlg.Mode % 10 + (int)ConfigInstallation.DialogMode.ReadSelectMode;
             // The full root "Z:\" is stored, so paths below are appended without a separator.
             instDlg.ReadDriveLetter = "Z:\\";
 
