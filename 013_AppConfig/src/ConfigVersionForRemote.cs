@@ -362,7 +362,10 @@ namespace AppConfig {
 			string strRet = strVersion;
 			
 			// Only the option check applies here. Without BBIF the result is "-", the id is not
-			// compared, and both flags are left as they are.
+			// compared, and both flags are set true on every call.
+			m_bBeingBoardPerInfo = true;
+			m_bBoardOpenSuccess = true;
+			
 			if (m_hasBBIF == false) {	// optionなし
 				strRet = m_DefaultResult;
 			}
