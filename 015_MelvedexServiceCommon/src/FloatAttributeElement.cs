@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Melvedex.Service.Common
 {
@@ -10,10 +11,10 @@ namespace Melvedex.Service.Common
 		public FloatAttributeElement() : base() { }
 	
 		/// <summary>
-		/// Both conversions use the current culture, so a file written with a comma decimal
-		/// separator fails or reads differently under a culture that uses a dot.
+		/// Both conversions use the invariant culture, so a file reads the same
+		/// under any culture.
 		/// </summary>
-		public virtual	void	SetFloatValue(double floatValue) { string	stringValue = Convert.ToString(floatValue);	_xmlElement.SetAttribute("Value", stringValue); }
-		public virtual	double	GetFloatValue() { return (Convert.ToDouble(_xmlElement.GetAttribute("Value"))); }
+		public virtual	void	SetFloatValue(double floatValue) { string	stringValue = floatValue.ToString("R", CultureInfo.InvariantCulture);	_xmlElement.SetAttribute("Value", stringValue); }
+		public virtual	double	GetFloatValue() { return (Convert.ToDouble(_xmlElement.GetAttribute("Value"), CultureInfo.InvariantCulture)); }
 	}
 }
