@@ -224,15 +224,15 @@ namespace DCNTL.Library
             }
             catch
             {
-                // A constructor cannot return false. With an empty message the object is left
-                // partly built: fields assigned before the failure are set, and later ones stay
-                // null.
+                // A constructor cannot return false. With an empty message the original exception
+                // is rethrown so no partly built object reaches the caller.
                 IntPtr          pExceptionString = RethrowExceptionClass.GetExceptionString (Marshal.GetExceptionPointers());
                 string          strMsg = Marshal.PtrToStringAnsi (pExceptionString);
                 if(strMsg.Length > 0)
                 {
                     throw NewException (strMsg);
                 }
+                throw;
             }
         }
 
@@ -281,7 +281,9 @@ namespace DCNTL.Library
                 // which pairs with Create. The result of Close is not returned; only the result of
                 // Terminate is.
                 DCNTL_Close(m_DCntlInstanceInfo);
-                return DCNTL_Terminate(ref m_DCntlInstanceInfo);
+                bool bResult = DCNTL_Terminate(ref m_DCntlInstanceInfo);
+                disposed = true;
+                return bResult;
             }
             catch
             {
@@ -358,6 +360,10 @@ namespace DCNTL.Library
 
         protected virtual void Dispose(bool disposing) 
         {
+            if (disposed)
+            {
+                return;
+            }
             if (disposing == true) 
             {
                 try
