@@ -124,13 +124,13 @@ namespace AppMainPlatform
 		private StringBuilder			m_StrTargetAppName							= new StringBuilder(STR_TARGET_APP_NAME_LENGTH_MAX);
 		private StringBuilder			m_StrReplayAppSyncInfo							= new StringBuilder(STR_REPLAY_INFO_LENGTH_MAX);
 
-		private static GCHandle			m_GCH_StrCommon;
-		private static GCHandle			m_GCH_StrMenu;
-		private static GCHandle			m_GCH_StrArgument;
-		private static GCHandle			m_GCH_StrErrorMessage;
-		private static GCHandle			m_GCH_StrSenderAppName;
-		private static GCHandle			m_GCH_StrTargetAppName;
-		private static GCHandle			m_GCH_StrReplayAppSyncInfo;
+		private GCHandle			m_GCH_StrCommon;
+		private GCHandle			m_GCH_StrMenu;
+		private GCHandle			m_GCH_StrArgument;
+		private GCHandle			m_GCH_StrErrorMessage;
+		private GCHandle			m_GCH_StrSenderAppName;
+		private GCHandle			m_GCH_StrTargetAppName;
+		private GCHandle			m_GCH_StrReplayAppSyncInfo;
 
 		/// <summary>
 		/// Instance 생성
@@ -180,7 +180,7 @@ namespace AppMainPlatform
 			lock(this)
 			{
 				// The handles keep the shared buffers referenced while the native library is open.
-				// They are static, so each new wrapper overwrites the handles of the previous one.
+				// They belong to each wrapper, so every wrapper frees only its own handles.
 				m_GCH_StrCommon = GCHandle.Alloc(m_StrCommon);
 				m_GCH_StrMenu = GCHandle.Alloc(m_StrMenu);
 				m_GCH_StrArgument = GCHandle.Alloc(m_StrArgument);
