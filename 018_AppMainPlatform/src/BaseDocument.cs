@@ -338,6 +338,15 @@ namespace AppMainPlatform
         {
             ReturnStatus ret = ReturnStatus.SUCCESS;
 
+            if (msg.Sync == true && msg.Sender == SenderName.Doc)
+            {
+                lock (m_AckQueue)
+                {
+                    m_AckQueue.Clear();
+                    m_EventAck.Reset();
+                }
+            }
+
             lock (m_Queue)
             {
                 Object obj = msg;
@@ -381,6 +390,15 @@ namespace AppMainPlatform
             msg.Obj = val;
             msg.Sync = sync;
             msg.Sender = sender;
+
+            if (msg.Sync == true && msg.Sender == SenderName.Doc)
+            {
+                lock (m_AckQueue)
+                {
+                    m_AckQueue.Clear();
+                    m_EventAck.Reset();
+                }
+            }
 
             lock (m_Queue)
             {
@@ -745,6 +763,7 @@ namespace AppMainPlatform
             catch (Exception e)
             {
                 SaPlatform.OutputEventLog(LogWrapperPlatform.EventType.Dialog, this.ToString(), "(OnNotifyAppMgr)" + e.Message);
+                ret = ReturnStatus.FAILURE;
             }
 
             if (ret != ReturnStatus.SUCCESS)
