@@ -618,7 +618,7 @@ namespace AppMainPlatform{
                     }
                 }
                 else {
-                    cmdTbl = null;
+                    cmdTbl = CheckScpiConvertCommand(cmd, isScpi);
                 }
                 if (cmdTbl == null) {
                     return (int)RmtReturnStatus.INVALID_CMD;
