@@ -1565,9 +1565,8 @@ namespace AppMainPlatform
 
                     if (myNode.GetAttribute(strAttributeKey).CompareTo(strValue) == 0)
                     {
-                        // Removes the first node matched by the path, not necessarily the node
-                        // whose attribute matched.
-                        myNode.ParentNode.RemoveChild(m_doc.SelectNodes(strElementKey)[0]);
+                        // Removes the node whose attribute matched.
+                        myNode.ParentNode.RemoveChild(myNode);
                         return true;
                     }
                 }
@@ -1655,8 +1654,7 @@ namespace AppMainPlatform
                 iStart = strTotalXmlFile.LastIndexOf(DEF_CrLf, iStart, iStart) + 2;
                 int iLength = iFullLength - iStart;
 
-                // iLastIndex is the start of the line after the key line, so that line is dropped
-                // when the text is rebuilt.
+                // iLastIndex is the start of the line after the key line.
                 int iLastIndex = strTotalXmlFile.IndexOf(DEF_CrLf, iStart, iLength) + 2;
 
                 string strMove1 = "";
@@ -1667,7 +1665,7 @@ namespace AppMainPlatform
                 if (iStart > 0)
                 {
                     strMove1 = strTotalXmlFile.Substring(0, iStart);
-                    strMove2 = strTotalXmlFile.Substring(iLastIndex, iFullLength - iLastIndex);
+                    strMove2 = strTotalXmlFile.Substring(iStart, iFullLength - iStart);
                 }
 
                 string strAdd = "";
