@@ -811,15 +811,30 @@ namespace AppMainPlatform.ConfigXml
 				{
 					return false;
 				}
-				// The loop index starts at 0 and is passed directly as the element index.
-				if (m_XmlBase.SetAttributeElementSelectNum(iAttrCnt, strBasePath, DEF_Name, stHardOption.strName) == false)
+				// Each option is appended as a new Attribute under the single HardOptionData
+				// element, and its 1-based index is the Attribute count after the append.
+				if (m_XmlBase.SetChildElementSelectNum(iCount, strBasePath, DEF_Attribute) == false)
 				{
 					return false;
 				}
-				if (m_XmlBase.SetAttributeElementSelectNum(iAttrCnt, strBasePath, DEF_Value, stHardOption.strValue) == false)
+				int iAttrNum = 0;
+				if (m_XmlBase.GetSameElement((strBasePath + @"/" + DEF_Attribute), ref iAttrNum) == false)
 				{
 					return false;
 				}
+				if (m_XmlBase.SetAttributeElementSelectNum(iAttrNum, (strBasePath + @"/" + DEF_Attribute), DEF_Name, stHardOption.strName) == false)
+				{
+					return false;
+				}
+				if (m_XmlBase.SetAttributeElementSelectNum(iAttrNum, (strBasePath + @"/" + DEF_Attribute), DEF_Value, stHardOption.strValue) == false)
+				{
+					return false;
+				}
+			}
+			//xml書き込み
+			if (m_XmlBase.XmlDocSave() == false)
+			{
+				return false;
 			}
 			return true;
 		}
