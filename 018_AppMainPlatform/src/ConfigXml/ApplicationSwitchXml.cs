@@ -65,14 +65,14 @@ public class ApplicationSwitchXml : ApplicationSwitchBase
             int iCnt = 0;
             // The list must occur exactly once; a missing or duplicated Applications element fails
             // without saving.
-            if (this.m_XmlBase.GetSameElement(this.GetBasePath() + "/Parameters/Applications", ref iCnt) == false || iCnt != 1)
+            if (this.m_XmlBase.GetSameElement(this.GetParametersPath() + "/Parameters/Applications", ref iCnt) == false || iCnt != 1)
             {
                 return false;
             }
 
             // The old Applications element is removed here, and the shared step below adds back an
             // empty one.
-            this.m_XmlBase.DeleteElementSelectNum(1, this.GetBasePath() + "/Parameters/Applications");
+            this.m_XmlBase.DeleteElementSelectNum(1, this.GetParametersPath() + "/Parameters/Applications");
         }
         else if (iCntElement == 0)
         {
@@ -119,7 +119,7 @@ public class ApplicationSwitchXml : ApplicationSwitchBase
         }
         // Both branches meet here, so after a successful call exactly one empty Applications
         // element exists.
-        if (this.m_XmlBase.SetChildElementSelectNum(1, this.GetBasePath() + "/Parameters", DEF_Applications) == false)
+        if (this.m_XmlBase.SetChildElementSelectNum(1, this.GetParametersPath() + "/Parameters", DEF_Applications) == false)
         {
             return false;
         }
