@@ -447,9 +447,14 @@ namespace AppMainPlatform.ConfigXml
             Hashtable htFolderName;
 
             int nFolderCnt = 0;
+            if (!GetSameElement("/SignalAnalyzerProject/Params/ApplicationFolders/ApplicationFolder", ref nFolderCnt))
+                return false;
+            if (!GetSameElement("/SignalAnalyzerProject/Params/ApplicationFolders/ApplicationFolder/Attribute", ref nElementNumAtt))
+                return false;
             // Folders are numbered in the order the Hashtable yields its keys, and that order is
-            // not defined. The running number nFolderCnt is used both as the two-digit label and
-            // as the position of the ApplicationFolder element just added.
+            // not defined. The running number nFolderCnt continues after the folders already in
+            // the file and is used both as the two-digit label and as the position of the
+            // ApplicationFolder element just added.
             foreach (string keyFolder in htFolder.Keys)
             {
                 nFolderCnt++;
@@ -589,8 +594,6 @@ namespace AppMainPlatform.ConfigXml
                 if (!AddAttributeTag("/SignalAnalyzerProject/Params/SystemApplications/SystemApplication", DEF_Type, stXML_INSTALL_SYSTEM_APPLICATION_ITEM.strType))
                     return false;
                 if (!AddAttributeTag("/SignalAnalyzerProject/Params/SystemApplications/SystemApplication", DEF_Path, stXML_INSTALL_SYSTEM_APPLICATION_ITEM.strPath))
-                    return false;
-                if (!AddAttributeTag("/SignalAnalyzerProject/Params/SystemApplications/SystemApplication", DEF_Version, stXML_INSTALL_SYSTEM_APPLICATION_ITEM.strVersion))
                     return false;
                 if (!AddAttributeTag("/SignalAnalyzerProject/Params/SystemApplications/SystemApplication", DEF_Version, stXML_INSTALL_SYSTEM_APPLICATION_ITEM.strVersion))
                     return false;
