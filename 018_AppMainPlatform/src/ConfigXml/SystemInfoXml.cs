@@ -526,8 +526,17 @@ namespace AppMainPlatform.ConfigXml
             {
                 return false;
             }
-            // Every call appends another LogFilePath entry. GetLogInformation fails once there is
-            // more than one.
+            // Existing LogFilePath entries are removed before the new one is added, so only one
+            // entry is kept.
+            int nOldNum = 0;
+            if (m_XmlBase.GetSameElement("/SignalAnalyzerProject/LogInformation/Attribute", ref nOldNum) == false)
+            {
+                return false;
+            }
+            for (int i = 0; i < nOldNum; i++)
+            {
+                m_XmlBase.DeleteElementSelectNum(1, "/SignalAnalyzerProject/LogInformation/Attribute");
+            }
             if (m_XmlBase.SetChildElementSelectNum(nRootNum, "/SignalAnalyzerProject/LogInformation", DEF_Attribute) == false)
             {
                 return false;
@@ -570,8 +579,7 @@ namespace AppMainPlatform.ConfigXml
 
             int nAttributeNum = 0;
             bResult = m_XmlBase.GetSameElement("/SignalAnalyzerProject/LogInformation/Attribute", ref nAttributeNum);
-            // Reading requires exactly one Attribute, so a file where SetLogInformation was called
-            // twice cannot be read back through this method.
+            // Reading requires exactly one Attribute.
             if (bResult == false || nAttributeNum != 1)
             {
                 return false;
