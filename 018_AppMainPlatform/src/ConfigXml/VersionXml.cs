@@ -104,8 +104,12 @@ namespace AppMainPlatform.ConfigXml
             alList.Add("</SignalAnalyzerProject>");
 
             // The file gets only the header, the ProjectDefine attributes and four empty version
-            // roots. The result is whatever m_XmlBase.CreateXmlFile reports, and it needs the
-            // constructor to have set m_XmlBase.
+            // roots. The result is whatever m_XmlBase.CreateXmlFile reports, or false when the
+            // constructor could not set m_XmlBase.
+            if (m_XmlBase == null)
+            {
+                return false;
+            }
             return m_XmlBase.CreateXmlFile(alList);
         }
         #endregion
