@@ -515,6 +515,13 @@ namespace AppMainPlatform
             {
                 dValue = GetValueRoundOffRealValue(dValue, nDigit, dAbsMin); // real values rounded off
             }
+            else if (dValue >= dAbsMin)
+            {
+                // values up to one are rounded after scaling, as the displayed digits are
+                int nRoundIndex = 8;
+                GetValueRoundOff(dValue, nDigit, dAbsMin, ref nRoundIndex);
+                return nRoundIndex;
+            }
 
             // substitution value is used to prevent error by real 
             // number arithmetic processing 
