@@ -644,7 +644,7 @@ namespace AppMainPlatform
 			{
 				// 設定値が有効範囲内
 				if( ( m_nUniqueID[index] == targetid ) && 
-					( m_bListItemEnable[index] == true ) )
+					( m_bListItemEnable == null || m_bListItemEnable[index] == true ) )
 				{
 					return RangeErrCode.Ok;
 				}
@@ -1129,8 +1129,8 @@ namespace AppMainPlatform
 				{
 					// The range is scaled to display units before formatting. For example, Max
 					// 5000 with Resolution 1000 gives 5.
-					dmax = double.Parse(((double)(Convert.ToDouble(ObjMax) / Convert.ToDouble(Resolution))).ToString());
-					dmin = double.Parse(((double)(Convert.ToDouble(ObjMin) / Convert.ToDouble(Resolution))).ToString());
+					dmax = double.Parse(((double)(Resolution > 0 ? Convert.ToDouble(ObjMax) / Convert.ToDouble(Resolution) : Convert.ToDouble(ObjMax) * Math.Abs(Convert.ToDouble(Resolution)))).ToString());
+					dmin = double.Parse(((double)(Resolution > 0 ? Convert.ToDouble(ObjMin) / Convert.ToDouble(Resolution) : Convert.ToDouble(ObjMin) * Math.Abs(Convert.ToDouble(Resolution)))).ToString());
 				}
 				//正負チェック
 				string max_sign = "";
