@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 
 namespace AppMainPlatform
@@ -91,7 +92,7 @@ namespace AppMainPlatform
                     base.BaseValue = (long)value;
                     // m_VValue follows a long write only when the base kept it, not when it was
                     // refused or changed.
-                    if (Value == (long)value)
+                    if ((long)base.BaseValue == (long)value)
                     {
                         m_VValue = (double)((decimal)(long)value / (decimal)Resolution);
                     }
@@ -316,9 +317,9 @@ namespace AppMainPlatform
                 writer.WriteStartElement("Attribute");
                 writer.WriteAttributeString("Name", strSaveTitle);
                 // The display value is written, not the internal long, so RecallParameter parses a
-                // double. ToString uses the current culture, so the text depends on its decimal
-                // separator.
-                string strValue = ((double)VValue).ToString();
+                // double. ToString uses the invariant culture, so the text does not depend on the
+                // current decimal separator.
+                string strValue = ((double)VValue).ToString(CultureInfo.InvariantCulture);
                 writer.WriteAttributeString("Value", strValue);
                 writer.WriteEndElement();
                 ret = true;
@@ -338,7 +339,11 @@ namespace AppMainPlatform
             {
                 // Parsed as double so the BaseValue setter takes the double path and picks the
                 // resolution from the value.
-                double value = double.Parse(Val);
+                double value;
+                if (!double.TryParse(Val, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
+                {
+                    value = double.Parse(Val);
+                }
                 PreSave = BaseValue;
                 BaseValue = value;
                 return true;
