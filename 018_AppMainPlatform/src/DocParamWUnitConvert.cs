@@ -89,7 +89,7 @@ namespace AppMainPlatform
 		{
             // The watt value is taken from the default before the base resets the array, so it
             // comes from the base-unit default.
-            this.m_W_Value = UnitConvert.Convert(this.ParamUnitArray[0], this.ParamUnitArray[4], (double)((long)this.BaseDefault / this.ParamResoArray[0]));
+            this.m_W_Value = UnitConvert.Convert(this.ParamUnitArray[0], this.ParamUnitArray[4], (double)(long)this.BaseDefault / this.ParamResoArray[0]);
 			base.SetDefaultValue();
 			// The base default fills slot 4 too; it is set to long.MaxValue so it is never read as
 			// a real value.
@@ -138,10 +138,10 @@ namespace AppMainPlatform
 			{
 				if (i != 3 && i != 4)
 				{
-					// Both operands are long, so the division truncates before conversion. For
-					// example, 1234 / 100 gives 12, not 12.34.
-					var res = UnitConvert.Convert(this.ParamUnitArray[0], this.ParamUnitArray[i], (this.ParamValueArray[0] / this.ParamResoArray[0]));
-					this.ParamValueArray[i] = res * this.ParamResoArray[i];
+					// The division is done in double so the fraction is kept. For example,
+					// 1234 / 100 gives 12.34.
+					var res = UnitConvert.Convert(this.ParamUnitArray[0], this.ParamUnitArray[i], ((double)this.ParamValueArray[0] / (double)this.ParamResoArray[0]));
+					this.ParamValueArray[i] = (long)Math.Round(res * this.ParamResoArray[i], MidpointRounding.AwayFromZero);
 				}
 			}
 			var ua = new UnitArray();
