@@ -494,7 +494,7 @@ namespace AppMainPlatform
         /// <returns>文字列</returns>
         public static string GetErrorMessage(ErrorCode code)
         {
-			if ((int)code > 49 || (int)code < 0)
+			if ((int)code > 48 || (int)code < 0)
 			{
 				return "";
 			}
