@@ -22,6 +22,9 @@ namespace AppMainPlatform
 			ShellFileInfoFlags	flags
 		);
 
+		[DllImport( "User32.dll" )]
+		private static extern bool DestroyIcon( IntPtr hIcon );
+
 		//-------------------------------------
 		//ファイルの小さいアイコンを取得する
 		//-------------------------------------
@@ -44,7 +47,8 @@ namespace AppMainPlatform
 					Marshal.SizeOf( typeof( SHFILEINFO ) ),
 					flags ) != IntPtr.Zero )
 				{
-					icon = Icon.FromHandle( fileInfo.hIcon );
+					try { icon = (Icon)Icon.FromHandle( fileInfo.hIcon ).Clone(); }
+					finally { DestroyIcon( fileInfo.hIcon ); }
 				}
 			}
 			catch {}
@@ -69,7 +73,8 @@ namespace AppMainPlatform
 					Marshal.SizeOf( typeof( SHFILEINFO ) ),
 					flags ) != IntPtr.Zero )
 				{
-					icon = Icon.FromHandle( fileInfo.hIcon );
+					try { icon = (Icon)Icon.FromHandle( fileInfo.hIcon ).Clone(); }
+					finally { DestroyIcon( fileInfo.hIcon ); }
 				}
 			}
 			catch {}
