@@ -71,6 +71,7 @@ namespace AppMainPlatform
             CurrentCaletIndex = 0;
             DrawCaletIndex = 0;
             m_nScroll = 0;
+            m_EnabledChangedEvent = new ParameterEnableChangedEventHandler(this.parameterStatusChanged);
             
             ZeroPadding = FQ_ZEROPADDING_DEFAULT;
             Sign = FQ_SIGN_DEFAULT;
@@ -615,15 +616,15 @@ namespace AppMainPlatform
             {
                 long dif = (long)m_uCurrentCaletIndex - (long)value;
 
-                for (long ii = 0; ii < System.Math.Abs(dif); ii++)
+                while ((dif > 0) ? (m_uCurrentCaletIndex > value) : (m_uCurrentCaletIndex < value))
                 {
                     if (dif > 0)
                     {
-                        PrevCalet();
+                        if (!PrevCalet()) break;
                     }
                     else
                     {
-                        NextCalet();
+                        if (!NextCalet()) break;
                     }
                 }
             }
@@ -706,7 +707,14 @@ namespace AppMainPlatform
             m_BlinkTimer.Stop();
             // Uses the system caret blink interval, so the blink matches other caret blinking on
             // the desktop.
-            m_BlinkTimer.Interval = (int)GetCaretBlinkTime();
+            UInt32 uBlinkTime = GetCaretBlinkTime();
+            if (uBlinkTime == UInt32.MaxValue)
+            {
+                // Blinking is disabled on the desktop, so the caret is shown steadily.
+                m_bBlink = true;
+                return;
+            }
+            m_BlinkTimer.Interval = (int)uBlinkTime;
             m_BlinkTimer.Start();
         }
         #endregion
