@@ -238,9 +238,9 @@ namespace AppMainPlatform
                 case EventType.Dialog:
                     ret = EventTypeLocal.Dialog;
                     break;
-                // Remote is folded into Other here, and ChangeEventToLogMsg sets no fields for
-                // Other.
                 case EventType.Remote:
+                    ret = EventTypeLocal.Remote;
+                    break;
                 default:
                     ret = EventTypeLocal.Other;
                     break;
@@ -331,8 +331,17 @@ namespace AppMainPlatform
                         break;
                     }
                 case EventTypeLocal.Remote:
+                    {
+                        m_Key = m_KeyString[((int)EventType.Remote)];
+                        m_source = m_SourceString[((int)EventType.Remote)];
+                        m_msg = new string[] { "[" + eventChanged + ":", "] " + obj };
+                        break;
+                    }
                 default:
                     {
+                        m_Key = m_KeyString[((int)EventType.Other)];
+                        m_source = m_SourceString[((int)EventType.Other)];
+                        m_msg = new string[] { "[" + eventChanged + ":", "] " + obj };
                         break;
                     }
             }
