@@ -55,9 +55,10 @@ namespace AppMainPlatform
 
         ~MasterButtonInfo()
         {
-            // m_Shared is set in Initialize; if construction failed before that, this throws in
-            // the finalizer.
-            SharedMemoryManager.Instance().Delete(m_Shared.SharedName);
+            // m_Shared is set in Initialize; if construction failed before that, there is no
+            // shared memory to delete.
+            if (m_Shared != null)
+                SharedMemoryManager.Instance().Delete(m_Shared.SharedName);
 
             Dispose();
         }
