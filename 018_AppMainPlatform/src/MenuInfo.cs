@@ -37,6 +37,8 @@ namespace AppMainPlatform
         static Thread m_Thread;
         static AutoResetEvent m_TermThreadEvent;
         static MenuInfo m_Currnt;
+        static int m_InstanceCount;
+        bool m_Counted;
         ButtonInfo[] m_ButtonInfoArray = new ButtonInfo[16];
         int m_PageNo = 1;
         int m_PageMax = 1;
@@ -264,10 +266,16 @@ namespace AppMainPlatform
         }
         public void Dispose()
         {
+            if (!m_Counted)
+                return;
+            m_Counted = false;
+            if (Interlocked.Decrement(ref m_InstanceCount) > 0)
+                return;
 			Stop();
+            m_Thread = null;
             // Only the CONFIG app deletes the shared memory and closes the events. Other apps stop
             // the listener but leave them in place.
-            if (SaPlatform.AppInfo.ShortName == "CONFIG")
+            if (SaPlatform != null && SaPlatform.AppInfo.ShortName == "CONFIG")
             {
                 SharedMemoryManager.Instance().Delete(m_CardPageSharedName);
                 if (m_SendEvent != null)
@@ -291,8 +299,13 @@ namespace AppMainPlatform
         public virtual void Initialize(MenuInfo[] menuArray)
         {
             m_MenuArray = menuArray;
-            // The thread, events and shared memory are static. Only the first menu to be
-            // initialized creates them; later menus only store their menu array.
+            if (!m_Counted)
+            {
+                m_Counted = true;
+                Interlocked.Increment(ref m_InstanceCount);
+            }
+            // The thread, events and shared memory are static. Only a menu initialized while no
+            // listener thread exists creates them; other menus only store their menu array.
             if (m_Thread == null)
             {
                 // NotifyCardPage writes the serialized card page into this region, and
