@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace AppMainPlatform
 {
     //指定した名前のメモリマップトファイルを作成する
-    public class NamedMemory : MarshalByRefObject
+    public class NamedMemory : MarshalByRefObject, IDisposable
     {
         #region DLLパスname
         [DllImport("Kernel32.dll", SetLastError = true, CharSet = CharSet.Unicode)]
@@ -92,11 +92,26 @@ namespace AppMainPlatform
         #endregion
 
         #region メソッド(Methods)
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+        ~NamedMemory()
+        {
+            Dispose(false);
+        }
         protected void Dispose(bool disposing)
         {
+            if (m_mapView != IntPtr.Zero)
+            {
+                UnmapViewOfFile(m_mapView);
+                m_mapView = IntPtr.Zero;
+            }
             if (m_hMap != IntPtr.Zero)
             {
                 CloseHandle(m_hMap);
+                m_hMap = IntPtr.Zero;
             }
         }
         //メモリマップトファイルの1バイト取得する
