@@ -279,11 +279,15 @@ namespace AppMainPlatform
         {
             bool exceptionoccured = false;
             string exceptionstack = null;
-            this.m_LoopCnt++;
+            long depth = ++this.m_LoopCnt;
             if (this.m_LoopMax != -1 && this.m_LoopCnt > this.m_LoopMax)
             {
-                // The early return leaves the count raised, and it is cleared only by a full pass
-                // or by ResetLoopCount.
+                // The early return leaves the count raised for the enclosing calls; the outermost
+                // call clears it.
+                if (depth == 1)
+                {
+                    this.m_LoopCnt = 0;
+                }
                 return;
             }
             for (int i = 0; i < this.m_AfterFuncArray.Count; i++)
@@ -293,6 +297,10 @@ namespace AppMainPlatform
                     ((AfterFuncDelegate)this.m_AfterFuncArray[i]).Invoke(this.m_Id, this.BaseValue);
                     if (this.m_LoopMax != -1 && this.m_LoopCnt > this.m_LoopMax)
                     {
+                        if (depth == 1)
+                        {
+                            this.m_LoopCnt = 0;
+                        }
                         return;
                     }
                 }
