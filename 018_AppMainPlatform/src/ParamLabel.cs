@@ -197,6 +197,7 @@ namespace AppMainPlatform
             if (label != null)
             {
                 m_ParamLabelTbl[Index].Hide();
+                m_ParamLabelTbl[Index].TextChanged -= new System.EventHandler(this.OnTextChanged);
                 m_ParamLabelTbl[Index] = label;
                 Controls.Add(m_ParamLabelTbl[Index]);
                 m_ParamLabelTbl[Index].Show();
