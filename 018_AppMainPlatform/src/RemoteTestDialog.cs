@@ -31,6 +31,8 @@ namespace AppMainPlatform
 		private System.ComponentModel.Container components = null;
 
 		private delegate void DisplayLastMessageHandler();
+		private delegate string GetTextHandler(TextBox box);
+		private delegate void AddResultItemHandler(ListViewItem item);
 
 		public RemoteTestDialog(EventCollection events, Platform platform, MenuInfo menu, BaseRemote remote) : base(events, platform, menu)
 		{
@@ -281,7 +283,7 @@ namespace AppMainPlatform
 		{
 			int intSendData;
 
-			if (!ReadCSV(m_txtFile.Text))
+			if (!ReadCSV((string)this.Invoke(new GetTextHandler(GetControlText), new object[]{m_txtFile})))
 			{
 				Thread.CurrentThread.Abort();
 				return;
@@ -296,18 +298,7 @@ namespace AppMainPlatform
 
 			// The list is cleared and columns are added again each run. Clear also drops the old
 			// columns, so they are not duplicated.
-			m_listResult.BeginUpdate();
-			m_listResult.Clear();
-			m_listResult.EndUpdate();
-
-			m_listResult.Columns.Add("cmd", 80, HorizontalAlignment.Left);
-			m_listResult.Columns.Add("param", 150, HorizontalAlignment.Left);
-			m_listResult.Columns.Add("qry", 150, HorizontalAlignment.Left);
-			m_listResult.Columns.Add("result", 80, HorizontalAlignment.Left);
-
-			// Sorting is turned off so that rows stay in file order. The constructor set it to
-			// ascending.
-			m_listResult.Sorting = SortOrder.None;
+			this.Invoke(new MethodInvoker(InitResultList));
 
 			try
 			{
@@ -370,11 +361,11 @@ namespace AppMainPlatform
 						item.SubItems.Add("Fail");
 					}
 
-					m_listResult.Items.Add(item);
+					this.Invoke(new AddResultItemHandler(AddResultItem), new object[]{item});
 					// The delay is parsed on every line. A non-numeric or negative value throws,
 					// which stops the rest of the run and shows the error message.
-					Thread.Sleep(Convert.ToInt32(m_txtDeLay.Text));
-					m_listResult.Update();
+					Thread.Sleep(Convert.ToInt32((string)this.Invoke(new GetTextHandler(GetControlText), new object[]{m_txtDeLay})));
+					this.Invoke(new MethodInvoker(m_listResult.Update));
 				}
 			}
 			catch(Exception exception)
@@ -724,6 +715,32 @@ namespace AppMainPlatform
 		{
 			m_Platform.LastError = null;
 			m_Platform.LastMessage = null;
+		}
+
+		private string GetControlText(TextBox box)
+		{
+			return box.Text;
+		}
+
+		private void AddResultItem(ListViewItem item)
+		{
+			m_listResult.Items.Add(item);
+		}
+
+		private void InitResultList()
+		{
+			m_listResult.BeginUpdate();
+			m_listResult.Clear();
+			m_listResult.EndUpdate();
+
+			m_listResult.Columns.Add("cmd", 80, HorizontalAlignment.Left);
+			m_listResult.Columns.Add("param", 150, HorizontalAlignment.Left);
+			m_listResult.Columns.Add("qry", 150, HorizontalAlignment.Left);
+			m_listResult.Columns.Add("result", 80, HorizontalAlignment.Left);
+
+			// Sorting is turned off so that rows stay in file order. The constructor set it to
+			// ascending.
+			m_listResult.Sorting = SortOrder.None;
 		}
 
 		/// <summary>
