@@ -32,10 +32,10 @@ namespace AppMainPlatform
         // メッセージ構造体
         private struct MSG
         {
-            public int HWnd;
+            public IntPtr HWnd;
             public int Msg;
-            public int WParam;
-            public int LParam;
+            public IntPtr WParam;
+            public IntPtr LParam;
             public int Time;
             public POINTAPI Pt;
         }
