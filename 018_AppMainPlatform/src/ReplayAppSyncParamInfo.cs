@@ -260,10 +260,10 @@ namespace AppMainPlatform
             xmlAttrElement.SetAttribute(VALUE_ATTRIBUTE_TITLE, m_ReplayMode.ToString());
             xmlRootElement.AppendChild(xmlAttrElement);
 
-            // The remaining values are written only when replay mode is Off. When it is On, the
+            // The remaining values are written only when replay mode is On. When it is Off, the
             // output holds just the mode element. Reading that back leaves every other property at
             // its Initialize default.
-            if (m_ReplayMode == OnOffEnum.Off)
+            if (m_ReplayMode == OnOffEnum.On)
             {
                 //デバイス
                 xmlAttrElement = xmlDocument.CreateElement(ELEMENT_TITLE);
