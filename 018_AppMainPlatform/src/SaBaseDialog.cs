@@ -770,13 +770,13 @@ namespace AppMainPlatform
 		private void SaBaseDialog_VisibleChanged(object sender, System.EventArgs eventarg)
 		{
             // The menu is loaded each time the dialog becomes visible, and the function key
-            // handler is attached again each time. Showing the dialog twice without closing it in
-            // between adds the handler twice.
+            // handler is detached before it is attached again, so it is held only once.
             if (this.Visible && m_Menu != null)
             {
 			    // m_Platform is not checked here. A dialog built with a menu but no platform will
 			    // throw when it is shown.
 			    m_Platform.LoadMenu(m_Menu);
+                m_Platform.CurrentMenu.FunctionButtonEvent-= new FunctionEventHandler(OnDialogFuncButton);
                 m_Platform.CurrentMenu.FunctionButtonEvent+= new FunctionEventHandler(OnDialogFuncButton);
             }
 		}
