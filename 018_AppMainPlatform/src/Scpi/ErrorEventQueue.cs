@@ -107,6 +107,11 @@ namespace AppMainPlatform.Scpi
 				return false;
 			}
 			
+			if ( m_EnableList == null )
+			{
+				m_EnableList = new ArrayList( m_DefaultList );
+			}
+
 			// Each code is checked against the list as it grows, so duplicates inside the argument
 			// are also kept out.
 			for ( int i = newList.Count, j = 0; j < i; j++ )
@@ -145,6 +150,11 @@ namespace AppMainPlatform.Scpi
 				return false;
 			}
 			
+			if ( m_EnableList == null )
+			{
+				m_EnableList = new ArrayList( m_DefaultList );
+			}
+
 			for ( int i = newList.Count, j = 0; j < i; j++ )
 			{
 				ErrorEventMessage evtMsg = (ErrorEventMessage)newList[ j ];
@@ -220,14 +230,14 @@ namespace AppMainPlatform.Scpi
 					s = CreateStoreMessage( ErrorEventCode.QueueOverflow, string.Empty );
 				}
 
-				if ( s == null )
+				if ( s == null || s.Length == 0 )
 				{
 					s = CreateStoreMessage( ErrorEventCode.NoError, string.Empty );
 				}
             }
             if ( !withMessage )
             {
-				if ( s == null )
+				if ( s == null || s.Length == 0 )
 				{
 					s = "0";
 				}
@@ -252,7 +262,7 @@ namespace AppMainPlatform.Scpi
 		{
             if ( m_Queue.Count == 0 )
 			{
-				return CreateStoreMessage( ErrorEventCode.NoError, string.Empty );
+				return Dequeue( withMessage );
 			}
 			
 			StringBuilder sb = new StringBuilder();
