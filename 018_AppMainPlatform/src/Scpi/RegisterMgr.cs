@@ -46,7 +46,11 @@ namespace AppMainPlatform.Scpi
             {
                 return false; // 未指定及び重複指定不可
             }
-            if ((regName != null) && (reportRegName.Length != 0) && !m_RegisterDictionary.Contains(reportRegName))
+            if (reportRegName == null)
+            {
+                reportRegName = string.Empty; // 上位レジスタ無し
+            }
+            if ((reportRegName != null) && (reportRegName.Length != 0) && !m_RegisterDictionary.Contains(reportRegName))
             {
                 return false; // 未登録の上位レジスタを指定されても登録不可
             }
