@@ -46,7 +46,7 @@ namespace AppMainPlatform.Scpi
             {
                 retShortName.Append(Char.ToUpper(longFormName[charIndex]));
             }
-            if (startVaouel)
+            if (startVaouel && (3 < longNameLen - analyzeCount))
             {
                 char checkVowel = Char.ToUpper(longFormName[3]); // 先頭４文字以降の補完対象母音検索開始文字
                 if ((0 != checkVowel.CompareTo('A')) && (0 != checkVowel.CompareTo('I'))
