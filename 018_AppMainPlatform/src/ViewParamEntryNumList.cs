@@ -153,9 +153,8 @@ namespace AppMainPlatform
 			DocParamList DocList = (DocParamList)docParam;
 			Max = DocList.Max;
 			Min = DocList.Min;
-			// This copies the document's list back into the document itself, so this view's string
-			// list is not updated here.
-			DocList.CopyList(DocList.GetList());
+			// This copies the document's list into this view's string list.
+			SetStrList(DocList.GetList());
 		}
 	}
 }
