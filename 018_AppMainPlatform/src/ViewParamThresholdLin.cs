@@ -94,9 +94,9 @@ namespace AppMainPlatform
                 if (value is double)
                 {
                     double DoubleValue = (double)value;
-                    // The cast truncates toward zero: 0.0129 at Resolution 1000 gives 12.9, stored
-                    // as 12. Large values overflow silently.
-                    long LongValue = (long)(DoubleValue * Resolution);
+                    // The product is rounded to the nearest integer: 0.0129 at Resolution 1000 gives
+                    // 12.9, stored as 13. Large values overflow silently.
+                    long LongValue = (long)Math.Round(DoubleValue * Resolution);
                     base.BaseValue = (object)LongValue;
                 }
                 else
