@@ -453,9 +453,9 @@ namespace AppMainPlatform
             {
                 if ((m_UnitArray[0] == "V") || (m_UnitArray[i] == "V"))
                 {
-                    // Integer division truncates before conversion: 1255 / 100 gives 12, not
-                    // 12.55.
-                    dval = UnitConvert.Convert(this.m_UnitArray[0], this.m_UnitArray[i], ((long)BaseDefault / this.m_ResoArray[0]));
+                    // The base value is scaled to a real number before conversion: 1255 / 100
+                    // gives 12.55.
+                    dval = UnitConvert.Convert(this.m_UnitArray[0], this.m_UnitArray[i], ((double)(long)BaseDefault / (double)this.m_ResoArray[0]));
                     this.m_ValueArray[i] = (long)(dval * this.m_ResoArray[i]);
                 }
                 else
