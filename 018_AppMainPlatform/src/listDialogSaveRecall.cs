@@ -173,7 +173,7 @@ namespace AppMainPlatform
 		//---------------------------------------------------------------------------
 		protected virtual void KeyEventEscape()
 		{
-			if (SaPlatform != null)
+			if (SaPlatform != null && m_InitialSelectedIndex >= 0)
 			{
 				// This indexes the list with the saved starting position. It therefore expects a
 				// non-empty list and the same list as when the dialog opened.
