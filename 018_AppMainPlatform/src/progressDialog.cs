@@ -133,7 +133,7 @@ namespace AppMainPlatform
 
             // The labels are set here from the current values, because the handler calls above
             // pass null and the handlers skip null.
-            m_lblTitle.Text = m_TitleParam.Value;
+            if (m_TitleParam != null) m_lblTitle.Text = m_TitleParam.Value;
             if (m_bDispProgress)
             {
                 // Decimal division keeps the fraction, so Value 4550 with Resolution 100 first
@@ -152,7 +152,7 @@ namespace AppMainPlatform
                 }
                 m_lblProgress.Text = stProgress + " " + stCount;
             }
-            m_lblComment.Text = m_CommentParam.Value;
+            if (m_CommentParam != null) m_lblComment.Text = m_CommentParam.Value;
 
             // The reset path runs only when percentages are hidden, so a reset request is never
             // sent while the percentage is displayed.
@@ -394,7 +394,7 @@ namespace AppMainPlatform
         {
             if (m_Param != null && value is Int64)
             {
-                Int64 newValue = (Int64)((decimal)(Int64)value/(decimal)m_Param.Resolution);
+                Int64 newValue = (Int64)((decimal)m_Param.Value/(decimal)m_Param.Resolution);
                 string stNewValue = newValue.ToString() + "%";
                 string stCount = "";
                 if (m_CountParam != null)
