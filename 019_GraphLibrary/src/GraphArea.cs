@@ -51,7 +51,7 @@ namespace GraphLibrary
 		~GraphArea()
 		{
 			// 物理クラスの IDisposable.Dispose() を呼び出す
-			Dispose( true );
+			Dispose( false );
 		}
 
 		public virtual void Terminate()
@@ -78,12 +78,12 @@ namespace GraphLibrary
 			ReleaseMemory(ref HdcGraph, ref HbitmapGraph);
 
 			// The screen HDC must go back to its Graphics before that Graphics is disposed.
-			if (m_hdcGraphPic != IntPtr.Zero)
+			if (disposing && m_hdcGraphPic != IntPtr.Zero)
 			{
 				m_gGraphPic.ReleaseHdc(m_hdcGraphPic);
 				m_gGraphPic.Dispose();
+				m_hdcGraphPic = IntPtr.Zero;
 			}
-			PInvoke.DeleteObject(m_hdcGraphPic);
 		}
 
 		#region ISupportInitialize メンバ
@@ -127,7 +127,7 @@ namespace GraphLibrary
 			PanelRectangle = this.ClientRectangle;
 			CreateGraphPanel();
 			CreateImageBuffer();
-			ClearImageBuffer(HdcGraph,rect);
+			ClearImageBuffer(this.HdcGraph,rect);
 		}
 
         public virtual void DisplayGraph()
@@ -246,8 +246,8 @@ namespace GraphLibrary
 
 			PInvoke.SetBkMode(hdcMemory, 1);
 			//ペンと描画色の設定
-			PInvoke.SelectObject(hdcMemory, hPen);
-			PInvoke.SelectObject(hdcMemory, hBrush);
+			IntPtr hOldPen = PInvoke.SelectObject(hdcMemory, hPen);
+			IntPtr hOldBrush = PInvoke.SelectObject(hdcMemory, hBrush);
 
 			// Pen and brush are both BaseColor, so outline and fill paint one colour. Width and
 			// height are passed as right and bottom, so the fill always starts at the buffer
@@ -255,6 +255,8 @@ namespace GraphLibrary
 			PInvoke.Rectangle(hdcMemory, 0, 0, MemoryRect.Width, MemoryRect.Height);
 
 			//--ペン,ブラシの削除
+			PInvoke.SelectObject(hdcMemory, hOldPen);
+			PInvoke.SelectObject(hdcMemory, hOldBrush);
 			PInvoke.DeleteObject(hPen);
 			PInvoke.DeleteObject(hBrush);
 		}
