@@ -38,7 +38,7 @@ namespace GraphLibrary
 		~GraphBase2D()
 		{
 			// 物理クラスの IDisposable.Dispose() を呼び出す
-			Dispose( true );
+			Dispose( false );
 		}
 
 		public override void Terminate()
