@@ -502,7 +502,7 @@ namespace GraphLibrary
 					// drawn. This includes points left from setup or from an earlier sweep.
 					if( (WriteType.CONTINUOUS == OverWriteType) && ( cont < m_ContPointCnt[i] ) )
 					{
-						cont = m_ContPointCnt[i];
+						cont = Math.Min(m_ContPointCnt[i], m_WaveInfo[i].m_GraphData.Length);
 						PInvoke.Polyline(HdcGraph, m_WaveInfo[i].m_GraphData, cont);
 					}
 					else
