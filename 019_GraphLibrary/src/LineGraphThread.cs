@@ -43,7 +43,7 @@ namespace GraphLibrary
         ~LineGraphThread()
         {
             // 物理クラスの IDisposable.Dispose() を呼び出す
-            Dispose(true);
+            Dispose(false);
         }
 
         /// <summary>
@@ -64,7 +64,7 @@ namespace GraphLibrary
             m_bFinalize = true; // それ以上スレッドを進めないように指定
             m_Event.Set(); // ブロックを解除して、Disposeを確実に呼び出し
             if (Thread.CurrentThread != m_DrawingThread)
-                m_DrawingThread.Join(1000);
+                m_DrawingThread.Join();
             if (disposing)
             {
                 if (components != null)
