@@ -171,7 +171,7 @@ namespace GraphLibrary
 		/// </summary>
 		~ScaleGraph2D()
 		{
-			Dispose(true);
+			Dispose(false);
 		}
 
 		#endregion
@@ -186,6 +186,7 @@ namespace GraphLibrary
 		public override void Terminate()
 		{
 			Dispose(true);
+			GC.SuppressFinalize(this);
 		}
 
 		/// <summary>
@@ -211,17 +212,19 @@ namespace GraphLibrary
 			Win32ApiWrapper.DeleteDrawPen(ref HPenScale);
 			Win32ApiWrapper.DeleteDrawFont(ref m_hfontScale);
 
-			if (m_hdcScalePic != IntPtr.Zero)
+			if (disposing && m_hdcScalePic != IntPtr.Zero)
 			{
 				m_gScalePic.ReleaseHdc(m_hdcScalePic);
 				m_gScalePic.Dispose();
+				m_hdcScalePic = IntPtr.Zero;
 			}
 			PInvoke.DeleteObject(m_hdcScalePic);
 
-			if (m_hdcScaleXPic != IntPtr.Zero)
+			if (disposing && m_hdcScaleXPic != IntPtr.Zero)
 			{
 				m_gScaleXPic.ReleaseHdc(m_hdcScaleXPic);
 				m_gScaleXPic.Dispose();
+				m_hdcScaleXPic = IntPtr.Zero;
 			}
 			PInvoke.DeleteObject(m_hdcScaleXPic);
 		}
