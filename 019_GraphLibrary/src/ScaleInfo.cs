@@ -79,6 +79,7 @@ namespace GraphLibrary
                 {
                     m_Enabled = value;
                     m_Auto = false;
+                    OnScaleEnableChanged(EventArgs.Empty);
                 }
             }
             get { return m_Enabled; }
@@ -264,9 +265,9 @@ namespace GraphLibrary
 
             if (Digit > 0)
             {
-                // The separator comes from the current culture, so the format string matches the
-                // decimal mark of the machine's locale.
-                divstr += System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+                // The '.' placeholder is rendered with the current culture's decimal mark when
+                // the value is formatted.
+                divstr += ".";
 				// Digit 2 builds the format "0.00", so 2.5 is shown as "2.50"; Digit 0 or less
 				// keeps "0" and rounds to a whole number.
 				for (i = 0; i < Digit; i ++)
