@@ -88,6 +88,14 @@ namespace GraphLibrary
 
 		~ShapeObject2D()
 		{
+			if (m_hPen !=  (IntPtr)0)
+			{
+				PInvoke.DeleteObject(m_hPen);
+			}
+			if (m_hBrush !=  (IntPtr)0)
+			{
+				PInvoke.DeleteObject(m_hBrush);
+			}
 		}
 		#endregion
 
