@@ -68,10 +68,11 @@ namespace IFCommonWrapper
         public void Dispose()
         {
             IFC_Terminate();
+            GC.SuppressFinalize(this);
         }
         ~IFCommonWrapperCS()
         {
-            // Dispose does not suppress finalization, so a disposed instance still reaches this
+            // Dispose suppresses finalization, so only an undisposed instance reaches this
             // call when collected.
             IFC_Terminate();
         }
