@@ -16,7 +16,7 @@ namespace AppMainPlatform
             System.Drawing.Imaging.PixelFormat fmt = bmp.PixelFormat;
             System.Drawing.Rectangle rect = new System.Drawing.Rectangle(0, 0, bmp.Width, bmp.Height);
             // The loop assumes 3 bytes per pixel, so the picture is converted to 24bpp first; the
-            // original format is restored afterwards.
+            // original format is restored afterwards unless it is an indexed format.
             ChangePixelFormat(System.Drawing.Imaging.PixelFormat.Format24bppRgb, ref bmp);
 
             System.Drawing.Imaging.BitmapData bmpData = bmp.LockBits(rect, ImageLockMode.ReadWrite, bmp.PixelFormat);
@@ -42,7 +42,8 @@ namespace AppMainPlatform
                     p += nOffset;
                 }
                 bmp.UnlockBits(bmpData);
-                ChangePixelFormat(fmt, ref bmp);
+                if ((fmt & System.Drawing.Imaging.PixelFormat.Indexed) == 0)
+                    ChangePixelFormat(fmt, ref bmp);
                 
             }
 
