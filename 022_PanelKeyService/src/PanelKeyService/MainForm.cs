@@ -1163,7 +1163,15 @@ namespace PanelKeyService
 			// end service
 			MainFormClosedDelegate _del = new MainFormClosedDelegate(this.MainFormClosedProcess);
 			// Terminate and Destroy run on the UI thread and finish before Application.Exit.
-			this.Invoke(_del, new object[0]);
+			try
+			{
+				this.Invoke(_del, new object[0]);
+			}
+			catch (System.InvalidOperationException)
+			{
+				// The form is already closed, so the UI thread cannot run them.
+				MainFormClosedProcess();
+			}
 
 			Application.Exit();
 		}
