@@ -186,8 +186,8 @@ namespace LogServer
 		{
 			m_ProcessStopEvent.WaitOne();
 			this.m_ProcessStopEvent.Set();	//終了したことを知らせるイベント
-			// Close is called from the worker thread, not the UI thread.
-			this.Close();
+			// Close is marshalled from the worker thread to the UI thread.
+			this.BeginInvoke(new MethodInvoker(this.Close));
 		}
 
 		public void DisplayFormInit()
