@@ -204,7 +204,10 @@ namespace Maintenance
                     {
                         // ファームウェアイメージを読み込み
                         FirmwareImageSize = (uint)DataSize;
-                        IBLibraryFlash.ReadNIOS2FirmwareData(ref pSourceData, FirmwareImageSize);
+                        if (!IBLibraryFlash.ReadNIOS2FirmwareData(ref pSourceData, FirmwareImageSize))
+                        {
+                            pSourceData = null;
+                        }
                     }
 
                     break;
@@ -227,7 +230,10 @@ namespace Maintenance
                     {
                         // ファームウェアイメージを読み込み
                         FirmwareImageSize = (uint)DataSize;
-                        IBLibraryFlash.ReadFPGAData(ref pSourceData, ref FirmwareImageSize);
+                        if (!IBLibraryFlash.ReadFPGAData(ref pSourceData, ref FirmwareImageSize))
+                        {
+                            pSourceData = null;
+                        }
                     }
                     break;
                 case MEMORY_ID.ID_FPGABACKUP:
@@ -252,7 +258,10 @@ namespace Maintenance
                     {
                         // ファームウェアイメージを読み込み
                         FirmwareImageSize = (uint)DataSize;
-                        IBLibraryFlash.ReadFPGABackupData(ref pSourceData, ref FirmwareImageSize);
+                        if (!IBLibraryFlash.ReadFPGABackupData(ref pSourceData, ref FirmwareImageSize))
+                        {
+                            pSourceData = null;
+                        }
                     }
                     break;
             }
@@ -264,10 +273,14 @@ namespace Maintenance
 
                 Array.Clear(m_DownloadData, 0, m_DownloadData.Length);
                 Array.Copy(m_HeaderData, 0, m_DownloadData, 0, (byte)64);
+                // OSA内蔵ボードをクローズする。
+                IBLibraryFlash.FlashClose();
                 return true;
             }
-            if (pSourceData.Length == 0)
+            if (pSourceData == null || pSourceData.Length == 0)
             {
+                // OSA内蔵ボードをクローズする。
+                IBLibraryFlash.FlashClose();
                 return false;
             }
             // Rebuilds the same header-plus-payload layout that a file provides, so the checksum
