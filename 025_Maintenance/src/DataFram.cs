@@ -116,6 +116,7 @@ namespace Maintenance
             bRet = IBLibraryFRAM.ReadData(nID, ref RetData, Offset, ref Size);
             if (!bRet)
             {
+                IBLibraryFRAM.FRAMClose();
                 return false;
             }
 
@@ -145,6 +146,7 @@ namespace Maintenance
             bRet = IBLibraryFRAM.WriteData(nID, ref RetData, Offset, ref Size);
              if (!bRet)
             {
+                IBLibraryFRAM.FRAMClose();
                 return false;
             }
 
