@@ -80,7 +80,7 @@ namespace Maintenance
             strBuf = Reader.ReadLine();
             // An empty flag line fails the entry, but the path line is then left unread, so every
             // later entry reads one line off.
-            if (strBuf.Length == 0)
+            if (strBuf == null || strBuf.Length == 0)
             {
                 return false;
             }
@@ -95,6 +95,10 @@ namespace Maintenance
             }
 
             strBuf = Reader.ReadLine();
+            if (strBuf == null)
+            {
+                return false;
+            }
             DownloadFile.DownloadFilePath = strBuf;
 
             // An empty path leaves the entry unloaded and still reports success.
