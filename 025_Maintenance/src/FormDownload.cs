@@ -1056,7 +1056,12 @@ namespace Maintenance
 
 			// From here on, each return must call Nios2Reset(1) first, or the processor stays
 			// held.
-			IBLibraryFRAM.Nios2Reset(0);
+			if(IBLibraryFRAM.Nios2Reset(0) == false)
+			{
+				Cursor.Current = Cursors.Default;
+				MessageBox.Show(ErrorStringTable.GetErrString(ErrorStringTable.ERROR_ID.ERROR_Nios2_Reset));
+				return;
+			}
 
 			if(DLFirmwareCheckBox.Checked == true)
 			{
