@@ -22,7 +22,7 @@ namespace Maintenance
 
 			if((strSource[0]=='-') || (strSource[0]=='+'))
 			{
-				 if(!bSigned) return true;
+				 if(!bSigned) return false;
 				 nPos=1;
 			}
 			
@@ -65,7 +65,7 @@ namespace Maintenance
 				}
 				else 
 				{
-					sTemp.Substring(sTemp.Length-1,sTemp.Length);
+					sTemp = sTemp.Substring(1);
 					Edit.Text=sTemp;
 				}
 			}
@@ -87,7 +87,7 @@ namespace Maintenance
 			else
 			{
  				string  sFront   = sTemp.Substring(0,nnStart-1);
- 				string sMiddle  = sTemp.Substring(sTemp.Length-nnStart,sTemp.Length);
+ 				string sMiddle  = sTemp.Substring(nnStart);
 				sTemp = sFront + sMiddle;
 				Edit.Text=sTemp;
 				Edit.SelectionStart=nnBackEnd-1;
