@@ -272,6 +272,11 @@ namespace Maintenance
 			if( e.KeyChar == (char) Keys.Enter )
 			{
 				int Temp = Int32.Parse(LCDBrightnessVal.Text);
+				if(Temp > 100 || Temp < 1)
+				{
+					MessageBox.Show(ErrorStringTable.GetErrString(ErrorStringTable.ERROR_ID.ERROR_LCD_Setting_1_to_100));
+					return;
+				}
 				m_LOCDStatus = Temp;
 				m_LCDSetting.Status = m_LOCDStatus;
 			
