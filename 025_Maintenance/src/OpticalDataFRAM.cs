@@ -209,16 +209,15 @@ namespace Maintenance
             }
             set
             {
-                int nLength = value.Length;
-                // The limit counts characters, but the copy below counts bytes. A double-byte
+                int nLength = System.Text.Encoding.GetEncoding("Shift_JIS").GetByteCount(value);
+                // The limit counts encoded bytes, as does the copy below. A double-byte
                 // Shift_JIS string of more than 16 characters still has only its first 32 bytes
                 // stored.
                 if (nLength > 32) nLength = 32;
 
                 int lOffset = 0x0040;
                 System.Text.Encoding enc = System.Text.Encoding.GetEncoding("Shift_JIS");
-                // A string that encodes to fewer bytes than it has characters would overrun the
-                // copy below.
+                // The copy below never exceeds the encoded length of the string.
                 byte[] TempBuf = enc.GetBytes(value);
                 byte[] TempBuf32 = new byte[32];
                 // Unused trailing bytes are zero-filled, so a shorter new value fully replaces an
@@ -253,8 +252,8 @@ namespace Maintenance
             }
             set
             {
-                int nLength = value.Length;
-                // The same character-versus-byte limit applies as in the product field, here with
+                int nLength = System.Text.Encoding.GetEncoding("Shift_JIS").GetByteCount(value);
+                // The same encoded-byte limit applies as in the product field, here with
                 // 24 bytes.
                 if (nLength > 24) nLength = 24;
 
@@ -290,7 +289,7 @@ namespace Maintenance
             }
             set
             {
-                int nLength = value.Length;
+                int nLength = System.Text.Encoding.GetEncoding("Shift_JIS").GetByteCount(value);
                 if (nLength > 24) nLength = 24;
 
                 int lOffset = 0x0078;
@@ -369,12 +368,16 @@ namespace Maintenance
             // A calibration file must be exactly 0x65BE (26046) bytes. Placed at 0x1A40, it ends
             // at 0x7FFE, just before the 2-byte checksum of a 0x8000 image.
             if (fs.Length != 0x65be)
+            {
+                fs.Close();
                 return false;
+            }
 
             // The unit image must be loaded first, because the file only overwrites its
             // calibration region.
             if (m_FramData == null)    // load済み？
             {
+                fs.Close();
                 return false;
             }
 
@@ -382,7 +385,9 @@ namespace Maintenance
 
             // A single read call must return the whole file; a short read is treated as failure.
             // The image may already be partly overwritten at that point.
-            if (fs.Read(m_FramData, lOffset, 0x65be) < 0x65be)
+            int nRead = fs.Read(m_FramData, lOffset, 0x65be);
+            fs.Close();
+            if (nRead < 0x65be)
             {
                 return false;
             }
