@@ -233,10 +233,13 @@ namespace Maintenance
                 int lOffset = 0x0040;
                 System.Text.Encoding enc = System.Text.Encoding.GetEncoding("Shift_JIS");
                 byte[] TempBuf = enc.GetBytes(value);
+                if ( TempBuf.Length > 32 ){
+                    return  ;
+                }
                 byte[] TempBuf32 = new byte[32];
                 Array.Clear(TempBuf32, 0, 32);
-                // The whole encoded length is copied. A value of 32 characters or fewer can still
-                // encode to more than 32 bytes and make this copy throw.
+                // The whole encoded length is copied; values encoding to more than 32 bytes are
+                // ignored above.
                 Array.Copy(TempBuf, 0, TempBuf32, 0, TempBuf.Length);
                 Array.Copy(TempBuf32, 0, m_FramData, lOffset, 32);
 
@@ -271,6 +274,9 @@ namespace Maintenance
                 int lOffset = 0x0060;
                 System.Text.Encoding enc = System.Text.Encoding.GetEncoding("Shift_JIS");
                 byte[] TempBuf = enc.GetBytes(value);
+                if ( TempBuf.Length > 24 ){
+                    return  ;
+                }
                 byte[] TempBuf24 = new byte[24];
                 Array.Clear(TempBuf24, 0, 24);
                 Array.Copy(TempBuf, 0, TempBuf24, 0, TempBuf.Length);
@@ -304,9 +310,12 @@ namespace Maintenance
                 int lOffset = 0x0078;
                 System.Text.Encoding enc = System.Text.Encoding.GetEncoding("Shift_JIS");
                 byte[] TempBuf = enc.GetBytes(value);
+                if ( TempBuf.Length > 24 ){
+                    return  ;
+                }
                 byte[] TempBuf24 = new byte[24];
                 Array.Clear(TempBuf24, 0, 24);
-                // A Shift_JIS encoding longer than 24 bytes makes this copy throw.
+                // A Shift_JIS encoding longer than 24 bytes is ignored above.
                 Array.Copy(TempBuf, 0, TempBuf24, 0, TempBuf.Length);
                 Array.Copy(TempBuf24, 0, m_FramData, lOffset, 24);
             }
