@@ -80,7 +80,7 @@ namespace MessageDialog
             {
                 if (this.IsDisposed == false)
                 {
-                    this.Close();
+                    this.BeginInvoke(new MethodInvoker(this.Close));
                 }
             }
         }
