@@ -264,6 +264,8 @@ namespace OsaClassLibrary
             m_nSideModePeak = Int32.MinValue;
             m_nSideMode = Int32.MinValue;
             m_nNoiseType = Int32.MinValue;
+            m_nDipWave = Int32.MinValue;
+            m_nDipLevel = Int32.MinValue;
             m_nMainPeakLevel = Int32.MinValue;
             m_nSideModePeakLevel = Int32.MinValue;
             // The point count is reset to 1, not to 0 or the MinValue marker used by the other
