@@ -1359,10 +1359,10 @@ namespace OsaClassLibrary
         /// <returns></returns>
         public double GetWaveLengthInVacume(Double Airval)
         {
-            // Divides by the refractive index of air and rounds half up to 4 decimals. Example:
-            // 1550 / 1.000268 = 1549.5847 after rounding. The (long) cast truncates, so the +0.5
+            // Multiplies by the refractive index of air and rounds half up to 4 decimals. Example:
+            // 1550 * 1.000268 = 1550.4154 after rounding. The (long) cast truncates, so the +0.5
             // rounds correctly only for non-negative values.
-            return (long)((Airval / CalcRefractiveIndex()) * 10000 + 0.5) / (double)10000;
+            return (long)((Airval * CalcRefractiveIndex()) * 10000 + 0.5) / (double)10000;
         }
 
         /// <summary>
