@@ -132,10 +132,11 @@ namespace OsaView.Application
 			m_lblNo.Text = index.ToString( "##0" );
 
 			m_lblWl.Text = MeasureResultBase.GetStringValue( result.DoubleWave, 4, 3 );
-            // The wavelength offset is gated on the SNR of both peaks, not on their wavelengths;
-            // if either SNR is int.MinValue the cell shows the int.MinValue text instead of a
+            // The wavelength offset is gated on the SNR and the wavelength of both peaks;
+            // if any of them is int.MinValue the cell shows the int.MinValue text instead of a
             // difference.
-            if ((result.DoubleSNR != int.MinValue) && (Ref.DoubleSNR != int.MinValue))
+            if ((result.DoubleSNR != int.MinValue) && (Ref.DoubleSNR != int.MinValue)
+                && (result.Wave != int.MinValue) && (Ref.Wave != int.MinValue))
             {
                 m_lblWlRef.Text = MeasureResultBase.GetStringValue(result.DoubleWave - Ref.DoubleWave, 4, 3);
             }
