@@ -125,6 +125,16 @@ namespace OsaView
 				m_BlinkTimer.Enabled = false;
 			}
 		}
+		protected override void Dispose(bool disposing)
+		{
+			if(disposing && m_BlinkTimer != null)
+			{
+				m_BlinkTimer.Stop();
+				m_BlinkTimer.Elapsed -= new System.Timers.ElapsedEventHandler(OnBlinkTimer);
+				m_BlinkTimer.Dispose();
+			}
+			base.Dispose(disposing);
+		}
 		/// <summary>
 		/// Keeps the timer's default interval when the blink time is not positive; at 500 ms the
 		/// label shows for half a second and hides for half a second.
