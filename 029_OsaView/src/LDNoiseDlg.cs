@@ -1035,11 +1035,16 @@ namespace OsaView
 
 
             // The fitting span must be accepted before its text is parsed, because the comparison
-            // with the mask span depends on it. The mask span text is parsed without this check
-            // and is only validated further down.
+            // with the mask span depends on it. The mask span text is accepted the same way
+            // before it is parsed.
             if (!m_numNoiseFittingSpan.IsTryInputAccept())
             {
                 m_numNoiseFittingSpan.Focus();
+                return false;
+            }
+            if (!m_numNoiseMaskSpan.IsTryInputAccept())
+            {
+                m_numNoiseMaskSpan.Focus();
                 return false;
             }
 
