@@ -856,7 +856,7 @@ namespace OsaView
 			// filled, so this must run after SetDatas. Opt-amp reads it from the message object
 			// itself.
 			if ( msg.Obj is ResultWDM )
-				bInvalidMaskedSpan = WDMResultData.GetInstance().InvalidMaskedSpan;
+				bInvalidMaskedSpan = ( msg.ID == (long)OSAViewMsgID.OSA_DATA_UPDATE_WDM_FLT ) ? WDMFltResultData.GetInstance().InvalidMaskedSpan : WDMResultData.GetInstance().InvalidMaskedSpan;
 			else if ( msg.Obj is ResultLD )
 				bInvalidMaskedSpan = LDResultData.GetInstance().InvalidMaskedSpan;
 			else if ( msg.Obj is ResultOptAmp )
