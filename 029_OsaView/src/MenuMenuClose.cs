@@ -190,6 +190,10 @@ namespace OsaView
 
         private void ActivateCloseButton(ButtonInfo targetButton)
         {
+            if (close == null)
+            {
+                return;
+            }
             ParamBaseView targetParam = targetButton.ButtonParameter;
             // A registered, enabled parameter turns Close on.
             if ((targetParam != null) && targetParam.Enabled
