@@ -270,7 +270,8 @@ namespace OsaView
                 this.Button7.ErrorMessage = ErrorControl.GetErrorMessage(OSA_ErrorCode.Error_0248);
                 this.Button7.Enabled = false;
             }
-            else
+            else if (powerAnalysis != (long)AppTypeList.PMD_Test
+                && powerAnalysis != (long)AppTypeList.WDM_Flt_Test)
             {
                 this.Button7.Enabled = true;
             }
