@@ -1173,11 +1173,14 @@ namespace OsaView
 				}
 			}
 
-			// O.BPF Lvl Calの入力チェック
-			if(m_numObpflvl.IsTryInputAccept() == false)
+			// Pol Lossの入力チェック
+			if(m_numPolLoss.Enabled == true)
 			{
-				m_numObpflvl.Focus();
-				return false;
+				if(m_numPolLoss.IsTryInputAccept() == false)
+				{
+					m_numPolLoss.Focus();
+					return false;
+				}
 			}
 			return true;
 
