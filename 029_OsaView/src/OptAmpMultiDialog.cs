@@ -216,6 +216,12 @@ namespace OsaView
             // fitting span shows the placeholder, which Decimal.Parse cannot read.
             if (m_rdoFittingSpan.SetValue == 1)
             {
+                if (!m_numMaskedSpan.IsTryInputAccept())
+                {
+                    m_numMaskedSpan.Focus();
+                    return false;
+                }
+
                 decimal decFittingSpan = Decimal.Parse(m_numFittingSpan.CurrentText);
                 decimal decMaskedSpan = Decimal.Parse(m_numMaskedSpan.CurrentText);
 
