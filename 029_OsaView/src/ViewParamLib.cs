@@ -953,15 +953,14 @@ namespace OsaView
 					//波長軸上にワット単位でマーカを打つと一瞬ワット単位になるが、それの回避。
 					if (!IsNormalize() && !IsActTraceCalc())
 					{
-						strValue = GetWString(dLevelC_D, ref strUnit, LEVEL_MKR_DIGIT);
+						strValue = dLevelC_D.ToString("##0.000");
 					}
 					else
 					{
 						strValue = dLevelC_D.ToString("##0.000");
 					}
 				}
-				// In the linear branch the unit is always cleared afterwards, so any unit set by
-				// GetWString is not passed back to the caller.
+				// In the linear branch the unit is always cleared, since the ratio has no unit.
 				strUnit = String.Empty;
 			}
 			return strValue;
