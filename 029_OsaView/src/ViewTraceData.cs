@@ -364,9 +364,12 @@ namespace OsaView
                          > cWLint3))
                 {
                     m_dLvlDatas[i] = meaLevel;
-                    m_dLvlDatas[i + 1] = meaLevel;
-                    // Skips the neighbour that has just been filled. At the last point this can
-                    // write one slot past the sweep.
+                    if (i + 1 < points)
+                    {
+                        m_dLvlDatas[i + 1] = meaLevel;
+                    }
+                    // Skips the neighbour that has just been filled. At the last point only that
+                    // point is written.
                     ++i;
                 }
                 else
