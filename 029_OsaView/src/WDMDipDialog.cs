@@ -1088,11 +1088,16 @@ namespace OsaView
 			m_numNoiseFittingSpan.CurrentText = SpecialConvert(m_numNoiseFittingSpan.CurrentText);
 			m_numNoiseMaskSpan.CurrentText = SpecialConvert(m_numNoiseMaskSpan.CurrentText);
 
-			// Only the fitting span is accepted before the parse; the mask text is parsed as it
-			// stands after SpecialConvert.
+			// Both the fitting span and the mask span are accepted before the parse.
 			if(!m_numNoiseFittingSpan.IsTryInputAccept())
 			{
 				m_numNoiseFittingSpan.Focus();
+				return false;
+			}
+
+			if(!m_numNoiseMaskSpan.IsTryInputAccept())
+			{
+				m_numNoiseMaskSpan.Focus();
 				return false;
 			}
 
