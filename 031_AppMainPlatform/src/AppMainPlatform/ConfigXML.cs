@@ -530,15 +530,15 @@ namespace AppMainPlatform
                         break;
                     }
                 }
-                // If the iNum-th parent does not exist, an empty element named after the key's
-                // last step is added under the root. strAddElement is not placed anywhere, yet
-                // true is still returned.
+                // If the iNum-th parent does not exist, an element named after the key's
+                // last step is added under the root, and strAddElement is added under it.
                 if (!bExist)
                 {
                     String strElement = ConverDocElement(strElementKey);
                     if(strElement.Length>0){
                         XmlElement el = m_doc.CreateElement(strElement);
                         m_doc.DocumentElement.AppendChild(el);
+                        el.AppendChild(m_doc.CreateElement( strAddElement ));
                     }else{
                         return false;
                     }
@@ -598,14 +598,17 @@ namespace AppMainPlatform
                         break;
                     }
                 }
-                // If no match has the attribute value, a bare element named after the key's last
-                // step is added under the root. strAddElement is dropped, and true is returned.
+                // If no match has the attribute value, an element named after the key's last
+                // step, carrying that attribute value, is added under the root, and strAddElement
+                // is added under it.
                 if (!bExist)
                 {
                     String strElement = ConverDocElement(strElementKey);
                     if(strElement.Length>0){
                         XmlElement el = m_doc.CreateElement(strElement);
+                        el.SetAttribute(strAttributeKey, strAttributeValue);
                         m_doc.DocumentElement.AppendChild(el);
+                        el.AppendChild(m_doc.CreateElement( strAddElement ));
                     }else{
                         return false;
                     }
@@ -1148,8 +1151,8 @@ namespace AppMainPlatform
                     // 属性を取得する。
                     String strAttribute = el.GetAttribute(strAttributeKey);
 
-                    // エレメントを削除
-                    el.ParentNode.RemoveAll();
+                    // 属性を削除
+                    el.RemoveAttribute(strAttributeKey);
                 }
                 return true;
             }
@@ -1501,10 +1504,8 @@ namespace AppMainPlatform
                 // CRLF precedes the match, LastIndexOf gives -1 and iNodePoint becomes 1.
                 iNodePoint = strXmlFile.LastIndexOf(DEF_CrLf, iNodePoint, iNodePoint) + 2;
                 int iRemoveLen = iXmlLen - iNodePoint;
-                // This is the end of that line, just past its CRLF. The whole matched line is
-                // dropped and replaced by the comment line, so the element's opening line is not
-                // kept. If the line has no CRLF, this yields 1 and strAfterFile then restarts near
-                // the top of the file.
+                // This is the end of that line, just past its CRLF. The comment line is inserted
+                // before the matched line, which is kept. If the line has no CRLF, this yields 1.
                 int iCrLfPoint = strXmlFile.IndexOf(DEF_CrLf, iNodePoint, iRemoveLen) + 2;
 
                 String strBeforeFile = "";
@@ -1515,7 +1516,7 @@ namespace AppMainPlatform
                 if(iNodePoint > 0)
                 {
                     strBeforeFile = strXmlFile.Substring( 0, iNodePoint);
-                    strAfterFile = strXmlFile.Substring(iCrLfPoint, iXmlLen - iCrLfPoint);
+                    strAfterFile = strXmlFile.Substring(iNodePoint, iXmlLen - iNodePoint);
                 }
                 String strWork = "";
                 strWork = strBeforeFile 
@@ -1737,14 +1738,15 @@ namespace AppMainPlatform
                         break;
                     }
                 }
-                // If the iNum-th element is missing, a bare element is added under the root
-                // instead of the comment. true is returned even though no comment was written.
+                // If the iNum-th element is missing, an element is added under the root and the
+                // comment is written under it.
                 if (!bExist)
                 {
                     String strElement = ConverDocElement(strElementKey);
                     if(strElement.Length>0){
                         XmlElement el = m_doc.CreateElement(strElement);
                         m_doc.DocumentElement.AppendChild(el);
+                        el.AppendChild(m_doc.CreateComment(strAddComment));
                     }else{
                         return false;
                     }
