@@ -653,7 +653,7 @@ namespace AppMainPlatform.ConfigXml
 		/// <returns></returns>
 		private bool SetApplicationFolders(Hashtable htFolder)
 		{
-			bool			bAns		= false;
+			bool			bAns		= true;
 			int				iElementCnt	= 0;		
 			int				iDataNo		= 0;
 			int				iFolderNo	= 1;
@@ -1347,8 +1347,11 @@ namespace AppMainPlatform.ConfigXml
 				return false;
 			}
 			// Fails with a cast error if the table holds a non-Hashtable value here; if no entry
-			// exists the value is null and ToGrepApplicationName cannot add to it.
-			htDataType = (Hashtable)htFolder[strDataType];
+			// exists a new table is used.
+			if (htFolder[strDataType] != null)
+			{
+				htDataType = (Hashtable)htFolder[strDataType];
+			}
 
 			// file name preservation
 			ToGrepApplicationName(ref htDataType, ref xmlStruct);
