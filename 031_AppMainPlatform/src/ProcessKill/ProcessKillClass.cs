@@ -38,15 +38,15 @@ namespace ProcessKill
                         try
                         {
                             p.Kill();
-                            // Only the first matching process for each name is ended; further
-                            // instances with the same name keep running.
-                            break;
+                            // Every matching process for each name is ended, including
+                            // further instances with the same name.
+                            continue;
                         }
                         catch
                         {
                             // A failed kill is ignored, so the remaining names are still
                             // processed.
-                            break;
+                            continue;
                         }
                     }
                 }
