@@ -1,10 +1,11 @@
 using System;
+using System.Globalization;
 
 namespace Melvedex.Service.Common
 {
 	/// <summary>
-	/// Parsing and formatting use the current culture, so a decimal comma and a decimal point are
-	/// not interchangeable.
+	/// Parsing and formatting use the invariant culture, so a file reads the same under any
+	/// culture.
 	/// </summary>
 	public class FloatAttributeElement : AttributeElement
 	{
@@ -15,12 +16,12 @@ namespace Melvedex.Service.Common
 		public virtual double GetFloatValue()
 		{
 			string findString = _xmlElement.GetAttribute("Value");
-			return Convert.ToDouble(findString);
+			return Convert.ToDouble(findString, CultureInfo.InvariantCulture);
 		}
 
 		public virtual void SetFloatValue(double floatValue)
 		{
-			string findString = Convert.ToString(floatValue);
+			string findString = floatValue.ToString("R", CultureInfo.InvariantCulture);
 			_xmlElement.SetAttribute("Value", findString);
 		}
 	}
