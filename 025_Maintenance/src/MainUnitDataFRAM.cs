@@ -344,8 +344,8 @@ namespace Maintenance
             {
                 Int32 nIndex = 64;    //本体情報の製品名の開始アドレス
 
-                // The limit is counted in characters, while the copy below works on encoded bytes.
-                Int32 nDataLength = value.Length;
+                // The limit is counted in encoded bytes, as is the copy below.
+                Int32 nDataLength = Encoding.GetEncoding("Shift_JIS").GetByteCount(value);
                 if (nDataLength > 32)
                 {
                     nDataLength = 32;
@@ -393,7 +393,7 @@ namespace Maintenance
 
             set
             {
-                Int32 nDataLength = value.Length;
+                Int32 nDataLength = Encoding.GetEncoding("Shift_JIS").GetByteCount(value);
                 if (nDataLength > 24)
                 {
                     nDataLength = 24;
@@ -438,7 +438,7 @@ namespace Maintenance
 
             set
             {
-                Int32 nDataLength = value.Length;
+                Int32 nDataLength = Encoding.GetEncoding("Shift_JIS").GetByteCount(value);
                 if (nDataLength > 24)
                 {
                     nDataLength = 24;
@@ -484,7 +484,7 @@ namespace Maintenance
             }
             set
             {
-                Int32 nDataLength = value.Length;
+                Int32 nDataLength = Encoding.GetEncoding("Shift_JIS").GetByteCount(value);
                 if (nDataLength > 32)
                 {
                     nDataLength = 32;
@@ -529,7 +529,7 @@ namespace Maintenance
             }
             set
             {
-                Int32 nDataLength = value.Length;
+                Int32 nDataLength = Encoding.GetEncoding("Shift_JIS").GetByteCount(value);
                 if (nDataLength > 24)
                 {
                     nDataLength = 24;
@@ -574,7 +574,7 @@ namespace Maintenance
             }
             set
             {
-                Int32 nDataLength = value.Length;
+                Int32 nDataLength = Encoding.GetEncoding("Shift_JIS").GetByteCount(value);
                 if (nDataLength > 24)
                 {
                     nDataLength = 24;
@@ -620,7 +620,7 @@ namespace Maintenance
             }
             set
             {
-                Int32 nDataLength = value.Length;
+                Int32 nDataLength = Encoding.GetEncoding("Shift_JIS").GetByteCount(value);
                 if (nDataLength > 32)
                 {
                     nDataLength = 32;
@@ -665,7 +665,7 @@ namespace Maintenance
             }
             set
             {
-                Int32 nDataLength = value.Length;
+                Int32 nDataLength = Encoding.GetEncoding("Shift_JIS").GetByteCount(value);
                 if (nDataLength > 24)
                 {
                     nDataLength = 24;
@@ -710,7 +710,7 @@ namespace Maintenance
             }
             set
             {
-                Int32 nDataLength = value.Length;
+                Int32 nDataLength = Encoding.GetEncoding("Shift_JIS").GetByteCount(value);
                 if (nDataLength > 24)
                 {
                     nDataLength = 24;
@@ -892,7 +892,7 @@ namespace Maintenance
                 OptionInfo.strName = "";
             }
 
-            Int32 nDataLength = OptionInfo.strModel.Length;
+            Int32 nDataLength = Encoding.GetEncoding("Shift_JIS").GetByteCount(OptionInfo.strModel);
             if (nDataLength > 16)
             {
                 nDataLength = 16;
@@ -908,7 +908,7 @@ namespace Maintenance
 
             nRecord += 16;
 
-            nDataLength = OptionInfo.strName.Length;
+            nDataLength = enc.GetByteCount(OptionInfo.strName);
             if (nDataLength > 16)
             {
                 nDataLength = 16;
@@ -1079,7 +1079,7 @@ namespace Maintenance
                 OptionInfo.strName = "";
             }
 
-            Int32 nDataLength = OptionInfo.strModel.Length;
+            Int32 nDataLength = Encoding.GetEncoding("Shift_JIS").GetByteCount(OptionInfo.strModel);
             if (nDataLength > 16)
             {
                 nDataLength = 16;
@@ -1095,7 +1095,7 @@ namespace Maintenance
 
             nRecord += 16;
 
-            nDataLength = OptionInfo.strName.Length;
+            nDataLength = enc.GetByteCount(OptionInfo.strName);
             if (nDataLength > 16)
             {
                 nDataLength = 16;
