@@ -72,7 +72,7 @@ namespace GraphLibrary
 		~LineGraph()
 		{
 			// 物理クラスの IDisposable.Dispose() を呼び出す
-			Dispose( true );
+			Dispose( false );
 		}
 
 		public override void Terminate()
