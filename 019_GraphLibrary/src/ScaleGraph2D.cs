@@ -218,7 +218,6 @@ namespace GraphLibrary
 				m_gScalePic.Dispose();
 				m_hdcScalePic = IntPtr.Zero;
 			}
-			PInvoke.DeleteObject(m_hdcScalePic);
 
 			if (disposing && m_hdcScaleXPic != IntPtr.Zero)
 			{
@@ -226,7 +225,6 @@ namespace GraphLibrary
 				m_gScaleXPic.Dispose();
 				m_hdcScaleXPic = IntPtr.Zero;
 			}
-			PInvoke.DeleteObject(m_hdcScaleXPic);
 		}
 
 		#endregion
@@ -581,6 +579,7 @@ namespace GraphLibrary
 			lock (SyncObj)
 			{
 				InitializeImageBuffer(HdcScaleArea, GraphRectangle);
+				ClearImageBuffer(HdcScaleArea, GraphRectangle);
 			}
 			GetPointCoordinates(YScaleInfo);
 			GetPointCoordinates(XScaleInfo);
