@@ -63,6 +63,26 @@ namespace OsaClassLibrary.Tests
             Assert.Equal(-60.0, min, 6);
         }
 
+        // With the condition in air, the vacuum wavelength is the air wavelength times the
+        // refractive index of air, so traces taken in vacuum shift up by 1550 * (n - 1), about
+        // 0.42 nm at 1550 nm, 25 degrees and 1013.25 hPa.
+        [Fact]
+        public void AirVacuumCorrectionAddsIndexOfAir()
+        {
+            var ary = DocumentParameters();
+            DocParamDef.CreateCalibrationParameter(ary);
+            DocParamDef.SetCalibrationParameter(ary);
+            ((DocParamNum)ary[(int)ParamDef.IDP_NUM_CAL_TEMP]).Value = 2500;
+            ((DocParamNum)ary[(int)ParamDef.IDP_NUM_CAL_PRESS]).Value = 1013250;
+            ((DocParamNum)ary[(int)ParamDef.IDP_LIST_COND_CENTER_WAVELENGTH]).Value = 155000;
+            ((DocParamList)ary[(int)ParamDef.IDP_LIST_COND_AIR_VAC]).Value = (long)AirVacList.Air;
+            var lib = new ParamLib(ary);
+            double n = lib.CalcRefractiveIndex();
+
+            Assert.InRange(n, 1.0002, 1.0004);
+            Assert.Equal(1550 * (n - 1), lib.GetAirVacCorrNum(), 3);
+        }
+
         // The light at the input: a laser and a side mode 1.3 nm above it.
         private const double Laser = 1551.237, LaserLevel = -12.3, Side = 1552.537, SideLevel = -45.0;
 
