@@ -127,7 +127,7 @@ namespace AppLibBase
 		/// </summary>
 		~AppLineGraph()
 		{
-			Dispose( true );
+			Dispose( false );
 		}
 
 		/// <summary>
