@@ -105,7 +105,7 @@ namespace AppLibBase
         /// </summary>
         ~LineGraph()
         {
-            Dispose(true);
+            Dispose(false);
         }
 
         /// <summary>
