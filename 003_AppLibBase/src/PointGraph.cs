@@ -111,7 +111,7 @@ namespace AppLibBase
         /// </summary>
         ~PointGraph()
         {
-            Dispose(true);
+            Dispose(false);
         }
 
         /// <summary>
