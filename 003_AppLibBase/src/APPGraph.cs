@@ -484,7 +484,7 @@ namespace AppLibBase
 				}
 
 				// Y-axis display
-				string	forStr	= "0" + System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator  + "00";
+				string	forStr	= "0.00";
 				ManualScaleInfo[]		infoY	= new ManualScaleInfo[ _gridCountY + 1 ];
 
 				for( int y = 0; y < infoY.Length; y++ )
