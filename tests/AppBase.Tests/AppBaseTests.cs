@@ -54,6 +54,59 @@ namespace AppBase.Tests
             File.Delete(file);
         }
 
+        // Results without a group of their own are saved as CSV under "Result Name Group<n>", and
+        // the same results then save as XML under the element Group<n>.
+        [Fact]
+        public void ResultsSaveAsCsvThenAsXml()
+        {
+            Host host = Started();
+            var data = new ArrayList { new BaseResultAttributeItem(1, "Position", "50"), new BaseResultAttributeItem(1, "Level", "-10.00") };
+            string csv = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".csv");
+            string xml = Path.ChangeExtension(csv, ".xml");
+            Assert.True(new BaseSaveResultAllCsv(host, data, "Example Application", "Group").Save(csv));
+            Assert.Equal(new[] { "Example Application", "Result Name Group1", "Position,50", "Level,-10.00" }, File.ReadAllLines(csv));
+            Assert.True(new BaseSaveResultAllXml(host, data, "Example Application", "Group").Save(xml));
+            Assert.Contains("<Group1>", File.ReadAllText(xml));
+            File.Delete(csv);
+            File.Delete(xml);
+        }
+
+        // An APPGraph of three waves draws the third one: its line peaks in the middle of the
+        // graph area.
+        [Fact]
+        public void AppGraphDrawsThirdWave()
+        {
+            using (var form = new Form { ClientSize = new Size(420, 320), StartPosition = FormStartPosition.Manual, Location = new Point(20, 20) })
+            {
+                var graph = new APPGraph { Dock = DockStyle.Fill };
+                form.Controls.Add(graph);
+                form.Show();
+                Application.DoEvents();
+                graph.Initialize(10, 10, 0, 101, 0, -60, 10, 3);
+                var wave = new ExampleWrapper();
+                wave.StartMeasureSweep(MEAS_ANALYSIS_TYPE.RECAPTURE);
+                graph.SetGraphData(2, wave.Trace);
+                graph.UpdateGraph(false);
+                Application.DoEvents();
+
+                PictureBox area = graph.GraphPictureBox;
+                var shot = new Bitmap(area.Width, area.Height);
+                using (Graphics g = Graphics.FromImage(shot))
+                    g.CopyFromScreen(area.PointToScreen(Point.Empty), Point.Empty, shot.Size);
+                Color line = graph.GetWaveInfo()[2].Color;
+                int top = -1, topX = -1, count = 0;
+                for (int py = 0; py < shot.Height; py++)
+                    for (int px = 0; px < shot.Width; px++)
+                        if (shot.GetPixel(px, py).ToArgb() == line.ToArgb())
+                        {
+                            count++;
+                            if (top < 0) { top = py; topX = px; }
+                        }
+                Assert.True(count > 100, "line pixels: " + count);
+                Assert.InRange(topX, area.Width / 2 - 8, area.Width / 2 + 8);
+            }
+        }
+
         // A LineGraph draws its points: the line of the example's Gaussian trace peaks in the
         // middle of the graph area and is drawn in the wave colour on the screen.
         [Fact]
