@@ -107,6 +107,48 @@ namespace AppBase.Tests
             }
         }
 
+        // An APPGraph draws the points of a wave set from past its first point: the line still
+        // peaks in the middle of the graph area.
+        [Fact]
+        public void AppLineGraphDrawsWaveFromLaterStart()
+        {
+            using (var form = new Form { ClientSize = new Size(420, 320), StartPosition = FormStartPosition.Manual, Location = new Point(20, 20) })
+            {
+                var graph = new APPGraph { Dock = DockStyle.Fill };
+                form.Controls.Add(graph);
+                form.Show();
+                Application.DoEvents();
+                graph.Initialize(10, 10, 0, 101, 0, -60, 10, 1);
+                var wave = new ExampleWrapper();
+                wave.StartMeasureSweep(MEAS_ANALYSIS_TYPE.RECAPTURE);
+                graph.SetGraphData(0, wave.Trace);
+                graph.UpdateGraph(false);
+                // As UpdateGraph passes them: the levels above the bottom of the range.
+                var x = new double[101];
+                var y = new double[101];
+                for (int i = 0; i < x.Length; i++) { x[i] = i; y[i] = wave.Trace[i] + 60; }
+                graph.SetDatas(0, 20, 101, y, x);
+                Application.DoEvents();
+
+                PictureBox area = graph.GraphPictureBox;
+                var shot = new Bitmap(area.Width, area.Height);
+                using (Graphics g = Graphics.FromImage(shot))
+                    g.CopyFromScreen(area.PointToScreen(Point.Empty), Point.Empty, shot.Size);
+                Color line = graph.GetWaveInfo()[0].Color;
+                int top = -1, topX = -1, count = 0;
+                for (int py = 0; py < shot.Height; py++)
+                    for (int px = 0; px < shot.Width; px++)
+                        if (shot.GetPixel(px, py).ToArgb() == line.ToArgb())
+                        {
+                            count++;
+                            if (top < 0) { top = py; topX = px; }
+                        }
+                Assert.True(count > 50, "line pixels: " + count);
+                Assert.InRange(topX, area.Width / 2 - 8, area.Width / 2 + 8);
+                Assert.InRange(top, 0, area.Height / 4);
+            }
+        }
+
         // A LineGraph draws its points: the line of the example's Gaussian trace peaks in the
         // middle of the graph area and is drawn in the wave colour on the screen.
         [Fact]
