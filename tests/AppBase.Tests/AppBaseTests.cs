@@ -187,6 +187,56 @@ namespace AppBase.Tests
             }
         }
 
+        // A PointGraph draws its points: the example's Gaussian trace shows on the screen, its
+        // highest point in the middle of the graph area.
+        [Fact]
+        public void PointGraphDrawsPoints()
+        {
+            using (var form = new Form { ClientSize = new Size(420, 320), StartPosition = FormStartPosition.Manual, Location = new Point(20, 20) })
+            {
+                var graph = new PointGraph { Dock = DockStyle.Fill };
+                form.Controls.Add(graph);
+                form.Show();
+                Application.DoEvents();
+                graph.SetGraphDatas(101, WriteType.REWRITE, 0, -60, 100, 0);
+                graph.WaveMaxCnt = 1;
+                graph.PointSize = 3;
+                graph.SetDatas(0, 0, 0, new double[0], new double[0]);
+                Application.DoEvents();
+                PictureBox area = graph.GraphPictureBox;
+                Bitmap empty = Shot(area);
+                var wave = new ExampleWrapper();
+                wave.StartMeasureSweep(MEAS_ANALYSIS_TYPE.RECAPTURE);
+                // The levels above the bottom of the range.
+                var x = new double[101];
+                var y = new double[101];
+                for (int i = 0; i < x.Length; i++) { x[i] = i; y[i] = wave.Trace[i] + 60; }
+                graph.SetDatas(0, 0, 101, y, x);
+                Application.DoEvents();
+
+                Bitmap shot = Shot(area);
+                int top = -1, topX = -1, count = 0;
+                for (int py = 0; py < shot.Height; py++)
+                    for (int px = 0; px < shot.Width; px++)
+                        if (shot.GetPixel(px, py) != empty.GetPixel(px, py))
+                        {
+                            count++;
+                            if (top < 0) { top = py; topX = px; }
+                        }
+                Assert.True(count > 100, "point pixels: " + count);
+                Assert.InRange(topX, area.Width / 2 - 8, area.Width / 2 + 8);
+                Assert.InRange(top, 0, area.Height / 4);
+            }
+        }
+
+        private static Bitmap Shot(Control area)
+        {
+            var shot = new Bitmap(area.Width, area.Height);
+            using (Graphics g = Graphics.FromImage(shot))
+                g.CopyFromScreen(area.PointToScreen(Point.Empty), Point.Empty, shot.Size);
+            return shot;
+        }
+
         // The device select dialog opens on the platform's form with the drive list; Set sends the
         // chosen drive to the document and names it on the menu key. A drive that is not
         // connected is refused and nothing is sent.
