@@ -162,8 +162,8 @@ namespace AppMainPlatform
 
         protected override void SetDefaultValue()
         {
-            // Integer division truncates the base default before it is converted to watts.
-            m_W_Value = UnitConvert.Convert(ParamUnitArray[0], ParamUnitArray[4], ((long)BaseDefault / ParamResoArray[0]));
+            // The base default is divided as a real number, so its fraction is kept in watts.
+            m_W_Value = UnitConvert.Convert(ParamUnitArray[0], ParamUnitArray[4], ((double)(long)BaseDefault / ParamResoArray[0]));
 
             base.SetDefaultValue();
 
