@@ -33,6 +33,36 @@ namespace Platform.Tests
             Assert.Equal(1500000.0, double.Parse(dbm.Replace(" ", "")), 3);
         }
 
+        // 0.9999 at three digits rounds up to 1.00, shown in the base unit and not as milli.
+        [Fact]
+        public void DisplayValueHandlingRoundsUpToTheNextPrefix()
+        {
+            int unitIndex;
+            string text = DisplayValueHandling.CreateNumStringByFloating(0.9999, 3, 1, out unitIndex,
+                DisplayValueHandling.SpaceCharacter.NOT_INSERT);
+            Assert.Equal("1.00", text);
+            Assert.Equal("", DisplayValueHandling.GetDigitUnit(unitIndex));
+        }
+
+        // A callback that sets the value again stops at LoopMax, and later changes still reach
+        // the callbacks.
+        [Fact]
+        public void AfterCallbacksRunAgainAfterLoopLimit()
+        {
+            var param = new DocParamNum(1, "Test", false, false);
+            param.LoopMax = 1;
+            var seen = new System.Collections.Generic.List<object>();
+            param.AddAfterNotification(delegate(long id, object value)
+            {
+                seen.Add(value);
+                if ((long)value == 5)
+                    param.BaseValue = 6L;
+            });
+            param.BaseValue = 5L;
+            param.BaseValue = 7L;
+            Assert.Equal(7L, seen[seen.Count - 1]);
+        }
+
         // "1.5MHz" is accepted for Hz and scaled to kHz; a volt value is refused.
         [Fact]
         public void HzUnitCheckParsesAndScales()
