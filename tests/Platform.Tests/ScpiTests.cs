@@ -42,5 +42,18 @@ namespace Platform.Tests
             Assert.Equal(0, regs.GetRegisterValue("QUES:MEAS", ScpiRegType.EVENt));
             Assert.Equal(-1, regs.GetRegisterValue("OPER", ScpiRegType.EVENt));
         }
+
+        // The number-only forms of an empty queue answer "0", also when NoError is not enabled,
+        // and codes can be added to the enable list of a new queue.
+        [Fact]
+        public void ErrorQueueAnswersNumberOnlyForms()
+        {
+            var queue = new ErrorEventQueue(10);
+            Assert.Equal("0", queue.DequeueAll(false));
+            Assert.True(queue.AddEnableList(new[] { (int)ErrorEventCode.QueueOverflow }));
+
+            Assert.True(queue.CreateEnableList(new[] { (int)ErrorEventCode.QueueOverflow }));
+            Assert.Equal("0", queue.Dequeue(false));
+        }
     }
 }
