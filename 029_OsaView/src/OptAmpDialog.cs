@@ -1102,7 +1102,7 @@ namespace OsaView
 			m_numFittingSpan.CurrentText = SpecialConvert(m_numFittingSpan.CurrentText);
 			m_numMaskedSpan.CurrentText = SpecialConvert(m_numMaskedSpan.CurrentText);
 
-			// Fitting span is accepted before the comparison, and masked span only after it. Each
+			// Fitting span and masked span are accepted before the comparison. Each
 			// check focuses the first failing field and stops, so the later fields are not checked
 			// on this pass.
 			if(m_numFittingSpan.IsTryInputAccept() == false)
@@ -1111,8 +1111,14 @@ namespace OsaView
 				return false;
 			}
 
+			if(m_numMaskedSpan.IsTryInputAccept() == false)
+			{
+				m_numMaskedSpan.Focus();
+				return false;
+			}
+
 			// Both texts were normalised by SpecialConvert first, so a bare "-" or decimal
-			// separator parses as 0. Any other text that does not parse as a decimal throws here.
+			// separator parses as 0, and both were accepted above, so they parse as decimals.
 			decimal numFittingSpan = decimal.Parse(m_numFittingSpan.CurrentText);
 			decimal numMaskedSpan = decimal.Parse(m_numMaskedSpan.CurrentText);
 			// Masked span may not exceed fitting span. The masked value is clamped down to the
