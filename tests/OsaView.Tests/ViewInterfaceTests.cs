@@ -147,5 +147,59 @@ namespace OsaView.Tests
                 MenuInfo.Stop();
             }
         }
+
+        // A WDM filter result after a WDM result whose masked span was invalid: the filter has no
+        // masked span, so the view asks the document to clear the message, not to show it.
+        [Fact]
+        public void WdmFilterResultClearsTheInvalidMaskedSpanMessage()
+        {
+            // The view's parameter library is kept for the process: this view's values make a new one.
+            FieldInfo library = typeof(ViewParamLib).GetField("m_Instance", BindingFlags.NonPublic | BindingFlags.Static);
+            library.SetValue(null, null);
+            var platform = new HostPlatform();
+            IView view = new ViewInterface();
+            object obj = BuildView(view, platform,
+                ary => ((DocParamList)ary[(int)ParamDef.IDP_LIST_APP_TYPE]).Value = (long)AppTypeList.WDM_Flt_Test);
+            try
+            {
+                Assert.True(view.SetPlatform(obj, platform));
+                var header = new MeasDocInterfaceWrapperOSA.OSA_WDM_RESULT();
+                header.nPeakCount = 1;
+                header.bIsInvalidMask = 1;
+                var peaks = new MeasDocInterfaceWrapperOSA.OSA_WDM_DETAIL_RESULT[MeasDocInterfaceWrapperOSA.WDM_RESULT_ARRAY_NUM];
+                peaks[0].nWave = 1550000;
+                peaks[0].nWaveCurvePoint = new int[MeasDocInterfaceWrapperOSA.FITTING_CURVE_NUM];
+                peaks[0].dLevelCurvePoint = new double[MeasDocInterfaceWrapperOSA.FITTING_CURVE_NUM];
+                var wdm = new ResultWDM();
+                wdm.SetStructToData(ref header, ref peaks);
+                wdm.bValid = true;
+                WDMResultData.GetInstance().SetDatas(wdm);
+                Assert.True(WDMResultData.GetInstance().InvalidMaskedSpan);
+
+                header.bIsInvalidMask = 0;
+                var channels = new MeasDocInterfaceWrapperOSA.OSA_WDM_FLT_DETAIL_RESULT[MeasDocInterfaceWrapperOSA.WDM_RESULT_ARRAY_NUM];
+                channels[0].nCHWl = 1550000;
+                var filter = new ResultWDM();
+                filter.SetStructToData(ref header, ref channels);
+                filter.bValid = true;
+                var msg = new ViewMsg();
+                msg.SaViewMsgType = ViewMsgType.DATA;
+                msg.ID = (long)OSAViewMsgID.OSA_DATA_UPDATE_WDM_FLT;
+                msg.Obj = filter;
+                platform.Sent.Clear();
+                Assert.True(view.SendCommand(obj, msg));
+                DocMsg message = platform.Sent.Find(m => m.ID == (long)OSAViewMsgID.DATA_ERROR_CONTINUOUS);
+                Assert.NotNull(message);
+                Assert.Equal((long)DispMessageCtrl.MessageType.NONE_MESSAGE, message.Obj);
+            }
+            finally
+            {
+                WDMResultData.GetInstance().ClearDatas();
+                if (platform.SaMainForm != null)
+                    ((Form)platform.SaMainForm).Close();
+                MenuInfo.Stop();
+                library.SetValue(null, null);
+            }
+        }
     }
 }
