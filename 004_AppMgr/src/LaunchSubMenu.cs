@@ -103,7 +103,7 @@ namespace AppMgr
         /// </summary>
         ~LaunchSubMenu()
         {
-            this.Dispose();
+            this.Dispose(false);
         }
 
         /// <summary>
