@@ -45,5 +45,31 @@ namespace Base.Tests
             Assert.False(got);
             queue.Dispose();
         }
+
+        // A cancel reaches a recall the configuration is still working on: the interrupt does not
+        // wait for the recall, and the recall returns the cancel code 6 (no cancel handler is set).
+        [Fact]
+        public void InterruptRcPrmCancelsARunningRecall()
+        {
+            var config = new ConfigInterface();
+            var release = new ManualResetEvent(false);
+            config.RcPrmEvent = (sender, receiver, path) => { release.WaitOne(20000); return 0; };
+            int result = -1;
+            var recall = new Thread(() => { try { result = config.SendRcPrm("MGR", "CONFIG", "a.xml"); } catch { result = -2; } });
+            recall.Start();
+            Thread.Sleep(300);
+            var interrupt = new Thread(config.InterruptRcPrm);
+            interrupt.Start();
+            try
+            {
+                Assert.True(interrupt.Join(5000));
+                Assert.True(recall.Join(5000));
+                Assert.Equal(6, result);
+            }
+            finally
+            {
+                release.Set();
+            }
+        }
     }
 }
