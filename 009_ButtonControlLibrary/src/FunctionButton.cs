@@ -272,6 +272,7 @@ namespace ButtonControlLibrary
             this.Height     = Bmp.Height;
             Rectangle rect  = this.ClientRectangle;
             g.DrawImage(Bmp, rect);
+            Bmp.Dispose();
         }
 
         protected virtual void CreateImage(out Bitmap Bmp)
