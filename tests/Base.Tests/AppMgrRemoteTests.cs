@@ -58,5 +58,28 @@ namespace Base.Tests
             object result;
             Assert.Equal((int)Ret.ERR_TIMEOUT, Send.SendQryExt("MGR", "OSA", "SLOW?", new ArrayList(), 500, out result));
         }
+
+        // A query or a command for an application the manager has no client of fails with
+        // ERR_OTHERWISE.
+        [Fact]
+        public void UnknownApplicationFails()
+        {
+            object result;
+            ArrayList timeoutApps;
+            Assert.Equal((int)Ret.ERR_OTHERWISE, Send.SendQryExt("MGR", "WDM", "CENT?", new ArrayList(), 0, out result));
+            Assert.Equal((int)Ret.ERR_OTHERWISE, Send.SendCmdExt("MGR", "WDM", "PRESET", new ArrayList(), true, 0, out timeoutApps));
+        }
+
+        // One logger disposed leaves the other one logging.
+        [Fact]
+        public void LoggerLogsAfterAnotherIsDisposed()
+        {
+            var frame = new System.Diagnostics.StackFrame(true);
+            var first = new RemoteLog(frame);
+            var second = new RemoteLog(frame);
+            first.Dispose();
+            second.TraceLog(frame, "after the first logger");
+            second.Dispose();
+        }
     }
 }
