@@ -223,6 +223,28 @@ namespace ConfigDocView.Tests
             Assert.Equal("Arbitrary On", records(2, 0, 0));
         }
 
+        // The copy settings of a last parameter file as first written (File Name NUM, Storage
+        // Place HDD) reach the records as numbered names kept in storage.
+        [Fact]
+        public void DefaultLastParametersGiveNumberedNamesInStorage()
+        {
+            MainForm form;
+            Start(out form);
+            CommonClass common = ((ConfigurationDoc)form.Active.pDocument).Common;
+            CopySetupInfo copySetup = CDataLib.Instance().Obj.PropertyCopySetupInfo;
+            string file = ConfigCommonXmlString.Xml_FileName_LastParamConfigXsl;
+            Files.Restoring(new[] { file, Files.Records }, () =>
+            {
+                File.Delete(file);
+                Assert.Equal(ReturnStatus.NoneError, OnUi(form, () => common.LastParamConfigXmlInitialize()));
+                FILE_NAMING_RULE rule = FILE_NAMING_RULE.FILE_NAMING_RULE_ARBITRARY_NAME;
+                STORING_PLACE place = STORING_PLACE.STORING_PLACE_USB;
+                Assert.True(copySetup.GetFileNamingRule(ref rule) && copySetup.GetStoringPlace(ref place));
+                Assert.Equal(FILE_NAMING_RULE.FILE_NAMING_RULE_NUMBER, rule);
+                Assert.Equal(STORING_PLACE.STORING_PLACE_STORAGE, place);
+            });
+        }
+
         // System Information → More → System Information Save: a new file in D:'s system
         // information folder holds the product, serial and version of the records.
         [Fact]
