@@ -89,21 +89,8 @@ namespace AppBase.Tests
                 graph.UpdateGraph(false);
                 Application.DoEvents();
 
-                PictureBox area = graph.GraphPictureBox;
-                var shot = new Bitmap(area.Width, area.Height);
-                using (Graphics g = Graphics.FromImage(shot))
-                    g.CopyFromScreen(area.PointToScreen(Point.Empty), Point.Empty, shot.Size);
-                Color line = graph.GetWaveInfo()[2].Color;
-                int top = -1, topX = -1, count = 0;
-                for (int py = 0; py < shot.Height; py++)
-                    for (int px = 0; px < shot.Width; px++)
-                        if (shot.GetPixel(px, py).ToArgb() == line.ToArgb())
-                        {
-                            count++;
-                            if (top < 0) { top = py; topX = px; }
-                        }
-                Assert.True(count > 100, "line pixels: " + count);
-                Assert.InRange(topX, area.Width / 2 - 8, area.Width / 2 + 8);
+                int line = graph.GetWaveInfo()[2].Color.ToArgb();
+                AssertPeakInMiddle(graph.GraphPictureBox, 100, (shot, px, py) => shot.GetPixel(px, py).ToArgb() == line);
             }
         }
 
@@ -130,22 +117,8 @@ namespace AppBase.Tests
                 graph.SetDatas(0, 20, 101, y, x);
                 Application.DoEvents();
 
-                PictureBox area = graph.GraphPictureBox;
-                var shot = new Bitmap(area.Width, area.Height);
-                using (Graphics g = Graphics.FromImage(shot))
-                    g.CopyFromScreen(area.PointToScreen(Point.Empty), Point.Empty, shot.Size);
-                Color line = graph.GetWaveInfo()[0].Color;
-                int top = -1, topX = -1, count = 0;
-                for (int py = 0; py < shot.Height; py++)
-                    for (int px = 0; px < shot.Width; px++)
-                        if (shot.GetPixel(px, py).ToArgb() == line.ToArgb())
-                        {
-                            count++;
-                            if (top < 0) { top = py; topX = px; }
-                        }
-                Assert.True(count > 50, "line pixels: " + count);
-                Assert.InRange(topX, area.Width / 2 - 8, area.Width / 2 + 8);
-                Assert.InRange(top, 0, area.Height / 4);
+                int line = graph.GetWaveInfo()[0].Color.ToArgb();
+                AssertPeakInMiddle(graph.GraphPictureBox, 50, (shot, px, py) => shot.GetPixel(px, py).ToArgb() == line);
             }
         }
 
@@ -168,22 +141,8 @@ namespace AppBase.Tests
                 graph.SetDatas(0, 0, 100, wave.Trace, x);
                 Application.DoEvents();
 
-                PictureBox area = graph.GraphPictureBox;
-                var shot = new Bitmap(area.Width, area.Height);
-                using (Graphics g = Graphics.FromImage(shot))
-                    g.CopyFromScreen(area.PointToScreen(Point.Empty), Point.Empty, shot.Size);
-                Color line = graph.GetWaveInfo()[0].Color;
-                int top = -1, topX = -1, count = 0;
-                for (int py = 0; py < shot.Height; py++)
-                    for (int px = 0; px < shot.Width; px++)
-                        if (shot.GetPixel(px, py).ToArgb() == line.ToArgb())
-                        {
-                            count++;
-                            if (top < 0) { top = py; topX = px; }
-                        }
-                Assert.True(count > 100, "line pixels: " + count);
-                Assert.InRange(topX, area.Width / 2 - 8, area.Width / 2 + 8);
-                Assert.InRange(top, 0, area.Height / 4);
+                int line = graph.GetWaveInfo()[0].Color.ToArgb();
+                AssertPeakInMiddle(graph.GraphPictureBox, 100, (shot, px, py) => shot.GetPixel(px, py).ToArgb() == line);
             }
         }
 
@@ -214,19 +173,26 @@ namespace AppBase.Tests
                 graph.SetDatas(0, 0, 101, y, x);
                 Application.DoEvents();
 
-                Bitmap shot = Shot(area);
-                int top = -1, topX = -1, count = 0;
-                for (int py = 0; py < shot.Height; py++)
-                    for (int px = 0; px < shot.Width; px++)
-                        if (shot.GetPixel(px, py) != empty.GetPixel(px, py))
-                        {
-                            count++;
-                            if (top < 0) { top = py; topX = px; }
-                        }
-                Assert.True(count > 100, "point pixels: " + count);
-                Assert.InRange(topX, area.Width / 2 - 8, area.Width / 2 + 8);
-                Assert.InRange(top, 0, area.Height / 4);
+                AssertPeakInMiddle(area, 100, (shot, px, py) => shot.GetPixel(px, py) != empty.GetPixel(px, py));
             }
+        }
+
+        // Counts the pixels of the drawn trace (those hit takes) on the screen and checks that the
+        // highest lies in the middle of the area and in its top quarter, where the trace peaks.
+        private static void AssertPeakInMiddle(Control area, int minCount, Func<Bitmap, int, int, bool> hit)
+        {
+            Bitmap shot = Shot(area);
+            int top = -1, topX = -1, count = 0;
+            for (int py = 0; py < shot.Height; py++)
+                for (int px = 0; px < shot.Width; px++)
+                    if (hit(shot, px, py))
+                    {
+                        count++;
+                        if (top < 0) { top = py; topX = px; }
+                    }
+            Assert.True(count > minCount, "trace pixels: " + count);
+            Assert.InRange(topX, area.Width / 2 - 8, area.Width / 2 + 8);
+            Assert.InRange(top, 0, area.Height / 4);
         }
 
         private static Bitmap Shot(Control area)
