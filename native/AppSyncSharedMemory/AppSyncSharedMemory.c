@@ -1,5 +1,5 @@
-/* AppSyncSharedMemory.dll: the store the applications share for AppSync (018/006
- * AppSyncWrapper): command and application-information lists, menu information by position,
+/* AppSyncSharedMemory.dll: the store the applications share for AppSync (the
+ * AppSyncWrapper of AppMainPlatform and AppMgrRemote): command and application-information lists, menu information by position,
  * the exec argument, the sender and target application names and the replay information.
  * It lives in one /dev/shm mapping guarded by a process-shared mutex; it starts empty when no
  * other process has it open. Each handle reads the two lists from the start again after it has

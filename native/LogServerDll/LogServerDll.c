@@ -1,5 +1,5 @@
-/* LogServerDll: the product's own inter-process log queue. Every LogWrapper client (024) writes
- * records with LOGSV_ErrorLog/EventLog/TraceLog; the LogServer (023) drains them with LOGSV_LogOut
+/* LogServerDll: the product's own inter-process log queue. Every LogWrapper client writes
+ * records with LOGSV_ErrorLog/EventLog/TraceLog; the LogServer drains them with LOGSV_LogOut
  * and sets the filter level with LOGSV_SetLogLevel. The queue is a ring of fixed records in a
  * shared file mapping, $TMPDIR/LogServerDll.queue (/tmp when TMPDIR is unset), locked with flock
  * between processes. When the ring is full the oldest record gives way. */

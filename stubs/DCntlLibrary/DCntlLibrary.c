@@ -1,4 +1,4 @@
-/* Stand-in for DCntlLibrary.dll, the instrument's data and option store behind 016 DCNTLLibrary
+/* Stand-in for DCntlLibrary.dll, the instrument's data and option store behind DCNTLLibrary
  * (product information, hard and soft options, licences, running time and switch counters,
  * calibration status, copy setup, common parameters, OSA information, board information).
  * It answers from its own records in DCntlLibrary.txt beside this library (initial records are

@@ -1,5 +1,5 @@
 /* Stand-in for OsaMeas.dll, the optical spectrum analyzer's measurement engine (optics, sweep
- * hardware and analysis library) behind 028 MeasDocInterfaceWrapperOSA.cs. It simulates the
+ * hardware and analysis library) behind OsaClassLibrary's MeasDocInterfaceWrapperOSA.cs. It simulates the
  * instrument: the light at the input is the list of signals in OsaMeasSignals.txt (wavelength nm,
  * level dBm, width nm; "floor" sets the noise floor in dBm), found through $OSAMEAS_SIGNALS, in
  * "./Optical Spectrum Analyzer Common/" of the working folder, or in the runtime folder beside
@@ -13,7 +13,7 @@
  *   Cut/slice levels in 0.1 dB, k factors and losses/offsets in 0.01, spans and distances of
  *   OSA_TEST_PARAMS in 10 pm (the document parameters' own units).
  *   SetSearchParams: PeakDipList value (1 peak, 2 dip), plus 0x10 for peak-to-peak.
- * Results follow the converters of 028 Result*.cs (see OsaMeasAnalysis.c). */
+ * Results follow the converters of OsaClassLibrary's Result*.cs (see OsaMeasAnalysis.c). */
 #define _GNU_SOURCE
 #include <dlfcn.h>
 #include <math.h>

@@ -1,5 +1,5 @@
 /* Stand-in for OsaMeas.dll, the optical spectrum analyzer's measurement engine (optics, sweep
- * hardware and analysis library), as 028 MeasDocInterfaceWrapperOSA.cs imports it.
+ * hardware and analysis library), as OsaClassLibrary's MeasDocInterfaceWrapperOSA.cs imports it.
  * The structs below mirror the wrapper's C# structs field by field (sequential layout, natural
  * alignment, C# bool marshalled as a 4-byte int). */
 #ifndef OSAMEAS_H

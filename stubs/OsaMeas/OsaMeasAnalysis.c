@@ -2,7 +2,7 @@
  * computed from the stored traces in the simplest honest way. The search and analyses work on
  * the active trace; a peak is a local maximum that stands at least 3 dB above the deeper valley
  * beside it. The searches keep to the zone marker when it is on.
- * Result units follow the converters of 028 Result*.cs: wavelengths in pm (PM),
+ * Result units follow the converters of OsaClassLibrary's Result*.cs: wavelengths in pm (PM),
  * widths of Threshold/ndB/Envelope/SMSR/LED in 0.1 pm (P1PM), levels in 0.001 dB (MDB) except
  * DFB-LD/FP-LD/LED/LD levels, SNR, gain and NF in 0.01 dB (CDB). */
 #include <math.h>

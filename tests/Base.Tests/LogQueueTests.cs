@@ -11,7 +11,7 @@ using Xunit;
 namespace Base.Tests
 {
     // A line that LogWrapper writes comes out of the log queue's reading side, read the way the
-    // LogServer (023) declares it.
+    // LogServer declares it.
     public class LogQueueTests
     {
         [DllImport("LogServerDll.dll")] static extern IntPtr LOGSV_Open(StringBuilder logfile);
