@@ -95,6 +95,8 @@ namespace OsaView
 		{
 			if( disposing )
 			{
+				// The start-up timer goes with the form, so that it does not tick on a closed form.
+				dummyTimer.Dispose();
 				if (components != null) 
 				{
 					components.Dispose();
