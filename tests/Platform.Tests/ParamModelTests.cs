@@ -17,7 +17,7 @@ namespace Platform.Tests
         }
 
         // A value is shown with an SI prefix, but a unit that takes none (dBm) is shifted back to
-        // the base unit.
+        // the base unit; 0.9999 at three digits rounds up to 1.00 in the base unit, not milli.
         [Fact]
         public void DisplayValueHandlingFormatsWithPrefix()
         {
@@ -31,14 +31,8 @@ namespace Platform.Tests
             DisplayValueHandling.AdjustmentSuffix(ref dbm, ref unitIndex, "dBm");
             Assert.Equal((int)UnitIndex.BASE, unitIndex);
             Assert.Equal(1500000.0, double.Parse(dbm.Replace(" ", "")), 3);
-        }
 
-        // 0.9999 at three digits rounds up to 1.00, shown in the base unit and not as milli.
-        [Fact]
-        public void DisplayValueHandlingRoundsUpToTheNextPrefix()
-        {
-            int unitIndex;
-            string text = DisplayValueHandling.CreateNumStringByFloating(0.9999, 3, 1, out unitIndex,
+            text = DisplayValueHandling.CreateNumStringByFloating(0.9999, 3, 1, out unitIndex,
                 DisplayValueHandling.SpaceCharacter.NOT_INSERT);
             Assert.Equal("1.00", text);
             Assert.Equal("", DisplayValueHandling.GetDigitUnit(unitIndex));

@@ -9,7 +9,7 @@ namespace Platform.Tests
     public class ProcessKillTests
     {
         // ProcessKill, started as the README says, ends an installed application named in
-        // SaSetup.xml (OsaAppPlatform) and the fixed KeyService. It runs in its own PID namespace,
+        // SaSetup.xml (OsaAppPlatform) and every instance of the fixed KeyService. It runs in its own PID namespace,
         // so it cannot reach the processes of other programs on this machine.
         [Fact]
         public void ProcessKillEndsTheNamedProcesses()
@@ -24,8 +24,10 @@ namespace Platform.Tests
                 Assert.Empty(result.Errors);
             }
             string root = Path.GetFullPath(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
+            // A survivor is ended by TERM (143) after ten seconds; ProcessKill's kill gives 137.
             string script = "cd '" + dir + "' && mono OsaAppPlatform.exe & a=$!; cd '" + dir + "' && mono KeyService.exe & k=$!; " +
-                "sleep 2; '" + root + "/run.sh' ProcessKill; wait $a; ra=$?; wait $k; echo $ra $?";
+                "cd '" + dir + "' && mono KeyService.exe & l=$!; sleep 2; '" + root + "/run.sh' ProcessKill; " +
+                "(sleep 10; kill $a $k $l) >/dev/null 2>&1 & wait $a; ra=$?; wait $k; rk=$?; wait $l; echo $ra $rk $?";
             var psi = new ProcessStartInfo("unshare", "-p -f --mount-proc sh -c \"" + script.Replace("\"", "\\\"") + "\"")
             { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             var watch = Stopwatch.StartNew();
@@ -33,34 +35,9 @@ namespace Platform.Tests
             {
                 string output = p.StandardOutput.ReadToEnd().Trim();
                 p.WaitForExit();
-                Assert.True(output == "137 137", output + p.StandardError.ReadToEnd());
+                Assert.True(output == "137 137 137", output + p.StandardError.ReadToEnd());
             }
             Assert.True(watch.Elapsed.TotalSeconds < 30);
-            Directory.Delete(dir, true);
-        }
-
-        // Every running instance of a named program is ended, not only the first one found.
-        [Fact]
-        public void ProcessKillEndsEveryInstanceOfAName()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "pk2" + Process.GetCurrentProcess().Id);
-            Directory.CreateDirectory(dir);
-            var options = new CompilerParameters { GenerateExecutable = true, OutputAssembly = Path.Combine(dir, "KeyService.exe") };
-            var result = new CSharpCodeProvider().CompileAssemblyFromSource(options,
-                "class P { static void Main() { System.Threading.Thread.Sleep(60000); } }");
-            Assert.Empty(result.Errors);
-            string root = Path.GetFullPath(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
-            // A survivor is ended by TERM (143) after ten seconds; ProcessKill's kill gives 137.
-            string script = "cd '" + dir + "' && mono KeyService.exe & a=$!; cd '" + dir + "' && mono KeyService.exe & b=$!; " +
-                "sleep 2; '" + root + "/run.sh' ProcessKill; (sleep 10; kill $a $b 2>/dev/null) & wait $a; ra=$?; wait $b; echo $ra $?";
-            var psi = new ProcessStartInfo("unshare", "-p -f --mount-proc sh -c \"" + script.Replace("\"", "\\\"") + "\"")
-            { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
-            using (var p = Process.Start(psi))
-            {
-                string output = p.StandardOutput.ReadToEnd().Trim();
-                p.WaitForExit();
-                Assert.True(output == "137 137", output + p.StandardError.ReadToEnd());
-            }
             Directory.Delete(dir, true);
         }
     }

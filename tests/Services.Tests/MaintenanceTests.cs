@@ -34,9 +34,11 @@ namespace Services.Tests
             }
         }
 
-        // Japanese names are stored whole, in the main unit's and the optical unit's records.
+        // Japanese names are stored whole, in the main unit's and the optical unit's records; a
+        // light source name of 20 Japanese characters (40 bytes), too long for the SLD unit's
+        // 32-byte field, does not stop the save.
         [Fact]
-        public void SystemConfigSavesDoubleByteNamesWhole()
+        public void SystemConfigSavesDoubleByteNames()
         {
             WithUnits(datas =>
             {
@@ -46,6 +48,7 @@ namespace Services.Tests
                 config.Optical = new Maintenance.SYSTEM_DATA { Name = "光学ユニット", TypeName = "光学", SerialNumber = "番号１" };
                 config.HardOptionCount = 1;
                 config.HardOptin[0] = new Maintenance.OPTION_DATA { No = 2, Switch = 1, TypeName = "光源オプション", Option = "内蔵光源" };
+                config.SLD = new Maintenance.SYSTEM_DATA { Name = new string('光', 20), TypeName = "SLD", SerialNumber = "1" };
                 Assert.True(config.UpdateData(true));
 
                 var check = new Maintenance.OnOSADatas();
@@ -59,20 +62,6 @@ namespace Services.Tests
                 Assert.Equal(new[] { "光学ユニット", "光学", "番号１" },
                     new[] { main.OpticalProductInfo, main.OpticalModelInfo, main.OpticalSerialInfo }.Select(s => s.TrimEnd('\0')));
                 Assert.Equal(new[] { "光源オプション", "内蔵光源" }, new[] { reread.HardOptin[0].TypeName, reread.HardOptin[0].Option }.Select(s => s.TrimEnd('\0')));
-            });
-        }
-
-        // A light source name of 20 Japanese characters (40 bytes) does not fit the SLD unit's
-        // 32-byte field: the save still completes.
-        [Fact]
-        public void SystemConfigSavesATooLongDoubleByteSldName()
-        {
-            WithUnits(datas =>
-            {
-                var config = new Maintenance.SystemConfig(ref datas);
-                Assert.True(config.UpdateData(false));
-                config.SLD = new Maintenance.SYSTEM_DATA { Name = new string('光', 20), TypeName = "SLD", SerialNumber = "1" };
-                Assert.True(config.UpdateData(true));
             });
         }
 
