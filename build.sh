@@ -9,4 +9,6 @@ dotnet build All.sln -nologo -v q -clp:ErrorsOnly
 mkdir -p bin && if [ -d runtime ]; then cp -r runtime/. bin/; fi
 . stubs/env.sh
 [ "${1:-}" = "--no-test" ] && exit 0
-xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test All.sln --no-build -nologo -m:1
+# -noreset: between two test projects the last client leaves, and an X server that resets then
+# refuses a client that connects during the reset ("Could not open display").
+xvfb-run -a -s "-screen 0 1280x1024x24 -noreset" dotnet test All.sln --no-build -nologo -m:1
