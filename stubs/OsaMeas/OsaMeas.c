@@ -265,7 +265,7 @@ static int later(Sess *s, int kind, int slot, int calc)
 {
     pthread_t th;
     Later *l;
-    if (!s) return -1;
+    if (!s || s->closed) return -1;
     l = malloc(sizeof *l);
     *l = (Later){ s, kind, 0, slot, calc };
     if (slot >= 0) s->cancel[slot] = 0;
@@ -308,14 +308,15 @@ int StopMeasureSweep(Sess *s)
     return 0;
 }
 
+/* Ends the session. Its memory stays: the platform terminates the document on the caller's
+ * thread (OnNotifyAppMgr), so the document's own thread may still call this session for a
+ * moment; it then starts no sweep or notice. */
 void Measure_Close(Sess *s)
 {
     if (!s) return;
+    s->closed = 1;
     StopMeasureSweep(s);
     for (int i = 0; i < 500 && s->pending > 0; i++) nap(10);
-    for (int t = 0; t < NTR; t++) free(s->lev[t]);
-    for (int k = 0; k < 4; k++) free(s->fram[k]);
-    free(s);
 }
 
 int StartMeasureSweep(Sess *s)
@@ -323,6 +324,7 @@ int StartMeasureSweep(Sess *s)
     pthread_t th;
     if (!s) return -1;
     pthread_mutex_lock(&s->mu);
+    if (s->closed) { pthread_mutex_unlock(&s->mu); return -1; }
     s->stop = 0; s->suspend = 0; s->gen++;
     __sync_fetch_and_add(&s->pending, 1);
     int err = pthread_create(&th, NULL, sweep_thread, s);

@@ -124,7 +124,7 @@ typedef struct { int nDiffGroupDelay, n1stPeakWave, nLastPeakWave, nPeakCount; }
 typedef struct Sess {
     void *ctx; MeasCB meas; MeasCB opt; CharCB chr;
     pthread_mutex_t mu; pthread_cond_t cv;
-    int stop, suspend, gen, pending;
+    int stop, suspend, gen, pending, closed;
     OSA_SET_PARAMS sp; OSA_TRACE_PARAMS tp; OSA_GRAPH_PARAMS gp; OSA_ANAL_PARAMS ap; OSA_TEST_PARAMS tst;
     int search;
     double *lev[NTR]; int npt[NTR], avg[NTR], expire[NTR];
