@@ -108,7 +108,7 @@ namespace OsaDocument
                     if (m_Traces[t] == null) continue;
                     XmlElement trace = doc.CreateElement("Trace");
                     trace.SetAttribute("No", t.ToString());
-                    string[] levels = Array.ConvertAll(m_Traces[t], v => v.ToString("R", CultureInfo.InvariantCulture));
+                    string[] levels = Array.ConvertAll(m_Traces[t], v => v.ToString("G17", CultureInfo.InvariantCulture));
                     trace.InnerText = string.Join(",", levels);
                     traces.AppendChild(trace);
                 }
