@@ -76,6 +76,7 @@ namespace AppDocBase {
 
             // サンプリング(サンプル取り込みを行う指示)
             Queue que = m_AppDoc.MsgQueue;
+            m_IsSyncMeasure = true;
             // The queue is locked only while enqueuing. The event wakes the document's message
             // loop to process it.
             lock (que) {
@@ -85,7 +86,6 @@ namespace AppDocBase {
             }
 
             // Blocks the calling thread until SyncMeasureEnd sets the event. There is no timeout.
-            m_IsSyncMeasure = true;
             m_SyncMeasure.WaitOne();
             m_IsSyncMeasure = false;
 

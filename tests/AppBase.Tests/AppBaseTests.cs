@@ -54,6 +54,24 @@ namespace AppBase.Tests
             File.Delete(file);
         }
 
+        // A synchronous remote single measurement (INIT:MODE:SING) returns when the document
+        // ends the measurement before SyncMeasure has started to wait for it.
+        [Fact]
+        public void SyncMeasureReturnsWhenMeasurementEndsBeforeWait()
+        {
+            Started();
+            var msg = new DocMsg { SaDocMsgKind = DocMsgKind.SETUP, Type = DocMsgType.SETUP_CHG_PARAM, ID = (long)BaseRemoteID.REMOTE_INIT_MODE_SING, Sender = SenderName.Remote };
+            Queue queue = s_Doc.MsgQueue;
+            s_Doc.MsgQueue = new YieldingQueue(s_Doc);
+            try
+            {
+                var remote = new System.Threading.Thread(() => s_Doc.RemoteSyncCtrl.SyncMeasure(msg, false)) { IsBackground = true };
+                remote.Start();
+                Assert.True(remote.Join(10000), "SyncMeasure did not return");
+            }
+            finally { s_Doc.MsgQueue = queue; }
+        }
+
         // Results without a group of their own are saved as CSV under "Result Name Group<n>", and
         // the same results then save as XML under the element Group<n>.
         [Fact]

@@ -31,7 +31,7 @@ namespace AppBase.Tests
             for (int i = 0; i < trace.Length; i++)
                 trace[i] = -60 + (Peak + 60) * Math.Exp(-(i - Center) * (i - Center) / 50.0);
             Trace = trace;
-            new Thread(() => OnMeasNotify((int)MEAS_CALLBACK_TYPE.ANALYSIS_COMPLETE, 0)).Start();
+            new Thread(() => { OnMeasNotify((int)MEAS_CALLBACK_TYPE.ANALYSIS_COMPLETE, 0); OnMeasNotify((int)MEAS_CALLBACK_TYPE.MEAS_STATUS, (int)MEAS_MEASURE_STATUS.COMPLETE); }).Start();
             return 0;
         }
     }
@@ -100,6 +100,23 @@ namespace AppBase.Tests
             base.GetApplicationTableFromConfigSaSetupXml();
             SaSetupInfoTable["EXAMPLE APPLICATION"] = new AppMainPlatform.ConfigXml.XML_INSTALL_APPLICATION_ITEM { strName = "Example Application", strInstallName = "EXAMPLE" };
             return true;
+        }
+    }
+
+    /// <summary>A document message queue that gives the document thread a second to handle a
+    /// remote message before Enqueue returns to its sender (the wait releases the sender's lock).</summary>
+    public class YieldingQueue : Queue
+    {
+        private readonly BaseDocument m_Doc;
+        public YieldingQueue(BaseDocument doc) { m_Doc = doc; }
+
+        public override void Enqueue(object obj)
+        {
+            base.Enqueue(obj);
+            if (((DocMsg)obj).Sender != SenderName.Remote)
+                return;
+            m_Doc.MsgQueueEvent.Set();
+            Monitor.Wait(this, 1000);
         }
     }
 
