@@ -407,7 +407,7 @@ namespace AppDocBase
             {
                 // メッセージタイプがPROGRAMCTL、かつ、コマンド停止前実行が可ならばスルー
                 if (msg.Type == AppMainPlatform.DocMsgType.CTRL_PLATFORM_CMD
-                && ((bool)m_ReplayDisableTable[msg.ID]) == false)
+                && ((bool?)m_ReplayDisableTable[msg.ID] ?? false) == false)
                 {
                     return true;
                 }
@@ -432,8 +432,8 @@ namespace AppDocBase
         /// <returns>実行結果</returns>
         protected virtual AppMainPlatform.ReturnStatus CreateTableReplayDisable()
         {
-            // Values are read with a bool cast in OnCheckReplayDisable, so entries should be true
-            // or false; a null entry only avoids the cast when the message is not PROGRAMCTL.
+            // Values are read as bool in OnCheckReplayDisable, where a null entry is read as
+            // false, as the summary says.
             long ID = 0;
 
             ///リモートコマンドテーブルの作成 ///

@@ -72,6 +72,21 @@ namespace AppBase.Tests
             finally { s_Doc.MsgQueue = queue; }
         }
 
+        // A remote PROGRAMCTL message with ID 120 while a replay runs is checked (its null entry
+        // reads as false) and not ended by an exception.
+        [Fact]
+        public void RemoteProgramCtlDuringReplayIsChecked()
+        {
+            Started();
+            DocParamControl.Instance().SetParamValue((long)BaseParamID.PARAM_REPLAY_STATUS, (long)APP_REPLAY_STATUS.REPLAYING);
+            try
+            {
+                var msg = new DocMsg { SaDocMsgKind = DocMsgKind.CONTROL, Type = DocMsgType.CTRL_PLATFORM_CMD, ID = 120, Sender = SenderName.Remote };
+                Assert.Null(Record.Exception(() => BaseRemoteProcessManager.Instance().ExecuteRemoteProcess(msg)));
+            }
+            finally { DocParamControl.Instance().SetParamValue((long)BaseParamID.PARAM_REPLAY_STATUS, (long)APP_REPLAY_STATUS.OFF); }
+        }
+
         // Results without a group of their own are saved as CSV under "Result Name Group<n>", and
         // the same results then save as XML under the element Group<n>.
         [Fact]
