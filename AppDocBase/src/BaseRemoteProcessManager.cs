@@ -118,9 +118,10 @@ namespace AppDocBase
                     return AppMainPlatform.ReturnStatus.ERROR;
                 }
 
-                // IDs mapped to null pass both checks and then throw here when cast and called;
-                // only IDs with a handler object can actually execute.
-                status = ((BaseRemoteProcess)m_RemoteProcessTable[id]).ReceiveFunc(msg);
+                // IDs mapped to null pass both checks and go on to the document unchanged; only
+                // IDs with a handler object run one here.
+                if (m_RemoteProcessTable[id] != null)
+                    status = ((BaseRemoteProcess)m_RemoteProcessTable[id]).ReceiveFunc(msg);
             }
             // An ID that is not in the table is not an error: it falls through and returns
             // NO_ERROR without doing anything.
@@ -307,7 +308,7 @@ namespace AppDocBase
 
             ID = 1217;
             // Registered with a null handler, so these IDs are known to the table and appear in
-            // the replay table, but reaching the dispatch would fail on the null cast.
+            // the replay table; the dispatch leaves them to the document.
             m_RemoteProcessTable.Add(ID, null);
 
             ID = 1218;

@@ -87,6 +87,16 @@ namespace AppBase.Tests
             finally { DocParamControl.Instance().SetParamValue((long)BaseParamID.PARAM_REPLAY_STATUS, (long)APP_REPLAY_STATUS.OFF); }
         }
 
+        // A remote READ while neither digitizing nor replaying passes the checks without error,
+        // so the document goes on to answer it.
+        [Fact]
+        public void RemoteReadPassesToDocument()
+        {
+            Started();
+            var msg = new DocMsg { SaDocMsgKind = DocMsgKind.QUERY, Type = DocMsgType.QRY_APP_CMD, ID = (long)BaseRemoteID.REMOTE_READ_EVM, Sender = SenderName.Remote };
+            Assert.Equal(ReturnStatus.NO_ERROR, BaseRemoteProcessManager.Instance().ExecuteRemoteProcess(msg));
+        }
+
         // Results without a group of their own are saved as CSV under "Result Name Group<n>", and
         // the same results then save as XML under the element Group<n>.
         [Fact]
