@@ -167,7 +167,7 @@ namespace ConfigView
 
 
             // リコール用にダイアログ、ID、ファイル拡張子を渡す
-            recallMenu.SetParameter(m_CorrRecallDialog, 123L, FILE_EXTENSION);
+            recallMenu.SetParameter(m_CorrRecallDialog, (long)ParamDef.IDP_CORR_FILE_NAME, FILE_EXTENSION);
 
             // The menu buttons are hidden while the dialog is open, and the dialog is placed at
             // F6.

@@ -113,10 +113,10 @@ namespace ConfigView
             DocMsg mymsg = new DocMsg();
 
             //ドキュメントクラスへのメッセージ
-            mymsg.SaDocMsgKind = DocMsgKind.CONTROL;
+            mymsg.SaDocMsgKind = DocMsgKind.SETUP;
 
             //実際の通知事項
-            mymsg.Type = DocMsgType.CTRL_APP_CMD;
+            mymsg.Type = DocMsgType.SETUP_CHG_PARAM;
             // The ID is the one given through SetParameter.
             mymsg.ID = m_ID;
 

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using ConfigDoc;
 using Xunit;
 
@@ -28,5 +29,30 @@ namespace ConfigDocView.Tests
                 Assert.Equal(new long[] { 1500000000, 2500 }, new long[] { table().CorrData[0].X, table().CorrData[0].Y });
             });
         }
+
+        // Recall Correction Table: a file picked in the recall dialog and recalled becomes the
+        // document's correction table.
+        [Fact]
+        public void ARecalledCorrectionFileBecomesTheTable()
+        {
+            var host = new ConfigHost();
+            Correction table() => ((ConfigurationDoc)host.Doc).Correction.CommonCorrInfo;
+            string file = AppMainPlatform.FileControl.GetFolderPath(host, AppMainPlatform.FileControl.DefaultDriveIndex, AppMainPlatform.FileControl.UserSubFolder.PROPERTY, false) + "CfgRecall.csv";
+            Files.Restoring(new[] { file }, () =>
+            {
+                Files.Write(file, "Frequency(Hz),Level(dB)\r\n1500000000,2.500\r\n");
+                var menu = ((AppMainPlatform.BaseView)host.View).GetMenuArray()[(int)ConfigView.ConfigMenu.MENU_LOAD_CORR];
+                menu.OnFunctionButton7_Down();
+                var dlg = (AppMainPlatform.RecallFileDialog)menu.GetType().GetField("m_CorrRecallDialog", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(menu);
+                dlg.Show();
+                var item = dlg.listView.Items.Cast<System.Windows.Forms.ListViewItem>().First(i => i.Text == "CfgRecall");
+                item.Selected = true;
+                item.Focused = true;
+                dlg.KeyEvents(System.Windows.Forms.Keys.Return);
+                Assert.Equal(1, table().CorrDataNum);
+                Assert.Equal(2500, table().CorrData[0].Y);
+            });
+        }
+
     }
 }
