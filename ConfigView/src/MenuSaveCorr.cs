@@ -170,8 +170,7 @@ namespace ConfigView
                 //ファイルのフルパス格納
                 string szFullPath = szPath + szName + FILE_EXTENSION;
 
-                // Read, disk-full and file-limit failures stop the save; WRITE_FAIL and
-                // WRITE_PROTECTED fall through and the save continues.
+                // Read, disk-full, file-limit, write and write-protect failures stop the save.
                 switch (FileControl.IsWritableStatus(szFullPath))
                 {
                     case FileControl.ErrorCodeId.NONE:
@@ -186,9 +185,11 @@ namespace ConfigView
                         ErrorControlCommon.SendError(ErrorCode.StringLengthOver);
                         return;
                     case FileControl.ErrorCodeId.WRITE_FAIL:
-                        break;
+                        ErrorControlCommon.SendError(ErrorCode.SaveRecall_WriteError);
+                        return;
                     case FileControl.ErrorCodeId.WRITE_PROTECTED:
-                        break;
+                        ErrorControlCommon.SendError(ErrorCode.SaveRecall_ReadOnly);
+                        return;
                 }
 
                 if (IsDialog)

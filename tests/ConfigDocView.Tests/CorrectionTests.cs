@@ -54,5 +54,25 @@ namespace ConfigDocView.Tests
             });
         }
 
+        // Save Correction Table (saved at once under the next free name) to a write-protected
+        // folder writes no file.
+        [Fact]
+        public void NoCorrectionTableIsSavedToAProtectedFolder()
+        {
+            var host = new ConfigHost();
+            var menu = (ConfigView.MenuSaveCorr)((AppMainPlatform.BaseView)host.View).GetMenuArray()[(int)ConfigView.ConfigMenu.MENU_SAVE_CORR];
+            menu.BeforeLoadMenu();
+            string folder = AppMainPlatform.FileControl.GetFolderPath(host, menu.DeviceList.Value, AppMainPlatform.FileControl.UserSubFolder.PROPERTY, true), name;
+            Assert.True(AppMainPlatform.NumberChain.GetNextFileNameForSave("Corr", folder, ".csv", out name));
+            string file = folder + name + ".csv";
+            var dir = new DirectoryInfo(folder);
+            Files.Restoring(new[] { file }, () =>
+            {
+                dir.Attributes |= FileAttributes.ReadOnly;
+                try { menu.OnFunctionButton7_Down(); }
+                finally { dir.Attributes &= ~FileAttributes.ReadOnly; }
+                Assert.False(File.Exists(file), file);
+            });
+        }
     }
 }
