@@ -457,7 +457,7 @@ namespace AppMainPlatform
             } 
 
             // 2. Converted from the maximum value dBmに the
-            for (int i = 0; i < (int)Param.Max; ++i)
+            for (int i = 0; i <= (int)Param.Max; ++i)
             {
                 // 変更点以外と最大値以外の
                 if (i != paramIndex && i != 0)

@@ -16,6 +16,24 @@ namespace Platform.Tests
             Assert.Equal(106.99, UnitConvert.Convert(UnitConvert.UNIT_DBM, UnitConvert.UNIT_DBUV, 0.0), 6);
         }
 
+        // A level written in dBm is carried into every unit of the list, the last one (dBµV/m)
+        // too, which takes the same offset as dBµV.
+        [Fact]
+        public void UnitConvertParamUpdatesTheLastUnit()
+        {
+            new UnitConvert(null);
+            var units = new DocParamList(2, "Unit", false, false, IniLevel.PRESET);
+            units.ParameterSetList("Unit", false, 0, 0, 6, new string[] { "dBm", "dBuV", "emf", "dBmV", "W", "V", "dBuV/m" });
+            var impedance = new DocParamList(3, "Impedance", false, false, IniLevel.PRESET);
+            impedance.ParameterSetList("Impedance", false, 0, 0, 1, new string[] { "50", "75" });
+            var level = new DocParamUnitConvert(1, "Level", false, false);
+            level.ParameterSetUnitVal("Level", false, 0, -10000, 10000, new long[] { 100, 100, 100, 100, 100, 100, 100 },
+                new string[] { UnitConvert.UNIT_DBM, UnitConvert.UNIT_DBUV, UnitConvert.UNIT_DBUVEMF, UnitConvert.UNIT_DBMV,
+                    UnitConvert.UNIT_W, UnitConvert.UNIT_V, UnitConvert.UNIT_DBUVM }, units, impedance);
+            level.BaseValue = -1000L;
+            Assert.Equal(level.ParamValueArray[1], level.ParamValueArray[6]);
+        }
+
         // A value is shown with an SI prefix, but a unit that takes none (dBm) is shifted back to
         // the base unit; 0.9999 at three digits rounds up to 1.00 in the base unit, not milli.
         [Fact]
