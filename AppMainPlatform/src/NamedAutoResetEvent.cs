@@ -65,11 +65,11 @@ namespace AppMainPlatform
             // 生成確認結果をセット
             if (errCode == 183)	// ERROR_ALREADY_EXISTS
             {
-                createdNew = true;
+                createdNew = false;
             }
             else
             {
-                createdNew = false;
+                createdNew = true;
             }
         }
 
