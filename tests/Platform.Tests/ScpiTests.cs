@@ -43,6 +43,32 @@ namespace Platform.Tests
             Assert.Equal(-1, regs.GetRegisterValue("OPER", ScpiRegType.EVENt));
         }
 
+        // A bit raised by one thread stays set while another thread raises and drops its own bit.
+        [Fact]
+        public void ConditionKeepsBitsSetByTwoThreads()
+        {
+            for (int round = 0; round < 500; round++)
+            {
+                var reg = new ExtendedRegister();
+                var other = new System.Threading.Thread(delegate()
+                {
+                    for (int i = 0; i < 50; i++)
+                    {
+                        reg.SetCondition(1, BitSet.Rise);
+                        reg.SetCondition(1, BitSet.Fall);
+                    }
+                    reg.SetCondition(1, BitSet.Rise);
+                });
+                other.Start();
+                while (other.IsAlive)
+                {
+                    reg.SetCondition(2, BitSet.Rise);
+                    reg.SetCondition(2, BitSet.Fall);
+                }
+                Assert.Equal(1, reg.Condition);
+            }
+        }
+
         // The number-only forms of an empty queue answer "0", also when NoError is not enabled,
         // and codes can be added to the enable list of a new queue.
         [Fact]

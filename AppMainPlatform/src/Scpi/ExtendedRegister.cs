@@ -254,23 +254,26 @@ namespace AppMainPlatform.Scpi
             {
                 return setType;
             }
-            bitPattern = UpdateConditionRegister(bitPattern, setType);
-            if (bitPattern == 0)
+            lock (m_lockObject)
             {
-                return BitSet.None;
+                bitPattern = UpdateConditionRegister(bitPattern, setType);
+                if (bitPattern == 0)
+                {
+                    return BitSet.None;
+                }
+                bitPattern = CheckTransition(bitPattern, setType);
+                if (bitPattern == 0)
+                {
+                    return BitSet.None;
+                }
+                int beforeEventStatus = 0;
+                int afterEventStatus = 0;
+                if (!UpdateEventStatus(bitPattern, ref beforeEventStatus, ref afterEventStatus))
+                {
+                    return BitSet.None;
+                }
+                return GetSummaryState(beforeEventStatus, afterEventStatus);
             }
-            bitPattern = CheckTransition(bitPattern, setType);
-            if (bitPattern == 0)
-            {
-                return BitSet.None;
-            }
-            int beforeEventStatus = 0;
-            int afterEventStatus = 0;
-            if (!UpdateEventStatus(bitPattern, ref beforeEventStatus, ref afterEventStatus))
-            {
-                return BitSet.None;
-            }
-            return GetSummaryState(beforeEventStatus, afterEventStatus);
         }
         /// <summary>
         /// ConditionRegisterを指定したBITパターンで操作します
