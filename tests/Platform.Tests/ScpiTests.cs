@@ -69,6 +69,31 @@ namespace Platform.Tests
             }
         }
 
+        // Each bit raised while another thread reads (and so clears) the event register shows up
+        // in one of the reads.
+        [Fact]
+        public void EventReadsMissNoBitRaisedMeanwhile()
+        {
+            for (int round = 0; round < 500; round++)
+            {
+                var reg = new ExtendedRegister();
+                int seen = 0, status = 0;
+                var raise = new System.Threading.Thread(delegate()
+                {
+                    for (int bit = 0; bit < 16; bit++)
+                        reg.SetCondition(1 << bit, BitSet.Rise);
+                });
+                raise.Start();
+                while (raise.IsAlive)
+                {
+                    reg.GetEvent(ref status);
+                    seen |= status;
+                }
+                reg.GetEvent(ref status);
+                Assert.Equal(0xffff, seen | status);
+            }
+        }
+
         // The number-only forms of an empty queue answer "0", also when NoError is not enabled,
         // and codes can be added to the enable list of a new queue.
         [Fact]

@@ -227,10 +227,10 @@ namespace AppMainPlatform.Scpi
         /// <returns>いずれかの有効なBITが設定されていた場合BitSet.Fallが返却されます</returns>
         public BitSet GetEvent(ref int eventStatus)
         {
-            eventStatus = this.EventStatus;
             int eventEnable = this.EventEnable;
             lock (m_lockObject)
             {
+                eventStatus = m_EventStatus;
                 m_EventStatus = 0; // 選択したレジスタクリア（他の拡張ステータス更新に影響しないのでクラス内でクリア可能）
             }
             if ((eventStatus & eventEnable) != 0)
