@@ -40,6 +40,9 @@ namespace OsaView
         protected IntPtr m_hbitmapMonochrome;
         protected IntPtr m_hdcMask;
         protected IntPtr m_hbitmapMask;
+        protected IntPtr m_hbitmapOldStorage;
+        protected IntPtr m_hbitmapOldMonochrome;
+        protected IntPtr m_hbitmapOldMask;
         protected COLORREF m_colorTransColor;
         protected IntPtr m_hpenWaveActive; // Wavelenth Active Pen
 
@@ -103,23 +106,24 @@ namespace OsaView
 
             m_hdcStorage = PInvoke.CreateCompatibleDC(hdcPicture);
             m_hbitmapStorage = PInvoke.CreateCompatibleBitmap(hdcPicture, nWidth, nHeight);
-            PInvoke.SelectObject(m_hdcStorage, m_hbitmapStorage);
+            m_hbitmapOldStorage = PInvoke.SelectObject(m_hdcStorage, m_hbitmapStorage);
 
             m_hdcMonochrome = PInvoke.CreateCompatibleDC(hdcPicture);
             // A 1 plane, 1 bit per pixel bitmap for the monochrome copy and the mask used in
             // CreateMask.
             m_hbitmapMonochrome = CreateBitmap(nWidth, nHeight, 1, 1, IntPtr.Zero);
-            PInvoke.SelectObject(m_hdcMonochrome, m_hbitmapMonochrome);
+            m_hbitmapOldMonochrome = PInvoke.SelectObject(m_hdcMonochrome, m_hbitmapMonochrome);
 
             m_hdcMask = PInvoke.CreateCompatibleDC(hdcPicture);
             m_hbitmapMask = CreateBitmap(nWidth, nHeight, 1, 1, IntPtr.Zero);
-            PInvoke.SelectObject(m_hdcMask, m_hbitmapMask);
+            m_hbitmapOldMask = PInvoke.SelectObject(m_hdcMask, m_hbitmapMask);
         }
 
         public virtual void Release()
         {
             if (m_hbitmapStorage != (IntPtr)0 )
             {
+                PInvoke.SelectObject(m_hdcStorage, m_hbitmapOldStorage);
                 PInvoke.DeleteObject(m_hbitmapStorage);
                 m_hbitmapStorage = (IntPtr)0;
             }
@@ -132,6 +136,7 @@ namespace OsaView
 
             if (m_hbitmapMonochrome != (IntPtr)0)
             {
+                PInvoke.SelectObject(m_hdcMonochrome, m_hbitmapOldMonochrome);
                 PInvoke.DeleteObject(m_hbitmapMonochrome);
                 m_hbitmapMonochrome = (IntPtr)0;
             }
@@ -144,6 +149,7 @@ namespace OsaView
 
             if (m_hbitmapMask != (IntPtr)0)
             {
+                PInvoke.SelectObject(m_hdcMask, m_hbitmapOldMask);
                 PInvoke.DeleteObject(m_hbitmapMask);
                 m_hbitmapMask = (IntPtr)0;
             }
