@@ -50,10 +50,9 @@ namespace OsaView
                 case MENUKEYINFO.Functionkey3:
                 case MENUKEYINFO.Functionkey4:
                 case MENUKEYINFO.Functionkey5:
-                    // The value is FKey - 1, so this assumes FN1 equals 1, and it only agrees with
-                    // the choice buttons on keys FN3 to FN5. FN1 gives 0 and FN2 gives 1, the
-                    // reverse of the choice values.
-                    m_SetVal = (long)FKey - 1;
+                    // The value is the pressed choice button's value, so FN1 gives 1 and FN2
+                    // gives 0.
+                    m_SetVal = GetButton(FKey - 1).SelectedValue;
                     SaPlatform.LoadMenu(BackMenu);
                     break;
                 case MENUKEYINFO.Functionkey8:
