@@ -390,11 +390,10 @@ namespace OsaView
             }
 
             // Key 8 resets the pending choice to the stored value before going back, so page 2
-            // does not use a choice that was never made. It is read from the application type parameter,
-            // not from the display parameter.
+            // does not use a choice that was never made.
             if (FKey == MENUKEYINFO.Functionkey8)
             {
-                m_SetVal = ViewParamLib.GetInstance().GetParamValue(ParamDef.IDP_LIST_APP_TYPE);// Load Menu前に戻す
+                m_SetVal = ViewParamLib.GetInstance().GetParamValue(ParamDef.IDP_LIST_OAMP_MULTI_DISPLAY_MODE);// Load Menu前に戻す
                 this.BackMenu.BeforeLoadMenu();// 念のためBackメニューのBeforeLoadMenuで表示状態を戻しておく
             }
         }

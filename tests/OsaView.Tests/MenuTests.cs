@@ -81,5 +81,17 @@ namespace OsaView.Tests
                 Assert.Equal(1, menu.SetVal);
             });
         }
+
+        // Back from the display mode choice restores the stored display mode (Trace & Table, 0).
+        [Fact]
+        public void OptampMultiDisplayBackRestoresTheDisplayMode()
+        {
+            WithMenus(menus =>
+            {
+                var menu = (MenuOptampMLTDisplay)menus[(int)OSA_Menu.MENU_OAMP_MLT_DISP];
+                menu.RaiseFunctionButtonDownEvent(MENUKEYINFO.Functionkey8);
+                Assert.Equal(0, menu.SetVal);
+            });
+        }
     }
 }
