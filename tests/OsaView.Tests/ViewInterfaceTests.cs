@@ -201,5 +201,37 @@ namespace OsaView.Tests
                 library.SetValue(null, null);
             }
         }
+
+        // Soft keys of the Opt Amp (Multi Channel) choice menus record the value of their choice:
+        // FN1 of the trigger method is "Spect Div On" (1), and Back from the display mode choice
+        // restores the stored display mode (Trace & Table, 0).
+        [Fact]
+        public void OptampChoiceMenusRecordTheirValues()
+        {
+            FieldInfo library = typeof(ViewParamLib).GetField("m_Instance", BindingFlags.NonPublic | BindingFlags.Static);
+            library.SetValue(null, null);
+            var platform = new HostPlatform();
+            IView view = new ViewInterface();
+            object obj = BuildView(view, platform,
+                ary => ((DocParamList)ary[(int)ParamDef.IDP_LIST_APP_TYPE]).Value = (long)AppTypeList.OptAmp_Multi_Test);
+            try
+            {
+                Assert.True(view.SetPlatform(obj, platform));
+                MenuInfo[] menus = ((BaseView)obj).GetMenuArray();
+                var method = (MenuOptampMethod)menus[(int)OSA_Menu.MENU_OPTAMP_METHOD];
+                method.RaiseFunctionButtonDownEvent(MENUKEYINFO.Functionkey1);
+                Assert.Equal(1, method.SetVal);
+                var display = (MenuOptampMLTDisplay)menus[(int)OSA_Menu.MENU_OAMP_MLT_DISP];
+                display.RaiseFunctionButtonDownEvent(MENUKEYINFO.Functionkey8);
+                Assert.Equal(0, display.SetVal);
+            }
+            finally
+            {
+                if (platform.SaMainForm != null)
+                    ((Form)platform.SaMainForm).Close();
+                MenuInfo.Stop();
+                library.SetValue(null, null);
+            }
+        }
     }
 }
