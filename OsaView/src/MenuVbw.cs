@@ -39,8 +39,8 @@ namespace OsaView
 			ParamBaseView[] paramArray = GetParamArray();
 			if (menuArray != null && paramArray != null)
 			{
-				// Page 1 of 2; keys do not follow size order, 3 MHz sits between 100 Hz and 300
-				// Hz.
+				// Page 1 of 2; keys run down from 1 MHz to 10 Hz (VBWList 0 to 5), page 2 holds
+				// the rest.
 				Button1 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.IDP_LIST_COND_VBW], ButtonType.BUTTON_TYPE_RADIO, (Int64)OsaClassLibrary.VBWList._1MHz);
 				Button2 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.IDP_LIST_COND_VBW], ButtonType.BUTTON_TYPE_RADIO, (Int64)OsaClassLibrary.VBWList._100kHz);
 				Button3 = new ButtonInfo(paramArray[(int)OsaClassLibrary.ParamDef.IDP_LIST_COND_VBW], ButtonType.BUTTON_TYPE_RADIO, (Int64)OsaClassLibrary.VBWList._10kHz);
