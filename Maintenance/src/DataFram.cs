@@ -121,9 +121,9 @@ namespace Maintenance
             }
 
             Array.Copy(RetData, 0, m_FramData, Offset, Size);
-            // The checksum is computed over the first Size bytes of m_FramData, not over the
-            // region at Offset.
-            m_CheckSum = IBLibraryFlash.CheckSum(ref m_FramData, Size);
+            // The checksum is computed over the whole of m_FramData, as on a file load, so a
+            // read of a region at Offset leaves the state of the image as held.
+            m_CheckSum = IBLibraryFRAM.CheckSum(ref m_FramData, (UInt32)m_FramData.Length);
 
             IBLibraryFRAM.FRAMClose();
             return true;

@@ -65,6 +65,20 @@ namespace Services.Tests
             });
         }
 
+        // Reading the LCD setting (4 bytes at offset 4) of a main unit image just written with a
+        // running time of 90 minutes keeps its checksum OK.
+        [Fact]
+        public void PartialReadKeepsTheImageCheckSum()
+        {
+            WithUnits(datas =>
+            {
+                var main = datas.GetMainUnitDataFRAMInstance();
+                main.RunningTime = 90;
+                Assert.True(main.WriteMainUnitData() && main.ReadMainUnitLCDData());
+                Assert.True(main.CheckSum);
+            });
+        }
+
         // Typing into the LCD brightness box (an unsigned number) drops the character just typed
         // when it is no digit, wherever the caret is.
         [Fact]
