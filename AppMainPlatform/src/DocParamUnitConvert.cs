@@ -433,9 +433,7 @@ namespace AppMainPlatform
             long nNewValue = 0;
 
             lValue = (long)newvalue / m_ResoArray[paramIndex];
-            // Long division happens before the double assignment, so dValue loses the fraction as
-            // lValue does.
-            dValue = (long)newvalue / m_ResoArray[paramIndex];
+            dValue = (long)newvalue / (double)m_ResoArray[paramIndex];
             m_ValueArray[paramIndex] = (long)newvalue;
             // 最初計算すべき値を得る
             switch (paramIndex)
