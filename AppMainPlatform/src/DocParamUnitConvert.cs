@@ -432,7 +432,7 @@ namespace AppMainPlatform
             double dNewValue = 0;
             long nNewValue = 0;
 
-            lValue = (long)newvalue / m_ResoArray[paramIndex];
+            lValue = (long)newvalue;
             dValue = (long)newvalue / (double)m_ResoArray[paramIndex];
             m_ValueArray[paramIndex] = (long)newvalue;
             // 最初計算すべき値を得る
@@ -441,18 +441,22 @@ namespace AppMainPlatform
                 // 最大値には入る値なら
                 case 0:				// dBmの場合
                     nNewValue = lValue;
+                    dNewValue = dValue;
                     break;
                 
                 // 他パラメータの値を全部dBmに換算する
                 case (int)(AmpParameterType.dB):
-                    // Only this case sets dNewValue, and nNewValue stays 0, so the loop below
-                    // converts from zero for units other than V.
+                case (int)(AmpParameterType.V):
+                    // The integer conversion has no W or V branch, so these go through a double.
                     dNewValue = UnitConvert.Convert(m_UnitArray[paramIndex], m_UnitArray[0], dValue);
+                    nNewValue = (long)Math.Round(dNewValue * m_ResoArray[0], MidpointRounding.AwayFromZero);
                     break;
                 default:
                     nNewValue = ConvertIntdBmRound(m_UnitArray[paramIndex], m_UnitArray[0], lValue);
+                    dNewValue = (double)nNewValue / m_ResoArray[0];
                     break;
             } 
+            m_ValueArray[0] = nNewValue;
 
             // 2. Converted from the maximum value dBmに the
             for (int i = 0; i <= (int)Param.Max; ++i)

@@ -17,9 +17,10 @@ namespace Platform.Tests
         }
 
         // A level written in dBm is carried into every unit of the list, the last one (dBµV/m)
-        // too, which takes the same offset as dBµV.
+        // too, which takes the same offset as dBµV; one written in W (a fraction of a watt) or in
+        // V is carried into dBm and the other units as well.
         [Fact]
-        public void UnitConvertParamUpdatesTheLastUnit()
+        public void UnitConvertParamCarriesAWriteIntoEveryUnit()
         {
             new UnitConvert(null);
             var units = new DocParamList(2, "Unit", false, false, IniLevel.PRESET);
@@ -27,11 +28,20 @@ namespace Platform.Tests
             var impedance = new DocParamList(3, "Impedance", false, false, IniLevel.PRESET);
             impedance.ParameterSetList("Impedance", false, 0, 0, 1, new string[] { "50", "75" });
             var level = new DocParamUnitConvert(1, "Level", false, false);
-            level.ParameterSetUnitVal("Level", false, 0, -10000, 10000, new long[] { 100, 100, 100, 100, 100, 100, 100 },
+            level.ParameterSetUnitVal("Level", false, 0, -10000, 10000, new long[] { 100, 100, 100, 100, 1000000, 100000, 100 },
                 new string[] { UnitConvert.UNIT_DBM, UnitConvert.UNIT_DBUV, UnitConvert.UNIT_DBUVEMF, UnitConvert.UNIT_DBMV,
                     UnitConvert.UNIT_W, UnitConvert.UNIT_V, UnitConvert.UNIT_DBUVM }, units, impedance);
             level.BaseValue = -1000L;
             Assert.Equal(level.ParamValueArray[1], level.ParamValueArray[6]);
+            Assert.Equal(new long[] { -1000, 9699, 7071 }, new[] { level.ParamValueArray[0], level.ParamValueArray[1], level.ParamValueArray[5] });
+
+            units.Value = 4;            // W: 1000 µW is 0 dBm
+            level.BaseValue = 1000L;
+            Assert.Equal(new long[] { 0, 10699, 22361 }, new[] { level.ParamValueArray[0], level.ParamValueArray[1], level.ParamValueArray[5] });
+
+            units.Value = 5;            // V: 0.07071 V is -10 dBm
+            level.BaseValue = 7071L;
+            Assert.Equal(new long[] { -1000, 9699 }, new[] { level.ParamValueArray[0], level.ParamValueArray[1] });
         }
 
         // A value is shown with an SI prefix, but a unit that takes none (dBm) is shifted back to
