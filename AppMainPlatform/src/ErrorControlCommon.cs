@@ -145,6 +145,7 @@ namespace AppMainPlatform
             m_ErrorTbl[21] = new ErrorInfo(ErrorCode.WARNING_File_NoSelect,
                 ErrorEventCode.MassStorageError,
                 "No file selected");
+            m_ErrorTbl[22] = new ErrorInfo(ErrorCode.BTN_InvalidButton, ErrorEventCode.SettingsConflict, "Invalid Button");
             m_ErrorTbl[28] = new ErrorInfo(ErrorCode.Out_of_Range, ErrorEventCode.DataOutOfRange, "Input value out of range");
             m_ErrorTbl[29] = new ErrorInfo(ErrorCode.StringLengthOver, ErrorEventCode.StringDataError, "Incorrect string data");
             m_ErrorTbl[30] = new ErrorInfo(ErrorCode.InvalidCharacter_Main, ErrorEventCode.CharacterDataError, "Illegal character in input string");

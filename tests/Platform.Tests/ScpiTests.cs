@@ -1,3 +1,4 @@
+using AppMainPlatform;
 using AppMainPlatform.Scpi;
 using Xunit;
 
@@ -91,6 +92,18 @@ namespace Platform.Tests
                 }
                 reg.GetEvent(ref status);
                 Assert.Equal(0xffff, seen | status);
+            }
+        }
+
+        // Every error code has a row of the error table: a text, and a remote error code to report.
+        [Fact]
+        public void EveryErrorCodeHasATextAndARemoteCode()
+        {
+            new ErrorControlCommon(null);
+            for (ErrorCode code = 0; code < ErrorCode.Count; code++)
+            {
+                Assert.NotEqual("", ErrorControlCommon.GetErrorMessage(code));
+                ErrorControlCommon.ToScpiErrorCode(code);
             }
         }
 
