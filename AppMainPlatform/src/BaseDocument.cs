@@ -1763,7 +1763,7 @@ namespace AppMainPlatform
                 case 3://WarmUp Switch
                     if (GetParamArray()[msg.ID].DoBeforeDelegates(1L))
                     {
-                        GetParamArray()[msg.ID].BaseValue = 1L;//SHOW
+                        GetParamArray()[msg.ID].BaseValue = 1L;//HIDE (:DISP:ANN:WUP:ERAS)
                         GetParamArray()[msg.ID].ResetLoopCount();
                     }
                     else
