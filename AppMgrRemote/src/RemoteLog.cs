@@ -9,7 +9,7 @@ namespace AppMgrRemote
     public class RemoteLog : IDisposable
     {
         /// <summary>
-        /// Static, so one wrapper is shared by every instance. Stack-frame constructions
+        /// Static, so one wrapper is shared by every instance. All constructions
         /// share it, and it is released when the last of them is disposed.
         /// </summary>
         private static LogWrapper.LogWrapperCS m_LogFile = null;
@@ -22,7 +22,7 @@ namespace AppMgrRemote
         /// <summary>
         /// RemoteLog クラスの初期化。
         /// </summary>
-        public RemoteLog()
+        public RemoteLog() : this(new StackFrame())
         {
         }
 
@@ -92,7 +92,7 @@ namespace AppMgrRemote
         /// </summary>
         public void ErrorLog(StackFrame stackFrame, string logmsg)
         {
-            // Needs a live wrapper; the parameterless constructor never creates one.
+            // Needs a live wrapper; both constructors open or share one.
             m_LogFile.ErrorLogCS(m_SaveLogFileName, "", 0, logmsg);
         }
 

@@ -81,5 +81,14 @@ namespace Base.Tests
             second.TraceLog(frame, "after the first logger");
             second.Dispose();
         }
+
+        // A logger made without a stack frame, with no other logger alive, logs.
+        [Fact]
+        public void LoggerWithoutFrameLogs()
+        {
+            var log = new RemoteLog();
+            log.TraceLog(new System.Diagnostics.StackFrame(), "without a frame");
+            log.Dispose();
+        }
     }
 }
