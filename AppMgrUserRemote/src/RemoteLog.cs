@@ -25,7 +25,7 @@ namespace AppMgrUserRemote
 	    /// 説明      ：初期化
 	    /// </summary>
 	    /// <returns>なし</returns>
-	    public RemoteLog()
+	    public RemoteLog() : this(new StackFrame())
 	    {
 
 	    }
