@@ -1079,15 +1079,15 @@ namespace AppLibBase
             hBrush = Win32ApiWrapper.CreateDrawBrush(BaseColor);
 
             GraphInvoke.SetBkMode(hdcMemory, GraphInvoke.TRANSPARENT);           // 直近の背景
-            // The DC keeps these objects selected while they are deleted below; GDI does not free
-            // an object that is still selected, so the pen and brush may persist.
-            GraphInvoke.SelectObject(hdcMemory, hPen);			            // ペン
-            GraphInvoke.SelectObject(hdcMemory, hBrush);			        // ブラシ
+            IntPtr hOldPen = GraphInvoke.SelectObject(hdcMemory, hPen);			            // ペン
+            IntPtr hOldBrush = GraphInvoke.SelectObject(hdcMemory, hBrush);			        // ブラシ
 
             // GDI Rectangle fills the interior with the brush and outlines it with the pen, so
             // both use BaseColor to give a plain fill.
             GraphInvoke.Rectangle(hdcMemory, 0, 0, MemoryRect.Width,MemoryRect.Height);      // グラフ枠      
             
+            GraphInvoke.SelectObject(hdcMemory, hOldPen);
+            GraphInvoke.SelectObject(hdcMemory, hOldBrush);
             GraphInvoke.DeleteObject(hPen);
             GraphInvoke.DeleteObject(hBrush);
             
