@@ -468,10 +468,10 @@ namespace AppMgr
 				if( curcmd.Sender == "USER" ){
 					return eCmdOpe.FAIL;
 				}else{
-					// Looking up a sender that is not in the list gives null here, and the next
-					// line dereferences it.
+					// MGR and CONFIG are not in the list (null here); their commands wait like
+					// those of an application in local mode.
 					AppInfo app = AppMgrMain.GetInstance().Doc.Apps[curcmd.Sender];
-					if( app.sysmode == eSysMode.REMOTE ){
+					if( app != null && app.sysmode == eSysMode.REMOTE ){
 						return eCmdOpe.NACT;
 					}
 				}
